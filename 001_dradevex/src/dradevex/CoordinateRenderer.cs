@@ -1,0 +1,110 @@
+using System;
+
+namespace dradevex
+{
+	class CoordinateRenderer
+	{
+		public DestinationFormat Format { get; set; }
+
+		public CoordinateRenderer() 
+		{
+			Format = DestinationFormat.DD_MM_SS_SS;
+		}
+
+
+		public string ToString(Coordinate coord)
+		{
+			return ToString(coord, Format);
+		}
+
+		/// <summary>
+		/// Selects how degrees are split into minutes and seconds in the display string.
+		/// </summary>
+		public enum DestinationFormat
+		{
+			DD_DDDDDD,
+			DD_MM_MMMM,
+			DD_MM_SS,
+			DD_MM_SS_SS
+		}
+
+		public class FormatAndDescription
+		{
+			public DestinationFormat Format { get; private set; }
+			public string Description { get; private set; }
+
+			public FormatAndDescription(DestinationFormat format, string description)
+			{
+				Format = format;
+				Description = description;
+			}
+
+			public override string ToString()
+			{
+				return Description;
+			}
+		}
+
+
+		public static FormatAndDescription[] GetFormats()
+		{
+			return new FormatAndDescription[]
+			{
+				new FormatAndDescription(DestinationFormat.DD_DDDDDD,"DD.DDDDDD°"), 
+				new FormatAndDescription(CoordinateRenderer.DestinationFormat.DD_MM_MMMM,"DD°MM.MMMM''"),
+				new FormatAndDescription(CoordinateRenderer.DestinationFormat.DD_MM_SS,"DD°MM'SS''"),
+				new FormatAndDescription(CoordinateRenderer.DestinationFormat.DD_MM_SS_SS,"DD°MM'SS.SS''")
+			};
+		}
+
+		public static string ToString(Coordinate coord, DestinationFormat format)
+		{
+			if (coord == null) return "";
+			else
+				return "B: " + ToString(coord.getLatitude(),format)
+					+ " L: " + ToString(coord.getLongitude(), format);
+		}
+
+
+
+		static string ToString(double value, DestinationFormat format)
+		{
+			switch (format)
+			{
+				case DestinationFormat.DD_DDDDDD:
+					return String.Format("{0:00.000000}°", value);
+
+				case DestinationFormat.DD_MM_MMMM:
+				{
+					// The cast truncates toward zero, so negative values show a minus on both
+					// parts, e.g. -1.5 gives -01°-30.0000'.
+					int idx = (int)value;
+					double minus = (value - idx) * 60;
+					return String.Format("{0:00}°{1:00.0000}'",idx,minus);
+				}
+
+				case DestinationFormat.DD_MM_SS:
+				{
+					int idx = (int)value;
+					double minus = (value - idx) * 60;
+					int idx2 = (int)minus;
+					// Example: 47.2625 gives 47°, 15.75' and 45 seconds, shown as 47°15'45''.
+					double sminus = (minus - idx2) * 60;
+					// Seconds are truncated, not rounded.
+					return String.Format("{0:00}°{1:00}'{2:00}''",idx,idx2,(int)sminus);
+				}
+
+				case DestinationFormat.DD_MM_SS_SS:
+				{
+					int idx = (int)value;
+					double minus = (value - idx) * 60;
+					int idx2 = (int)minus;
+					double sminus = (minus - idx2) * 60;
+					return String.Format("{0:00}°{1:00}'{2:00.00}''", idx, idx2, sminus);
+				}
+			}
+
+			return value.ToString();
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace java.lang {
+	/// <summary>
+	/// Unchecked error for an object in the wrong state.
+	/// </summary>
+	public class IllegalStateException : RuntimeException {
+		public IllegalStateException(string p0) : base(p0) { }
+		public IllegalStateException() : base() { }
+	}
+}

@@ -1,0 +1,9 @@
+namespace java.lang {
+	/// <summary>
+	/// Unchecked error for a field that cannot be found.
+	/// </summary>
+	public class NoSuchFieldException : RuntimeException {
+		public NoSuchFieldException(string p0) : base(p0) { }
+		public NoSuchFieldException() : base() { }
+	}
+}

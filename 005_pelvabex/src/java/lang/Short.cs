@@ -1,0 +1,109 @@
+using System;
+using System.Runtime.CompilerServices;
+
+namespace java.lang {
+	public class Short : Number, Comparable {
+		public const int MaxValue = 2147483647;
+		public const int MinValue = -2147483648;
+
+		private short internalInt;
+
+		public Short(string intString) {
+			// The text is parsed as int and then cast, so values outside the short range wrap:
+			// "40000" gives -25536.
+			this.internalInt = (short)int.Parse(intString);
+		}
+
+		public Short(short val) {
+			this.internalInt = val;
+		}
+
+		public override int hashCode() {
+			return this.GetHashCode();
+		}
+
+		public virtual int compareTo(ObjectJava p0) {
+			// Only an Integer argument is accepted; any other type throws ClassCastException.
+			if (p0 is Integer) return compareTo((ObjectJava)(Integer)p0);
+			throw new ClassCastException(p0.getClass() + " is not compatible to Integer");
+		}
+		public virtual int compareTo(Short val) {
+			// The result is val minus this value.
+			return val.internalInt - this.internalInt;
+		}
+		public override bool equals(ObjectJava val) {
+			return this.Equals(val);
+		}
+
+		public static implicit operator Short(short val) {
+			return new Short(val);
+		}
+
+		public override int GetHashCode() {
+			// The hash is the value itself, so Shorts with equal values hash alike.
+			return this.internalInt;
+		}
+		public override bool Equals(object val) {
+			// An argument that is not a Short throws ClassCastException instead of giving false.
+			if (val is Short) return ((Short)val).internalInt == this.internalInt;
+			throw new ClassCastException(val.getClass() + " is not compatible to Integer");
+		}
+		public static string toHexString(int val) {
+			// Hex digits are uppercase.
+			return val.ToString("X");
+		}
+		public static string toString(int val) {
+			return val.ToString();
+		}
+		public override string toString() {
+			return this.internalInt.ToString();
+		}
+
+		public static Integer decode(string val) {
+			// decode and valueOf return an Integer, not a Short.
+			return new Integer(int.Parse(val));
+		}
+		public static Integer valueOf(int val) {
+			return new Integer(val);
+		}
+		public static Integer valueOf(string val) {
+			return decode(val);
+		}
+
+		public override byte byteValue() {
+			return (byte)this.internalInt;
+		}
+
+		public override double doubleValue() {
+			return (double)this.internalInt;
+		}
+
+		public override float floatValue() {
+			return (float)this.internalInt;
+		}
+
+		public override int intValue() {
+			return (int)this.internalInt;
+		}
+
+		public override long longValue() {
+			return (long)this.internalInt;
+		}
+
+		public override short shortValue() {
+			return (short)this.internalInt;
+		}
+		public override string ToString() {
+			return this.internalInt.ToString();
+		}
+	}
+	public class ShortJava {
+		public static short parseShort(string val) {
+			// Throws OverflowException outside -32768..32767, and null gives 0.
+			return Convert.ToInt16(val);
+		}
+		public static short valueOf(string val) {
+			return parseShort(val);
+		}
+	}
+}

@@ -1,0 +1,84 @@
+using java.lang;
+using java.io;
+using cs.io;
+using cs.util;
+
+namespace java.util
+{
+	/**
+	 * Emulation class of the Random class
+	 */
+	public class RandomJava : ObjectJava, Serializable
+	{
+		private System.Random random;
+		
+		/**
+		 * Constructor
+		 */
+		public RandomJava(long p0)
+		{
+            // Only the low 32 bits of the seed are kept, so seeds that differ only above bit 31
+            // give the same sequence.
+            random = new System.Random((int) p0);
+		}
+		
+		/**
+		 * Constructor
+		 */
+		public RandomJava()
+		{
+			random = new System.Random();
+		}
+		
+	    public virtual int next(int p0)
+		{
+            // The mask keeps p0-1 bits, not p0; for example p0 = 4 gives (1 << 3) - 1 = 7, a range
+            // of 0 to 7.
+            return random.Next() & ((1 << p0 - 1) - 1);
+		}
+
+
+	    public virtual double nextDouble()
+		{
+            return random.NextDouble();
+		}
+
+	    public virtual int nextInt(int p0)
+		{
+            // The upper bound is exclusive; p0 below zero throws ArgumentOutOfRangeException.
+            return random.Next(0, p0);
+		}
+
+	    public virtual int nextInt()
+		{
+            return random.Next();
+		}
+
+	    public virtual bool nextBoolean()
+		{
+            return random.Next() % 2 == 0;
+		}
+
+	    public virtual void nextBytes(byte[] p0)
+		{
+            random.NextBytes(p0);
+		}
+
+	    public virtual float nextFloat()
+		{
+            return (float) nextDouble();
+		}
+
+	    public virtual long nextLong()
+		{
+            // The high half comes from Next(), which is never negative, so bit 63 is always 0 and
+            // the result is never negative.
+            return ((long) random.Next() << 32) | (uint) random.Next();
+		}
+
+	    public virtual void setSeed(long p0)
+		{
+			random = new System.Random((int) p0);
+		}
+	}
+}

@@ -1,0 +1,79 @@
+using org.xml.sax;
+using System.IO;
+using org.xml.sax.ext;
+using org.xml.sax.helpers;
+using System.Xml;
+using System.Text;
+using java.lang;
+using java.io;
+
+namespace javax.xml.parsers {
+    public abstract partial class SAXParser : ObjectJava {
+
+        public XMLReader getXMLReader () {
+            return new XMLReader ();
+        }
+    }
+
+    /// <summary>
+    /// Pushes the nodes of an XmlTextReader into a SAX DefaultHandler. XML errors are rethrown as
+    /// SAXException with the original exception as the cause.
+    /// </summary>
+    class SAXParserImpl : SAXParser {
+        public override void parse (InputStream p0, DefaultHandler def) {
+            try {
+                // Always decodes the input as UTF-8 and reports every element with an empty
+                // namespace.
+                XmlTextReader reader = new XmlTextReaderNoNamespace (
+                        new StreamReader (
+                            p0.getNetStream(), 
+                            Encoding.UTF8));
+                // Turns off external entity and DTD resolution, so no outside resources are
+                // fetched while parsing.
+                reader.XmlResolver = null;
+
+                def.startDocument ();
+                while (reader.Read ()) {
+                    if (reader.NodeType == XmlNodeType.Text) {
+                        // Sends each text node whole as a single characters call.
+                        var splittedString = StringEx.toCharArray(reader.Value);
+                        def.characters (splittedString, 0, splittedString.Length);
+                    } else if (reader.IsStartElement ()) {
+                        var name = reader.Name;
+                        var isEmpty = reader.IsEmptyElement;
+                        var isStart = reader.NodeType;
+                        def.startElement (name, name, name, new AttributesImpl (reader));
+                        // A self-closing element has no end node of its own, so the matching
+                        // endElement is raised here.
+                        if (isEmpty) {
+                            def.endElement (name, name, name);
+                        }
+                    } else {
+                        // Every other node type lands here and is reported as an end element,
+                        // including whitespace, comments and the XML declaration.
+                        def.endElement (reader.Name, reader.Name, reader.Name);
+                    }
+                }
+                def.endDocument ();
+
+            } catch (XmlException e) {
+                throw new SAXException(e.Message,e);
+            }
+        }
+    }
+    public class XMLReader {
+        public void setFeature (string v1, bool v2) {
+        }
+
+    }
+
+    /// <summary>
+    /// Reader that reports an empty NamespaceURI for every node.
+    /// </summary>
+    public class XmlTextReaderNoNamespace : XmlTextReader {
+        public XmlTextReaderNoNamespace (StreamReader rd) : base (rd) { }
+        public override string NamespaceURI {
+            get { return string.Empty; }
+        }
+    }
+}

@@ -1,0 +1,30 @@
+namespace javax.xml.parsers
+{
+    using java.lang;
+
+    /// <summary>
+    /// Each call to newInstance creates a new factory, and each factory hands out a new
+    /// SAXParserImpl. Namespace awareness is ignored.
+    /// </summary>
+    public class SAXParserFactory : ObjectJava
+    {
+
+
+        private SAXParserFactory(){
+        }
+
+        public static SAXParserFactory newInstance()
+        {
+            return new SAXParserFactory();
+        }
+
+        public SAXParser newSAXParser() {
+            return new SAXParserImpl();
+        }
+
+        public virtual void setNamespaceAware(bool p0)
+        {
+        }
+
+    }
+}

@@ -1,0 +1,97 @@
+using valderen.location;
+using valderen.mapobject.store.mapper;
+using valderen.microedition.location;
+using valderen.pc;
+using valderen.services;
+using pelvabex.filesystem;
+using pelvabex.gps;
+using pelvabex.gui;
+using pelvabex.ui;
+using pelvabex.util;
+using pelvabex.track;
+using pelvabex.map;
+using pelvabex.test;
+using pelvabex.location;
+using java.util;
+
+using java.io;
+using code.torrano.java;
+using pelvabex.busy;
+using pelvabex.license;
+using pelvabex.ppa;
+using valderen.mgl;
+using valderen.app.gui;
+using pelvabex.apps.common;
+using valderen.app.main;
+using pelvabex.proctrl;
+using valderen.map;
+using pelvabex.statistic;
+using valderen.sound;
+using valderen.app;
+using valderen.core;
+using valderen.settings;
+using valderen.app.track;
+using valderen.app.track.navi;
+using code.torrano.mobile.top;
+using pelvabex.license.paymentapp;
+using pelvabex.top;
+
+namespace pelvabex.apps.common {
+	/// <summary>
+	/// Track operations on the app: opening, editing and recording tracks.
+	/// </summary>
+	public interface ITrack {
+
+		/// <summary>
+		/// withInfo decides whether track info is shown; reason records why the track was opened.
+		/// </summary>
+		void openTrackApp(Track track, bool withInfo, OpenTrackReason reason);
+
+		void openTrackWithOptionalMapSelectionApp(Track track, bool withInfo, OpenTrackReason reason);
+
+		void openTrackGuiApp();
+
+		void reopenTrackGuiApp();
+
+		void drawTrackGuiApp();
+
+		void closeTrackApp();
+
+		void editTrackApp();
+
+		void pauseRecordTrackApp();
+
+		void startRecordTrackApp();
+
+		/// <summary>
+		/// add_spur decides whether a spur track is added as well.
+		/// </summary>
+		void startRecordTrackApp(Track track, bool add_spur);
+
+		/// <summary>
+		/// The returned int holds the recording state.
+		/// </summary>
+		int getRecordTrackStateApp();
+
+		void stopRecordTrackApp();
+
+		/// <summary>
+		/// The flag controls whether the saved message is shown.
+		/// </summary>
+		void stopRecordTrackApp(bool showTrackSavedInfo);
+
+		Track getRecordingTrackApp();
+
+		Track getSpurTrackApp();
+
+		Track getOpenedTrackApp();
+
+		int getOpenedTrackCurrentPositionApp();
+
+		/// <summary>
+		/// Makes a coordinate the navigation destination.
+		/// </summary>
+		void setLocationAsDestination(Coordinate c, OpenTrackReason reason);
+	}
+
+}

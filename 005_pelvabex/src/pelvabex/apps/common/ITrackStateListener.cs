@@ -1,0 +1,30 @@
+using valderen.location;
+using valderen.microedition.location;
+using valderen.services;
+using valderen.apps.track;
+using pelvabex.busy;
+using pelvabex.gps;
+using pelvabex.gui;
+using pelvabex.location;
+using pelvabex.map;
+using pelvabex.test;
+using pelvabex.track;
+using pelvabex.util;
+using pelvabex.ui;
+using valderen.navigation.extended;
+using java.util;
+
+namespace pelvabex.apps.common {
+	/// <summary>
+	/// Told when track editing is switched on or off.
+	/// </summary>
+	public interface ITrackStateListener {
+
+
+		/// <summary>
+		/// en says whether editing is on; host supplies the drawing settings.
+		/// </summary>
+		void onTrackEditingEnabled(Track track, bool en, ITrackDrawingSettingsHost host);
+	}
+
+}

@@ -1,0 +1,22 @@
+using System;
+using pelvabex.apps.navBrowser;
+using pelvabex.map;
+using pelvabex.track;
+using pelvabex.util;
+
+namespace pelvabex.crypto
+{
+    /// <summary>
+    /// Unchecked runtime exception; neither constructor sets any state of its own.
+    /// </summary>
+    public class DataLengthException : java.lang.RuntimeException
+    {
+        public DataLengthException()
+        {
+        }
+        
+        public DataLengthException(System.String message)
+        {
+        }
+    }
+}

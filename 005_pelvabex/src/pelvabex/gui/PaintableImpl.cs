@@ -1,0 +1,5 @@
+namespace pelvabex.gui {
+	public class PaintableImpl {
+		public const int EXE_ID = 1111;
+	}
+}

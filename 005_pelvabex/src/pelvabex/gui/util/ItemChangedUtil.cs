@@ -1,0 +1,47 @@
+namespace pelvabex.gui.util
+{
+    using Item = javax.microedition.lcdui.Item;
+    using ItemStateListener = javax.microedition.lcdui.ItemStateListener;
+    using ObjectJava = java.lang.ObjectJava;
+    using IItemChanged = pelvabex.gui.IItemChanged;
+
+    public class ItemChangedUtil : ObjectJava
+    {
+
+        internal ItemChangedUtil()
+        {
+        }
+
+        /// <summary>
+        /// Returns true only when the item implements IItemChanged and was notified.
+        /// </summary>
+        public static bool requestForwardToPropertyItem(Item item)
+        {
+            if (item is IItemChanged)
+            {
+                ((IItemChanged) item).changed();
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Listener that forwards each state change to the item itself.
+        /// </summary>
+        public static ItemStateListener createForwardToItemSateListener()
+        {
+            return new ItemStateListener__1();
+        }
+
+        public class ItemStateListener__1 : ItemStateListener
+        {
+            public ItemStateListener__1()
+            {
+            }
+            public virtual void itemStateChanged(Item item)
+            {
+                ItemChangedUtil.requestForwardToPropertyItem(item);
+            }
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace pelvabex.io {
+
+	/// <summary>
+	/// percent runs from 0 to 100.
+	/// </summary>
+	public interface ProgressListener {
+
+		void onStatusChanged(int percent, AdditionalProgressData additionalProgressInfo);
+
+	}
+}

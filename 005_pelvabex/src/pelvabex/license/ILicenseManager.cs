@@ -1,0 +1,30 @@
+using shared.valderen.license;
+using shared.valderen.web;
+using pelvabex.authentication;
+using pelvabex.authentication.dto;
+using pelvabex.license.payment;
+
+namespace pelvabex.license {
+    /// <summary>
+    /// Looks up licences and runs licence dialogs.
+    /// </summary>
+    public interface ILicenseManager {
+
+        bool isApemapLicense();
+
+        /// <summary>
+        /// A single content id can have several licences.
+        /// </summary>
+        ILicense[] findLicenseMulti(byte[] content_id);
+
+        ContentIdAndStatus findContentIdAndStatusByContentId(byte[] contentId);
+
+        void showLicDialog();
+
+        void resetLicenseStatus();
+
+        void requestLicenseForContentUiYesNo(string info, ContentIdAndStatus content);
+
+        void showProductsForContentId(ContentIdAndStatus content);
+    }
+}

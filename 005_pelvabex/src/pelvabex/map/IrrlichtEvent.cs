@@ -1,0 +1,10 @@
+using java = biz.source_code.miniJava;
+using pelvabex.gui;
+namespace pelvabex.map{public class IrrlichtEvent : java.lang.ObjectJava{
+/// <summary>
+/// Touch action code with its coordinates as floats.
+/// </summary>
+public int mAction ;
+public float mX ;
+public float mY ;
+}}

@@ -1,0 +1,266 @@
+using System;
+using shared.valderen.elevation;
+using shared.valderen.io;
+using shared.valderen.lang;
+using shared.valderen.location;
+using shared.valderen.util;
+using pelvabex.map.descriptor;
+using pelvabex.map.save;
+
+namespace pelvabex.map
+{
+    public class TileMapPreloader : MapPreloader
+    {
+        public Coordinate[] mBounding;
+
+        public MapReference[] mMap;
+
+        public bool mHasHeightMap;
+
+        /// <summary>
+        /// load_delete true means save and false means delete the area. Zoom rows appear only when
+        /// atlas type bit 4 is set. The last row is kept for height data.
+        /// </summary>
+        public TileMapPreloader(Coordinate[] bounding, MapAtlas atlas, bool load_delete) : base(load_delete ? StringTable.mCmdKarteSpeichern : StringTable.mCmdKarteLoeschenArea, load_delete)
+        {
+            mBounding = bounding;
+            mMap = atlas.getMapReferences();
+            int num = (atlas.mType & 4) == 0 ? 0 : mMap.Length;
+            setlength(num + 1);
+            for (int i = 0; i < num; i++)
+            {
+                // Rows are filled in reverse order of the map references.
+                addItemsForOneZoomStep(i, mMap[num - i - 1], null);
+            }
+            if (Elevations.getDefaultModel() != null)
+            {
+                addItemsForOneZoomStep(num, null, StringTable.mHeightData);
+            }
+        }
+
+        public virtual void addItemsForOneZoomStep(int i, MapReference curMapRef, string displayNameOverride)
+        {
+            int[] array = new int[1];
+            string text;
+            string text2;
+            if (curMapRef == null)
+            {
+                text = displayNameOverride;
+                text2 = "< 1.0MB";
+            }
+            else
+            {
+                text = ((displayNameOverride != null) ? displayNameOverride : curMapRef.mMapType);
+                text2 = getEstimatedMapSizeString(curMapRef.getMap(), array);
+            }
+            if (displayNameOverride == StringTable.mHeightData)
+            {
+                setMapItem(i, text + " (" + text2 + ")", null, array[0], true, false, null, null);
+                return;
+            }
+            setMapItem(i, text + " (" + text2 + ")", null, array[0], true, true, null, null);
+        }
+
+        /// <summary>
+        /// Estimates how many tiles the bounding box covers, and the download size at half a byte
+        /// per pixel. For example, a 2560 by 2560 px area with 256 px tiles gives 100 tiles, and
+        /// 100 / 1e6 * 32768 is about 3.3 MB.
+        /// </summary>
+        public virtual string getEstimatedMapSizeString(MapDescriptor md, int[] retMaxProgress)
+        {
+            int[] array = md.toXyPoint(mBounding[0]);
+            int[] array2 = md.toXyPoint(mBounding[1]);
+            float num = MathUtil.absInt(array[0] - array2[0]);
+            float num2 = MathUtil.absInt(array[1] - array2[1]);
+            int mTiledHeight = md.getDetail().mTiledHeight;
+            int num3 = mTiledHeight * mTiledHeight / 2;
+            double num4 = MathJava.ceil(num * num2 / (mTiledHeight * mTiledHeight));
+            double num5 = num4 / 1000000.0 * num3;
+            if (retMaxProgress != null && retMaxProgress.Length != 0)
+            {
+                // The tile count also serves as the progress maximum for the row.
+                retMaxProgress[0] = (int)num4;
+            }
+            if (num5 < 1.0)
+            {
+                return "< 1.0MB";
+            }
+            return "ca." + StringHelper.formatDouble(num5, 1) + " MB";
+        }
+
+        public override void load()
+        {
+            // Processes all map references even when the atlas type gave them no rows. Index i
+            // lines up with the reversed row order set up in the constructor.
+            for (int i = 0; i < mMap.Length; i++)
+            {
+                int num = mMap.Length - i - 1;
+                MapDescriptor map = mMap[num].getMap();
+                string text = StringHelper.ensureSlashAtTheEnd(FileIo.getDirectoryFromPath(map.getFilePath()));
+                int[] array = map.toXyPoint(mBounding[0]);
+                int[] array2 = map.toXyPoint(mBounding[1]);
+                int mTiledHeight = map.getDetail().mTiledHeight;
+                int num2 = array[0] / mTiledHeight;
+                int num3 = array[1] / mTiledHeight;
+                int num4 = array2[0] / mTiledHeight;
+                int num5 = array2[1] / mTiledHeight;
+                var colRowNameMapper = new ColRowNameMapper__1(map, text);
+                loadMap(i, num2, num3, num4, num5, colRowNameMapper);
+            }
+
+            var defaultModel = Elevations.getDefaultModel();
+            if (defaultModel != null)
+            {
+                var colRowNameMapper = new ColRowNameMapper__2(defaultModel);
+                int[] array3 = defaultModel.getColRow(mBounding[0]);
+                int[] array4 = defaultModel.getColRow(mBounding[1]);
+                int num6 = array3[0];
+                int num7 = array3[1];
+                int num8 = array4[0];
+                int num9 = array4[1];
+                // Height data always goes in the last row.
+                loadMap(mLength - 1, num6, num7, num8, num9, colRowNameMapper);
+            }
+        }
+
+        /// <summary>
+        /// The corners may arrive in either order, so they are sorted first. The range is inclusive
+        /// on both ends.
+        /// </summary>
+        public virtual void loadMap(int zoomLevel, int colStart, int rowStart, int colEnd, int rowEnd, ColRowNameMapper filename)
+        {
+            if (colStart > colEnd)
+            {
+                int num = colStart;
+                colStart = colEnd;
+                colEnd = num;
+            }
+            if (rowStart > rowEnd)
+            {
+                int num2 = rowStart;
+                rowStart = rowEnd;
+                rowEnd = num2;
+            }
+            var num3 = 0;
+            int num4 = 0;
+            for (int j = colStart; j <= colEnd; j++)
+            {
+                for (int k = rowStart; k <= rowEnd; k++)
+                {
+                    if (!mZoomLevel[zoomLevel].isSelected(0) || isCanceled())
+                    {
+                        // Breaks only the inner row loop, so the outer loop keeps going and comes
+                        // back here for each remaining column.
+                        break;
+                    }
+                    mProgress[zoomLevel].setValue(num3 = num3 + 1);
+                    string name = filename.getName(j, k);
+                    string rname = filename.getRName(j, k);
+                    if (FileIo.exists(name))
+                    {
+                        if (mDeleteMode)
+                        {
+                            try
+                            {
+                                FileIo.delete(name);
+                            }
+                            catch (Exception)
+                            {
+                                Log.println("MAP DELETE ERROR!!!");
+                            }
+                        }
+                        // Existing files are counted in both modes, including files that are
+                        // deleted.
+                        mNumExist++;
+                    }
+                    else if (!mDeleteMode)
+                    {
+                        mNumDownloads++;
+                        try
+                        {
+                            if (NetContentLoader.getInstance().downloadFileMarker(name, rname, -1, null) == null)
+                            {
+                                num4++;
+                            }
+                            else
+                            {
+                                mNumDownloadsOK++;
+                                num4 = 0;
+                            }
+                            // The loop continues so a failed download does not reach the existence
+                            // branch.
+                            continue;
+                        }
+                        catch (Exception ex)
+                        {
+                            ExceptionEx.printStackTrace(ex);
+                            num4++;
+                            // More than 10 failed downloads in a row, counting null results as
+                            // well as exceptions, abort the whole load. A success resets the
+                            // count.
+                            if (num4 <= 10)
+                            {
+                                continue;
+                            }
+                            throw ex;
+                        }
+                    }
+                }
+            }
+        }
+
+        public override void completion(bool ok)
+        {
+        }
+
+        public class ColRowNameMapper__1 : ColRowNameMapper
+        {
+            private readonly MapDescriptor md;
+            private readonly string path;
+
+            public ColRowNameMapper__1(MapDescriptor md, string path)
+            {
+                this.md = md;
+                this.path = path;
+            }
+
+            public virtual string getName(int col, int row)
+            {
+                return md.getDetail().getImageName(path, col, row);
+            }
+
+            public virtual string getRName(int col, int row)
+            {
+                return md.getDetail().getImageRemoteUrl(col, row);
+            }
+        }
+
+        public class ColRowNameMapper__2 : ColRowNameMapper
+        {
+            private readonly IElevationModel model;
+
+            public ColRowNameMapper__2(IElevationModel model)
+            {
+                this.model = model;
+            }
+
+            public virtual string getName(int col, int row)
+            {
+                return model.getTilePath(col, row);
+            }
+
+            public virtual string getRName(int col, int row)
+            {
+                // Elevation tiles have no remote URL, so no remote address is passed for them.
+                return null;
+            }
+        }
+
+        public interface ColRowNameMapper
+        {
+            string getName(int col, int row);
+
+            string getRName(int col, int row);
+        }
+    }
+}

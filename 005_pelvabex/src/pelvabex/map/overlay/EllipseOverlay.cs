@@ -1,0 +1,11 @@
+using pelvabex.map;
+
+namespace pelvabex.map.overlay
+{
+	public class EllipseOverlay : AArea
+	{
+		public int mWidth;
+
+		public int mHeight;
+	}
+}

@@ -1,0 +1,17 @@
+using java;
+
+namespace pelvabex.protocol
+{
+	
+	
+	/// <summary>
+	/// Exception that carries only a message text.
+	/// </summary>
+	public class ProtocolLightWeightException:System.Exception
+	{
+		public ProtocolLightWeightException(System.String info):base(info)
+		{
+			
+		}
+	}
+}

@@ -1,0 +1,13 @@
+using pelvabex.location;
+
+namespace pelvabex.track {
+
+	/// <summary>
+	/// Takes the current position.
+	/// </summary>
+	public interface TrackInfo {
+
+
+		void setPos(Coordinate location);
+	}
+}

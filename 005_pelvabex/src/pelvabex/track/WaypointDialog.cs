@@ -1,0 +1,87 @@
+using java.lang;
+
+using javax.microedition.lcdui;
+
+
+using shared.valderen.lang;
+
+using shared.valderen.microedition.lcdui;
+
+using pelvabex.gui;
+
+namespace pelvabex.track
+{
+    /// <summary>
+    /// Every handler here is empty, so the form only shows the navigation choices and the three
+    /// buttons, and only CMD_BACK is added.
+    /// </summary>
+    public class WaypointDialog : FormLegacy, ItemStateListener, CommandListener
+    {
+        public static Command CMD_BACK = GuiMaster.BACK_CMD;
+
+        public ChoiceGroup mDirections;
+        public  SimpleButton mBtnAudio;
+        public  SimpleButton mBtnMedia;
+        public  SimpleButton mBtnCoordinate;
+
+        public WaypointDialog(String title)
+            : base(title)
+        {
+            // These strings start with '#' and are passed as is, and they are in German, unlike
+            // the StringTable texts used elsewhere.
+            String[] directions = { "#Keine", "#Geradeaus", "#Links", "#Halb links", "#Rechts", "#Halb rechts" };
+            // 4 is passed to the factory as is. The six entries above are the choices, with none
+            // preselected.
+            mDirections = ItemFactory.createChoiceGroupWithLineBreak("#Navigationsanweisung", 4, directions, null);
+
+            mBtnAudio = new SimpleButton__1("#Audio");
+            mBtnMedia = new SimpleButton__2("#Foto");
+            mBtnCoordinate = new SimpleButton__3("#Koordinaten");
+
+            append(mDirections);
+            append(mBtnAudio);
+            append(mBtnMedia);
+            append(mBtnCoordinate);
+
+            // KommandoButtons hinzufügen
+            addCommand(CMD_BACK);
+
+            setCommandListener(this);
+        }
+
+        public virtual void commandAction(Command c, Displayable d)
+        {
+        }
+
+        public virtual void itemStateChanged(Item item)
+        {
+        }
+        public class SimpleButton__1 : SimpleButton
+        {
+            public SimpleButton__1(string p0):base(p0){}
+            public SimpleButton__1(string p0, string p1):base(p0,p1){}
+
+            public override void onClick()
+            {
+            }
+        }
+        public class SimpleButton__2 : SimpleButton
+        {
+            public SimpleButton__2(string p0):base(p0){}
+            public SimpleButton__2(string p0, string p1):base(p0,p1){}
+
+            public override void onClick()
+            {
+            }
+        }
+        public class SimpleButton__3 : SimpleButton
+        {
+            public SimpleButton__3(string p0):base(p0){}
+            public SimpleButton__3(string p0, string p1):base(p0,p1){}
+
+            public override void onClick()
+            {
+            }
+        }
+    }
+}

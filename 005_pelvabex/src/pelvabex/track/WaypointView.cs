@@ -1,0 +1,658 @@
+using System;
+using java.lang;
+using javax.microedition.lcdui;
+using shared.valderen.lang;
+using shared.valderen.location;
+using shared.valderen.mapobject;
+using shared.valderen.mapobject.importer;
+using shared.valderen.nav;
+using shared.valderen.services;
+using shared.valderen.util;
+using pelvabex.apps.common;
+using pelvabex.gui;
+using pelvabex.location;
+using pelvabex.nav;
+using pelvabex.nav.gui;
+using pelvabex.util;
+
+namespace pelvabex.track
+{
+    /// <summary>
+    /// The view which shows the content of a waypoint, and allows editing it.
+    /// </summary>
+
+    public abstract class WaypointView : FormLegacy, CommandListener
+    {
+        public static Command  CMD_BACK= new Command(StringTable.mBack, Command.BACK, 0);
+        public  static Command  CMD_OK = new Command(StringTable.mOk, Command.OK, 1);
+
+        
+        public Image mImage;
+        /// <summary>
+        /// The thumbnail goes in or out at index 3 and the image buttons sit at index 2. Both
+        /// depend on how many items are appended before them. POI operation buttons, a URL, a phone
+        /// number or an address add items in front and move these slots.
+        /// </summary>
+        public int mImagePosition = 3;
+        public ComboBoxItem mTypeSelection = null;
+        public  int mFormWidth =0;
+        public bool mHasImage =false;
+  
+        public CoordinateItem mCoordinateItem;
+        public NavCommandTypeItem mNavCommandTypeItem;
+
+
+        public String mImagePath = null;
+        public String mediaDirectory;
+        public Poi mPoi = null;
+        public TextField mTextfield;
+
+        public abstract void commandAction(Command cmd, Displayable disp);
+
+        private void initMembers()
+        {
+            mImagePosition = 3;
+            mTypeSelection = null;
+            mHasImage = false;
+            mImagePath = null;
+            mPoi = null;
+        }
+
+        /// <summary>
+        /// Creates a new form for displaying a waypoint.
+        /// </summary>
+        /// <param name="title">Title of the form.</param>
+        /// <param name="poi">a poi to show.</param>
+        public WaypointView(String viewTitle, Poi poi)
+            : base(viewTitle)
+        {
+            this.initMembers();
+            // poi must not be null here; readOnly hides CMD_OK and disables every editable item.
+            bool readOnly = poi.getReadOnly();
+
+            try
+            {
+                // If the media directory cannot be found, mediaDirectory stays null and is still
+                // passed on to the camera and gallery calls.
+                mediaDirectory = Application.getInstance().getDirectory("media");
+            }
+            catch (System.Exception e)
+            {
+                e.getMessage();
+            }
+
+            // set the commands depending on readOnly
+            addCommand(CMD_BACK);
+            if (!readOnly)
+            {
+                addCommand(CMD_OK);
+            }
+            this.setCommandListener(this);
+            this.setTicker(null);
+
+            this.mPoi = poi;
+            mFormWidth = this.getWidth();
+            createNewForm(readOnly);
+        }
+
+        public virtual void createNewForm(bool readOnly)
+        {
+            WaypointView This = this;
+            
+            try
+            {
+                if (mPoi == null)
+                {
+                    mPoi = new Poi();
+                }
+
+                this.setItemStateListener(
+                    new ItemStateListener__1(This)
+                    );
+
+                if (mPoi.getPoiOperations() != null)
+                {
+                    foreach(PoiOperation poiOperation in mPoi.getPoiOperations())
+                    {
+                        this.append(new SimpleButton__1(null, poiOperation.getName(), poiOperation, This));
+                    }
+                }
+                
+                mTextfield = new TextField(StringTable.mTrackDlg_AddPointDesc, mPoi.getName(), 200, TextField.ANY);
+                mTextfield.setEnabled(!readOnly);
+                this.append(mTextfield);
+
+                String url =mPoi.getUrl();
+                if (url!=null && url.Length > 0)
+                {
+                    // URLs of 30 characters or more are labelled "WWW" so the button stays short.
+                    // The full URL is still what gets opened.
+                    this.append(new SimpleButton__2(null, url.Length < 30 ? url : "WWW", url
+                        ));
+                }
+
+                String phone = mPoi.getPhone();
+                if (phone!=null && phone.Length > 0)
+                {
+                    this.append(new SimpleButton__3(null, phone, phone
+                        ));
+                }
+
+                String address = mPoi.getAddress();
+                if (address!=null && address.Length > 0)
+                {
+                    this.append(new StringItem(null, address));
+                }
+
+                mTypeSelection = new ComboBoxItem(StringTable.mCategory, OsmCategories.getInstance().getPoiCategories().toType<object>());
+                mTypeSelection.setSelectedObject(OsmCategories.getInstance().getCategoryByNumeric(mPoi.getCategory()));
+                
+                if (readOnly) mTypeSelection.setEnabled(false);
+                this.append(mTypeSelection);
+
+                mImagePath = mPoi.getImagePath();
+                getAndShowThumbnail(mImagePath, mFormWidth);
+
+                if (!readOnly)
+                {
+                    // The first call creates the image buttons and appends them. Later calls pass
+                    // toAppend=false and replace form item 2 instead, so that slot must hold these
+                    // buttons.
+                    if (mPoi.getImagePath() == "" || mPoi.getImagePath() == null)
+                        updateImageButtons(false, true);    
+                    else
+                        updateImageButtons(true, true);    
+                }
+                // mPoi was already set to a new Poi above if it was null, so the map-location
+                // fallback here is never reached. The POI's own position is always used.
+                Coordinate c = (this.mPoi != null) ? this.mPoi.getPosition().getCoordinate() : Application.getInstance().getMap().getLocation();
+                mCoordinateItem = new CoordinateItem(c);
+                mCoordinateItem.setItemStateStorage("coordinate", PropertyManagerMe.getInstance());
+                mCoordinateItem.addToForm(this);
+                mCoordinateItem.setEnabled(!readOnly);
+
+                mNavCommandTypeItem = new NavCommandTypeItem__1(mPoi.getNavCommand(), This);
+
+                mNavCommandTypeItem.setItemStateStorage("navinfo", PropertyManagerMe.getInstance());
+                mNavCommandTypeItem.addToForm(this);
+                mNavCommandTypeItem.setEnabled(!readOnly);
+            }
+            catch (System.Exception e)
+            {
+                Log.logErrorNoUi("WaypointView",e);
+            }
+            
+        }
+
+        public virtual SimpleButton createCameraButton()
+        {
+            WaypointView This = this;
+            return new SimpleButton__4(StringTable.mImage, StringTable.mCamera, This
+                    );
+        }
+        public virtual SimpleButton createGalleryButton()
+        {
+            WaypointView This = this;
+            return new SimpleButton__5(" ", StringTable.mGallery, This
+                    );
+        }
+        public virtual SimpleButton createDeleteButton()
+        {
+            WaypointView This = this;
+            return new SimpleButton__6(" ", "x", This
+                    );
+        }
+
+        /// <summary>
+        /// A delete button is added only when there is an image. Without one, just the camera and
+        /// gallery buttons are shown.
+        /// </summary>
+        public virtual HorizontalGrouper updateImageButtons(bool hasImage, bool toAppend)
+        {
+            SimpleButton btn1 = createCameraButton();
+            SimpleButton btn2 = createGalleryButton();
+            HorizontalGrouper hgrp = null;
+
+            if (hasImage)
+            {
+                SimpleButton btn3 = createDeleteButton();
+
+                hgrp = new HorizontalGrouper(new GrouperItem[] {
+                        new GrouperItem(btn1, 100),
+                        new GrouperItem(btn2, 100),
+                        new GrouperItem(btn3, 1)
+                      });
+
+                if (toAppend)
+                    this.append(hgrp);
+                else
+                    this.set(2, hgrp);
+            }
+            else
+            {
+                hgrp = HorizontalGrouper.create(btn1, btn2);
+
+            
+                if (toAppend)
+                    this.append(hgrp);
+                else
+                    this.set(2, hgrp);
+            }
+
+            return hgrp;
+        }
+
+        /// <summary>
+        /// Get the POI (which may contain information about an image, if one of the 
+        /// given image buttons were clicked).
+        /// </summary>
+        /// <returns></returns>
+        public virtual Poi getPoi()
+        {
+            if (this.mTextfield != null)
+            {
+                this.mPoi.setName(mTextfield.getString());
+            }
+            this.mPoi.setImagePath(mImagePath);
+
+            OsmCategories.OsmCategory category = (OsmCategories.OsmCategory)mTypeSelection.getSelectedObject();
+            if (category != null)
+            {
+                this.mPoi.setCategory(category.getCategory());
+            }
+
+            NavCommandType navCommand = this.mNavCommandTypeItem.getSelectedCommandType();
+            if (navCommand != null)
+            {
+                this.mPoi.setNavCommandType(navCommand);
+            }
+
+            Coordinate poiCoordinate = this.mCoordinateItem.getCoordinate();
+            if (poiCoordinate!=null)
+            {
+                this.mPoi.setPosition(new GeoPoint(poiCoordinate));
+            }
+            else
+            {
+                return null;
+            }
+            return this.mPoi;
+        }
+        /// <summary>
+        /// Updates the mImage member and shows it in the form.
+        /// </summary>
+        /// <param name="filename">Filename in which current photo is stored on the file system.</param>
+        public virtual void getAndShowThumbnail(String filename,
+            int formWidth)
+        {
+            WaypointView This = this;
+            if (filename == null || filename.Length == 0)
+            {
+                // An empty name removes a thumbnail that is already shown. If none is shown,
+                // nothing changes.
+                if (mHasImage)
+                {
+                    showImage(null);
+                }
+                return;
+            }
+            if (filename != "")
+            {
+                this.setTicker(new Ticker(StringTable.mLoadingThumbnail));
+            }
+            // The thumbnail is loaded in init() off the UI path, and show() then puts it on the
+            // form. The ticker set above is cleared in showImage.
+            Executor.exec(
+                (
+                    new UITask__1(filename, formWidth, This)
+                ));
+        }
+
+        public virtual void showImage(String filename)
+        {
+            // Hide image as if mImage wasn't there:
+            if (filename == null || filename.Length == 0)
+            {
+                this.mImage = null;
+            }
+
+            // mImage is the thumbnail that UITask__1 has just loaded. If loading gave null, this
+            // takes the removal branch, the same as an empty filename.
+            if (this.mImage != null)
+            {
+                ImageItem i = new ImageItem("", mImage, 0, "");
+                i.setItemClickCommand(List.SELECT_COMMAND);
+                i.setItemCommandListener(
+                    new ItemCommandListener__1(filename)
+                    );
+                // When an image is already shown, it is replaced in place. Otherwise it is
+                // inserted, which moves the items after it down by one.
+                if (mHasImage)
+                {
+                    updateImageButtons(mHasImage, false);
+                    this.set(mImagePosition, i);
+                }
+                else
+                {
+                    mHasImage = true;
+                    updateImageButtons(mHasImage, false);
+                    this.insert(mImagePosition, i);
+                }
+            }
+            else
+            {
+                if (mHasImage)
+                {
+                    mHasImage = false;
+                    updateImageButtons(mHasImage, false);
+                    this.delete(mImagePosition);
+                }
+            }
+            // A null filename also clears the ticker, because null != "" is true.
+            if (filename != "")
+            {
+                this.setTicker(null);
+            }
+        }
+
+        /// <summary>
+        /// Shows this WaypointView instance.
+        /// </summary>
+        public virtual void showDisplayable()
+        {
+            GuiMaster.getDefaultDisplay().setCurrent(this);
+        }
+
+        public class ItemStateListener__1 : ItemStateListener
+        {
+            private WaypointView This_xx_WaypointView_0;
+
+            public ItemStateListener__1(WaypointView This_xx_WaypointView_0)
+            {
+                this.This_xx_WaypointView_0 = This_xx_WaypointView_0;
+            }
+
+            public virtual void itemStateChanged(Item item)
+            {
+                if (This_xx_WaypointView_0.mCoordinateItem != null)
+                {
+                    This_xx_WaypointView_0.mCoordinateItem.itemStateChanged(item);
+                }
+                // If the category is moved away from the general nav point, any navigation hint is
+                // reset to None so the two stay consistent.
+                if (item == This_xx_WaypointView_0.mTypeSelection)
+                {
+                    // 1.11 fix for None categories.
+
+                    if (((OsmCategories.OsmCategory)This_xx_WaypointView_0.mTypeSelection.getSelectedObject()) 
+                        != OsmCategories.getInstance().GENERAL_NAVPOINT
+                        && This_xx_WaypointView_0.mNavCommandTypeItem.getSelectedCommandType() 
+                        != NavCommandTypeDefinitions.None)
+                    {
+                        This_xx_WaypointView_0.mNavCommandTypeItem.setSelectedCommandType(NavCommandTypeDefinitions.None);
+                    }
+                }
+            }
+
+        }
+
+        public class  SimpleButton__1 : SimpleButton
+        {
+            private PoiOperation poiOperation;
+            private WaypointView This_xx_WaypointView_0;
+
+            public SimpleButton__1(String p0, PoiOperation poiOperation, WaypointView This_xx_WaypointView_0):base(p0)
+            {
+                this.poiOperation = poiOperation;
+                this.This_xx_WaypointView_0 = This_xx_WaypointView_0;
+            }
+            public SimpleButton__1(String p0, String p1, PoiOperation poiOperation, WaypointView This_xx_WaypointView_0):base(p0,p1)
+            {
+                this.poiOperation = poiOperation;
+                this.This_xx_WaypointView_0 = This_xx_WaypointView_0;
+            }
+
+            public override void onClick()
+            {
+                poiOperation.execute(This_xx_WaypointView_0.mPoi);
+            }
+        }
+        public class  SimpleButton__2 : SimpleButton
+        {
+            private String url;
+
+            public SimpleButton__2(String p0, String url):base(p0)
+            {
+                this.url = url;
+            }
+            public SimpleButton__2(String p0, String p1, String url):base(p0,p1)
+            {
+                this.url = url;
+            }
+
+            public override void onClick()
+            {
+                Application.getInstance().getMidlet().platformRequest(url);
+            }
+        }
+        public class  SimpleButton__3 : SimpleButton
+        {
+            private String phone;
+
+            public SimpleButton__3(String p0, String phone):base(p0)
+            {
+                this.phone = phone;
+            }
+            public SimpleButton__3(String p0, String p1, String phone):base(p0,p1)
+            {
+                this.phone = phone;
+            }
+
+            public override void onClick()
+            {
+                // The phone number is passed to the platform with a "tel: " prefix.
+                Application.getInstance().getMidlet().platformRequest("tel: " + phone);
+            }
+        }
+        public class  NavCommandTypeItem__1 : NavCommandTypeItem
+        {
+            private WaypointView This_xx_WaypointView_0;
+
+            public NavCommandTypeItem__1(INavCommand p0, WaypointView This_xx_WaypointView_0):base(p0)
+            {
+                this.This_xx_WaypointView_0 = This_xx_WaypointView_0;
+            }
+
+            /// <summary>
+            /// The category changes only when the hint switches between none and some: a hint picks
+            /// the general nav point, no hint picks the general waypoint. Switching from one hint
+            /// to another leaves the category alone.
+            /// </summary>
+            public override void onSelectedCommandTypeChanged(NavCommandType previousCommandType, NavCommandType newCommandType)
+            {
+                bool hadPreviousCommand = (previousCommandType != null)
+                       && (previousCommandType != NavCommandTypeDefinitions.None);
+                bool hasNewCommand = (newCommandType != null)
+                       && (newCommandType != NavCommandTypeDefinitions.None);
+                OsmCategories.OsmCategory suggestedCategory = null;
+                if (hadPreviousCommand != hasNewCommand)
+                {
+                    suggestedCategory = hasNewCommand
+                        ? OsmCategories.getInstance().GENERAL_NAVPOINT
+                        : OsmCategories.getInstance().GENERAL_WAYPOINT;
+                }
+                if (suggestedCategory != null)
+                {
+                    this.This_xx_WaypointView_0.mTypeSelection.setSelectedObject(suggestedCategory);
+                }
+            }
+        }
+        public class  SimpleButton__4 : SimpleButton
+        {
+            private WaypointView This_xx_WaypointView_0;
+
+            public SimpleButton__4(String p0, WaypointView This_xx_WaypointView_0):base(p0)
+            {
+                this.This_xx_WaypointView_0 = This_xx_WaypointView_0;
+            }
+            public SimpleButton__4(String p0, String p1, WaypointView This_xx_WaypointView_0):base(p0,p1)
+            {
+                this.This_xx_WaypointView_0 = This_xx_WaypointView_0;
+            }
+
+            public override void onClick()
+            {
+                try
+                {
+                    ServiceManager.me().getCameraService().getPictureFromCamera(
+                        new ICameraResult__1(This_xx_WaypointView_0)
+                    , This_xx_WaypointView_0.mediaDirectory);
+                }
+                catch (System.Exception e)
+                {
+                    Log.println("(1)file nicht da:" + e);
+                }
+            }
+            public class  ICameraResult__1 : ICameraResult
+            {
+                private WaypointView This_xx_WaypointView_0;
+
+                public ICameraResult__1(WaypointView This_xx_WaypointView_0)
+                {
+                    this.This_xx_WaypointView_0 = This_xx_WaypointView_0;
+                }
+
+                public virtual void onPictureReceived(String filename)
+                {
+                    // A null filename, for example when the user cancels, leaves the current image
+                    // unchanged.
+                    if (filename != null)
+                    {
+                        This_xx_WaypointView_0.mImagePath = filename;
+                        This_xx_WaypointView_0.getAndShowThumbnail(filename, This_xx_WaypointView_0.mFormWidth);
+                    }
+                }
+
+            }
+        }
+        public class  SimpleButton__5 : SimpleButton
+        {
+            private WaypointView This_xx_WaypointView_0;
+
+            public SimpleButton__5(String p0, WaypointView This_xx_WaypointView_0):base(p0)
+            {
+                this.This_xx_WaypointView_0 = This_xx_WaypointView_0;
+            }
+            public SimpleButton__5(String p0, String p1, WaypointView This_xx_WaypointView_0):base(p0,p1)
+            {
+                this.This_xx_WaypointView_0 = This_xx_WaypointView_0;
+            }
+
+            public override void onClick()
+            {
+                try
+                {
+                    ServiceManager.me().getCameraService().getPictureFromGallery(
+                        new ICameraResult__2(This_xx_WaypointView_0), This_xx_WaypointView_0.mediaDirectory
+                    );
+                }
+                catch (System.Exception e)
+                {
+                    Log.println("(2)file nicht da: " + e);
+                }
+            }
+            public class  ICameraResult__2 : ICameraResult
+            {
+                private WaypointView This_xx_WaypointView_0;
+
+                public ICameraResult__2(WaypointView This_xx_WaypointView_0)
+                {
+                    this.This_xx_WaypointView_0 = This_xx_WaypointView_0;
+                }
+
+                public virtual void onPictureReceived(String filename)
+                {
+                    if (filename != null)
+                    {
+                        This_xx_WaypointView_0.mImagePath = filename;
+                        This_xx_WaypointView_0.getAndShowThumbnail(filename, This_xx_WaypointView_0.mFormWidth);
+                    }
+                }
+
+            }
+        }
+        public class  SimpleButton__6 : SimpleButton
+        {
+            private WaypointView This_xx_WaypointView_0;
+
+            public SimpleButton__6(String p0, WaypointView This_xx_WaypointView_0):base(p0)
+            {
+                this.This_xx_WaypointView_0 = This_xx_WaypointView_0;
+            }
+            public SimpleButton__6(String p0, String p1, WaypointView This_xx_WaypointView_0):base(p0,p1)
+            {
+                this.This_xx_WaypointView_0 = This_xx_WaypointView_0;
+            }
+
+            public override void onClick()
+            {
+                // Clearing the path and loading "" removes the thumbnail. The empty path is what
+                // getPoi then stores.
+                This_xx_WaypointView_0.mImagePath = "";
+                This_xx_WaypointView_0.getAndShowThumbnail("", This_xx_WaypointView_0.mFormWidth);
+            }
+        }
+        public class  UITask__1 : UITask
+        {
+            private String filename;
+            private int formWidth;
+            private WaypointView This_xx_WaypointView_0;
+
+            public UITask__1(String filename, int formWidth, WaypointView This_xx_WaypointView_0)
+            {
+                this.filename = filename;
+                this.formWidth = formWidth;
+                this.This_xx_WaypointView_0 = This_xx_WaypointView_0;
+            }
+            public UITask__1(bool p0, String filename, int formWidth, WaypointView This_xx_WaypointView_0):base(p0)
+            {
+                this.filename = filename;
+                this.formWidth = formWidth;
+                this.This_xx_WaypointView_0 = This_xx_WaypointView_0;
+            }
+
+            public override void init()
+            {
+                This_xx_WaypointView_0.mImage = ServiceManager.me().getCameraService().getThumbnail(filename, formWidth);
+            }
+
+            public override void show()
+            {
+                This_xx_WaypointView_0.showImage(filename);
+            }
+        }
+        public class  ItemCommandListener__1 : ItemCommandListener
+        {
+            private String filename;
+
+            public ItemCommandListener__1(String filename)
+            {
+                this.filename = filename;
+            }
+
+            public virtual void commandAction(Command c, Item item)
+            {
+                try
+                {
+                    // Tapping the thumbnail asks the platform to open the image file. Any failure
+                    // is silently ignored.
+                    Application.getInstance().getMidlet().platformRequest(filename);
+                }
+                catch (System.Exception)
+                {
+                }
+            }
+
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using java.lang;
+using shared.valderen.file;
+using shared.valderen.track;
+using shared.valderen.util;
+using pelvabex.gui;
+using pelvabex.map;
+using shared.valderen.microedition.lcdui;
+using shared.valderen.microedition.location;
+using shared.valderen.location;
+using shared.valderen.app;
+using pelvabex.map.Search;
+
+namespace platform.apps {
+    public class NavBrowserFactory {
+        /// <summary>
+        /// No map layer on the desktop build; callers must handle the null returned.
+        /// </summary>
+        public static IMapLayer createMapLayerVtm(GuiLayer gui, java.lang.Runnable closeTrack) {
+            return null;
+        }
+    }
+}

@@ -1,0 +1,148 @@
+using shared.valderen.calories.config;
+using shared.valderen.filter;
+using shared.valderen.location;
+using shared.valderen.track;
+
+namespace shared.valderen.calories.calc
+{
+    /// <summary>
+    /// Estimates cycling calories one track point at a time. The mountain-bike flag picks larger
+    /// drag and rolling coefficients.
+    /// </summary>
+    public class Cycling : CalorieCalculator, ICalorieCalculator
+    {
+
+        public double mCurrentCalories;
+
+        public const int WindowLength = 10;
+
+        public int entrys;
+
+        public double mSpeedMetersPerSecond;
+
+        public int totalDistance;
+
+        public Coordinate prevPoint;
+
+        public long prevTimestamp;
+
+        public SlidingLinearRegression slidingRegression;
+
+        public long lastSpeedCalcTimeStamp;
+
+        public double lastSpeedCalcDistance;
+
+        public const int SpeedUpdateWindowLength = 10;
+
+        public bool mMountainBike;
+
+        private void initMembers()
+        {
+            // The total starts at -1 and only grows once isValid holds.
+            this.mCurrentCalories = -1.0;
+            this.totalDistance = 0;
+            this.prevPoint = null;
+            this.prevTimestamp = 0L;
+            this.slidingRegression = new SlidingLinearRegression(10);
+        }
+
+        public Cycling(CalorieCalculatorConfiguration config, bool mountainBike) : base(config)
+        {
+            initMembers();
+            this.mMountainBike = mountainBike;
+        }
+
+        public virtual int getCurrentCalories()
+        {
+            if (isValid())
+            {
+                return (int)this.mCurrentCalories;
+            }
+            return -1;
+        }
+
+        public virtual bool isValid()
+        {
+            // Needs more than 10 points, so the 10-point regression window is full before any
+            // calories are added.
+            return this.entrys > 10;
+        }
+
+        public virtual void updateCalories(long timestamp, Coordinate pos)
+        {
+            Cycling localCycling = this;
+            this.entrys += 1;
+            int num = 0;
+            if (this.prevPoint != null)
+            {
+                num = (int)pos.distanceWithoutAltitude(this.prevPoint);
+                localCycling.totalDistance += num;
+            }
+            // The regression takes the running horizontal distance as x and the whole-metre
+            // altitude as y.
+            localCycling.slidingRegression.add((double)localCycling.totalDistance, (double)((int)pos.getAltitude()));
+            // Speed is recomputed on the first point and then on every 10th entry, and held in
+            // between.
+            if ((this.lastSpeedCalcTimeStamp == 0L) || (localCycling.entrys % 10 == 0))
+            {
+                if (this.lastSpeedCalcTimeStamp > 0L)
+                {
+                    // The division truncates to whole seconds before the cast. A gap under 1 s
+                    // gives 0, and the speed is left unchanged.
+                    double num2 = (double)((timestamp - this.lastSpeedCalcTimeStamp) / 1000L);
+                    double dif = (double)localCycling.totalDistance - this.lastSpeedCalcDistance;
+                    if (num2 > 0.0)
+                    {
+                        localCycling.mSpeedMetersPerSecond = (dif / num2);
+                    }
+                }
+                this.lastSpeedCalcTimeStamp = timestamp;
+                this.lastSpeedCalcDistance = (double)localCycling.totalDistance;
+            }
+            if (this.isValid())
+            {
+                // This step's distance is scaled by the regression result to give the height term.
+                // On the first point the distance is 0.
+                double highDiff = (double)num * localCycling.slidingRegression.getB();
+                localCycling.calcCalory(this.getPartTrackTime(this.prevTimestamp, timestamp), highDiff);
+            }
+            this.prevPoint = pos;
+            this.prevTimestamp = timestamp;
+        }
+
+        /// <summary>
+        /// Sums a climb term, a rolling term (linear in speed) and a drag term (cubic in speed),
+        /// then converts with 4186.8 and 0.23. With no climb or zero time, it adds a flat 3 per
+        /// unit of time instead.
+        /// </summary>
+        public virtual void calcCalory(double time, double highDiff)
+        {
+            double num2;
+            double num3;
+            double num4;
+            if ((highDiff > 0.0) && (time != 0.0))
+            {
+                double num = this.mSpeedMetersPerSecond;
+                double num1 = (mConfig.mWeight * 9.81 * highDiff) / time;
+                if (mMountainBike)
+                {
+                    num2 = 0.29823750000000004 * num * num * num;
+                    num3 = 0.0092 * mConfig.mWeight * 9.81;
+                }
+                else
+                {
+                    num2 = 0.1897875 * num * num * num;
+                    num3 = 0.006 * mConfig.mWeight * 9.81;
+                }
+                double num5 = num * num3;
+                // abs keeps each step from lowering the total.
+                num4 = MathJava.abs(((num1 + num5) + num2) * time / 4186.8 / 0.23);
+            }
+            else
+            {
+                num4 = time * 3.0;
+            }
+            this.mCurrentCalories += num4;
+        }
+    }
+}

@@ -1,0 +1,73 @@
+using System;
+using shared.valderen.util;
+using java.lang;
+namespace shared.valderen.group
+{
+    
+	public class NamedGroupKey : ObjectJava
+	{
+		public string key;
+		public string name;
+		public NamedGroupKey(string key, string name)
+		{
+			this.key = key;
+			this.name = name;
+		}
+		
+		public static IComparator COMPARATOR = new NamedGroupKeyComparator();
+		
+
+		public class NamedGroupKeyComparator : IComparator
+		{
+			/// <summary>
+			/// Descending by key, like GroupKeyComparator.
+			/// </summary>
+			public virtual int compare(System.Object o1, System.Object o2)
+			{
+				NamedGroupKey str2 = (NamedGroupKey) o1;
+				string str1 = ((NamedGroupKey) o2).getKey();
+				return System.StringEx.compareTo(str1, str2.getKey());
+			}
+		}
+
+
+
+		public virtual string getKey()
+		{
+			return key;
+		}
+		
+		public virtual string getName()
+		{
+			return name;
+		}
+		/// <summary>
+		/// Equality and hashing use key only; name is display text.
+		/// </summary>
+		public override int hashCode()
+		{
+			return System.ObjectEx.hashCode(key);
+		}
+
+		public override int GetHashCode()
+		{
+			return hashCode();
+		}
+
+		public override bool Equals(System.Object o)
+		{
+			if (!(o is NamedGroupKey))
+			{
+				return false;
+			}
+			return ((NamedGroupKey) o).key.Equals(key);
+		}
+
+		
+		public override System.String ToString()
+		{
+			return name;
+		}
+
+	}
+}

@@ -1,0 +1,8 @@
+namespace shared.valderen.map.overlay
+{
+    public class EllipseOverlay : AArea
+    {
+        public int mWidth;
+        public int mHeight;
+    }
+}

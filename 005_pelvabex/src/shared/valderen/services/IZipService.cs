@@ -1,0 +1,16 @@
+using shared.valderen.io;
+using java.lang;
+
+
+namespace shared.valderen.services {
+    /// <summary>
+    /// Unzips files with progress reports.
+    /// </summary>
+    public interface IZipService {
+
+        /// <summary>
+        /// Extracts into destinationFolder; progress is reported to progressListener.
+        /// </summary>
+        void unzipFile(string zipFile, string destinationFolder, ProgressListener progressListener);
+    }
+}

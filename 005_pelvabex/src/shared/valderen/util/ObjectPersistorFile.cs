@@ -1,0 +1,151 @@
+using java.lang;
+using shared.valderen.io;
+using
+shared.valderen.json;
+
+namespace shared.valderen.util
+{
+	/**
+	 * <link>ObjectPersistorFile</link>: Serializes an object as JSON into a file and loads it back.
+	 */
+	public class ObjectPersistorFile : ObjectJava {
+		public string mFile;
+		public JsonSerializer mSerializer;
+
+	  private void initMembers() {
+			mSerializer = new JsonSerializer();
+		}
+	  
+	  public ObjectPersistorFile(string file) {
+			initMembers();
+			mFile = file;
+		}
+
+		/// <summary>
+		/// Returns null when the file yields no JSON object; parse errors come from FileIo or
+		/// JSONTokener.
+		/// </summary>
+		public virtual object Load(java.lang.Class type) {
+			lock (this) {
+				// A one-element array, so the FileIo subclass can hand back the parsed object.
+				JSONObject[] jsonObj = new JSONObject[1];
+				new FileIo__1(mFile, jsonObj).process();
+				if (jsonObj[0] != null) {
+					return mSerializer.toObject(jsonObj[0], type);
+				}
+			}
+			return null;
+		}
+		
+		public class FileIo__1 : FileIo {
+			private JSONObject[] jsonObj;
+		
+			public FileIo__1(string p0, JSONObject[] jsonObj) : base(p0) {
+				this.jsonObj = jsonObj;
+			}
+		
+			public FileIo__1(string p0, int p1, JSONObject[] jsonObj) : base(p0, p1) {
+				this.jsonObj = jsonObj;
+			}
+		
+			public FileIo__1(string p0, int p1, int p2, JSONObject[] jsonObj) : base(p0, p1, p2) {
+				this.jsonObj = jsonObj;
+			}
+		
+			public FileIo__1(string p0, int p1, object p2, JSONObject[] jsonObj) : base(p0, p1, p2) {
+				this.jsonObj = jsonObj;
+			}
+		
+			public override void process(java.io.InputStream istream, java.io.OutputStream os, object context) {
+				jsonObj[0] = new JSONObject(new JSONTokener(istream));
+			}
+		}
+
+		public class FileIo__2 : FileIo {
+			private JSONObject[] jsonObj;
+		
+			public FileIo__2(string p0, JSONObject[] jsonObj) : base(p0) {
+				this.jsonObj = jsonObj;
+			}
+		
+			public FileIo__2(string p0, int p1, JSONObject[] jsonObj) : base(p0, p1) {
+				this.jsonObj = jsonObj;
+			}
+		
+			public FileIo__2(string p0, int p1, int p2, JSONObject[] jsonObj) : base(p0, p1, p2) {
+				this.jsonObj = jsonObj;
+			}
+		
+			public FileIo__2(string p0, int p1, object p2, JSONObject[] jsonObj) : base(p0, p1, p2) {
+				this.jsonObj = jsonObj;
+			}
+		
+			public override void process(java.io.InputStream istream, java.io.OutputStream os, object context) {
+				jsonObj[0] = new JSONObject(new JSONTokener(istream));
+			}
+		}
+
+		public virtual void Save(object obj) {
+			Save(obj, null);
+		}
+		
+		public virtual void Save(object obj, java.lang.Class type) {
+			lock (this) {
+				// Writes pretty-printed JSON with an indent of 3. The 3 passed to FileIo selects
+				// its mode, which is defined by FileIo.
+				string jsonStr = mSerializer.toJson(obj, type).ToString(3);
+				new FileIo__3(mFile, 3, jsonStr).process();
+			}
+		}
+
+		public class FileIo__3 : FileIo {
+			private string jsonStr;
+		
+			public FileIo__3(string p0, string jsonStr) : base(p0) {
+				this.jsonStr = jsonStr;
+			}
+		
+			public FileIo__3(string p0, int p1, string jsonStr) : base(p0, p1) {
+				this.jsonStr = jsonStr;
+			}
+		
+			public FileIo__3(string p0, int p1, int p2, string jsonStr) : base(p0, p1, p2) {
+				this.jsonStr = jsonStr;
+			}
+		
+			public FileIo__3(string p0, int p1, object p2, string jsonStr) : base(p0, p1, p2) {
+				this.jsonStr = jsonStr;
+			}
+		
+			public override void process(java.io.InputStream istream, java.io.OutputStream os, object context) {
+				// getBytes uses StringEx's default encoding, so Load must read the file with the
+				// same encoding.
+				os.write(StringEx.getBytes(jsonStr));
+			}
+		}
+		
+		public class FileIo__4 : FileIo {
+			private string jsonStr;
+		
+			public FileIo__4(string p0, string jsonStr) : base(p0) {
+				this.jsonStr = jsonStr;
+			}
+		
+			public FileIo__4(string p0, int p1, string jsonStr) : base(p0, p1) {
+				this.jsonStr = jsonStr;
+			}
+		
+			public FileIo__4(string p0, int p1, int p2, string jsonStr) : base(p0, p1, p2) {
+				this.jsonStr = jsonStr;
+			}
+		
+			public FileIo__4(string p0, int p1, object p2, string jsonStr) : base(p0, p1, p2) {
+				this.jsonStr = jsonStr;
+			}
+		
+			public override void process(java.io.InputStream istream, java.io.OutputStream os, object context) {
+				os.write(StringEx.getBytes(jsonStr));
+			}
+		}
+	}
+}

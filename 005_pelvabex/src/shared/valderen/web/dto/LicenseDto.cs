@@ -1,0 +1,33 @@
+using java.lang;
+
+namespace shared.valderen.web.dto {
+	public class LicenseDto : java.lang.ObjectJava {
+		public string license;
+		public WebLicenseInfoDto licenseInfo;
+		public string errorInfo;
+		public LicenseDto(WebLicenseInfoDto licenseInfo, string license) {
+			this.license = license;
+			this.licenseInfo = licenseInfo;
+		}
+		public LicenseDto() {
+		}
+		public virtual string getErrorInfo() {
+			return errorInfo;
+		}
+		public virtual void setErrorInfo(string errorInfo) {
+			this.errorInfo = errorInfo;
+		}
+		public virtual string getLicense() {
+			return this.license;
+		}
+		public virtual void setLicense(string license) {
+			this.license = license;
+		}
+		public virtual WebLicenseInfoDto getLicenseInfo() {
+			return licenseInfo;
+		}
+		public virtual void setLicenseInfo(WebLicenseInfoDto licenseInfo) {
+			this.licenseInfo = licenseInfo;
+		}
+	}
+}

@@ -1,0 +1,12 @@
+namespace valderen.services {
+
+	/// <summary>
+	/// Releases the resources a component holds.
+	/// </summary>
+	public interface IDisposableComponent {
+		
+		void disposeComponent();
+
+	}
+
+}

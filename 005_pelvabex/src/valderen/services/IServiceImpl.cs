@@ -1,0 +1,7 @@
+namespace valderen.services
+{
+	public class IServiceImpl
+	{
+		public const string FILE = "file";
+	}
+}

@@ -1,0 +1,10 @@
+namespace valderen.util {
+
+	/// <summary>
+	/// Converts between bytes and Base64 text.
+	/// </summary>
+	public interface IBase64Encoder {
+		string convertToBase64String(byte[] data);
+		byte[] convertFromBase64String(string base64);
+	}
+}
