@@ -23,5 +23,6 @@ namespace dradevex.Threading
     {
         eNormal,
         ePooled,
+        Protected,
     }
 }

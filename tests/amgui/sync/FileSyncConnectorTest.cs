@@ -6,7 +6,7 @@ namespace amgui.sync
 {
     public class FileSyncConnectorTest
     {
-        [Test]
+        [Test, Explicit("manual: watches the track folder for five minutes")]
         public void test()
         {
             J2meApplicationContext.init();
