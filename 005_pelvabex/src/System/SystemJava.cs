@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using java.util;
 
 namespace System {
     /// <summary>
@@ -22,13 +21,13 @@ namespace System {
         }
 
         public static long currentTimeMillis() {
-            // Milliseconds since the Java epoch; a tick is 100 ns, so dividing by 10000 gives ms.
-            // Uses local time, not UTC.
-            return (DateTime.Now - Date.JavaEpoch).Ticks / 10000;
+            // Milliseconds since the Java epoch (UTC); a tick is 100 ns, so dividing by 10000
+            // gives ms.
+            return (DateTime.UtcNow - java.util.Date.JavaEpoch).Ticks / 10000;
         }
 
         public static long toJaveTime(DateTime dt) {
-            return (dt - Date.JavaEpoch).Ticks / 10000;
+            return (dt.ToUniversalTime() - java.util.Date.JavaEpoch).Ticks / 10000;
         }
 
         public static void gc() {

@@ -6,18 +6,24 @@ namespace java.lang {
         public const int MinValue = -2147483648;
 
 		public static Integer valueOf(string str) {
-			// Convert.ToInt32 returns 0 for null and throws for non-numeric or out-of-range text.
-			return new Integer(Convert.ToInt32(str));
+			return new Integer(parseInt(str));
 		}
 		public static Integer valueOf(int val) {
 			return new Integer(val);
 		}
 		public static int parseInt(string str) {
-			return Convert.ToInt32(str);
+			return parseInt(str, 10);
 		}
 		public static int parseInt(string str, int radix) {
-			// radix must be 2, 8, 10 or 16, or Convert throws ArgumentException.
-			return Convert.ToInt32(str, radix);
+			// Null, text that is no number of the radix, and values beyond the int range throw
+			// NumberFormatException.
+			long val = Long.parseLong(str, radix);
+			if (val < MinValue || val > MaxValue)
+				throw new NumberFormatException("For input string: \"" + str + "\"");
+			return (int)val;
+		}
+		public static int compare(int x, int y) {
+			return x < y ? -1 : (x == y ? 0 : 1);
 		}
 		public static string toHexString(int str) {
 			// Lowercase hex, and negatives show their two's complement, e.g. -1 gives "ffffffff".

@@ -19,15 +19,14 @@ namespace java.util
 		 * Java's date start at 1970/01/01
 		 * We need this adjustment for C#
 		 */
-		public static DateTime JavaEpoch = new DateTime(1970, 1, 1, 0, 0, 0).ToUniversalTime();
+		public static DateTime JavaEpoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 		
 		/**
 		 * Constructor
 		 */
 		public Date(long p0)
 		{
-			// JavaEpoch has been through ToUniversalTime, so the stored value is UTC-based, while
-			// the parameterless constructor stores local time.
+			// The stored value is UTC, like that of the parameterless constructor.
 			date = JavaEpoch + TimeSpan.FromMilliseconds(p0);
 		}
 		
@@ -36,9 +35,7 @@ namespace java.util
 		 */
 		public Date()
 		{
-			// This is local time; getTime subtracts the UTC-based epoch from it without
-			// converting, so the result is shifted by the local offset.
-			date = DateTime.Now;
+			date = DateTime.UtcNow;
 		}
 		
 		/**
@@ -88,7 +85,7 @@ namespace java.util
 		 */
 		public override string toString()
 		{
-			return date.ToString();
+			return date.ToLocalTime().ToString();
 		}
 		
 		/**
@@ -97,7 +94,8 @@ namespace java.util
 		public virtual long getTime()
 		{
 			// Fractional milliseconds are truncated; for example 1.9 ms becomes 1.
-			return (long) (date - JavaEpoch).TotalMilliseconds;
+			// A local or unspecified time is taken as local and converted to UTC first.
+			return (long) (date.ToUniversalTime() - JavaEpoch).TotalMilliseconds;
 		}
 		
 		/**

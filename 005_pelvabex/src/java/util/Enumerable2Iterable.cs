@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using cs.util;
 using java;
 
 namespace java.util

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Collections;
-using cs;
+using java.lang;
 
 namespace java.util
 {
@@ -208,7 +208,7 @@ namespace java.util
             return list.ToArray();
         }
 
-        internal Enumerable2Iterable<ValueType> values()
+        public Collection<ValueType> values()
         {
             // This is a live view of the table's values; enumerating it while the table is being
             // modified throws.

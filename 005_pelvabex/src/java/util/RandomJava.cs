@@ -1,7 +1,5 @@
 using java.lang;
 using java.io;
-using cs.io;
-using cs.util;
 
 namespace java.util
 {

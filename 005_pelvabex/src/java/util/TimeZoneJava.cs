@@ -1,8 +1,5 @@
 using System;
-using cs;
 using java.lang;
-using cs.util;
-using cs.lang;
 
 namespace java.util
 {
@@ -11,6 +8,35 @@ namespace java.util
 	 */
 	public class TimeZoneJava
 	{
+		private readonly string mId;
+
+		private TimeZoneJava(string id)
+		{
+			mId = id;
+		}
+
+		public string getID()
+		{
+			return mId;
+		}
+
+		/// <summary>
+		/// GMT and UTC, else the system's zone of that id; an unknown id means GMT.
+		/// </summary>
+		internal TimeZoneInfo getZoneInfo()
+		{
+			if (mId == "GMT" || mId == "UTC")
+				return TimeZoneInfo.Utc;
+			try
+			{
+				return TimeZoneInfo.FindSystemTimeZoneById(mId);
+			}
+			catch (System.Exception)
+			{
+				return TimeZoneInfo.Utc;
+			}
+		}
+
 		public static System.TimeZone getDefault()
 		{
 			return System.TimeZone.CurrentTimeZone;
@@ -18,8 +44,7 @@ namespace java.util
 
 		public static TimeZoneJava getTimeZone(string zoneName)
 		{
-			// Always null, for any zoneName.
-			return null;
+			return new TimeZoneJava(zoneName);
 		}
 	}
 }

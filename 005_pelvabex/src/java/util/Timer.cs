@@ -1,8 +1,5 @@
-using cs;
 using System.Threading;
-using cs.lang;
 using java.lang;
-using java.lang.reflect;
 using System.Collections.Generic;
 
 namespace java.util
