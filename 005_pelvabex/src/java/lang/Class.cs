@@ -73,6 +73,15 @@ namespace java.lang {
 			return null;
 		}
 
+		public static bool operator ==(Class a, Class b) {
+			if (ReferenceEquals(a, null) || ReferenceEquals(b, null)) return ReferenceEquals(a, b);
+			return a.NativeType == b.NativeType;
+		}
+
+		public static bool operator !=(Class a, Class b) {
+			return !(a == b);
+		}
+
 		public override bool Equals(object obj) {
 			return obj is Class && ((Class)obj).NativeType == NativeType;
 		}

@@ -20,6 +20,14 @@ namespace java.lang {
 			this.value = IntegerJava.parseInt(s);
 		}
 
+		public static Integer valueOf(int value) {
+			return new Integer(value);
+		}
+
+		public static Integer valueOf(string s) {
+			return new Integer(IntegerJava.parseInt(s));
+		}
+
 		public static implicit operator Integer(int value) {
 			return new Integer(value);
 		}

@@ -1,6 +1,5 @@
 using org.xml.sax;
 using System.IO;
-using org.xml.sax.ext;
 using org.xml.sax.helpers;
 using System.Xml;
 using System.Text;
