@@ -1,5 +1,7 @@
 namespace dradevex {
 	using System;
+	using System.Collections;
+	using System.IO;
 	
 	//----------------------------------------------------------------------
 	public partial class HandyDrive : IDisposable
@@ -36,12 +38,51 @@ namespace dradevex {
 		public override string ToString() { return getDesc(); }
 		
 		/// <summary>
-		/// Only these two values are named; other numbers cast to DriveType stay unnamed.
+		/// The numbers are those of the system's drive types (System.IO.DriveType), so other
+		/// kinds, such as fixed (3) or CD-ROM (5), come through unnamed. WindowsMobile marks a
+		/// phone reached through its sync service instead of as a drive; none is found here.
 		/// </summary>
 		public enum DriveType {
-			Removeable = 2,
-			Ramdisk = 6
+			Removable = 2,
+			Ramdisk = 6,
+			WindowsMobile = 100
 		}
+
+		//--------------- managed drives ---------------------
+		private string mDrive;
+		private string mDesc;
+		private DriveType mType;
+
+		private HandyDrive( string drive, string desc, DriveType type ){
+			mDrive = drive;
+			mDesc = desc;
+			mType = type;
+		}
+
+		/// <summary>
+		/// The mounted drives, each with its root, kind and a description made of its label.
+		/// </summary>
+		public static ArrayList getDrives(){
+			ArrayList ret = new ArrayList();
+			foreach(DriveInfo info in DriveInfo.GetDrives()) {
+				string label = "";
+				try {
+					if(info.IsReady) {
+						label = info.VolumeLabel;
+					}
+				}
+				catch(IOException) { }
+				string desc = label == "" || label == info.Name ? info.Name : label + " (" + info.Name + ")";
+				ret.Add(new HandyDrive(info.Name, desc, (DriveType)(int)info.DriveType));
+			}
+			return ret;
+		}
+
+		public string getDrive(){ return mDrive; }
+
+		public string getDesc(){ return mDesc; }
+
+		public DriveType getDriveType(){ return mType; }
 		//--------------- standard ---------------------
 		public void __dtor() { GC.SuppressFinalize(this); } // destructor
 	}

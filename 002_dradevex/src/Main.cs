@@ -40,7 +40,9 @@ namespace dradevex {
 		eVendorAlpenverein = 2,
 		eVendorSwissTopo = 3,
 		eVendorApemap = 4,
-		eVendorKuemmerly = 5
+		eVendorKuemmerly = 5,
+		KOMPASS = eVendorKompass,
+		ALPENVEREIN = eVendorAlpenverein
 	};
 	
 	//----------------------------------------------------------------------

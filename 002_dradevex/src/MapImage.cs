@@ -120,6 +120,14 @@ namespace dradevex {
 		//--------------- extracted methods ---------------------
 		public void dbgSetExternalEncryptMode( [MarshalAs(UnmanagedType.U1)] bool encrypt ){ 
 		}
+
+		/// <summary>
+		/// The header of a map file. Reading the vendors' map headers was native code that is not
+		/// in the tree, so this fails for every file; callers keep their defaults.
+		/// </summary>
+		public static MapInfoEx getMapInfoEx( string file ){
+			throw new NotSupportedException("No reader for the map header of " + file);
+		}
 		//--------------- standard ---------------------
 		public void __dtor() { GC.SuppressFinalize(this); } // destructor
 	}

@@ -28,6 +28,10 @@ namespace dradevex {
 		/// </summary>
 		public WorldCoordinate(){ Latitude = 0.0; Longitude = 0.0;
 		}
+
+		public static explicit operator WorldCoordinate( Coordinate c ){
+			return new WorldCoordinate(c.getLatitude(), c.getLongitude());
+		}
 	}
 	//----------------------------------------------------------------------
 	public class TileViewNative : IDisposable

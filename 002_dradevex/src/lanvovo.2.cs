@@ -1,5 +1,6 @@
 namespace dradevex {
 	using System;
+	using System.IO;
 	
 	//----------------------------------------------------------------------
 	public class TempFolder : IDisposable
@@ -34,12 +35,25 @@ namespace dradevex {
 				mNative = null;
 			}
 		}
+
+		/// <summary>
+		/// The library's folder for temporary files, created when missing.
+		/// </summary>
+		public static string getTempFolder(){
+			return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "lanvovo")).FullName;
+		}
 		//--------------- standard ---------------------
 		public void __dtor() { GC.SuppressFinalize(this); } // destructor
 	}
 	//----------------------------------------------------------------------
 	public class StringEx
 	{
+		/// <summary>
+		/// Splits at every occurrence of the separator text (not a pattern); empty parts stay.
+		/// </summary>
+		public static string[] split( string str, string separator ){
+			return str.Split(new string[] { separator }, StringSplitOptions.None);
+		}
 	}
 	//----------------------------------------------------------------------
 	

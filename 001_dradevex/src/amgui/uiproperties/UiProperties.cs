@@ -36,7 +36,7 @@ namespace amgui.uiproperties
             if (string.IsNullOrEmpty(sectionName))
                 return "";
 
-            return Properties.inst().getString(sectionName, name);
+            return dradevex.Properties.inst().getString(sectionName, name);
         }
 
         private static void storeValue(Control target, string name, object value)
@@ -45,7 +45,7 @@ namespace amgui.uiproperties
             if (string.IsNullOrEmpty(sectionName))
                 return;
 
-            Properties.inst().setString(sectionName, name, value.ToString());
+            dradevex.Properties.inst().setString(sectionName, name, value.ToString());
         }
 
         private static string getSectionName(Control control)
