@@ -40,5 +40,12 @@ namespace AxLoaderNet {
     [MethodImplAttribute(MethodImplOptions.InternalCall)]
     [DispIdAttribute(14)]
     public virtual extern void safeLoad([InAttribute()] [MarshalAsAttribute(UnmanagedType.BStr)] string files);
+
+    /// <summary>
+    /// The source interface's events; subscribing goes through _IAxLoaderEvents_EventProvider.
+    /// </summary>
+    public virtual extern event _IAxLoaderEvents_stateChangedEventHandler stateChanged;
+
+    public virtual extern event _IAxLoaderEvents_progressUpdateEventHandler progressUpdate;
   }
 }
