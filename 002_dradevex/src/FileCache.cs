@@ -10,18 +10,19 @@ namespace dradevex {
 	public class FileCache
 	{
 		/// <summary>
-		/// True when the folder is not on a fixed drive and its copy is missing or out of date.
+		/// True when the folder is on removable, optical or network media and its copy is missing
+		/// or out of date.
 		/// </summary>
 		public static bool isCopyingRequired( string folder ){
-			return !isOnFixedDrive(folder) && !isUpToDate(folder, getCacheFolder(folder));
+			return isOnMedia(folder) && !isUpToDate(folder, getCacheFolder(folder));
 		}
 
 		/// <summary>
-		/// The folder to load from: the folder itself on a fixed drive, else its copy in the cache,
-		/// made or brought up to date first.
+		/// The folder to load from: its copy in the cache for a folder on removable, optical or
+		/// network media, made or brought up to date first; else the folder itself.
 		/// </summary>
 		public static string getFolderCached( string folder ){
-			if(isOnFixedDrive(folder)) {
+			if(!isOnMedia(folder)) {
 				return folder;
 			}
 			string cached = getCacheFolder(folder);
@@ -43,7 +44,7 @@ namespace dradevex {
 		/// <summary>
 		/// The drive whose root is the longest start of the full path decides.
 		/// </summary>
-		private static bool isOnFixedDrive( string folder ){
+		private static bool isOnMedia( string folder ){
 			string full = Path.GetFullPath(folder);
 			DriveInfo found = null;
 			foreach(DriveInfo info in DriveInfo.GetDrives()) {
@@ -51,7 +52,7 @@ namespace dradevex {
 					found = info;
 				}
 			}
-			return found != null && found.DriveType == DriveType.Fixed;
+			return found != null && (found.DriveType == DriveType.Removable || found.DriveType == DriveType.CDRom || found.DriveType == DriveType.Network);
 		}
 
 		private static bool isUpToDate( string folder, string cached ){
