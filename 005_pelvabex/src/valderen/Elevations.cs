@@ -1,7 +1,6 @@
 using System;
-using valderen.location;
+using shared.valderen.location;
 using pelvabex.apps.common;
-using pelvabex.location;
 
 namespace valderen {
 namespace elevation {

@@ -1,5 +1,4 @@
 using java.lang;
-using shared.valderen.file;
 using shared.valderen.track;
 using shared.valderen.util;
 using pelvabex.gui;
@@ -7,8 +6,6 @@ using pelvabex.map;
 using shared.valderen.microedition.lcdui;
 using shared.valderen.microedition.location;
 using shared.valderen.location;
-using shared.valderen.app;
-using pelvabex.map.Search;
 
 namespace platform.apps {
     public class NavBrowserFactory {

@@ -1,7 +1,6 @@
 using System;
 using java.lang;
 using javax.microedition.lcdui;
-using valderen.blockmanager;
 using shared.valderen.location;
 using shared.valderen.microedition.lcdui;
 using shared.valderen.track;

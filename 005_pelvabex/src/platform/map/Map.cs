@@ -1,14 +1,7 @@
 using java.lang;
-using valderen.map.set;
-using pelvabex.feature;
-using pelvabex.graphics;
 using pelvabex.location;
-using pelvabex.map.mapsources;
 using pelvabex.map.descriptor;
-using valderen.map.data;
 using pelvabex.gui;
-using pelvabex.obex;
-using pelvabex.settings;
 using pelvabex.util;
 using pelvabex.map;
 

@@ -1,9 +1,6 @@
 using java.lang;
-using shared.valderen.app;
 using shared.valderen.microedition.io;
-using shared.valderen.microedition.io.msg;
 using shared.valderen.util;
-using pelvabex.io.network;
 
 namespace platform.services {
     /// <summary>

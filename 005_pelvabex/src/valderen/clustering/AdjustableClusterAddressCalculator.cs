@@ -26,7 +26,7 @@ namespace valderen.clustering {
         }
         public virtual void calculateClusterAddressesForRange(
             double latStart, double latEnd, double lonStart, double lonEnd,
-            valderen.location.ClusterAddressSet ret_clusterAddresses)
+            shared.valderen.location.ClusterAddressSet ret_clusterAddresses)
         {
             double cs = mClusterSize;
             long num_cols = (long)(mMaxX / cs);
@@ -55,7 +55,7 @@ namespace valderen.clustering {
             ret_clusterAddresses.mAddressStartValues = ret;
         }
         /** calculates a nxn grid of cluster addresses around the point passed */
-        public virtual valderen.location.ClusterAddressSet  calculateClusterAddressesNxN(int n, double latOrY, double lonOrX) {
+        public virtual shared.valderen.location.ClusterAddressSet  calculateClusterAddressesNxN(int n, double latOrY, double lonOrX) {
             // An odd n lets the point sit in the centre cell with limiter = n/2 cells on each
             // side.
             if (n % 2 == 0) {
@@ -81,7 +81,7 @@ namespace valderen.clustering {
             for (int i = 1; i <= limiter; i++) {
                 ret[limiter + i] = num_cols * (y + i) + (first_x);
             }
-            return new valderen.location.ClusterAddressSet() { mAddressStartValues = ret, mAddressRange = n };
+            return new shared.valderen.location.ClusterAddressSet() { mAddressStartValues = ret, mAddressRange = n };
         }
     }
 }

@@ -1,8 +1,7 @@
 using java.lang;
 using pelvabex.util;
-using valderen.location;
-using valderen.map.entities;
-using valderen.mapfiles.part;
+using shared.valderen.location;
+using shared.valderen.util;
 
 
 

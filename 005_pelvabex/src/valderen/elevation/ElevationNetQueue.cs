@@ -1,5 +1,6 @@
 using System;
 using pelvabex.util;
+using shared.valderen.util;
 
 namespace valderen.elevation
 {
@@ -98,7 +99,7 @@ namespace valderen.elevation
 	       }
 	       catch (System.Exception e)
 	       {
-		   pelvabex.util.Log.logErrorNoUi("ELEVATIONMAP processItemsInQueue Laden fehlgeschlagen", e);
+		   shared.valderen.util.Log.logErrorNoUi("ELEVATIONMAP processItemsInQueue Laden fehlgeschlagen", e);
 		   ExceptionEx.printStackTrace(e);
 	       }
 

@@ -1,7 +1,8 @@
 using System;
 using java.util.zip;
 using pelvabex.io;
-using pelvabex.location;
+using shared.valderen.location;
+using shared.valderen.util;
 using pelvabex.util;
 
 namespace valderen.elevation

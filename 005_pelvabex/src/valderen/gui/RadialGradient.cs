@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using java.lang;
+using Shader = pelvabex.gui.Shader;
 
 namespace valderen.gui {
 	public class RadialGradient : Shader {

@@ -1,5 +1,4 @@
 namespace valderen.license {
-	using shared.valderen.crypto;
 	
 	public class LicensePrivateKey {
 		public static byte[] encryptRSA(BigInteger mod, BigInteger pubExp, byte[] data, int offset, int len) {

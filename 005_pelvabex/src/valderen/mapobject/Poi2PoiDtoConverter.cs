@@ -1,9 +1,10 @@
+using shared.valderen.mapobject;
 namespace valderen.mapobject
 {
 	using UUID = java.util.UUID;
-	using Coordinate = pelvabex.location.Coordinate;
-	using PoiDto = valderen.web.dto.PoiDto;
-	using JSONObject = valderen.json.JSONObject;
+	using Coordinate = shared.valderen.location.Coordinate;
+	using PoiDto = shared.valderen.web.dto.PoiDto;
+	using JSONObject = org.json.JSONObject;
 	
 	
 	public class Poi2PoiDtoConverter:java.lang.ObjectJava

@@ -1,7 +1,9 @@
 using java.lang;
 using java.util;
 using pelvabex.util;
-using valderen.location;
+using shared.valderen.location;
+using shared.valderen.mapobject;
+using shared.valderen.util;
 
 namespace valderen.mapobject
 {

@@ -5,6 +5,7 @@ using java.io;
 using System.impl;
 using java.util;
 using javax.microedition.lcdui;
+using FileIo = pelvabex.io.FileIo;
 
 namespace valderen.resource{
     public class ResourceHelper {

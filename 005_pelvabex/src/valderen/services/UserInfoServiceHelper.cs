@@ -1,6 +1,4 @@
 using System;
-using Ice;
-using pelvabex.id;
 using pelvabex.util;
 
 namespace valderen.services

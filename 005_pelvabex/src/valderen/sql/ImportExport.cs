@@ -1,7 +1,8 @@
-using StringHelper = pelvabex.util.StringHelper;
+using StringHelper = shared.valderen.util.StringHelper;
 using FileIo = pelvabex.io.FileIo;
-using BufferedReader2 = pelvabex.io.BufferedReader2;
+using BufferedReader2 = shared.valderen.io.BufferedReader2;
 using InputStreamReaderUtf8 = pelvabex.io.InputStreamReaderUtf8;
+using shared.valderen.sql;
 namespace valderen.sql
 {
 	/// <summary> Functions for export and import of a table

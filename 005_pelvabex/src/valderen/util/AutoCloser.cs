@@ -1,5 +1,5 @@
 using System;
-using pelvabex.util;
+using shared.valderen.util;
 
 namespace valderen.util
 {
@@ -58,7 +58,7 @@ public abstract class AutoCloser<T> : java.lang.ObjectJava, ICloseable where T :
 		}
 		catch (Exception)
 		{
-			pelvabex.util.Log.logErrorNoUi("#Closing \"" + closedName + "\"");
+			shared.valderen.util.Log.logErrorNoUi("#Closing \"" + closedName + "\"");
 		} 
 	}
 

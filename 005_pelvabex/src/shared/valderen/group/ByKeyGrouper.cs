@@ -1,5 +1,6 @@
 using java.lang;
 using shared.valderen.util;
+using CollectionHelper = pelvabex.util.CollectionHelper;
 namespace shared.valderen.group
 {
 	public class ByKeyGrouper<T> : ObjectJava where T : class

@@ -1,11 +1,8 @@
 using java.lang;
 using javax.microedition.lcdui;
 using shared.valderen.gui;
-using shared.valderen.keys;
 using shared.valderen.mainmenu;
 using shared.valderen.util;
-using valderen.gui.animations;
-using valderen.gui.apps.mapview;
 
 namespace shared.valderen.gui {
     public class ICanvasLayerImpl 

@@ -1,5 +1,6 @@
 using valderen.gui;
 using javax.microedition.lcdui;
+using ICanvasLayer = pelvabex.gui.ICanvasLayer;
 
 namespace shared.valderen.gui {
     /// <summary>

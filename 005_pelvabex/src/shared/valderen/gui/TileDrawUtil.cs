@@ -1,14 +1,8 @@
 using java.lang;
 using javax.microedition.lcdui;
 using shared.valderen.gui;
-using shared.valderen.gui.gps;
-using shared.valderen.gui.properties;
-using shared.valderen.lib;
-using shared.valderen.lib.events;
-using shared.valderen.lib.maps;
 using shared.valderen.mainmenu;
 using shared.valderen.util;
-using valderen.worker;
 
 namespace shared.valderen.gui
 {

@@ -1,4 +1,5 @@
 using java.lang;
+using FileIo = pelvabex.io.FileIo;
 namespace shared.valderen.io
 {
 	public class AbsoluteDirectoryPathProviderUtil:ObjectJava

@@ -1,6 +1,7 @@
 using System;
 using shared.valderen.langjava;
 using shared.valderen.util;
+using FileList = pelvabex.io.FileList;
 
 namespace shared.valderen.io
 {

@@ -1,4 +1,3 @@
-using shared.valderen.exception;
 using java.io;
 using java.lang;
 using java.util;

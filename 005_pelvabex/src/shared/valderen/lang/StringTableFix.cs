@@ -1,4 +1,4 @@
-using shared.java.lang;
+using java.lang;
 using shared.valderen.util;
 using System;
 

@@ -1,11 +1,5 @@
 using System;
-using apemap.shared.valderen.lang;
 using javax.microedition.lcdui.game;
-using valderen.cs.apemap.code;
-using valderen.cs.apemap.io;
-using valderen.cs.apemap.math;
-using valderen.cs.apemap.proj;
-using valderen.cs.apemap.tools;
 
 namespace shared.valderen.lang
 {

@@ -1,7 +1,6 @@
 using System;
 using java.util;
 using java.lang;
-using valderen.cs.apemap;
 using shared.valderen.langjava;
 
 namespace shared.valderen.langjava

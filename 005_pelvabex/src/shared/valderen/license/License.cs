@@ -1,11 +1,11 @@
 using System;
+using LicenseRequest = pelvabex.license.LicenseRequest;
 namespace shared.valderen.license {
 
 	using shared.valderen.location;
 	using shared.valderen.util;
 	using shared.valderen.crypt;
 	using shared.valderen;
-	using shared.valderen.content;
     using shared.valderen.io;
 
 	/**

@@ -2,7 +2,6 @@ using System;
 using java.io;
 using java.lang;
 
-using valderen.cs.apemap.pc;
 using shared.valderen.util;
 
 namespace shared.valderen.location

@@ -1,6 +1,5 @@
 using System;
 using java.lang;
-using valderen.cs.apemap.pc;
 using shared.valderen.util;
 
 namespace shared.valderen.location

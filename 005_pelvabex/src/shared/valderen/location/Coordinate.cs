@@ -6,7 +6,6 @@ namespace shared.valderen.location
     using shared.valderen.util;
     using shared.valderen.crypt;
     using shared.valderen;
-    using shared.valderen.content;
     using shared.valderen.io;
 
     using System;

@@ -1,6 +1,7 @@
 using java.lang;
 using shared.valderen.util;
 using System;
+using ParameterHash = pelvabex.util.ParameterHash;
 
 namespace shared.valderen.map
 {

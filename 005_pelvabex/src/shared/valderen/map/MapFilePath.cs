@@ -1,6 +1,7 @@
 using shared.valderen.io;
 using shared.valderen.log;
 using System;
+using FileIo = pelvabex.io.FileIo;
 
 namespace shared.valderen.map
 {

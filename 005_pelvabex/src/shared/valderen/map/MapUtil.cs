@@ -1,6 +1,5 @@
 using java.lang;
 using shared.valderen.geometry;
-using shared.valderen.graphics;
 using shared.valderen.location;
 using shared.valderen.track;
 using shared.valderen.util;

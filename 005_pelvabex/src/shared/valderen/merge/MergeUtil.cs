@@ -1,5 +1,4 @@
 using java.lang;
-using net.rim.device.api.util;
 namespace shared.valderen.merge
 {
 	public class MergeUtil : ObjectJava

@@ -2,6 +2,7 @@ using java.util.zip;
 using shared.valderen.util;
 using shared.valderen.io;
 using shared.valderen;
+using FileIo = pelvabex.io.FileIo;
 
 namespace shared.valderen.net
 {

@@ -5,6 +5,8 @@ using shared.valderen.location;
 using shared.valderen;
 using shared.valderen.io.pk;
 using shared.valderen.net;
+using FileInputStream = pelvabex.io.FileInputStream;
+using FileIo = pelvabex.io.FileIo;
 
 
 namespace shared.valderen.net

@@ -6,6 +6,8 @@ using System.Linq;
 using System.Text;
 using shared.valderen.net;
 using shared.valderen.util;
+using FileInputStream = pelvabex.io.FileInputStream;
+using FileIo = pelvabex.io.FileIo;
 
 
 namespace shared.valderen.net

@@ -1,5 +1,6 @@
 using java.lang;
 using shared.valderen.geometry;
+using Point2d = valderen.clustering.Point2d;
 
 namespace shared.valderen.platform
 {

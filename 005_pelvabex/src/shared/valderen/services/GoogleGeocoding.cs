@@ -1,7 +1,7 @@
 namespace shared.valderen.services
 {
 	using StringHelper = shared.valderen.util.StringHelper;
-	using FileIo = shared.valderen.io.FileIo;
+	using FileIo = pelvabex.io.FileIo;
 	using Coordinate = shared.valderen.location.Coordinate;
 	using DefaultHandler = org.xml.sax.helpers.DefaultHandler;
 

@@ -1,5 +1,6 @@
 using shared.valderen.io;
 using java.lang;
+using ProgressListener = pelvabex.io.ProgressListener;
 
 
 namespace shared.valderen.services {

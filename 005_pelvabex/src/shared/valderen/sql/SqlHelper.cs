@@ -1,3 +1,4 @@
+using CollectionHelper = pelvabex.util.CollectionHelper;
 namespace shared.valderen.sql
 {
 using System;

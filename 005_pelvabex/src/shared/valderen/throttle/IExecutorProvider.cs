@@ -1,4 +1,5 @@
 using shared.valderen.util;
+using ExecutorId = pelvabex.util.ExecutorId;
 
 namespace shared.valderen.throttle {
   public interface IExecutorProvider {

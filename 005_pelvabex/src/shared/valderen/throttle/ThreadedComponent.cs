@@ -1,5 +1,7 @@
 using shared.valderen.util;
 using java.lang;
+using Executor = pelvabex.util.Executor;
+using ExecutorId = pelvabex.util.ExecutorId;
 
 
 namespace shared.valderen.throttle

@@ -1,6 +1,5 @@
 using java.lang;
 using java.util;
-using valderen.xml.input;
 
 namespace  shared.valderen.tour {
     

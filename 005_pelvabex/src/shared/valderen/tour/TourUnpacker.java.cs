@@ -5,6 +5,8 @@ using shared.valderen.io;
 using shared.valderen.util;
 using shared.valderen.track;
 using java.util;
+using FileIo = pelvabex.io.FileIo;
+using TrackUtil = pelvabex.track.TrackUtil;
 
 namespace shared.valderen.tour
 {

@@ -2,6 +2,7 @@ using java.lang;
 using java.util;
 using shared.valderen.util;
 using System;
+using Tuple2f = pelvabex.track.Tuple2f;
 namespace shared.valderen.track
 {
 	public class SGImplify : ObjectJava

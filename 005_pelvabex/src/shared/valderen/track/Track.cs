@@ -1,6 +1,10 @@
 using System;
 using java.lang;
 using shared.valderen.util;
+using Executor = pelvabex.util.Executor;
+using ExecutorId = pelvabex.util.ExecutorId;
+using TrackUtil = pelvabex.track.TrackUtil;
+using Tuple2f = pelvabex.track.Tuple2f;
 namespace shared.valderen.track
 {
 	using Coordinate = shared.valderen.location.Coordinate;
@@ -17,7 +21,7 @@ namespace shared.valderen.track
 	using OsmCategories = shared.valderen.mapobject.importer.OsmCategories;
 	using IHeartRateChoice = shared.valderen.services.IHeartRateChoice;
 	using IHeartRateReceiver = shared.valderen.services.IHeartRateReceiver;
-	using FileIo = shared.valderen.io.FileIo;
+	using FileIo = pelvabex.io.FileIo;
 	using ValderenLogger = shared.valderen.log.ValderenLogger;
 	using StringTable = shared.valderen.langjava.StringTable;
 	using BufferedReader2 = shared.valderen.io.BufferedReader2;

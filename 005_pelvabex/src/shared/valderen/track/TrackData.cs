@@ -8,6 +8,8 @@ using shared.valderen.log;
 using shared.valderen.util;
 using shared.valderen.track.cluster;
 using shared.valderen.map;
+using TrackUtil = pelvabex.track.TrackUtil;
+using Tuple2f = pelvabex.track.Tuple2f;
 
 	namespace shared.valderen.track
 	{

@@ -2,6 +2,7 @@ using System;
 using java.io;
 using shared.valderen.io;
 using shared.valderen.util;
+using TrackUtil = pelvabex.track.TrackUtil;
 
 namespace shared.valderen.track
 {

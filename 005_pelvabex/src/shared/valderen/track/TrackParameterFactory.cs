@@ -1,4 +1,3 @@
-using shared.valderen.properties;
 
 namespace shared.valderen.track
 {

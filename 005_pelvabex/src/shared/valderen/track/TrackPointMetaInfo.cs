@@ -1,7 +1,6 @@
 using System;
 using shared.valderen;
 using shared.valderen.mapobject.importer;
-using shared.valderen.ui;
 using shared.valderen.util;
 using java.io;
 using java.lang;

@@ -1,6 +1,5 @@
 using shared.valderen;
 using shared.valderen.mapobject.importer;
-using shared.valderen.ui;
 using shared.valderen.util;
 
 namespace shared.valderen.track

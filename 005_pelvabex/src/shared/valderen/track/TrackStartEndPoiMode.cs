@@ -1,6 +1,5 @@
-using shared.valderen.menu;
-using valderen.location.fused;
 using shared.valderen.location;
+using TrackUtil = pelvabex.track.TrackUtil;
 
 namespace shared.valderen.track
 {

@@ -1,3 +1,5 @@
+using TrackUtil = pelvabex.track.TrackUtil;
+using Tuple2f = pelvabex.track.Tuple2f;
 namespace shared.valderen.track
 {
 	using java.lang;

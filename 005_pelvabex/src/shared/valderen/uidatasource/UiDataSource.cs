@@ -2,6 +2,8 @@ using java.lang;
 using javax.microedition.lcdui;
 using shared.valderen.lang;
 using shared.valderen.util;
+using Executor = pelvabex.util.Executor;
+using ExecutorId = pelvabex.util.ExecutorId;
 namespace shared.valderen.uidatasource
 {
 	/// <summary>
@@ -21,7 +23,7 @@ namespace shared.valderen.uidatasource
 			initMembers();
 		}
 
-		public shared.valderen.util.ExecutorId executorId;
+		public pelvabex.util.ExecutorId executorId;
 
 		public abstract VectorNS<T> getData();
 

@@ -1,4 +1,5 @@
 using java.lang;
+using ExecutorId = pelvabex.util.ExecutorId;
 
 namespace shared.valderen.util {
     /// <summary>

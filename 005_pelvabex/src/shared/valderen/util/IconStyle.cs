@@ -2,7 +2,6 @@ using System;
 using java.lang;
 using shared.valderen.lang;
 using shared.valderen.log;
-using valderen.cs.apemap.pc;
 
 namespace shared.valderen.util
 {

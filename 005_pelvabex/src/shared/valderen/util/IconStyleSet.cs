@@ -1,6 +1,5 @@
 using java.lang;
 using shared.valderen.lang;
-using shared.valderen.mapf.globaldefines;
 using shared.valderen.log;
 
 namespace shared.valderen.util

@@ -58,11 +58,11 @@ namespace shared.valderen.util
 				{
 					// Only the library's own file stream may be decoded from a fully read byte
 					// array; in that path the mutable flag is not passed on.
-					if (in2 is shared.valderen.io.FileInputStream)
+					if (in2 is pelvabex.io.FileInputStream)
 					{
-						if (((shared.valderen.io.FileInputStream) in2).hasByteArray())
+						if (((pelvabex.io.FileInputStream) in2).hasByteArray())
 						{
-							var byteArray = ((shared.valderen.io.FileInputStream) in2).readFully();
+							var byteArray = ((pelvabex.io.FileInputStream) in2).readFully();
 							// If readFully returns null, no image is created and null is returned.
 							if (byteArray != null)
 							{

@@ -2,7 +2,6 @@ using System;
 using java.lang;
 using java.util;
 
-using valderen.CS.Common;
 
 
 namespace shared.valderen.util

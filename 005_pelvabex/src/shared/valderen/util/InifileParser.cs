@@ -5,6 +5,7 @@ using java.io;
 
 using shared.valderen.io;
 using shared.valderen.lang;
+using FileIo = pelvabex.io.FileIo;
 
 namespace shared.valderen.util
 {

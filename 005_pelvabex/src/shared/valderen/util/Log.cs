@@ -12,6 +12,8 @@ using shared.valderen.io;
 using shared.valderen.lang;
 using shared.valderen.services;
 using File = System.IO;
+using Executor = pelvabex.util.Executor;
+using FileIo = pelvabex.io.FileIo;
 
 namespace shared.valderen.util
 {

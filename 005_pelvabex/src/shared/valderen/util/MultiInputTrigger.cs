@@ -1,5 +1,7 @@
 using java.lang;
 using javax.microedition.lcdui;
+using Executor = pelvabex.util.Executor;
+using ExecutorId = pelvabex.util.ExecutorId;
 
 namespace shared.valderen.util
 {

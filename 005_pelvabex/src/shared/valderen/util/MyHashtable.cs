@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using java.lang;
 using shared.valderen.langjava;
+using ParameterHash = pelvabex.util.ParameterHash;
 using
 System.Text;
 

@@ -1,5 +1,6 @@
 using java.lang;
 using shared.valderen.io;
+using FileIo = pelvabex.io.FileIo;
 using
 shared.valderen.json;
 

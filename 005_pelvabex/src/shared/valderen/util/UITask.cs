@@ -1,6 +1,8 @@
 using System;
 using java.util;
 using javax.microedition.lcdui;
+using Executor = pelvabex.util.Executor;
+using ExecutorId = pelvabex.util.ExecutorId;
 
 namespace shared.valderen.util
 {

@@ -2,6 +2,9 @@ using System;
 using java.lang;
 using shared.valderen.io;
 using shared.valderen.services;
+using FileIo = pelvabex.io.FileIo;
+using FileList = pelvabex.io.FileList;
+using ProgressListener = pelvabex.io.ProgressListener;
 
 namespace shared.valderen.util
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using java.lang;
-using shared.valderen.collection;
 using java.util;
 
 namespace shared.valderen.util

@@ -2,10 +2,8 @@ using valderen.io;
 using valderen.util;
 using shared.valderen.io;
 using shared.valderen.util;
-using staging.java.io;
-using staging.java.util;
-using staging.System;
-using staging.System.IO;
+using java.io;
+using java.util;
 
 namespace shared.valderen.web
 {
@@ -93,7 +91,7 @@ namespace shared.valderen.web
 		{
 			if (this.lastSavedUrl != null)
 			{
-				shared.valderen.io.FileIo.delete(this.lastSavedUrl);
+				pelvabex.io.FileIo.delete(this.lastSavedUrl);
 			}
 			else
 			{
@@ -101,7 +99,7 @@ namespace shared.valderen.web
 			}
 		}
 
-		public class SavePropsFileIo : shared.valderen.io.FileIo
+		public class SavePropsFileIo : pelvabex.io.FileIo
 		{
 			private shared.valderen.util.MyHashtable props;
 
@@ -135,7 +133,7 @@ namespace shared.valderen.web
 			}
 		}
 
-		public class SavePropsFileIo2 : shared.valderen.io.FileIo
+		public class SavePropsFileIo2 : pelvabex.io.FileIo
 		{
 			private shared.valderen.util.MyHashtable props;
 
@@ -165,7 +163,7 @@ namespace shared.valderen.web
 			}
 		}
 
-		public class LoadPropsFileIo : shared.valderen.io.FileIo
+		public class LoadPropsFileIo : pelvabex.io.FileIo
 		{
 			private shared.valderen.util.MyHashtable props;
 
@@ -199,7 +197,7 @@ namespace shared.valderen.web
 			}
 		}
 
-		public class LoadPropsFileIo2 : shared.valderen.io.FileIo
+		public class LoadPropsFileIo2 : pelvabex.io.FileIo
 		{
 			private shared.valderen.util.MyHashtable props;
 

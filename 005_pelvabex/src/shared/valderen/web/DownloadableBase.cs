@@ -4,12 +4,8 @@ using shared.valderen.io;
 using shared.valderen.lang;
 using shared.valderen.util;
 using shared.valderen.web;
-using staging.java.io;
-using staging.java.util;
-using staging.System;
-using staging.System.IO;
-using staging.System.Text;
-using shared.valderen.labs.io;
+using java.io;
+using java.util;
 
 namespace shared.valderen.web
 {

@@ -3,8 +3,7 @@ using shared.valderen.elevation;
 using shared.valderen.location;
 using shared.valderen.util;
 using shared.valderen.web;
-using staging.java.lang;
-using staging.System;
+using java.lang;
 
 namespace shared.valderen.web
 {
@@ -175,7 +174,7 @@ namespace shared.valderen.web
 			}
 			else
 			{
-				shared.valderen.util.Executor.exec(runnable, shared.valderen.util.ExecutorId.MAP_LOADER_TASK_ID);
+				pelvabex.util.Executor.exec(runnable, pelvabex.util.ExecutorId.MAP_LOADER_TASK_ID);
 			}
 		}
 
@@ -186,7 +185,7 @@ namespace shared.valderen.web
 
 		public virtual shared.valderen.location.BoundingBox getBoundingBox(string pkFileUrl)
 		{
-			shared.valderen.util.MyHashtable props = shared.valderen.web.ElevationDownloadable.getProps(shared.valderen.io.FileIo.combinePath(pkFileUrl, "/atlas.mf"));
+			shared.valderen.util.MyHashtable props = shared.valderen.web.ElevationDownloadable.getProps(pelvabex.io.FileIo.combinePath(pkFileUrl, "/atlas.mf"));
 			if (props == null)
 			{
 				return null;

@@ -1,4 +1,4 @@
-using staging.java.lang;
+using java.lang;
 
 namespace shared.valderen.web
 {

@@ -1,11 +1,8 @@
-using valderen.geo;
 using valderen.io;
 using shared.valderen.location;
 using shared.valderen.util;
 using shared.valderen.web;
-using staging.java.lang;
-using staging.System;
-using staging.System.IO;
+using java.lang;
 
 namespace shared.valderen.web
 {

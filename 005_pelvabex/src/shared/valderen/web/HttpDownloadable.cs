@@ -1,14 +1,12 @@
-using eve.io;
 using valderen.io;
 using valderen.util;
 using shared.valderen.io;
 using shared.valderen.util;
 using shared.valderen.web;
-using staging.java.io;
-using staging.java.lang;
-using staging.javax.microedition.io;
-using staging.System;
-using includestaging_java.util;
+using java.io;
+using java.lang;
+using javax.microedition.io;
+using java.util;
 using javax.microedition.io;
 
 namespace shared.valderen.web
@@ -91,7 +89,7 @@ namespace shared.valderen.web
 		{
 			shared.valderen.web.HttpDownloadable _self = this;
 			this.running = true;
-			shared.valderen.util.Executor.exec(new DownloadRunnable(_self), shared.valderen.util.ExecutorId.MAP_LOADER_TASK_ID);
+			pelvabex.util.Executor.exec(new DownloadRunnable(_self), pelvabex.util.ExecutorId.MAP_LOADER_TASK_ID);
 		}
 
 		/// <summary>

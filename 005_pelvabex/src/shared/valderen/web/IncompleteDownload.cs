@@ -3,6 +3,9 @@ using java.lang;
 using shared.valderen.io;
 using shared.valderen.uidatasource;
 using shared.valderen.util;
+using CollectionHelper = pelvabex.util.CollectionHelper;
+using FileIo = pelvabex.io.FileIo;
+using FileList = pelvabex.io.FileList;
 
 namespace shared.valderen.web {
 	public class IncompleteDownload : java.lang.ObjectJava {

@@ -3,6 +3,8 @@ using java.io;
 using shared.valderen.io;
 using shared.valderen.log;
 using shared.valderen.util;
+using FileIo = pelvabex.io.FileIo;
+using ParameterHash = pelvabex.util.ParameterHash;
 
 namespace shared.valderen.web {
 	public class ReceivedUrl : java.lang.ObjectJava {

@@ -8,6 +8,7 @@ using shared.valderen.io;
 using shared.valderen.json;
 using shared.valderen.license;
 using shared.valderen.util;
+using FileIo = pelvabex.io.FileIo;
 
 namespace shared.valderen.web {
 	public class RestEndPoint<DtoType> : java.lang.ObjectJava where DtoType : class {

@@ -2,9 +2,12 @@ using System;
 using java.lang;
 using java.util;
 using valderen.mapobject;
-using valderen.mapobject.importer;
+using shared.valderen.mapobject;
+using shared.valderen.mapobject.clustering;
+using shared.valderen.mapobject.importer;
+using shared.valderen.mapobject.store;
+using shared.valderen.util;
 using valderen.mapobject.store;
-using valderen.model;
 using pelvabex.util;
 using SystemJava = System.SystemJava;
 
@@ -117,7 +120,7 @@ public virtual bool isTrackingChanges() {
     VectorNS<Poi> poisAtDeletePos = mPoiGrid.getPoisWithinRange(poiToRemove, mClusterThreshold);
     PoiCluster existingCluster;
     foreach (var poiAtDeletePos in poisAtDeletePos) {
-      if (poiAtDeletePos.getType() == valderen.mapobject.MapObject.MetaType.POI) {
+      if (poiAtDeletePos.getType() == shared.valderen.mapobject.MapObject.MetaType.POI) {
         if (!poiAtDeletePos.getUuid().Equals(poiToRemove.getUuid())) {
           // A plain point only counts if its uuid matches, meaning a stored copy of the point
           // being removed.
@@ -258,7 +261,7 @@ public virtual bool isTrackingChanges() {
     
     // Categories that keep high-priority points separate are deferred until processLazyPois;
     // clusters themselves are never deferred.
-    if (respectCategoryKeepUnclusteredPois && newPoi.getType() != valderen.mapobject.MapObject.MetaType.POICLUSTER) {
+    if (respectCategoryKeepUnclusteredPois && newPoi.getType() != shared.valderen.mapobject.MapObject.MetaType.POICLUSTER) {
       OsmCategories.OsmCategory cat = OsmCategories.getInstance().getCategoryByNumeric(newPoi.getCategory());
       if (cat != null && cat.getKeepHighPriorityPoisUnclusteredThresholdFactor() > 0) {
         VectorNS<Poi> lazyCatPois = mLazyClusterCategories.get(newPoi.getCategory());
@@ -271,7 +274,7 @@ public virtual bool isTrackingChanges() {
       }
     }
     
-    if (getCheckForDuplicates() && newPoi.getType() == valderen.mapobject.MapObject.MetaType.POI) {
+    if (getCheckForDuplicates() && newPoi.getType() == shared.valderen.mapobject.MapObject.MetaType.POI) {
       nearestPoi = mPoiGridForDuplicateCheck.getNearestPoiWithinRange(newPoi, mClusterThreshold, false);
 
       bool addDuplicatePoi = false;
@@ -330,7 +333,7 @@ public virtual bool isTrackingChanges() {
        PoiCluster nearestCluster = (PoiCluster)nearestPoi;
        // if the uuid already exists, update the child count of the corresponding cluster
        if (nearestCluster.getDirectChildIds().contains(newPoi.getUuid())) {
-       if (newPoi.getType() == valderen.mapobject.MapObject.MetaType.POICLUSTER) {
+       if (newPoi.getType() == shared.valderen.mapobject.MapObject.MetaType.POICLUSTER) {
          PoiCluster newCluster = (PoiCluster)newPoi;
          // weiterschreiben von vorher kommenden Änderungen in diesen Cluster hinein      
          nearestCluster.addOverallChildCount(newCluster.getChildCountChange());
@@ -417,7 +420,7 @@ public virtual bool isTrackingChanges() {
     addPoisWithClusterCheck(pois, clusterSameCategoryOnly, false);
   }
   
-  public virtual void addPoisWithClusterCheck(Iterable<Poi> pois, bool clusterSameCategoryOnly, valderen.mapobject.MapObject.MetaType metaType) {
+  public virtual void addPoisWithClusterCheck(Iterable<Poi> pois, bool clusterSameCategoryOnly, shared.valderen.mapobject.MapObject.MetaType metaType) {
     if (pois != null) {
       foreach (var poi in pois) {
         if (poi.getType() == metaType) {
@@ -446,7 +449,7 @@ public virtual bool isTrackingChanges() {
   public virtual void addPoiWithoutClusterCheck(Poi poi) {
     mPoiGrid.addPoi(poi);
     
-    if (poi.getType() == valderen.mapobject.MapObject.MetaType.POICLUSTER) {
+    if (poi.getType() == shared.valderen.mapobject.MapObject.MetaType.POICLUSTER) {
       mPrefilledClusters.add(poi.getUuid());
     }
     if (mDebugChanges) {

@@ -4,7 +4,6 @@ using java.lang;
 using java.util;
 using pelvabex.util;
 using pelvabex.lang;
-using pelvabex.map.overlay.mapserver.osm;
 
 using valderen.microedition.lcdui;
 using valderen.mapobject.importer;

@@ -1,4 +1,5 @@
 using java.io;
+using shared.valderen.mapobject.importer;
 
 namespace valderen.mapobject.importer
 {

@@ -1,6 +1,6 @@
 namespace valderen.mapobject.store
 {
-	using OsmCategories = valderen.mapobject.importer.OsmCategories;
+	using OsmCategories = shared.valderen.mapobject.importer.OsmCategories;
 	
 	/// <summary>
 	/// Per-category ranking rule: a lower priority value ranks higher, a distance cutoff in km

@@ -1,10 +1,11 @@
 using System;
+using shared.valderen.mapobject;
 
 namespace valderen.mapobject.store
 {
-	using OsmCategories = valderen.mapobject.importer.OsmCategories;
-	using Coordinate = pelvabex.location.Coordinate;
-	using IComparator = pelvabex.util.IComparator;
+	using OsmCategories = shared.valderen.mapobject.importer.OsmCategories;
+	using Coordinate = shared.valderen.location.Coordinate;
+	using IComparator = shared.valderen.util.IComparator;
 	
 	public class PoiSorter:java.lang.ObjectJava
 	{

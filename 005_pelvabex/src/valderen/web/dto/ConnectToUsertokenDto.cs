@@ -1,5 +1,4 @@
 using System;
-using pelvabex.id;
 using pelvabex.util;
 
 namespace valderen.web.dto

@@ -1,5 +1,6 @@
 using shared.valderen.langjava;
 using shared.valderen.util;
+using CollectionHelper = pelvabex.util.CollectionHelper;
 
 namespace shared.valderen.calories.config
 {

@@ -29,7 +29,7 @@ namespace shared.valderen.map.overlay
         public virtual void insertPoint(OverlayCoordinate existingNode, OverlayCoordinate pt)
         {
             // A null or unknown node inserts at the front.
-            int insert_pos = existingNode != null ? shared.valderen.util.CollectionHelper.indexOf<OverlayCoordinate>(mPoints, existingNode) : 0;
+            int insert_pos = existingNode != null ? pelvabex.util.CollectionHelper.indexOf<OverlayCoordinate>(mPoints, existingNode) : 0;
             if (insert_pos < 0)
             {
                 insert_pos = 0;
@@ -55,7 +55,7 @@ namespace shared.valderen.map.overlay
         public virtual void replacePoint(OverlayCoordinate existingNode, OverlayCoordinate pt)
         {
             // A null node replaces the first point; an unknown node changes nothing.
-            int update_pos = existingNode != null ? shared.valderen.util.CollectionHelper.indexOf<OverlayCoordinate>(mPoints, existingNode) : 0;
+            int update_pos = existingNode != null ? pelvabex.util.CollectionHelper.indexOf<OverlayCoordinate>(mPoints, existingNode) : 0;
             if (update_pos < 0)
             {
                 return;

@@ -1,6 +1,7 @@
 using shared.valderen.geometry;
 using shared.valderen.location;
 using shared.valderen.util;
+using Point2d = valderen.clustering.Point2d;
 
 namespace shared.valderen.map.overlay
 {

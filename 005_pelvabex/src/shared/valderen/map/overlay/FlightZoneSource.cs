@@ -3,12 +3,12 @@ using shared.valderen.draw;
 using shared.valderen.location;
 using shared.valderen.map.overlay.importexport;
 
-using shared.valderen.color;
 using shared.valderen.geometry;
 using shared.valderen.util;
 
 
 using shared.valderen.map.overlay;
+using Point2d = valderen.clustering.Point2d;
 
 
 

@@ -4,6 +4,7 @@ using shared.valderen.location;
 using java.io;
 
 using shared.valderen.util;
+using OverlayReaderFactory = pelvabex.map.overlay.importexport.OverlayReaderFactory;
 
 
 namespace shared.valderen.map.overlay

@@ -1,4 +1,3 @@
-using shared.valderen.mapobject.builder.poi;
 using java.lang;
 namespace shared.valderen.mapobject.store
 {

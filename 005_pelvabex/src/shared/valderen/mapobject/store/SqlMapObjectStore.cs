@@ -11,6 +11,7 @@ using Poi = shared.valderen.mapobject.Poi;
 using PoiCluster = shared.valderen.mapobject.PoiCluster;
 using Boolean = java.lang.Boolean;
 using shared.valderen.mapobject.store.mapper;
+using CollectionHelper = pelvabex.util.CollectionHelper;
 
 namespace shared.valderen.mapobject.store
 {

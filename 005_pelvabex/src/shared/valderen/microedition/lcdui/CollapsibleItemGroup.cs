@@ -2,6 +2,7 @@ using System;
 using valderen.microedition.lcdui;
 using java.lang;
 using shared.valderen.util;
+using CollectionHelper = pelvabex.util.CollectionHelper;
 using global::valderen;
 
 namespace shared.valderen.microedition.lcdui

@@ -1,5 +1,6 @@
 using valderen.gui;
 using javax.microedition.lcdui;
+using Matrix = pelvabex.gui.Matrix;
     using shared.valderen.microedition.lcdui;
 
 namespace shared.valderen.microedition.lcdui {

@@ -1,6 +1,7 @@
 using shared.valderen.io;
 using shared.valderen;
 using shared.valderen.log;
+using FileIo = pelvabex.io.FileIo;
 
 
 namespace shared.valderen.microedition.lcdui

@@ -1,6 +1,7 @@
 using shared.valderen.util;
 using shared.valderen.geometry;
 using shared.valderen;
+using Point2d = valderen.clustering.Point2d;
 
 namespace shared.valderen.plot2d.data
 {

@@ -2,6 +2,7 @@ using shared.valderen.plot2d.data;
 using shared.valderen.geometry;
 using shared.valderen.util;
 using shared.valderen;
+using Point2d = valderen.clustering.Point2d;
 
 namespace shared.valderen.plot2d.data
 {
@@ -36,8 +37,8 @@ public class Plot2dUtil : java.lang.ObjectJava
 	    for (var j = 0; j < ptc; j++)
 	    {
 	        int packedPoint = (int)(java.lang.Integer)track.mGraph.get(j);
-	        int len = shared.valderen.track.TrackUtil.toLen(packedPoint);
-	        int alt = shared.valderen.track.TrackUtil.toAlt(packedPoint);
+	        int len = pelvabex.track.TrackUtil.toLen(packedPoint);
+	        int alt = pelvabex.track.TrackUtil.toAlt(packedPoint);
 	        profilePts.add(new Point2d(len, alt));
 	    }
 

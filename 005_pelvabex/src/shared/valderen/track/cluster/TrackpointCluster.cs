@@ -1,11 +1,11 @@
 using System;
 using shared.valderen.location;
-using shared.valderen.java;
 using shared.valderen.util;
 using shared.valderen.location;
 using shared.valderen.geometry;
 using java.lang;
 using MathJava = System.MathJava;
+using Point2d = valderen.clustering.Point2d;
 namespace shared.valderen.track.cluster
 {
     /// <summary>

@@ -1,6 +1,7 @@
 using java.lang;
 using shared.valderen.geometry;
 using shared.valderen.location;
+using Point2d = valderen.clustering.Point2d;
 
 namespace shared.valderen.track.cluster
 {

@@ -1,5 +1,4 @@
 using System;
-using shared.valderen.java;
 using shared.valderen.util;
 using shared.valderen.util;
 using shared.valderen.location;

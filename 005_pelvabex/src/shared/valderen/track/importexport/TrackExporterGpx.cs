@@ -1,13 +1,12 @@
 using System;
 using java.lang;
 using java.io;
-using shared.valderen.java;
 using shared.valderen.util;
 using shared.valderen.io;
-using shared.valderen.android;
 using shared.valderen.langjava;
 using shared.valderen.util;
 using shared.valderen.location;
+using FileIo = pelvabex.io.FileIo;
 namespace shared.valderen.track.importexport
 {
 /// <summary>

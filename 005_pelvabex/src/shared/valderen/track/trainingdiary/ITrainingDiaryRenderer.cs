@@ -1,4 +1,5 @@
 using shared.valderen.group;
+using TrackInformation = pelvabex.plugins.TrackStatistic.TrackInformation;
 
 namespace shared.valderen.track.trainingdiary {
   /// <summary>

@@ -1,6 +1,5 @@
 namespace valderen.mapobject.nav.impl
 {
-using valderen.geocoord;
 using pelvabex.util;
 using pelvabex.location;
 

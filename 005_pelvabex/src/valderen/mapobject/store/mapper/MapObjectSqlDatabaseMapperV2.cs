@@ -9,8 +9,6 @@ using valderen.util;
 using valderen.io;
 
 using pelvabex.location;
-using pelvabex.ui;
-using pelvabex.ui.async;
 using pelvabex.util;
 
 using tDbSchemeMetaInfo = valderen.mapobject.store.mapper.MapObjectSqlDatabaseMapperV2.DbScheme.tDbSchemeMetaInfo;

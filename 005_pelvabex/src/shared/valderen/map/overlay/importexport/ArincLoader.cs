@@ -8,8 +8,9 @@ using shared.valderen.map.overlay.style;
 using shared.valderen.util;
 using shared.valderen.geometry;
 using shared.valderen.io;
-using shared.valderen.coords.datum;
 using shared.valderen.log;
+using FileIo = pelvabex.io.FileIo;
+using Point2d = valderen.clustering.Point2d;
 
 namespace shared.valderen.map.overlay.importexport
 {

@@ -12,9 +12,9 @@ using shared.valderen.map.overlay;
 using shared.valderen.map.overlay.style;
 using shared.valderen.location;
 using shared.valderen.geometry;
-using shared.valderen.coords.datum;
 using System.Runtime.CompilerServices;
 using shared.valderen.io;
+using FileIo = pelvabex.io.FileIo;
 
 namespace shared.valderen.map.overlay.importexport
 {

@@ -5,7 +5,7 @@ namespace shared.valderen.map.overlay.importexport
 	using ICoordinateConverter = shared.valderen.location.ICoordinateConverter;
 	using OverlayCoordinate = shared.valderen.location.OverlayCoordinate;
 	using ByteBufferFromFile = shared.valderen.io.ByteBufferFromFile;
-	using FileIo = shared.valderen.io.FileIo;
+	using FileIo = pelvabex.io.FileIo;
 	using ShapefileReader = shared.valderen.map.overlay.importexport.shapefile.ShapefileReader;
 	using IDrawingStyleDefinitions = shared.valderen.map.overlay.style.IDrawingStyleDefinitions;
 	using DrawingStyleDefinitions = shared.valderen.map.overlay.style.DrawingStyleDefinitions;

@@ -1,8 +1,8 @@
 using System;
 
 using shared.valderen.util;
-using shared.valderen.color;
 using shared.valderen.io;
+using ColorEntry = pelvabex.color.ColorEntry;
 
 namespace shared.valderen.map.overlay.style
 {
@@ -210,7 +210,7 @@ namespace shared.valderen.map.overlay.style
         public static LineStyle getLineStylefromString(String str)
         {
             if (str == null || str.Length == 0) return null;
-            shared.valderen.util.ParameterHash params2=new shared.valderen.util.ParameterHash(str);
+            pelvabex.util.ParameterHash params2=new pelvabex.util.ParameterHash(str);
             return new LineStyle()
             {
                 mLineWidth = params2.getIntThrow(PropName_LineWidth),
@@ -221,7 +221,7 @@ namespace shared.valderen.map.overlay.style
         public static FillStyle getFillStylefromString(String str)
         {
             if (str == null || str.Length == 0) return null;
-            shared.valderen.util.ParameterHash params2=new shared.valderen.util.ParameterHash(str);
+            pelvabex.util.ParameterHash params2=new pelvabex.util.ParameterHash(str);
             return new FillStyle()
             {
                 mFillColor = params2.getColorValueThrow(PropName_Color)
@@ -252,7 +252,7 @@ namespace shared.valderen.map.overlay.style
         /// <summary>
         /// Loads the properties stream into props.
         /// </summary>
-        public class FileIo__1 : shared.valderen.io.FileIo
+        public class FileIo__1 : pelvabex.io.FileIo
         {
             private MyHashtable props;
             public FileIo__1(string p0, MyHashtable props)
@@ -281,7 +281,7 @@ namespace shared.valderen.map.overlay.style
             }
         }
 
-        public class FileIo__2 : shared.valderen.io.FileIo
+        public class FileIo__2 : pelvabex.io.FileIo
         {
             private MyHashtable props;
             public FileIo__2(string p0, MyHashtable props)

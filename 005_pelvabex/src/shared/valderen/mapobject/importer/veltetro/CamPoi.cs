@@ -1,6 +1,6 @@
-using shared.valderen.clustering;
 using shared.valderen.geometry;
 using shared.valderen.location;
+using Point2d = valderen.clustering.Point2d;
 namespace shared.valderen.mapobject.importer.veltetro
 { 
 public class CamPoi : Poi, IObjectWithCoordinate

@@ -1,3 +1,5 @@
+using Base64Encoder = valderen.util.Base64Encoder;
+using FileIo = pelvabex.io.FileIo;
 namespace shared.valderen.track.tour.variableresolver
 {
 using java.io;

@@ -1,3 +1,5 @@
+using FileIo = pelvabex.io.FileIo;
+using TrackItem = pelvabex.track.tour.TrackItem;
 namespace shared.valderen.track.tour.variableresolver
 {
 using java.io;
