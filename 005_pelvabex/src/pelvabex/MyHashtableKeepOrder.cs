@@ -4,6 +4,7 @@ namespace pelvabex
 	{
         using java.lang;
         using java.util;
+using shared.valderen.util;
 
         /// <summary>
         /// Hashtable that returns keys in first-insert order; data lives in mHash, not the base

@@ -1,3 +1,4 @@
+using shared.valderen.track;
 namespace pelvabex {
 namespace track {
 public class Tuple2f : java.lang.ObjectJava {

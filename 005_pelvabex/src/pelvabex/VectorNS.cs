@@ -5,7 +5,7 @@ namespace pelvabex
 		/// <summary>
 		/// Untyped vector over object.
 		/// </summary>
-		public class VectorNS : VectorNS<object>
+		public class VectorNS : shared.valderen.util.VectorNS<object>
 		{
 			public VectorNS(int s) : base(s)
 			{

@@ -80,7 +80,7 @@ namespace pelvabex.color
         public static int hexColorToInt(string hexColor)
         {
             // The first character is skipped, expecting a leading "#" as produced by colorToHex.
-            return pelvabex.util.StringHelper.hex2int(System.StringEx.substring(hexColor, 1));
+            return shared.valderen.util.StringHelper.hex2int(System.StringEx.substring(hexColor, 1));
         }
 
         public static string colorToHex(int color)
@@ -91,7 +91,7 @@ namespace pelvabex.color
             int blue = color & 255;
             // Always eight hex digits in alpha, red, green, blue order, so the alpha byte is kept
             // in the text form.
-            return "#" + pelvabex.util.StringHelper.bytes2hex(new byte[] { (byte)alpha, (byte)red, (byte)green, (byte)blue });
+            return "#" + shared.valderen.util.StringHelper.bytes2hex(new byte[] { (byte)alpha, (byte)red, (byte)green, (byte)blue });
         }
     }
 }

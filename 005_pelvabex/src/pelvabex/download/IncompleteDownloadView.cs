@@ -83,7 +83,7 @@ namespace pelvabex.download {
                 return;
             }
             this.setTicker(new Ticker(StringTable.mDelete + "..."));
-            shared.valderen.util.Executor.exec(
+            pelvabex.util.Executor.exec(
                 new UITask__1(incompleteDownload, This));
         }
 

@@ -2,6 +2,8 @@ using System;
 using java.lang;
 using pelvabex.location;
 using pelvabex.util;
+using shared.valderen.location;
+using shared.valderen.util;
 
 namespace pelvabex.gps {
     public class GPSPoint : ObjectJava {

@@ -1,5 +1,4 @@
 using pelvabex.location;
-using pelvabex.navigation;
 using pelvabex.protocol;
 using pelvabex.util;
 using java.lang;
@@ -7,20 +6,13 @@ using shared.valderen.location;
 using shared.valderen.lang;
 using shared.valderen.util;
 using pelvabex.protocol.nmea0183;
-using pelvabex.data;
-using pelvabex.units;
 using java.io;
-using pelvabex.navigation.track;
 using valderen.location;
 using shared.valderen.track;
 using System;
 
 namespace pelvabex.gps
 {
-    public interface IGpsReceiver : ILocationProvider {
-         void connect(int mode);
-         void disconnect();
-    }
     /// <summary>
     /// Connect modes: no search uses the stored reader, search tries the stored reader and then
     /// searches, force search always searches.

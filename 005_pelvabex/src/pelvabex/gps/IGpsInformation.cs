@@ -1,19 +1,12 @@
 using pelvabex.location;
 using pelvabex.util;
-using pelvabex.ui;
 using pelvabex.gps;
-using pelvabex.filesystem;
 using valderen.location;
 using valderen.microedition.location;
 using valderen.services;
-using valderen.pc;
 using valderen.mapobject.store.mapper;
-using pelvabex.map.mirc;
-using pelvabex.map.decorated;
 using pelvabex.map;
-using pelvabex.map.mfc1;
 using pelvabex.license;
-using pelvabex.map.update;
 using pelvabex.gui;
 
 namespace pelvabex.gps {

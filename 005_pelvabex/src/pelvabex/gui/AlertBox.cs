@@ -1,7 +1,6 @@
 using System;
 using javax.microedition.lcdui;
 using valderen.microedition.lcdui;
-using valderen.microedition.lcdui.viewstreamer;
 using valderen.platform;
 using shared.valderen.gui;
 using shared.valderen.io;
@@ -12,10 +11,10 @@ using shared.valderen.microedition.lcdui;
 using shared.valderen.location;
 using pelvabex.apps.common;
 using pelvabex.apps.navBrowser;
-using pelvabex.locationsys;
 using pelvabex.util;
 using java.lang;
 using java;
+using pelvabex.io;
 
 namespace pelvabex.gui
 {

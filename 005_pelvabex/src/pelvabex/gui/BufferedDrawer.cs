@@ -2,7 +2,7 @@ using System;
 using java.lang;
 using javax.microedition.lcdui;
 using java.util;
-using eclipseme.java.io;
+using java.io;
 
 namespace pelvabex.gui
 {

@@ -9,7 +9,7 @@ namespace pelvabex.gui{
  	/// A screen layer on the shared LayerCanvas. Painting, repaints and animation go through
  	/// mPainter, which is the canvas unless a native painter is attached.
  	/// </summary>
- 	public abstract class CanvasLayer : java.lang.ObjectJava, shared.valderen.gui.ICanvasLayer, shared.valderen.microedition.lcdui.ILayerPos
+ 	public abstract class CanvasLayer : java.lang.ObjectJava, pelvabex.gui.ICanvasLayer, shared.valderen.microedition.lcdui.ILayerPos
 	{
 		public LayerCanvas mCanvas;
 		private void  initMembers()

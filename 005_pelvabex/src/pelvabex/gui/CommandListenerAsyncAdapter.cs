@@ -1,6 +1,7 @@
 using System;
 using javax.microedition.lcdui;
 using shared.valderen.util;
+using pelvabex.util;
 
 namespace pelvabex.gui
 {

@@ -7,6 +7,7 @@ using shared.valderen.microedition.lcdui;
 using shared.valderen.lang;
 using pelvabex.apps.common;
 using pelvabex.util;
+using pelvabex.io;
 
 namespace pelvabex.gui {
 	public abstract class FileDialog : java.lang.ObjectJava, CommandListener	{
@@ -488,8 +489,8 @@ namespace pelvabex.gui {
                 public virtual void renameItemUi(FileContext fc)  {
                         FileDialog This = this;
                         String fileName = mDetailView != null ? mDetailView.getName(fc.mFileNameNoPath) : fc.mFileNameNoPath;
-                        String ext = shared.valderen.io.FileIo.getExt(fileName);
-                        String filewoext = shared.valderen.io.FileIo.removeExt(fileName);
+                        String ext = pelvabex.io.FileIo.getExt(fileName);
+                        String filewoext = pelvabex.io.FileIo.removeExt(fileName);
                         (new MyGetValueDialog__2(StringTable.mRenameTitle, StringTable.mRenameName, filewoext, ext, fc, This)).showDisplayable();
                 }
 
@@ -615,7 +616,7 @@ namespace pelvabex.gui {
                                                 }
 
                                                 FileList file_list = new FileList(0, new String[]{dir}, 1);
-                                                foreach (shared.valderen.io.FileList.FileListEntry entry in file_list.getEntriesSorted(mOrderMode)) {
+                                                foreach (pelvabex.io.FileList.FileListEntry entry in file_list.getEntriesSorted(mOrderMode)) {
                                                         if(entry.mIsDirectory)  {
                                                                 // Directories whose names contain a dot are left out
                                                                 // of the listing.

@@ -10,7 +10,7 @@ namespace pelvabex.gui
 		public const int MaxClickDurationMs = 500;
 		
 		public java.util.Vector<object> mLayers;
-		public shared.valderen.gui.ICanvasLayer mCurLayer;
+		public pelvabex.gui.ICanvasLayer mCurLayer;
 		public long mLastTimeStamp;
 		public bool mIgnorePointer;
 		public bool mHasAnimation;
@@ -20,7 +20,7 @@ namespace pelvabex.gui
 		public bool mMultiPointer;
 		public int mScreenWidth;
 		public int mScreenHeight;
-		public shared.valderen.gui.ICanvasLayer mCurPointerLayer;
+		public pelvabex.gui.ICanvasLayer mCurPointerLayer;
 		public int mLastPointerPressedLocationX;
 		public int mLastPointerPressedLocationY;
 		public long mLastPointerPressedTimestamp;
@@ -45,8 +45,8 @@ namespace pelvabex.gui
 			if (mLayers != null && mLayers.size() > 0)
 			{
 				layer = mLayers.firstElement();
-				if (layer is shared.valderen.gui.ICanvasLayer)
-					return ((shared.valderen.gui.ICanvasLayer) layer).getNativeLayer() != null;
+				if (layer is pelvabex.gui.ICanvasLayer)
+					return ((pelvabex.gui.ICanvasLayer) layer).getNativeLayer() != null;
 			}
 			
 			return false;
@@ -62,7 +62,7 @@ namespace pelvabex.gui
 			setAnimation((Animation) a, false);
 		}
 		
-		public virtual void  setAnimation(System.Object a, shared.valderen.gui.ICanvasLayer l)
+		public virtual void  setAnimation(System.Object a, pelvabex.gui.ICanvasLayer l)
 		{
 			mCurLayer = l;
 			setAnimation((Animation) a, false);
@@ -259,7 +259,7 @@ namespace pelvabex.gui
 			try
 			{
 				for (int k = 0; k < mLayers.size(); k++)
-					((shared.valderen.gui.ICanvasLayer) mLayers.elementAt(k)).initSize();
+					((pelvabex.gui.ICanvasLayer) mLayers.elementAt(k)).initSize();
 			}
 			catch (java.lang.IllegalArgumentException e)
 			{
@@ -294,7 +294,7 @@ namespace pelvabex.gui
 				{
 					for (int k1 = mLayers.size() - 1; k1 >= 0; k1--)
 					{
-						shared.valderen.gui.ICanvasLayer layer = (shared.valderen.gui.ICanvasLayer) mLayers.elementAt(k1);
+						pelvabex.gui.ICanvasLayer layer = (pelvabex.gui.ICanvasLayer) mLayers.elementAt(k1);
 						if (layer != null && layer.keyPressed(k))
 						{
 							break;
@@ -327,7 +327,7 @@ namespace pelvabex.gui
 			{
 				for (int k1 = mLayers.size() - 1; k1 >= 0; k1--)
 				{
-					if (((shared.valderen.gui.ICanvasLayer) mLayers.elementAt(k1)).keyRepeated(k))
+					if (((pelvabex.gui.ICanvasLayer) mLayers.elementAt(k1)).keyRepeated(k))
 						break;
 				}
 			}
@@ -339,7 +339,7 @@ namespace pelvabex.gui
 			{
 				for (int k1 = mLayers.size() - 1; k1 >= 0; k1--)
 				{
-					if (((shared.valderen.gui.ICanvasLayer) mLayers.elementAt(k1)).keyReleased(k))
+					if (((pelvabex.gui.ICanvasLayer) mLayers.elementAt(k1)).keyReleased(k))
 					{
 						break;
 					}
@@ -365,7 +365,7 @@ namespace pelvabex.gui
 				{
 					for (int k1 = mLayers.size() - 1; k1 >= 0; k1--)
 					{
-						if (((shared.valderen.gui.ICanvasLayer) mLayers.elementAt(k1)).pointerGesture(gesture))
+						if (((pelvabex.gui.ICanvasLayer) mLayers.elementAt(k1)).pointerGesture(gesture))
 						{
 							break;
 						}
@@ -394,7 +394,7 @@ namespace pelvabex.gui
 				{
 					for (int k1 = mLayers.size() - 1; k1 >= 0; k1--)
 					{
-						shared.valderen.gui.ICanvasLayer layer = (shared.valderen.gui.ICanvasLayer) mLayers.elementAt(k1);
+						pelvabex.gui.ICanvasLayer layer = (pelvabex.gui.ICanvasLayer) mLayers.elementAt(k1);
 						
 						if (layer.pointerPressed(x1, y1, x2, y2))
 						{
@@ -413,7 +413,7 @@ namespace pelvabex.gui
 					{
 						for (int k1 = mLayers.size() - 1; k1 >= 0; k1--)
 						{
-							shared.valderen.gui.ICanvasLayer layer = (shared.valderen.gui.ICanvasLayer) mLayers.elementAt(k1);
+							pelvabex.gui.ICanvasLayer layer = (pelvabex.gui.ICanvasLayer) mLayers.elementAt(k1);
 							
 							if (layer.pointerPressed(x1, y1, x2, y2))
 							{
@@ -430,7 +430,7 @@ namespace pelvabex.gui
 		{
 			for (int k = mLayers.size() - 1; k >= 0; k--)
 			{
-				if (((shared.valderen.gui.ICanvasLayer) mLayers.elementAt(k)).contains(x, y))
+				if (((pelvabex.gui.ICanvasLayer) mLayers.elementAt(k)).contains(x, y))
 				{
 					return true;
 				}
@@ -485,7 +485,7 @@ namespace pelvabex.gui
 						
 						for (int k1 = mLayers.size() - 1; k1 >= 0; k1--)
 						{
-							shared.valderen.gui.ICanvasLayer layer = (shared.valderen.gui.ICanvasLayer) mLayers.elementAt(k1);
+							pelvabex.gui.ICanvasLayer layer = (pelvabex.gui.ICanvasLayer) mLayers.elementAt(k1);
 							
 							if (layer.pointerPressed(x, y))
 							{
@@ -563,7 +563,7 @@ namespace pelvabex.gui
 				{
 					for (int k1 = mLayers.size() - 1; k1 >= 0; k1--)
 					{
-						bool check = ((shared.valderen.gui.ICanvasLayer) mLayers.elementAt(k1)).pointerReleased(x1, y1, x2, y2);
+						bool check = ((pelvabex.gui.ICanvasLayer) mLayers.elementAt(k1)).pointerReleased(x1, y1, x2, y2);
 						
 						if (check)
 						{
@@ -611,7 +611,7 @@ namespace pelvabex.gui
 					{
 						for (int k1 = mLayers.size() - 1; k1 >= 0; k1--)
 						{
-							bool check = ((shared.valderen.gui.ICanvasLayer) mLayers.elementAt(k1)).pointerReleased(x, y);
+							bool check = ((pelvabex.gui.ICanvasLayer) mLayers.elementAt(k1)).pointerReleased(x, y);
 							
 							if (check)
 							{
@@ -664,7 +664,7 @@ namespace pelvabex.gui
 				{
 					for (int k1 = mLayers.size() - 1; k1 >= 0; k1--)
 					{
-						bool check = ((shared.valderen.gui.ICanvasLayer) mLayers.elementAt(k1)).pointerClicked(x, y);
+						bool check = ((pelvabex.gui.ICanvasLayer) mLayers.elementAt(k1)).pointerClicked(x, y);
 						
 						if (check)
 						{
@@ -691,7 +691,7 @@ namespace pelvabex.gui
 				{
 					for (int k1 = mLayers.size() - 1; k1 >= 0; k1--)
 					{
-						bool check = ((shared.valderen.gui.ICanvasLayer) mLayers.elementAt(k1)).pointerDragged(x1, y1, x2, y2);
+						bool check = ((pelvabex.gui.ICanvasLayer) mLayers.elementAt(k1)).pointerDragged(x1, y1, x2, y2);
 						
 						if (check)
 						{
@@ -771,7 +771,7 @@ namespace pelvabex.gui
 					{
 						for (int k1 = mLayers.size() - 1; k1 >= 0; k1--)
 						{
-							bool check = ((shared.valderen.gui.ICanvasLayer) mLayers.elementAt(k1)).pointerDragged(x, y);
+							bool check = ((pelvabex.gui.ICanvasLayer) mLayers.elementAt(k1)).pointerDragged(x, y);
 							
 							if (check)
 							{
@@ -947,7 +947,7 @@ namespace pelvabex.gui
 			}
 		}
 		
-		public virtual bool contains(shared.valderen.gui.ICanvasLayer layer)
+		public virtual bool contains(pelvabex.gui.ICanvasLayer layer)
 		{
 			if (mLayers == null)
 			{
@@ -962,7 +962,7 @@ namespace pelvabex.gui
 		/// any layers with equal z. Adding a layer twice does not duplicate it, but its native
 		/// layer is registered again.
 		/// </summary>
-		public virtual void  addLayer(shared.valderen.gui.ICanvasLayer layer)
+		public virtual void  addLayer(pelvabex.gui.ICanvasLayer layer)
 		{
 			if (!(mLayers.contains(layer)))
 			{
@@ -971,7 +971,7 @@ namespace pelvabex.gui
 				int sz = mLayers.size();
 				for (int i = 0; inserted && i < sz; i++)
 				{
-					if (((shared.valderen.gui.ICanvasLayer) mLayers.elementAt(i)).getLayerZPosition() > z)
+					if (((pelvabex.gui.ICanvasLayer) mLayers.elementAt(i)).getLayerZPosition() > z)
 					{
                         mLayers.insertElementAt(layer, i);
 						inserted = false;
@@ -1002,7 +1002,7 @@ namespace pelvabex.gui
 			}
 		}
 		
-		public virtual void  removeLayer(shared.valderen.gui.ICanvasLayer layer)
+		public virtual void  removeLayer(pelvabex.gui.ICanvasLayer layer)
 		{
 			mLayers.removeElement(layer);
 			
@@ -1020,13 +1020,13 @@ namespace pelvabex.gui
 		/// <summary>
 		/// This throws if the list is empty, because lastElement needs at least one element.
 		/// </summary>
-		public virtual shared.valderen.gui.ICanvasLayer getTopLayer()
+		public virtual pelvabex.gui.ICanvasLayer getTopLayer()
 		{
 			if (mLayers == null)
 			{
 				return null;
 			}
-			return (shared.valderen.gui.ICanvasLayer) mLayers.lastElement();
+			return (pelvabex.gui.ICanvasLayer) mLayers.lastElement();
 		}
 		
 		public virtual void  finalizes()

@@ -1,5 +1,7 @@
 using pelvabex.util;
+using shared.valderen.util;
 using pelvabex.lang;
+using shared.valderen.lang;
 
 namespace pelvabex.gui {
 	public class PoiCategoryInfo : java.lang.ObjectJava {

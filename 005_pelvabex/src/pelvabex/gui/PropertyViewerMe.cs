@@ -16,7 +16,6 @@ namespace pelvabex.gui {
 
 	using pelvabex.apps.common;
 	using pelvabex.color;
-	using pelvabex.google.faseparator;
 	using pelvabex.gui;
 	using pelvabex.license;
 	using pelvabex.license.product;

@@ -10,6 +10,11 @@ using pelvabex.apps.common;
 
 using java.util;
 using java.lang;
+using pelvabex.mainmenu;
+using shared.valderen.gui;
+using shared.valderen.util;
+using valderen.gui;
+using shared.valderen.lang;
 
 namespace pelvabex.gui
 {	

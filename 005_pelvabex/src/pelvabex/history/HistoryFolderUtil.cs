@@ -3,6 +3,7 @@ using shared.valderen.util;
 using shared.valderen.mapobject;
 using shared.valderen.track.tour;
 using shared.valderen.track;
+using pelvabex.track.tour;
 
 namespace pelvabex.history {
     /// <summary>

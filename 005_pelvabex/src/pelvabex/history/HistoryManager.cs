@@ -5,6 +5,7 @@ using shared.valderen.lang;
 using shared.valderen.util;
 using shared.valderen.location;
 using pelvabex.apps.common;
+using pelvabex.io;
 
 namespace pelvabex.history {
     /// <summary>

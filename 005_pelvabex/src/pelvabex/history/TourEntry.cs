@@ -4,6 +4,8 @@ using shared.valderen.io;
 using shared.valderen.track.tour;
 using shared.valderen.track;
 using pelvabex.apps.common;
+using pelvabex.io;
+using pelvabex.track.tour;
 
 namespace pelvabex.history {
     public class TourEntry : HistoryEntryBase {

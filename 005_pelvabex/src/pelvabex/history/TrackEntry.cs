@@ -5,6 +5,7 @@ using shared.valderen.lang;
 using shared.valderen.track;
 using pelvabex.apps.common;
 using pelvabex.gui;
+using pelvabex.io;
 
 namespace pelvabex.history {
     public class TrackEntry : HistoryEntryBase {

@@ -1,10 +1,13 @@
 using valderen.resource;
-using valderen.microedition.io;
 using pelvabex.lang;
 using pelvabex.util;
 using StringEx = System.StringEx;
 using javax.microedition.io;
 using javax.microedition.io.file;
+using shared.valderen.io;
+using shared.valderen.microedition.io;
+using shared.valderen.util;
+using shared.valderen.lang;
 namespace pelvabex.io {
 	/// <summary>
 	/// Template for file operations: subclasses implement process(istream, ostream, context) and

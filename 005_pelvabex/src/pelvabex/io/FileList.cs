@@ -4,6 +4,7 @@ namespace pelvabex.io {
 	using java.lang;
 	using valderen.util;
 	using pelvabex.util;
+using shared.valderen.util;
 
 	public class FileList : java.lang.ObjectJava {
 		/// <summary>
@@ -12,13 +13,13 @@ namespace pelvabex.io {
 		public const string DeletedFilePrefix = "--";
 		public const int OptionNone = 0;
 		public const int OptionIncludeDirectories = 1;
-		public pelvabex.util.VectorNS<FileListEntry> mFileEntries;
+		public shared.valderen.util.VectorNS<FileListEntry> mFileEntries;
 		public java.util.Hashtable<string, FileListEntry> mFileEntryHash;
 		public int mOptions;
 		public int mMaxSearchDepth;
 
   private void initMembers() {
-    mFileEntries = new pelvabex.util.VectorNS<FileListEntry>();
+    mFileEntries = new shared.valderen.util.VectorNS<FileListEntry>();
     mFileEntryHash = new java.util.Hashtable<string, FileListEntry>();
     // -1 means no depth limit.
     mMaxSearchDepth = -1;

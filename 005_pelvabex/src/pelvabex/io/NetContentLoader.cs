@@ -3,16 +3,12 @@ using java.lang;
 using java.util;
 using java.io;
 using pelvabex.util;
-using pelvabex.os.transport;
-using pelvabex.os.io;
-using pelvabex.os.crypto;
 using pelvabex.io;
-using pelvabex.os.platform;
-using pelvabex.os.json;
 using pelvabex.apps.common;
-using com.bw.map;
 using javax.microedition.lcdui;
 using valderen.platform;
+using shared.valderen.io;
+using shared.valderen.util;
 
 
 namespace pelvabex.io

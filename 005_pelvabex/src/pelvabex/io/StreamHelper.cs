@@ -1,4 +1,5 @@
 using pelvabex.util;
+using shared.valderen.util;
 
 namespace pelvabex.io
 {

@@ -3,6 +3,7 @@ using System.IO;
 using pelvabex.io;
 using java.lang;
 using java.io;
+using shared.valderen.io;
 using Exception = System.Exception;
 using Math = System.Math;
 using String = System.String;

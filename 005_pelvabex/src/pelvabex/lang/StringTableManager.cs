@@ -1,9 +1,10 @@
 using System;
+using shared.valderen.lang;
 
 namespace pelvabex.lang
 {
 	
-	using Log = pelvabex.util.Log;
+	using Log = shared.valderen.util.Log;
 	using Platform = valderen.platform.Platform;
 	
 	public class StringTableManager:java.lang.ObjectJava

@@ -1,4 +1,3 @@
-using org.unbiquitous.uCaseNET.MicroEdition.IO;
 using System;
 using java.lang;
 using System.JavaEmul;

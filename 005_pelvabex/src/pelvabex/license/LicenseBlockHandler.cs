@@ -3,6 +3,7 @@ using java.lang;
 using java.util;
 using shared.valderen.util;
 using pelvabex.license.product;
+using pelvabex.util;
 
 namespace pelvabex.license
 {

@@ -13,7 +13,7 @@ namespace pelvabex.license
 	public class LicenseFactory : java.lang.ObjectJava
 	{
 		
-		public static shared.valderen.license.LicenseRequest createRequestForDevice(
+		public static pelvabex.license.LicenseRequest createRequestForDevice(
 			byte[] content_id, byte[] license_id, int remote_key_nr)
 		{
 
@@ -24,7 +24,7 @@ namespace pelvabex.license
 		public static shared.valderen.license.License createLicenseFromData(byte[] data)
 		{
 			License lic = new shared.valderen.license.License();
-			data = shared.valderen.license.LicenseRequest.encrypt(false, data, 0, data.Length, null);
+			data = pelvabex.license.LicenseRequest.encrypt(false, data, 0, data.Length, null);
 			int len = data.Length > 128?128:data.Length;
 			byte[] asym_deciphered = decryptRSA(data, 0, len);
 			for(int i = 0; i < len; i++)

@@ -13,6 +13,7 @@ using shared.valderen.ui;
 using shared.valderen.util;
 using shared.valderen.web;
 using shared.valderen.web.dto;
+using pelvabex.io;
 
 namespace pelvabex.license
 {

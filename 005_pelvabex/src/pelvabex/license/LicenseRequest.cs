@@ -4,7 +4,6 @@ using java.io;
 using java.util;
 using pelvabex.apps.common;
 using pelvabex.apps.navBrowser;
-using pelvabex.exception;
 using pelvabex.io;
 using pelvabex.util;
 

@@ -11,6 +11,8 @@ using shared.valderen.web.api;
 using shared.valderen.web.dto;
 using shared.valderen.web;
 using shared.valderen.services;
+using pelvabex.io;
+using pelvabex.util;
 
 namespace pelvabex.license
 {

@@ -1,3 +1,4 @@
+using shared.valderen.location;
 namespace pelvabex.location
 {
     /// <summary>
@@ -74,7 +75,7 @@ namespace pelvabex.location
             else
             {
                 // Rejects NaN and anything outside -90..90 instead of clamping it.
-                throw new java.lang.IllegalArgumentException(pelvabex.util.StringHelper.replaceVariables(pelvabex.lang.StringTable.mError_0052, new string[] { "" + latitude }));
+                throw new java.lang.IllegalArgumentException(shared.valderen.util.StringHelper.replaceVariables(shared.valderen.lang.StringTable.mError_0052, new string[] { "" + latitude }));
             }
         }
 
@@ -87,7 +88,7 @@ namespace pelvabex.location
             }
             else
             {
-                throw new java.lang.IllegalArgumentException(pelvabex.util.StringHelper.replaceVariables(pelvabex.lang.StringTable.mError_0053, new string[] { "" + longitude }));
+                throw new java.lang.IllegalArgumentException(shared.valderen.util.StringHelper.replaceVariables(shared.valderen.lang.StringTable.mError_0053, new string[] { "" + longitude }));
             }
         }
 

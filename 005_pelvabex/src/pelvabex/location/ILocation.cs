@@ -1,7 +1,5 @@
 using pelvabex.util;
-using pelvabex.ui;
 using pelvabex.gps;
-using pelvabex.filesystem;
 
 namespace pelvabex.location {
 	/// <summary>

@@ -12,6 +12,7 @@ using pelvabex.gui;
 using pelvabex.map;
 using pelvabex.sound;
 using pelvabex.util;
+using valderen.elevation;
 namespace pelvabex.location
 {
 	using Log = shared.valderen.util.Log;

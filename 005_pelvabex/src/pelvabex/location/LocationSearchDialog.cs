@@ -1,7 +1,10 @@
 using System;
 using pelvabex.lang;
 using pelvabex.util;
+using shared.valderen.util;
 using pelvabex.db;
+using shared.valderen.location;
+using shared.valderen.lang;
 
 namespace pelvabex.location{
 	
@@ -31,7 +34,7 @@ namespace pelvabex.location{
 		public static LocationSearchDialog Instance = null;
 		public LocationSearchDialog This;
 		public FileRecordEnumeration currentEnumeration;
-		public static javax.microedition.lcdui.Command CMD_RESET = new valderen.microedition.lcdui.ItemButtonCommand("X");
+		public static javax.microedition.lcdui.Command CMD_RESET = new shared.valderen.microedition.lcdui.ItemButtonCommand("X");
 		public static javax.microedition.lcdui.Command CMD_SEARCH = new javax.microedition.lcdui.Command(StringTable.mLocSearchDlg_Search, javax.microedition.lcdui.Command.OK, 1);
 		public static javax.microedition.lcdui.Command CMD_NEXT = new javax.microedition.lcdui.Command(StringTable.mLocSearchDlg_Next, javax.microedition.lcdui.Command.SCREEN, 1);
 		public static javax.microedition.lcdui.Command CMD_PREVIOUS = new javax.microedition.lcdui.Command(StringTable.mLocSearchDlg_Prev, javax.microedition.lcdui.Command.SCREEN, 1);
@@ -152,8 +155,8 @@ namespace pelvabex.location{
 			lockUI = false;
 		}
 		public abstract override void hide();
-		public abstract pelvabex.map.MapDescriptorBase getOpenedMap();
-		public abstract bool openMap(pelvabex.map.MapDescriptorBase map, Coordinate point);
+		public abstract pelvabex.map.descriptor.MapDescriptorBase getOpenedMap();
+		public abstract bool openMap(pelvabex.map.descriptor.MapDescriptorBase map, Coordinate point);
 
 		public virtual void setLocation(Coordinate c)
 		{
@@ -181,7 +184,7 @@ namespace pelvabex.location{
 			
 			// The saved state is restored after the default selection, so a stored database choice
 			// and search text override index 0.
-			valderen.microedition.lcdui.ItemPersistor.loadStateFromProperty(PROPERTY_LASTSEARCH_STATE, getControlsForStoringState());							
+			shared.valderen.microedition.lcdui.ItemPersistor.loadStateFromProperty(PROPERTY_LASTSEARCH_STATE, getControlsForStoringState());							
 		}
 
 		/**
@@ -209,7 +212,7 @@ namespace pelvabex.location{
 			LocationSearchDialog _this = this;
 			// The controls' state is saved before the search starts, so that the next load
 			// restores this database and text.
-			valderen.microedition.lcdui.ItemPersistor.storeStateInProperty(PROPERTY_LASTSEARCH_STATE, getControlsForStoringState());				
+			shared.valderen.microedition.lcdui.ItemPersistor.storeStateInProperty(PROPERTY_LASTSEARCH_STATE, getControlsForStoringState());				
 			
 			setTicker(new javax.microedition.lcdui.Ticker(StringTable.mLocSearchDlg_Search + "..."));
 			
@@ -219,7 +222,7 @@ namespace pelvabex.location{
 		
 		public virtual valderen.microedition.lcdui.ListItem createListItem(pelvabex.db.FileRecord r)
 		{
-			pelvabex.util.IconStyle iconstyle = pelvabex.util.Icons.mIconStyleSet.ListsStyleNoBox;
+			shared.valderen.util.IconStyle iconstyle = pelvabex.util.Icons.mIconStyleSet.ListsStyleNoBox;
 			String dist = "";
 			if (mCurCoordinate != null)
 			{
@@ -228,7 +231,7 @@ namespace pelvabex.location{
 				dist = "[" +di +"km]";
 			}
 			return new valderen.microedition.lcdui.ListItem(r.getKey(),
-					pelvabex.util.Icons.getIcon (iconstyle, pelvabex.util.IconState.Default, r.getImageName()),
+					pelvabex.util.Icons.getIcon (iconstyle, shared.valderen.util.IconState.Default, r.getImageName()),
 					dist, -1, false, true){mCommands = new javax.microedition.lcdui.Command[]{CmdEditPoi}};
 		}
 		
@@ -380,13 +383,13 @@ namespace pelvabex.location{
 				longitude = st.hasMoreTokens()? java.lang.DoubleJava.parseDouble(st.nextToken()):-1;
 				latitude = st.hasMoreTokens()? java.lang.DoubleJava.parseDouble(st.nextToken()):-1;
 			}catch(System.Exception e){
-				pelvabex.util.Log.logErrorNoUi("Location DB Error " + e);
+				shared.valderen.util.Log.logErrorNoUi("Location DB Error " + e);
 			}
 			
 			// A missing or unparsable part stays -1 and is logged, but a Coordinate is still
 			// returned with that value.
 			if (longitude == -1 || latitude == -1)
-				pelvabex.util.Log.logErrorNoUi("Location DB Error" );
+				shared.valderen.util.Log.logErrorNoUi("Location DB Error" );
 			
 			
 			return new Coordinate(longitude, latitude, -1);
@@ -492,7 +495,7 @@ namespace pelvabex.location{
 				}
 			}catch (Exception e){
 				ExceptionEx.printStackTrace(e);
-				pelvabex.util.Log.logError (StringTable.mError_0078, e);
+				shared.valderen.util.Log.logError (StringTable.mError_0078, e);
 			}
 		}
 
@@ -541,7 +544,7 @@ namespace pelvabex.location{
 		}
 	
 	
-		public class SearchTask : pelvabex.util.UITask {
+		public class SearchTask : shared.valderen.util.UITask {
 			
 			
 			
@@ -588,9 +591,9 @@ namespace pelvabex.location{
 				if (mErr != null)
 				{
 					if (path != null && StringEx.indexOf (path, "net") != -1) {
-						pelvabex.util.Log.logError ("Netz/Verbindungsfehler:", mErr);
+						shared.valderen.util.Log.logError ("Netz/Verbindungsfehler:", mErr);
 					} else {
-						pelvabex.util.Log.logError (StringTable.mError_0176, mErr);
+						shared.valderen.util.Log.logError (StringTable.mError_0176, mErr);
 					}
 				}
 			}
@@ -600,11 +603,11 @@ namespace pelvabex.location{
 		public class CoordinateEntryDialog : pelvabex.location.CoordinateDialog {
 			private LocationSearchDialog owner;
 			
-			public CoordinateEntryDialog(string title, pelvabex.location.Coordinate coordinate, LocationSearchDialog owner) : base(title, coordinate){
+			public CoordinateEntryDialog(string title, shared.valderen.location.Coordinate coordinate, LocationSearchDialog owner) : base(title, coordinate){
 				this.owner = owner;
 			}
 
-			public CoordinateEntryDialog(string title, pelvabex.location.Coordinate coordinate, int flags, LocationSearchDialog owner) : base(title, coordinate, flags){
+			public CoordinateEntryDialog(string title, shared.valderen.location.Coordinate coordinate, int flags, LocationSearchDialog owner) : base(title, coordinate, flags){
 				this.owner = owner;
 			}
 			public override void commandAction(javax.microedition.lcdui.Command c, javax.microedition.lcdui.Displayable d)
@@ -636,14 +639,14 @@ namespace pelvabex.location{
 		}
 		
 		public class LocationMapList : pelvabex.map.MapList {
-			private pelvabex.location.Coordinate coord;
+			private shared.valderen.location.Coordinate coord;
 			private LocationSearchDialog owner;
 			
-			public LocationMapList(pelvabex.location.Coordinate coord, LocationSearchDialog owner){
+			public LocationMapList(shared.valderen.location.Coordinate coord, LocationSearchDialog owner){
 				this.coord = coord;
 				this.owner = owner;
 			}
-			public override void selected(int idx, pelvabex.map.MapDescriptorBase map)
+			public override void selected(int idx, pelvabex.map.descriptor.MapDescriptorBase map)
 			{
 				LocationMapList _this = this;
 				// A null map means the user left the map list, which returns to the search dialog.
@@ -657,25 +660,25 @@ namespace pelvabex.location{
 					_this.hide();
 			}
 			
-			public class OpenMapTask : pelvabex.util.UITask {
-				private pelvabex.map.MapDescriptorBase map;
-				private pelvabex.location.Coordinate coord;
+			public class OpenMapTask : shared.valderen.util.UITask {
+				private pelvabex.map.descriptor.MapDescriptorBase map;
+				private shared.valderen.location.Coordinate coord;
 				private LocationSearchDialog owner;
-				public OpenMapTask(pelvabex.map.MapDescriptorBase map, pelvabex.location.Coordinate coord, LocationSearchDialog owner){
+				public OpenMapTask(pelvabex.map.descriptor.MapDescriptorBase map, shared.valderen.location.Coordinate coord, LocationSearchDialog owner){
 					this.map = map;
 					this.coord = coord;
 					this.owner = owner;
 				}
-				public OpenMapTask(bool flag, pelvabex.map.MapDescriptorBase map, pelvabex.location.Coordinate coord, LocationSearchDialog owner) : base(flag){
+				public OpenMapTask(bool flag, pelvabex.map.descriptor.MapDescriptorBase map, shared.valderen.location.Coordinate coord, LocationSearchDialog owner) : base(flag){
 					this.map = map;
 					this.coord = coord;
 					this.owner = owner;
 				}
 				public override void init()
 				{
-					if (this.map is pelvabex.map.MapAtlas)
+					if (this.map is pelvabex.map.descriptor.MapAtlas)
 					{
-						((pelvabex.map.MapAtlas)this.map).setMapIndex(coord);
+						((pelvabex.map.descriptor.MapAtlas)this.map).setMapIndex(coord);
 					}
 					owner.This.openMap(this.map, coord);
 				}
@@ -689,7 +692,7 @@ namespace pelvabex.location{
 						// results list stays current.
 						owner.This.hide();
 					}else{
-						pelvabex.util.Log.logError("ERR:",mErr);
+						shared.valderen.util.Log.logError("ERR:",mErr);
 					}
 				}
 				
@@ -703,17 +706,17 @@ namespace pelvabex.location{
 			
 		}
 		
-		public class InitMapsTask : pelvabex.util.UITask {
+		public class InitMapsTask : shared.valderen.util.UITask {
 			private pelvabex.map.MapList list;
-			private pelvabex.location.Coordinate coord;
+			private shared.valderen.location.Coordinate coord;
 			private LocationSearchDialog owner;
 			
-			public InitMapsTask(pelvabex.map.MapList list, pelvabex.location.Coordinate coord, LocationSearchDialog owner){
+			public InitMapsTask(pelvabex.map.MapList list, shared.valderen.location.Coordinate coord, LocationSearchDialog owner){
 				this.list = list;
 				this.coord = coord;
 				this.owner = owner;
 			}
-			public InitMapsTask(bool flag, pelvabex.map.MapList list, pelvabex.location.Coordinate coord, LocationSearchDialog owner) : base(flag){
+			public InitMapsTask(bool flag, pelvabex.map.MapList list, shared.valderen.location.Coordinate coord, LocationSearchDialog owner) : base(flag){
 				this.list = list;
 				this.coord = coord;
 				this.owner = owner;
@@ -728,7 +731,7 @@ namespace pelvabex.location{
 				{
 					list.showDisplayable();
 				}else{
-					pelvabex.util.Log.logError (StringTable.mError_0096, mErr);
+					shared.valderen.util.Log.logError (StringTable.mError_0096, mErr);
 				}
 			}
 		}

@@ -231,7 +231,7 @@ namespace pelvabex.mainmenu
         {
             try
             {
-                shared.valderen.util.Executor.exec(new UITask__1(this), ExecutorId.LOCATION_PROVIDER);
+                pelvabex.util.Executor.exec(new UITask__1(this), ExecutorId.LOCATION_PROVIDER);
             }
             catch (Exception e)
             {
@@ -391,7 +391,7 @@ namespace pelvabex.mainmenu
         /// </summary>
         public virtual void showPropertyDialog()
         {
-            shared.valderen.util.Executor.exec(new UITask__2());
+            pelvabex.util.Executor.exec(new UITask__2());
         }
 
         /// <summary>

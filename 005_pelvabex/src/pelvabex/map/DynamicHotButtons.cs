@@ -9,6 +9,7 @@ using shared.valderen.io;
 using shared.valderen.util;
 using shared.valderen.lang;
 using shared.valderen.geometry;
+using valderen.clustering;
 
 namespace pelvabex.map
 {

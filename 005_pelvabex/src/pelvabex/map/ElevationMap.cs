@@ -3,6 +3,10 @@ using pelvabex.io;
 using pelvabex.location;
 using pelvabex.track;
 using pelvabex.util;
+using pelvabex.map.descriptor;
+using shared.valderen.location;
+using shared.valderen.util;
+using shared.valderen.track;
 
 
 namespace pelvabex.map

@@ -3,6 +3,7 @@ using pelvabex.map.descriptor;
 using java.util;
 using pelvabex.apps.common;
 using shared.valderen.io;
+using pelvabex.io;
 
 namespace pelvabex.map
 {

@@ -6,6 +6,7 @@ using pelvabex.track.tour;
 using pelvabex.apps.common;
 using shared.valderen.track;
 using pelvabex.map.descriptor;
+using pelvabex.gui;
 
 namespace pelvabex.map {
     /// <summary>

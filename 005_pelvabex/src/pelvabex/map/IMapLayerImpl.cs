@@ -1,12 +1,9 @@
-using java = biz.source_code.miniJava;
 using shared;
 using shared.valderen;
 using shared.valderen.location;
 using shared.valderen.proj;
 using shared.valderen.geometry;
 using shared.valderen.mapobject;
-using pelvabex.graphics;
-using pelvabex.image;
 using shared.valderen.mapview;
 using shared.valderen.util;
 using shared.valderen.util.notification;
@@ -14,7 +11,6 @@ using shared.valderen.communication;
 using shared.valderen.xml;
 using pelvabex.util;
 using pelvabex.gui;
-using pelvabex.dbwrapper;
 namespace pelvabex.map{public class IMapLayerImpl{public enum EMapType: int{
 /// <summary>
 /// Map type values; the integer values are fixed, so existing numbers must keep their meaning when

@@ -1,4 +1,3 @@
-using java = biz.source_code.miniJava;
 using System;
 using shared;
 using shared.valderen;
@@ -7,8 +6,6 @@ using shared.valderen.location;
 using shared.valderen.proj;
 using shared.valderen.geometry;
 using shared.valderen.mapobject;
-using pelvabex.graphics;
-using pelvabex.image;
 using shared.valderen.mapview;
 using shared.valderen.util;
 using shared.valderen.util.notification;
@@ -18,7 +15,7 @@ using pelvabex.util;
 using pelvabex.location;
 using pelvabex.apps.common;
 using pelvabex.gui;
-using pelvabex.dbwrapper;
+using valderen.clustering;
 using Font = javax.microedition.lcdui.Font;
 using MIDlet = javax.microedition.midlet.MIDlet;
 namespace pelvabex.map{public class InfoPane : java.lang.ObjectJava, pelvabex.gui.Component, pelvabex.apps.common.IinfoPane, shared.valderen.util.IPropertyListener{
@@ -73,7 +70,7 @@ public int mYOff ;
 public bool mEnabled ;
 public string mTxt ;
 public int mSlotNr ;
-public shared.valderen.gui.ICanvasLayer mParent ;
+public pelvabex.gui.ICanvasLayer mParent ;
 public Point2d mOffset ;
 public ContextMultiListener<java.lang.Integer> mInfoPaneHeightListener ;
 /// <summary>
@@ -105,7 +102,7 @@ return mEnabled;
 public virtual void setOffset(Point2d offset) {
 mOffset = offset;
 }
-public InfoPane(shared.valderen.gui.ICanvasLayer parent) {
+public InfoPane(pelvabex.gui.ICanvasLayer parent) {
 initMembers();
 initSize(parent.getWidth(), parent.getHeight());
 mParent = parent;

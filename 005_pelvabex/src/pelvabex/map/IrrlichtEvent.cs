@@ -1,4 +1,3 @@
-using java = biz.source_code.miniJava;
 using pelvabex.gui;
 namespace pelvabex.map{public class IrrlichtEvent : java.lang.ObjectJava{
 /// <summary>

@@ -1,4 +1,3 @@
-using java = biz.source_code.miniJava;
 using shared;
 using shared.valderen;
 using shared.valderen.appcmd;
@@ -8,21 +7,17 @@ using shared.valderen.proj;
 using shared.valderen.geometry;
 using shared.valderen.mapobject;
 using shared.valderen.mapobject.gui;
-using pelvabex.graphics;
-using pelvabex.image;
 using shared.valderen.mapview;
 using shared.valderen.util;
 using shared.valderen.util.notification;
 using shared.valderen.communication;
 using shared.valderen.xml;
 using pelvabex.util;
-using pelvabex.dbwrapper;
 using pelvabex.apps.common;
 using pelvabex.gui;
 using pelvabex.maplayer;
 using shared.valderen.wms;
 using valderen.microedition.lcdui;
-using pelvabex.maphandling;
 using valderen.platform;
 namespace pelvabex.map{public class LayerSwitchTabs : valderen.microedition.lcdui.TabController{
 public MapManagementDialog mMapManagementDialog ;

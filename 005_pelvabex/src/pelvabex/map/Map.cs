@@ -3,8 +3,6 @@ using pelvabex.gui;
 using Math=System.Math;
 using java.io;
 using valderen.services;
-using pelvabex.context;
-using pelvabex.eng.rti;
 using pelvabex.gps;
 using pelvabex.gui.@event;
 using pelvabex.lang;
@@ -14,9 +12,8 @@ using pelvabex.map.overlay.importexport;
 using pelvabex.map.overlay.style;
 using pelvabex.track;
 using pelvabex.util;
-using pelvabex.wmgpsapp;
 using valderen.util;
-using valderen.map;
+using pelvabex.map.descriptor;
 namespace pelvabex.map
 {
 	

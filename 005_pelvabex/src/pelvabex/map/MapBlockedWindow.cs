@@ -6,6 +6,7 @@ using shared.valderen.geometry;
 using shared.valderen.util;
 using pelvabex.license.product;
 using javax.microedition.midlet;
+using valderen.clustering;
 using Graphics = javax.microedition.lcdui.Graphics;
 
 namespace pelvabex.map {

@@ -2,11 +2,9 @@ using System;
 using pelvabex.gui;
 using pelvabex.map.descriptor;
 using shared.valderen.util;
-using pelvabex.appl.config;
 using pelvabex.apps.common;
 using pelvabex.util;
 using deviceml = valderen.platform.deviceml;
-using pelvabex.appl;
 using shared.valderen.lang;
 using shared.valderen.appcmd;
 using shared.valderen.microedition.lcdui;
@@ -25,7 +23,7 @@ namespace pelvabex.map {
 		/// Each shortcut is stored as this prefix plus the HelpInfo id, mapping to a map nickname.
 		/// </summary>
 		public const string OPEN_MAP_PREFIX="openmap";
-		public shared.valderen.util.ParameterHash settings;
+		public pelvabex.util.ParameterHash settings;
 		public pelvabex.apps.common.IApplication application;
 		public shared.valderen.microedition.lcdui.ItemStateStorage stateStorage;
 		public MapCommands(pelvabex.apps.common.IApplication application,shared.valderen.microedition.lcdui.ItemStateStorage storage)

@@ -6,6 +6,7 @@ using shared.valderen.io;
 using java.lang;
 using shared.valderen.io.pk;
 using pelvabex.util;
+using pelvabex.io;
 
 namespace pelvabex.map
 {
@@ -44,7 +45,7 @@ namespace pelvabex.map
 			if (finished != null)
 				finished.run();
 		}
-		public virtual shared.valderen.io.FileIo.IProgressListener createProgressListener()
+		public virtual pelvabex.io.FileIo.IProgressListener createProgressListener()
 		{
 			return pelvabex.gui.AlertBox.createProgressListener();
 		}
@@ -111,10 +112,10 @@ namespace pelvabex.map
 		public static string[] getSubFolders(System.String folder)
 		{
 			// Lists only the immediate children of the folder, keeping just the directories.
-			FileList files = new shared.valderen.io.FileList(0, new string[]{folder}, 1);
+			FileList files = new pelvabex.io.FileList(0, new string[]{folder}, 1);
 			VectorNS<string> sboFolders = new VectorNS<string>();
 			for (int i = 0; i < files.getFileCount(); i++) {
-				shared.valderen.io.FileList.FileListEntry  fi = files.getFile(i);
+				pelvabex.io.FileList.FileListEntry  fi = files.getFile(i);
 				if (fi.mIsDirectory)
 					sboFolders.add(fi.mFullFileName);
 			}

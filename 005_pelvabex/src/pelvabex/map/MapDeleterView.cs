@@ -17,8 +17,7 @@ namespace pelvabex.map
     using ShowDisplayableParameter = shared.valderen.microedition.lcdui.showparams.ShowDisplayableParameter;
     using LibMain = valderen.util.LibMain;
     using UITask = shared.valderen.util.UITask;
-    using Executor = shared.valderen.util.Executor;
-    using pelvabex.map.archive;
+    using Executor = pelvabex.util.Executor;
     using pelvabex.map.descriptor;
     using java.lang;
     using shared.valderen.util;

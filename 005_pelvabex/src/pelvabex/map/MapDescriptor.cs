@@ -207,7 +207,7 @@ namespace pelvabex.map
       public int mMapZoomIndex;
 
       public MapAtlas mAtlas;
-      public pelvabex.util.VectorNS<pelvabex.map.MapDescriptor> mRelatedMaps;
+      public shared.valderen.util.VectorNS<pelvabex.map.MapDescriptor> mRelatedMaps;
 
       public MapDescriptor.Details Detail;
       /// <summary>

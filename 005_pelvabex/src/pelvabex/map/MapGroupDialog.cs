@@ -4,8 +4,6 @@ using shared.valderen.io.font;
 using shared.valderen.util;
 using WmDefaultEventListener = pelvabex.@base.WmDefaultEventListener;
 using pelvabex.gui;
-using pelvabex.log;
-using pelvabex.options;
 using pelvabex.util;
 
 namespace pelvabex.map

@@ -1,6 +1,5 @@
 using System;
 using pelvabex.gui;
-using pelvabex.log;
 using shared.valderen.util;
 using java.lang;
 using java.util;

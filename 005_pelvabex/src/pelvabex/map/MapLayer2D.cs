@@ -6,16 +6,13 @@ using shared.valderen.util;
 using pelvabex.apps.common;
 using pelvabex.gui;
 using pelvabex.track;
-using pelvabex.track.apps;
 using pelvabex.util;
-using pelvabex.gui.maphint;
 using java.util;
 
 using Graphics = javax.microedition.lcdui.Graphics;
 using shared.valderen.lang;
-using pelvabex.map.ui.menu;
 using java.lang;
-using pelvabex.map.ui.menu.bar;
+using valderen.clustering;
 
 namespace pelvabex.map
 {

@@ -23,7 +23,7 @@ namespace pelvabex.map
     /// <summary>
     /// Implementierung des IMapLayer für die dreidimensionale Karte
     /// </summary>
-    public class MapLayer3D : CanvasLayer, IMapLayer, shared.valderen.location.ILocationListener, shared.valderen.gui.ICanvasLayer, shared.valderen.microedition.lcdui.ILayerPos, pelvabex.apps.common.IMap, AccelerometerListener, SensorEventListenerEx, pelvabex.location.IMinimalMapProjection, shared.valderen.elevation.IElevationTileListener
+    public class MapLayer3D : CanvasLayer, IMapLayer, shared.valderen.location.ILocationListener, pelvabex.gui.ICanvasLayer, shared.valderen.microedition.lcdui.ILayerPos, pelvabex.apps.common.IMap, AccelerometerListener, SensorEventListenerEx, pelvabex.location.IMinimalMapProjection, shared.valderen.elevation.IElevationTileListener
     {
         private void initMembers()
         {

@@ -17,6 +17,7 @@ using java.util;
 using pelvabex.license;
 using java.io;
 using pelvabex.location;
+using pelvabex.io;
 
 namespace pelvabex.map
 {

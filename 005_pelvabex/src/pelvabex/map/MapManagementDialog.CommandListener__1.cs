@@ -1,6 +1,5 @@
 #region
 
-using valderen.cs.core;
 using shared.valderen.crypt;
 using shared.valderen.lang;
 using shared.valderen.location;
@@ -13,7 +12,6 @@ using pelvabex.map.descriptor;
 using pelvabex.map.tree;
 using pelvabex.nms;
 using pelvabex.util;
-using pelvabex.util.archive;
 using javax.microedition.lcdui;
 using java.lang;
 using java.util;

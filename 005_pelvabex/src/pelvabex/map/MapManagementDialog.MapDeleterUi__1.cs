@@ -1,7 +1,6 @@
 #region
 
 using System;
-using valderen.cs.core;
 using shared.valderen.crypt;
 using shared.valderen.lang;
 using shared.valderen.location;
@@ -14,7 +13,6 @@ using pelvabex.map.descriptor;
 using pelvabex.map.tree;
 using pelvabex.nms;
 using pelvabex.util;
-using pelvabex.util.archive;
 using javax.microedition.lcdui;
 using java.lang;
 using java.util;

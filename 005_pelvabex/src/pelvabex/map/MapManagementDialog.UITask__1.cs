@@ -1,7 +1,6 @@
 #region
 
 using System;
-using valderen.cs.core;
 using shared.valderen.crypt;
 using shared.valderen.lang;
 using shared.valderen.microedition.lcdui;

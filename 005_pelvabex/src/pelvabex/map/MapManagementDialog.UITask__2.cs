@@ -1,6 +1,5 @@
 #region
 
-using valderen.cs.core;
 using shared.valderen.lang;
 using shared.valderen.microedition.lcdui;
 using shared.valderen.util;

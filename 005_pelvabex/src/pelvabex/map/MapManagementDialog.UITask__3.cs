@@ -1,7 +1,6 @@
 #region
 
 using System;
-using valderen.cs.core;
 using shared.valderen.io;
 using shared.valderen.lang;
 using shared.valderen.microedition.lcdui;
@@ -13,6 +12,7 @@ using pelvabex.map.tree;
 using pelvabex.nms;
 using pelvabex.util;
 using java.lang;
+using pelvabex.io;
 using Log = shared.valderen.util.Log;
 
 #endregion

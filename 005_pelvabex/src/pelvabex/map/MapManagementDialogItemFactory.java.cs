@@ -1,17 +1,13 @@
 using valderen.io;
-using valderen.nmea;
 using valderen.platform;
 using shared.valderen.io;
 using shared.valderen.lang;
 using shared.valderen.microedition.lcdui;
 using shared.valderen.util;
 using pelvabex.gui;
-using pelvabex.gui.advanced;
 using pelvabex.map.command;
 using pelvabex.map.descriptor;
-using pelvabex.map.processing;
 using pelvabex.map.tree;
-using pelvabex.user;
 using pelvabex.util;
 using java.lang;
 using javax.microedition.lcdui;

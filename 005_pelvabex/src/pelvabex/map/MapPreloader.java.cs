@@ -1,6 +1,5 @@
 using System;
 using valderen.io;
-using valderen.map;
 using valderen.platform;
 using shared.valderen.io;
 using shared.valderen.lang;

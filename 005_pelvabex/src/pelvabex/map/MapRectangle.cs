@@ -7,7 +7,6 @@ using pelvabex.gui;
 using shared.valderen.util;
 using valderen.gui;
 using shared.valderen.map;
-using pelvabex.maps;
 
 namespace pelvabex.map
 {

@@ -1,5 +1,5 @@
 using System;
-using shared.j2me.util;
+using java.util;
 using pelvabex.map.descriptor;
 
 using stringb = java.lang.StringBuffer;

@@ -1,6 +1,6 @@
 using System;
 
-using shared.j2me.util;
+using java.util;
 using shared.valderen.cs.io;
 using shared.valderen.util;
 

@@ -7,6 +7,7 @@ using shared.valderen.lang;
 
 using pelvabex.gui;
 using pelvabex.map.descriptor;
+using pelvabex.util;
 
 
 namespace pelvabex.map

@@ -1,11 +1,13 @@
 using System;
+using pelvabex.mainmenu;
+using pelvabex.map.descriptor;
 namespace pelvabex.map
 {
-	using Log = pelvabex.util.Log;
+	using Log = shared.valderen.util.Log;
 	using WmMenuList = pelvabex.gui.WmMenuList;
 	using PropertyManagerMe = pelvabex.util.PropertyManagerMe;
 	using Icons = pelvabex.util.Icons;
-	using IconState = pelvabex.util.IconState;
+	using IconState = shared.valderen.util.IconState;
 	using Platform = valderen.platform.Platform;
 	public abstract class MenuBarPane_Main:MenuBarPane
 	{

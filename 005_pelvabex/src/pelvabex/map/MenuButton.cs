@@ -8,6 +8,7 @@ using shared.valderen.area;
 using pelvabex.util;
 using shared.valderen.util;
 using shared.valderen.geometry;
+using valderen.clustering;
 
 namespace pelvabex.map
 {

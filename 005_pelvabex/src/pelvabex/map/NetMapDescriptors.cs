@@ -5,7 +5,8 @@ using pelvabex.apps.common;
 using pelvabex.map.descriptor;
 using pelvabex.map.descriptor.format;
 using shared.valderen.util;
-using shared.j2me.util;
+using java.util;
+using pelvabex.io;
 
 namespace pelvabex.map
 {

@@ -9,7 +9,6 @@ using shared.valderen.lang;
 using pelvabex.util;
 using shared.valderen.util;
 using valderen.gui;
-using torleria.ape;
 using pelvabex.apps.common;
 using valderen.platform;
 using javax.microedition.lcdui;

@@ -134,7 +134,7 @@ namespace pelvabex.map
             }
         }
 
-        public class FileIo__1 : shared.valderen.io.FileIo
+        public class FileIo__1 : pelvabex.io.FileIo
         {
             private PreloadInfoManager This_xx_PreloadInfoManager_0;
 
@@ -213,7 +213,7 @@ namespace pelvabex.map
             }
         }
 
-        public class FileIo__2 : shared.valderen.io.FileIo
+        public class FileIo__2 : pelvabex.io.FileIo
         {
             private PreloadInfoManager This_xx_PreloadInfoManager_0;
 
@@ -272,7 +272,7 @@ namespace pelvabex.map
 
         }
 
-        public class FileIo__3 : shared.valderen.io.FileIo
+        public class FileIo__3 : pelvabex.io.FileIo
         {
             private PreloadInfoManager This_xx_PreloadInfoManager_0;
 
@@ -318,7 +318,7 @@ namespace pelvabex.map
 
         }
 
-        public class FileIo__4 : shared.valderen.io.FileIo
+        public class FileIo__4 : pelvabex.io.FileIo
         {
             private PreloadInfoManager This_xx_PreloadInfoManager_0;
 

@@ -8,7 +8,6 @@ using shared.valderen.util;
 using shared.valderen.lang;
 using pelvabex.gui;
 using pelvabex.location;
-using pelvabex.maps;
 using pelvabex.util;
 
 namespace pelvabex.map

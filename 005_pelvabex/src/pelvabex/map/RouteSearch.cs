@@ -3,7 +3,7 @@ using javax.microedition.lcdui;
 namespace pelvabex.map {
 	public class RouteSearch : MapComponentAdapter {
 		public pelvabex.util.VectorNS mCoords;
-		public pelvabex.location.Coordinate mPoint;
+		public shared.valderen.location.Coordinate mPoint;
 		public bool mHasEvent;
 		public int mPointerX, mPointerY;
 		public int mState;
@@ -43,15 +43,15 @@ namespace pelvabex.map {
 			// Markers are drawn only after the first tap has advanced mState past 0 and at least
 			// one coordinate exists.
 			if (mDesc != null && mState > 0 && mCoords.size() > 0) {
-				pelvabex.gui.GraphicsEx.setPenSize(g, 8);
+				valderen.gui.GraphicsEx.setPenSize(g, 8);
 				g.setColor(unchecked((int)0xcfff00ff));
 
 				int a = getXAnchor();
 				int b = getYAnchor();
 
-				pelvabex.gui.GraphicsEx.setAntiAlias(g, true);
+				valderen.gui.GraphicsEx.setAntiAlias(g, true);
 				for (int i = 0; i < mCoords.size(); i++) {
-					pelvabex.location.Coordinate coord = (pelvabex.location.Coordinate)mCoords.elementAt(i);
+					shared.valderen.location.Coordinate coord = (shared.valderen.location.Coordinate)mCoords.elementAt(i);
 					int[] xy = mDesc.toXyPoint(coord);
 					// Projected points are shifted by the map anchor so they land in component
 					// coordinates before transform.
@@ -61,7 +61,7 @@ namespace pelvabex.map {
 
 					drawPoint(xy[0], xy[1], i, g);
 				}
-				pelvabex.gui.GraphicsEx.setAntiAlias(g, false);
+				valderen.gui.GraphicsEx.setAntiAlias(g, false);
 			}
 
 			return true;
@@ -90,7 +90,7 @@ namespace pelvabex.map {
 			if (mHasEvent && mDesc != null && valderen.util.MathUtil.checkLowerDis(x, y, mPointerX, mPointerY, mDIST)) {
 				x += getXAnchor();
 				y += getYAnchor();
-				pelvabex.gui.GraphicsEx.click();
+				valderen.gui.GraphicsEx.click();
 
 				if (mState == 0) {
 					setText("Nächsten Punkt der Tour wählen.");
@@ -98,7 +98,7 @@ namespace pelvabex.map {
 				}
 
 				// The size logged is the count before this point is added.
-				pelvabex.util.Log.println("TRACK SEARCH Point added: " + mCoords.size());
+				shared.valderen.util.Log.println("TRACK SEARCH Point added: " + mCoords.size());
 				mPoint = mDesc.toCoordinate(x, y);
 				mCoords.addElement(mPoint);
 				return true;
@@ -145,8 +145,8 @@ namespace pelvabex.map {
 			// Only the last two tapped points are searched, so each new tap routes from the
 			// previous point.
 			if (mCoords.size() >= 2) {
-				pelvabex.location.Coordinate fst = (pelvabex.location.Coordinate)mCoords.elementAt(mCoords.size() - 2);
-				pelvabex.location.Coordinate lst = (pelvabex.location.Coordinate)mCoords.elementAt(mCoords.size() - 1);
+				shared.valderen.location.Coordinate fst = (shared.valderen.location.Coordinate)mCoords.elementAt(mCoords.size() - 2);
+				shared.valderen.location.Coordinate lst = (shared.valderen.location.Coordinate)mCoords.elementAt(mCoords.size() - 1);
 
 				nativeOpenRouts(str_mappath);
 				nativeSearchRouts(fst.getLatitude(), fst.getLongitude(), lst.getLatitude(), lst.getLongitude(), 25);

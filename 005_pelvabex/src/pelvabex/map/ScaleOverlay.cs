@@ -7,7 +7,7 @@ namespace pelvabex.map
 	using ObjectJava = java.lang.ObjectJava;
 	using Coordinate = shared.valderen.location.Coordinate;
 	using Point2d = shared.valderen.geometry.Point2d;
-	using ICanvasLayer = shared.valderen.gui.ICanvasLayer;
+	using ICanvasLayer = pelvabex.gui.ICanvasLayer;
 	using GraphicsEx = valderen.gui.GraphicsEx;
 	using GraphicsImage = shared.valderen.util.GraphicsImage;
 	using IconState = shared.valderen.util.IconState;

@@ -3,8 +3,8 @@ namespace pelvabex.map
 	using Image = javax.microedition.lcdui.Image;
 	using ObjectJava = java.lang.ObjectJava;
 	using Runnable = java.lang.Runnable;
-	using Executor = shared.valderen.util.Executor;
-	using ExecutorId = shared.valderen.util.ExecutorId;
+	using Executor = pelvabex.util.Executor;
+	using ExecutorId = pelvabex.util.ExecutorId;
 	using HttpConnectionEx = shared.valderen.io.HttpConnectionEx;
 	using InvalidFileVersionException = shared.valderen.io.InvalidFileVersionException;
 	using Log = shared.valderen.util.Log;

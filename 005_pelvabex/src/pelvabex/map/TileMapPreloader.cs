@@ -5,7 +5,8 @@ using shared.valderen.lang;
 using shared.valderen.location;
 using shared.valderen.util;
 using pelvabex.map.descriptor;
-using pelvabex.map.save;
+using pelvabex.io;
+using valderen.elevation;
 
 namespace pelvabex.map
 {

@@ -1,7 +1,6 @@
 namespace pelvabex.map
 {
    using pelvabex.apps.common;
-   using pelvabex.cfg.local;
    using pelvabex.gui;
    using pelvabex.io;
    using pelvabex.location;
@@ -12,6 +11,7 @@ namespace pelvabex.map
    using shared.valderen.util;
    using System;
    using java.lang;
+using pelvabex.util;
    
    public class TiledMap:ObjectJava
    {

@@ -8,6 +8,7 @@ using shared.valderen.util;
 using pelvabex.apps.common;
 using pelvabex.map.overlay;
 using pelvabex.util;
+using pelvabex.io;
 
 namespace pelvabex.map
 {

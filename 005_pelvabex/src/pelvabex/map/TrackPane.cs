@@ -223,7 +223,7 @@ namespace pelvabex.map {
 					TrackPoint p = getCurrentPoint();
 					if (p != null && !contains(p)) {
 						if (noBlocking) {
-							shared.valderen.util.Executor.exec((java.lang.Runnable)this);
+							pelvabex.util.Executor.exec((java.lang.Runnable)this);
 						} else {
 							run();
 						}

@@ -14,7 +14,6 @@ using pelvabex.apps.common;
 using pelvabex.gui;
 using pelvabex.map;
 using pelvabex.map.descriptor;
-using pelvabex.tools;
 
 using java.lang;
 using java.util;
@@ -27,6 +26,9 @@ using ObjectJava = java.lang.ObjectJava;
 using ObjectNotificationHandler = shared.valderen.lang.ObjectNotificationHandler;
 using shared.valderen.map.overlay.importexport;
 using java.io;
+using pelvabex.io;
+using pelvabex.map.overlay.importexport;
+using pelvabex.util;
 using Event = javax.microedition.lcdui.Event;
 using ExceptionEx = System.ExceptionEx;
 
@@ -562,10 +564,10 @@ namespace pelvabex.maplayer
         /// as its selection number. A missing list gives an empty map. If a path appears twice, the
         /// later index wins.
         /// </summary>
-        public static Map<string, FileAndName> getOpenedOverlays()
+        public static java.util.Map<string, FileAndName> getOpenedOverlays()
         {
             string[] overlayssettings = TiledMapPostprocessorManager.getInstance().getOpenedOverlayFiles();
-            Map<string, FileAndName> openedOverlaysResult = new HashMap<string, FileAndName>();
+            java.util.Map<string, FileAndName> openedOverlaysResult = new HashMap<string, FileAndName>();
             if (overlayssettings != null)
             {
                 for (int i = 0; i < overlayssettings.Length; i++)
@@ -629,7 +631,7 @@ namespace pelvabex.maplayer
 
                 // Restores the ticks and order from the opened overlays by matching on the path.
                 // Entries that are not opened keep -1.
-                Map<string, FileAndName> openedOverlayMap = getOpenedOverlays();
+                java.util.Map<string, FileAndName> openedOverlayMap = getOpenedOverlays();
                 foreach (FileAndName fileAndName in result)
                 {
                     FileAndName openedFileAndName = openedOverlayMap.get(fileAndName.getFile());

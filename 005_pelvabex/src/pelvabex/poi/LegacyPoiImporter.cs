@@ -1,14 +1,14 @@
 namespace pelvabex.poi
 {
 	using System;
-	using FileIo = shared.valderen.io.FileIo;
-	using FileList = shared.valderen.io.FileList;
+	using FileIo = pelvabex.io.FileIo;
+	using FileList = pelvabex.io.FileList;
 	using Poi = shared.valderen.mapobject.Poi;
 	using PoiCollection = shared.valderen.mapobject.PoiCollection;
 	using TrackParameterFactory = shared.valderen.track.TrackParameterFactory;
 	using Trk = shared.valderen.track.Track;
-	using Executor = shared.valderen.util.Executor;
-	using ExecutorId = shared.valderen.util.ExecutorId;
+	using Executor = pelvabex.util.Executor;
+	using ExecutorId = pelvabex.util.ExecutorId;
 	using Log = shared.valderen.util.Log;
 
 

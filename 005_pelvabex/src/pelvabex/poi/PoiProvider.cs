@@ -24,6 +24,8 @@ using java.lang;
 using java.io;
 using java.util;
 using shared.valderen.mapmatcher;
+using pelvabex.io;
+using valderen.mapobject.clustering;
 
 namespace pelvabex.poi
 {

@@ -11,6 +11,8 @@ namespace pelvabex.poi
 	using valderen.sql;
 	using pelvabex.apps.common;
 	using pelvabex.db;
+using pelvabex.io;
+using valderen.mapobject;
 	
 	////////////////////////////////////////////////////////////////////////////////
 	public class PoiStorage : PoiStorageBase

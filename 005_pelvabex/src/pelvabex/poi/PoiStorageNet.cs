@@ -7,6 +7,8 @@ namespace pelvabex.poi
 	using shared.valderen.util;
 	using shared.valderen.web;
 	using shared.valderen.web.dto;
+using pelvabex.util;
+using valderen.mapobject;
 
 	////////////////////////////////////////////////////////////////////////////////
 	public class PoiStorageNet : PoiStorageBase

@@ -2,7 +2,6 @@ using System;
 using java.io;
 using valderen.services;
 using pelvabex.lang;
-using pelvabex.lib;
 using pelvabex.util;
 using valderen.util;
 using valderen.@base;

@@ -5,10 +5,10 @@ namespace pelvabex.statistic
     using Image = javax.microedition.lcdui.Image;
     using Coordinate = shared.valderen.location.Coordinate;
     using ILocation = shared.valderen.location.ILocation;
-    using Executor = shared.valderen.util.Executor;
+    using Executor = pelvabex.util.Executor;
     using IconState = shared.valderen.util.IconState;
     using Log = shared.valderen.util.Log;
-    using ParameterHash = shared.valderen.util.ParameterHash;
+    using ParameterHash = pelvabex.util.ParameterHash;
     using StringHelper = shared.valderen.util.StringHelper;
     using PropertyManagerMe = pelvabex.util.PropertyManagerMe;
     using Runnable = java.lang.Runnable;

@@ -3,6 +3,10 @@ using pelvabex.lang;
 using pelvabex.location;
 using pelvabex.util;
 using javax.microedition.lcdui;
+using shared.valderen.location;
+using shared.valderen.track;
+using shared.valderen.util;
+using shared.valderen.lang;
 
 namespace pelvabex.track
 {

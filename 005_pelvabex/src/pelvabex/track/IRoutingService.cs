@@ -1,7 +1,5 @@
 using pelvabex.location;
 using pelvabex.util;
-using pelvabex.proctrl;
-using valderen.navigation.extended;
 using java.util;
 
 namespace pelvabex.track {

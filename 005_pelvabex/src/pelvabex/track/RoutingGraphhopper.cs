@@ -143,7 +143,7 @@ namespace pelvabex.track
 		}
 
 		
-		public class FileIo__1:shared.valderen.io.FileIo
+		public class FileIo__1:pelvabex.io.FileIo
 		{
 			public  FileIo__1(System.String p0, Track loadedTrack, RoutingGraphhopper This_xx_RoutingGraphhopper_0):base(p0)
 			{
@@ -170,7 +170,7 @@ namespace pelvabex.track
             public override void process(java.io.InputStream istream, java.io.OutputStream ostream, System.Object context)
             {
 				java.io.ByteArrayOutputStream baos = new java.io.ByteArrayOutputStream();
-				shared.valderen.io.FileIo.copyStreamContent(istream, baos);
+				pelvabex.io.FileIo.copyStreamContent(istream, baos);
 				// The raw reply text is kept for debugging before parsing, so it is still there if
 				// the JSON turns out to be bad.
 				This_xx_RoutingGraphhopper_0.DebugResultString = java.lang.StringJava.createString(baos.toByteArray());
@@ -189,7 +189,7 @@ namespace pelvabex.track
 
         }
 
-        public class FileIo__2:shared.valderen.io.FileIo
+        public class FileIo__2:pelvabex.io.FileIo
         {
         	public FileIo__2(System.String p0, Track loadedTrack, RoutingGraphhopper This_xx_RoutingGraphhopper_0):base(p0)
         	{
@@ -216,7 +216,7 @@ namespace pelvabex.track
             public override void process(java.io.InputStream istream, java.io.OutputStream ostream, System.Object context)
             {
 				java.io.ByteArrayOutputStream baos = new java.io.ByteArrayOutputStream();
-				shared.valderen.io.FileIo.copyStreamContent(istream, baos);
+				pelvabex.io.FileIo.copyStreamContent(istream, baos);
 				This_xx_RoutingGraphhopper_0.DebugResultString = java.lang.StringJava.createString(baos.toByteArray());
 				
                 JSONObject jobj = new JSONObject(new JSONTokener(new java.io.ByteArrayInputStream(baos.toByteArray())));

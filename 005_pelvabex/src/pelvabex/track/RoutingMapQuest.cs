@@ -6,8 +6,12 @@ using valderen.mapobject.nav;
 using pelvabex.io;
 using pelvabex.location;
 using pelvabex.util;
+using shared.valderen.util;
 using java.lang;
 using java.io;
+using shared.valderen.location;
+using shared.valderen.services;
+using shared.valderen.track;
 using Exception = System.Exception;
 using Math = System.Math;
 using String = System.String;
@@ -44,7 +48,7 @@ namespace pelvabex.track {
 			/// Filled by the TurnType constructor, so it must be declared before the static
 			/// instances below or they would add to a null vector.
 			/// </summary>
-			public static pelvabex.util.VectorNS<TurnType> All = new VectorNS<TurnType>();
+			public static shared.valderen.util.VectorNS<TurnType> All = new VectorNS<TurnType>();
 			public static TurnType Straight    = new TurnType(0, NotUsed);
 			public static TurnType SlightRight = new TurnType(1, NotUsed);
 			public static TurnType Right       = new TurnType(2, NavCommandType.TurnRight);
@@ -216,7 +220,7 @@ namespace pelvabex.track {
 					}
 				}
 			} catch (Exception e) {
-				pelvabex.util.Log.logErrorNoUi("loadNavPoint failed "+e.getMessage(), e);
+				shared.valderen.util.Log.logErrorNoUi("loadNavPoint failed "+e.getMessage(), e);
 			}
 		}
 		

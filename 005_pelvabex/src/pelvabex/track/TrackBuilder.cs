@@ -92,7 +92,7 @@ public abstract class TrackBuilder : java.lang.ObjectJava, ITrackDrawingSettings
         TrackBuilder thisListener = this;
 
         // we make this MT safe here
-        shared.valderen.util.Executor.exec(new EditTask(point, thisListener, thisBuilder), shared.valderen.util.ExecutorId.ROUTER_TASK_ID);
+        pelvabex.util.Executor.exec(new EditTask(point, thisListener, thisBuilder), pelvabex.util.ExecutorId.ROUTER_TASK_ID);
     }
 
     public virtual bool hasExpandMode() {
@@ -359,7 +359,7 @@ public abstract class TrackBuilder : java.lang.ObjectJava, ITrackDrawingSettings
         Application.getInstance().getTrack().closeTrackApp();
 
         // reload the track
-        if (editedTrack != null && editedTrack.getName() != null && shared.valderen.io.FileIo.exists(editedTrack.getName())) {
+        if (editedTrack != null && editedTrack.getName() != null && pelvabex.io.FileIo.exists(editedTrack.getName())) {
             pelvabex.gui.GuiMaster.startProgressAnimationTicker(true, StringTable.mCmdOpenTrack + "...");
 
             new ReopenTrackThread(StringTable.mCmdOpenTrack, editedTrack, executeWhenFinished).start();
@@ -716,7 +716,7 @@ public abstract class TrackBuilder : java.lang.ObjectJava, ITrackDrawingSettings
 
                 // The settings widget is titled with the file name without its folder or
                 // extension.
-                string name = shared.valderen.io.FileIo.removeExt(shared.valderen.io.FileIo.getFileFromPath(outer.mTrack.getName()));
+                string name = pelvabex.io.FileIo.removeExt(pelvabex.io.FileIo.getFileFromPath(outer.mTrack.getName()));
                 outer.mTrackDrawingSettings = new TrackDrawingSettings(name, host);
                 outer.mTrackDrawingSettings.getWidget().showWidget();
             } else {

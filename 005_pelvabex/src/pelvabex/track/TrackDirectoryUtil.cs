@@ -37,7 +37,7 @@ namespace pelvabex.track
                 if (((dir != null) && (System.StringEx.Length(dir) > 0)))
                 {
                     // The redirect points at the parent of the routes directory.
-                    config.addRedirect("tracks", shared.valderen.io.FileIo.getParentDirectory(dir));
+                    config.addRedirect("tracks", pelvabex.io.FileIo.getParentDirectory(dir));
                 }
             }
         }

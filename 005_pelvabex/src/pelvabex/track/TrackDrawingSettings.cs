@@ -8,6 +8,7 @@ using shared.valderen.lang;
 using shared.valderen.microedition.lcdui;
 using shared.valderen.services;
 using shared.valderen.util;
+using pelvabex.io;
 using Object = System.Object;
 
 namespace pelvabex.track

@@ -9,6 +9,11 @@ using pelvabex.util;
 using pelvabex.apps.common;
 using valderen.services;
 using pelvabex.apps.common;
+using shared.valderen.location;
+using shared.valderen.microedition.lcdui;
+using shared.valderen.track;
+using shared.valderen.util;
+using shared.valderen.lang;
 
 namespace pelvabex.track
 {

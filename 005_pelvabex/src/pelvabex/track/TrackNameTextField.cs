@@ -9,6 +9,7 @@ using shared.valderen.util;
 using pelvabex.apps.common;
 using pelvabex.gui;
 using platform.services;
+using pelvabex.util;
 
 namespace pelvabex.track
 {

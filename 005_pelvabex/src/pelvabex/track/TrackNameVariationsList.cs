@@ -9,6 +9,7 @@ using shared.valderen.util;
 using pelvabex.apps.common;
 using pelvabex.gui;
 using pelvabex.util;
+using pelvabex.io;
 
 namespace pelvabex.track
 {

@@ -3,6 +3,9 @@ using pelvabex.apps.common;
 using pelvabex.location;
 using pelvabex.map;
 using pelvabex.util;
+using shared.valderen.location;
+using shared.valderen.track;
+using shared.valderen.util;
 
 namespace pelvabex.track
 {

@@ -6,9 +6,7 @@ using java.util;
 using javax.microedition.io;
 
 using valderen.platform;
-using valderen.generic;
 using valderen.mapobject;
-using valderen.screen.track;
 using valderen.util;
 
 using pelvabex.gps;
@@ -17,9 +15,13 @@ using pelvabex.io;
 using pelvabex.lang;
 using pelvabex.location;
 using pelvabex.map;
-using pelvabex.map.projection;
-using pelvabex.tools;
 using pelvabex.util;
+using pelvabex.map.descriptor;
+using shared.valderen.location;
+using shared.valderen.map;
+using shared.valderen.track;
+using shared.valderen.util;
+using shared.valderen.lang;
 
 namespace pelvabex.track
 {

@@ -19,7 +19,7 @@ namespace pelvabex.track
         /// <summary>
         /// x is the longitude and y the latitude, so x is the east axis.
         /// </summary>
-        public Tuple2d(pelvabex.location.Coordinate c)
+        public Tuple2d(shared.valderen.location.Coordinate c)
         {
             this.x = c.getLongitude();
             this.y = c.getLatitude();

@@ -14,6 +14,7 @@ using pelvabex.location;
 using pelvabex.nav;
 using pelvabex.nav.gui;
 using pelvabex.util;
+using shared.valderen.microedition.lcdui;
 
 namespace pelvabex.track
 {

@@ -1,5 +1,5 @@
-using valderen.collection;
 using valderen.microedition.lcdui;
+using shared.valderen.util;
 
 namespace pelvabex.util
 {

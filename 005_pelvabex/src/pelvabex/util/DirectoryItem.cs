@@ -1,5 +1,6 @@
 using System;
 using shared.valderen.io;
+using pelvabex.io;
 namespace pelvabex.util
 {
 	/// <summary>

@@ -5,6 +5,7 @@ using javax.microedition.io.file;
 using shared.valderen.io;
 using shared.valderen.lang;
 using shared.valderen.util;
+using pelvabex.io;
 namespace pelvabex.util
 {
 	/// <summary>

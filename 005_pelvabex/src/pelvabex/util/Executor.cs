@@ -2,6 +2,7 @@ using System;
 
 using java.lang;
 using java.util;
+using shared.valderen.util;
 
 namespace pelvabex.util
 {

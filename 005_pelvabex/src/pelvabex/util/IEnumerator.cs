@@ -1,4 +1,3 @@
-using shared.MyCSharp;
 
 namespace pelvabex.util {
     /// <summary>

@@ -122,7 +122,7 @@ namespace pelvabex.util
 				throw new WmException(StringTable.mError_0116);
 			}
 			
-			byte[] file_data = shared.valderen.io.FileIo.getFileData(file_name);
+			byte[] file_data = pelvabex.io.FileIo.getFileData(file_name);
 			load(full, file_data, file_name);
 		}
 		

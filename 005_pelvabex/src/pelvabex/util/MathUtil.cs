@@ -1,8 +1,3 @@
-using org.unbiquitous.uCaseNET.MicroEdition.IO;
-using org.unbiquitous.uCaseNET.MicroEdition.Text;
-using org.unbiquitous.uCaseNET.MicroEdition.Lcdui;
-using org.unbiquitous.uCaseNET.MicroEdition;
-using org.unbiquitous.uCaseNET.MicroEdition.Event;
 using java.util;
 using java.lang;
 using javax.microedition.lcdui;

@@ -1,5 +1,5 @@
 using System;
-using valderen.exceptions;
+using shared.valderen.util;
 
 namespace pelvabex.util
 {

@@ -1,5 +1,4 @@
 using System;
-using valderen.collection;
 using valderen.util;
 
 namespace pelvabex.util

@@ -1,7 +1,6 @@
 namespace pelvabex.util
 {
 	using System;
-	using Icons = pelvabex.util.Icons;
 	using GuiMaster = pelvabex.gui.GuiMaster;
 	using CommandListener = javax.microedition.lcdui.CommandListener;
 	using AlertBox = pelvabex.gui.AlertBox;

@@ -1,6 +1,8 @@
 using System;
 using pelvabex.apps.common;
 using pelvabex.util;
+using shared.valderen.mainmenu;
+using shared.valderen.util;
 
 namespace pelvabex.apps.common
 {

@@ -1,8 +1,8 @@
 namespace pelvabex.apps.common
 {
-    using StringTable = pelvabex.lang.StringTable;
+    using StringTable = shared.valderen.lang.StringTable;
     using PropertyManagerMe = pelvabex.util.PropertyManagerMe;
-    using StringHelper = pelvabex.util.StringHelper;
+    using StringHelper = shared.valderen.util.StringHelper;
     using Platform = valderen.platform.Platform;
 
     public class ApplicationKeyBase : java.lang.ObjectJava

@@ -8,6 +8,7 @@ using valderen.reflect;
 using shared.valderen.util;
 using pelvabex.util;
 using shared.valderen.track;
+using valderen.json;
 
 namespace pelvabex.apps.common {
 

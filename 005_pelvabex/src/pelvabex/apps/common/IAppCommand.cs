@@ -1,5 +1,4 @@
 using pelvabex.util;
-using pelvabex.ppa;
 using pelvabex.gui;
 using pelvabex.apps.common;
 

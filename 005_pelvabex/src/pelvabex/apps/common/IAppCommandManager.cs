@@ -1,4 +1,3 @@
-using pelvabex.ppa;
 
 
 namespace pelvabex.apps.common {

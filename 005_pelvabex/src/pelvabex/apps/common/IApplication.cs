@@ -13,6 +13,7 @@ using pelvabex.map;
 using pelvabex.map.command;
 using pelvabex.map.descriptor;
 using pelvabex.nms;
+using pelvabex.util;
 using Runnable = java.lang.Runnable;
 
 namespace pelvabex.apps.common {

@@ -1,4 +1,6 @@
 using pelvabex.apps.common;
+using shared.valderen.mainmenu;
+using shared.valderen.util;
 
 
 namespace pelvabex.apps.common {

@@ -1,40 +1,22 @@
 using valderen.location;
 using valderen.mapobject.store.mapper;
 using valderen.microedition.location;
-using valderen.pc;
 using valderen.services;
-using pelvabex.filesystem;
 using pelvabex.gps;
 using pelvabex.gui;
-using pelvabex.ui;
 using pelvabex.util;
 using pelvabex.track;
 using pelvabex.map;
-using pelvabex.test;
 using pelvabex.location;
 using java.util;
 
 using java.io;
-using code.torrano.java;
-using pelvabex.busy;
 using pelvabex.license;
-using pelvabex.ppa;
-using valderen.mgl;
-using valderen.app.gui;
 using pelvabex.apps.common;
-using valderen.app.main;
-using pelvabex.proctrl;
-using valderen.map;
 using pelvabex.statistic;
-using valderen.sound;
-using valderen.app;
-using valderen.core;
-using valderen.settings;
-using valderen.app.track;
-using valderen.app.track.navi;
-using code.torrano.mobile.top;
 using pelvabex.license.paymentapp;
-using pelvabex.top;
+using shared.valderen.location;
+using shared.valderen.track;
 
 namespace pelvabex.apps.common {
 	/// <summary>

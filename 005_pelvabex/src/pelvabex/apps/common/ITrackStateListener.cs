@@ -1,18 +1,14 @@
 using valderen.location;
 using valderen.microedition.location;
 using valderen.services;
-using valderen.apps.track;
-using pelvabex.busy;
 using pelvabex.gps;
 using pelvabex.gui;
 using pelvabex.location;
 using pelvabex.map;
-using pelvabex.test;
 using pelvabex.track;
 using pelvabex.util;
-using pelvabex.ui;
-using valderen.navigation.extended;
 using java.util;
+using shared.valderen.track;
 
 namespace pelvabex.apps.common {
 	/// <summary>

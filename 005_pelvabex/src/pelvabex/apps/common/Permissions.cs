@@ -7,7 +7,6 @@ using pelvabex.license;
 using pelvabex.util;
 using java.lang;
 using pelvabex.location;
-using pelvabex.license.permission;
 
 namespace pelvabex.apps.common {
 /// <summary>

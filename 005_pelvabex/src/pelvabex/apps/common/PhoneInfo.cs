@@ -4,7 +4,6 @@ using java.lang;
 using pelvabex.util;
 using valderen.platform;
 using shared.valderen.util;
-using pelvabex.license.phone;
 
 namespace pelvabex.apps.common {
 

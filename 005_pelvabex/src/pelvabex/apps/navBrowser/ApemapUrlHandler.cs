@@ -12,6 +12,7 @@ using java.lang;
 using shared.valderen.math;
 using valderen.microedition.lcdui;
 using javax.microedition.lcdui;
+using pelvabex.io;
 
 namespace pelvabex.apps.navBrowser
 {

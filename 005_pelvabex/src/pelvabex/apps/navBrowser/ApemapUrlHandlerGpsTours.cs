@@ -7,7 +7,6 @@ using shared.valderen.io;
 using pelvabex.track.tour.provider;
 using pelvabex.track;
 using pelvabex.plugins.TrackSearch;
-using pelvabex.plugins.TrackSearch.providers;
 using valderen.microedition.lcdui;
 using shared.valderen.track;
 using shared.valderen.util.xml;
@@ -15,7 +14,6 @@ using shared.valderen.xml.dom;
 using shared.valderen.util.events;
 using pelvabex.gui;
 using javax.microedition.io;
-using ServiceForm;
 using shared.valderen.dataprovider.category;
 using shared.valderen.location;
 using shared.valderen.microedition.lcdui;
@@ -26,6 +24,8 @@ using shared.valderen.location.elevation;
 using shared.valderen.math;
 using shared.valderen.track.compression;
 using shared.valderen.xml.sax.helpers;
+using pelvabex.track.tour;
+using pelvabex.util;
 
 namespace pelvabex.apps.navBrowser
 {

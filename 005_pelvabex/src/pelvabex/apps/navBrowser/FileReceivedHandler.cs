@@ -6,6 +6,7 @@ using pelvabex.apps.common;
 using shared.valderen.track;
 using valderen.io;
 using shared.valderen.lang;
+using pelvabex.io;
 using Exception = java.lang.Exception;
 
 namespace pelvabex.apps.navBrowser

@@ -41,20 +41,20 @@ namespace pelvabex.apps.navBrowser
 
 				// Each map gets its own folder named after the file without extension, e.g.
 				// vtAlps.map goes to maps/vtAlps/vtAlps.map.
-				var path   = shared.valderen.io.FileIo.combinePath(application.getDirectory("maps"),
-								  shared.valderen.io.FileIo.getFileFromPathNoExt(url));
+				var path   = pelvabex.io.FileIo.combinePath(application.getDirectory("maps"),
+								  pelvabex.io.FileIo.getFileFromPathNoExt(url));
 
-				shared.valderen.io.FileIo.createDirectory(path);
+				pelvabex.io.FileIo.createDirectory(path);
 
-				var mapFileE = shared.valderen.io.FileIo.combinePath(path, shared.valderen.io.FileIo.getFileFromPath(url));					
+				var mapFileE = pelvabex.io.FileIo.combinePath(path, pelvabex.io.FileIo.getFileFromPath(url));					
 					
 				// The file is moved, not copied, so the shared source no longer exists afterwards.
-				shared.valderen.io.FileIo.rename(url, mapFileE);
+				pelvabex.io.FileIo.rename(url, mapFileE);
 
-					var destFile = shared.valderen.io.FileIo.combinePath(path, "atlas.mf");
+					var destFile = pelvabex.io.FileIo.combinePath(path, "atlas.mf");
 
 					// An existing atlas.mf is kept as it is; only a missing one gets written.
-					if (!shared.valderen.io.FileIo.existsDirect(destFile))
+					if (!pelvabex.io.FileIo.existsDirect(destFile))
 						createAtlasFile(destFile, mapFileE);
 					
 					alertManager.showAlert(
@@ -72,9 +72,9 @@ namespace pelvabex.apps.navBrowser
 		{
 			// Integer division truncates: a 1,572,864-byte file gives 1572864/1024/1024 = 1, and
 			// any file under 1 MB records 0.
-			var fileSizeMB = shared.valderen.io.FileIo.getFileSize(mapFileFullPath)/1024/1024;
+			var fileSizeMB = pelvabex.io.FileIo.getFileSize(mapFileFullPath)/1024/1024;
 
-			var mapFile = shared.valderen.io.FileIo.getFileFromPath(mapFileFullPath);
+			var mapFile = pelvabex.io.FileIo.getFileFromPath(mapFileFullPath);
 			
 			// The int argument 3 selects the FileIo__1 overload that passes (destFile, 3) to the
 			// FileIo base; process then writes the descriptor through the overridden stream
@@ -94,10 +94,10 @@ namespace pelvabex.apps.navBrowser
 			if (StringEx.startsWith(StringEx.toLowerCase(mapFile), "vt"))
 				mapFile = StringEx.substring(mapFile, 2);
 
-			return shared.valderen.io.FileIo.removeExt(mapFile);
+			return pelvabex.io.FileIo.removeExt(mapFile);
 		}
 
-		public class FileIo__1 : shared.valderen.io.FileIo
+		public class FileIo__1 : pelvabex.io.FileIo
 		{
 			private long fileSizeMB;
 			private string mapFile;
@@ -142,12 +142,12 @@ namespace pelvabex.apps.navBrowser
 				wtr.println("MapRelatedName=");
 				wtr.println("MapNickName=" + mapName);
 				wtr.println("mapSizeMB=" + fileSizeMB);
-				wtr.println("MapName=" + shared.valderen.io.FileIo.removeExt(mapFile));
+				wtr.println("MapName=" + pelvabex.io.FileIo.removeExt(mapFile));
 				wtr.println("mapType0=1:1");
-				wtr.println("mapName0=" + shared.valderen.io.FileIo.removeExt(mapFile));
+				wtr.println("mapName0=" + pelvabex.io.FileIo.removeExt(mapFile));
 			}
 		}
-		public class FileIo__2 : shared.valderen.io.FileIo
+		public class FileIo__2 : pelvabex.io.FileIo
 		{
 			private long fileSizeMB;
 			private string mapFile;
@@ -190,9 +190,9 @@ namespace pelvabex.apps.navBrowser
 				wtr.println("MapRelatedName=");
 				wtr.println("MapNickName=" + mapName);
 				wtr.println("mapSizeMB=" + fileSizeMB);
-				wtr.println("MapName=" + shared.valderen.io.FileIo.removeExt(mapFile));
+				wtr.println("MapName=" + pelvabex.io.FileIo.removeExt(mapFile));
 				wtr.println("mapType0=1:1");
-				wtr.println("mapName0=" + shared.valderen.io.FileIo.removeExt(mapFile));
+				wtr.println("mapName0=" + pelvabex.io.FileIo.removeExt(mapFile));
 			}
 		}	
 	}

@@ -1,8 +1,5 @@
-using valderen.gui.device;
-using valderen.map.vtm;
 using pelvabex.gui.widget;
 using pelvabex.map;
-using pelvabex.mvc.model;
 using IDisplayOutput = valderen.gui.display.IDisplayOutput;
 using Profile = valderen.io.Profile;
 using VtmMapViewGUI = valderen.map.vtm.VtmMapViewGUI;

@@ -11,6 +11,7 @@ using shared.valderen.web;
 
 using pelvabex.apps.common;
 using pelvabex.util;
+using pelvabex.io;
 
 namespace pelvabex.apps.navBrowser
 {

@@ -10,6 +10,7 @@ using shared.valderen.web;
 
 using pelvabex.apps.common;
 using pelvabex.map;
+using pelvabex.io;
 
 namespace pelvabex.apps.navBrowser
 {

@@ -9,6 +9,7 @@ using pelvabex.gui;
 using shared.valderen.microedition.lcdui;
 using javax.microedition.lcdui;
 using pelvabex.apps.common;
+using pelvabex.io;
 
 namespace pelvabex.apps.navBrowser {
     public class StorageUtil : java.lang.ObjectJava {

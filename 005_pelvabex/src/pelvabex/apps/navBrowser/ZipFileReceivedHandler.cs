@@ -7,6 +7,7 @@ using shared.valderen.services;
 using pelvabex.gui;
 using shared.valderen.web;
 using shared.valderen.util;
+using pelvabex.io;
 
 namespace pelvabex.apps.navBrowser {
     public class ZipFileReceivedHandler : ObjectJava, IReceivedUrlHandler {

@@ -182,6 +182,7 @@ namespace pelvabex.authentication.dto
 {
     using shared.valderen.json;
     using shared.valderen.web;
+using valderen.json;
 
     public class AccountSettings : java.lang.ObjectJava, IJsonDto
     {

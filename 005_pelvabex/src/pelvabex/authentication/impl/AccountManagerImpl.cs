@@ -5,6 +5,7 @@ using shared.valderen.lang;
 using shared.valderen.microedition.lcdui;
 using shared.valderen.util;
 using shared.valderen.web;
+using pelvabex.util;
 
 namespace pelvabex.authentication.impl {
     /// <summary>

@@ -1,6 +1,7 @@
 namespace pelvabex.db.bptree {
     using shared.valderen.io;
     using pelvabex.db;
+using pelvabex.io;
 
     /// <summary>
     /// Opens its store lazily on the first query, so building the factory does not touch the file.

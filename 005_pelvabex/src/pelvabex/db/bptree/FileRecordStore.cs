@@ -10,6 +10,7 @@ namespace pelvabex.db.bptree {
     using shared.valderen.util;
     using pelvabex.apps.common;
     using pelvabex.license;
+using pelvabex.io;
     using IOException = java.io.IOException;
 
     /// <summary>

@@ -4,8 +4,8 @@ namespace pelvabex.db.net
 {
 	using BufferedReader2 = pelvabex.io.BufferedReader2;
 	using InputStreamReaderUtf8 = pelvabex.io.InputStreamReaderUtf8;
-	using StringHelper = pelvabex.util.StringHelper;
-	using Log = pelvabex.util.Log;
+	using StringHelper = shared.valderen.util.StringHelper;
+	using Log = shared.valderen.util.Log;
 	using Vector = java.util.Vector<object>;
 	using ByteArrayInputStream = java.io.ByteArrayInputStream;
 	using ByteArrayOutputStream = java.io.ByteArrayOutputStream;

@@ -1,5 +1,7 @@
 using pelvabex.location;
 using pelvabex.track;
+using shared.valderen.location;
+using shared.valderen.track;
 
 namespace pelvabex.db.sql
 {

@@ -5,6 +5,9 @@ using pelvabex.apps.common;
 using pelvabex.db.sql;
 using pelvabex.location;
 using pelvabex.util;
+using shared.valderen.location;
+using shared.valderen.sql;
+using shared.valderen.util;
 
 namespace pelvabex.db.sql
 {

@@ -7,7 +7,6 @@ using shared.valderen.services;
 using shared.valderen.track.connector;
 using shared.valderen.util;
 using pelvabex.apps.common;
-using platform.track.visu;
 using shared.valderen.track;
 
 using shared.valderen.lang;

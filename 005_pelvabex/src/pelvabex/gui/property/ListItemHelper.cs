@@ -1,7 +1,7 @@
 namespace pelvabex.gui.property
 {
     using System;
-    using AppCommand = shared.valderen.appcmd.AppCommand;
+    using AppCommand = pelvabex.apps.common.AppCommand;
     using ExceptionEx = System.ExceptionEx;
     using AppCommandExecutionContext = shared.valderen.appcmd.AppCommandExecutionContext;
     using ListItem = shared.valderen.microedition.lcdui.ListItem;

@@ -1,10 +1,6 @@
 using System;
 using java.lang;
 using pelvabex.apps.common;
-using geo.gps;
-using pelvabex.mapviewer.ng.map;
-using pelvabex.mapviewer.config;
-using pelvabex.apps.data;
 using pelvabex.license;
 using shared.valderen.lang;
 using shared.valderen.util;
@@ -16,13 +12,10 @@ using shared.valderen.ui.activation;
 using javax.microedition.lcdui;
 using pelvabex.util.property;
 using shared.valderen.microedition.lcdui.map;
-using pelvabex.io.pityp;
 using pelvabex.location;
 using shared.valderen.location;
 using pelvabex.gui.util;
 using shared.valderen.microedition.lcdui.form;
-using pelvabex.messaging;
-using pelvabex.gui.dialog;
 using pelvabex.util;
 
 namespace pelvabex.gui.property {

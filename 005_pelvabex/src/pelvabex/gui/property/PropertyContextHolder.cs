@@ -5,8 +5,6 @@ using shared.valderen.util;
 using shared.valderen.microedition.lcdui;
 using javax.microedition.lcdui;
 using pelvabex.apps.common;
-using pelvabex.messaging;
-using pelvabex.gui.dialog;
 using pelvabex.util;
 
 namespace pelvabex.gui.property {

@@ -1,7 +1,7 @@
 using System;
 using java.lang;
 using javax.microedition.lcdui;
-using shared.valderen.microedition.java.io;
+using java.io;
 using shared.valderen.util;
 using shared.valderen.throttle;
 using shared.valderen.util.procedural;
@@ -11,9 +11,7 @@ using pelvabex.license;
 using shared.valderen.lang;
 using shared.valderen.security.authentication;
 using pelvabex.authentication;
-using pelvabex.network;
 using pelvabex.util;
-using pelvabex.restore;
 using pelvabex.gui.util;
 
 namespace pelvabex.gui.property {

@@ -1,6 +1,6 @@
 using java.lang;
 using javax.microedition.lcdui;
-using shared.valderen.microedition.java.io;
+using java.io;
 using shared.valderen.util;
 using shared.valderen.throttle;
 using shared.valderen.util.procedural;
@@ -10,9 +10,7 @@ using pelvabex.license;
 using shared.valderen.lang;
 using shared.valderen.security.authentication;
 using pelvabex.authentication;
-using pelvabex.network;
 using pelvabex.util;
-using pelvabex.restore;
 using pelvabex.gui.util;
 
 namespace pelvabex.gui.property {

@@ -1,23 +1,18 @@
 using System;
 using java.lang;
 using javax.microedition.lcdui;
-using geo.gps;
-using shared.valderen.microedition.java.io;
+using java.io;
 using shared.valderen.microedition.lcdui;
 using shared.valderen.util;
 using shared.valderen.mainmenu;
 using pelvabex.apps.common;
-using pelvabex.apps.data;
 using pelvabex.color;
 using pelvabex.license;
 using shared.valderen.gui.login;
 using shared.valderen.microedition.lcdui.form;
 using pelvabex.gui.property.category;
-using pelvabex.messaging;
 using shared.valderen.lang;
-using pelvabex.gui.dialog;
 using pelvabex.util;
-using pelvabex.network;
 namespace pelvabex.gui.property {
 //###########################################################################
 //PropertyViewerMe

@@ -3,7 +3,6 @@ namespace pelvabex.gui.util
     using Item = javax.microedition.lcdui.Item;
     using ItemStateListener = javax.microedition.lcdui.ItemStateListener;
     using ObjectJava = java.lang.ObjectJava;
-    using IItemChanged = pelvabex.gui.IItemChanged;
 
     public class ItemChangedUtil : ObjectJava
     {

@@ -2,7 +2,7 @@ namespace pelvabex.gui.widget
 {
     using SportActivityType = shared.valderen.calories.config.SportActivityType;
     using ComboBoxWithImages = shared.valderen.microedition.lcdui.ComboBoxWithImages;
-    using CollectionHelper = shared.valderen.util.CollectionHelper;
+    using CollectionHelper = pelvabex.util.CollectionHelper;
     using IconState = shared.valderen.util.IconState;
     using shared.valderen.util;
     using Image = javax.microedition.lcdui.Image;

@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
-using platform.bluetooth;
 using platform.services;
-using platform.util;
 using shared.valderen.gui.laf;
 using shared.valderen.io;
 using shared.valderen.lang;
@@ -11,7 +9,6 @@ using shared.valderen.services;
 using shared.valderen.track;
 using shared.valderen.util;
 using pelvabex.apps.common;
-using pelvabex.gui.dialog;
 using pelvabex.heartrate;
 using pelvabex.track;
 using pelvabex.util;
@@ -24,6 +21,7 @@ using Timer = System.Windows.Forms.Timer;
 using Color = System.Drawing.Color;
 using pelvabex.statistic;
 using pelvabex.statistic.values;
+using pelvabex.io;
 
 
 namespace pelvabex.gui.widget

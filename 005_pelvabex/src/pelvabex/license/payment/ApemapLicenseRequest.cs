@@ -2,6 +2,8 @@ using System;
 using pelvabex.license.paymentapp;
 using pelvabex.util;
 using pelvabex.apps.common;
+using shared.valderen.license.paymentapp;
+using shared.valderen.util;
 
 namespace pelvabex.license.payment
 {

@@ -13,6 +13,7 @@ using javax.xml.parsers;
 using shared.valderen.services;
 using shared.valderen.web.dto;
 using java.io;
+using pelvabex.util;
 
 namespace pelvabex.license.payment
 {

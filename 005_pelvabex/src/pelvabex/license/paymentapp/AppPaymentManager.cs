@@ -1,6 +1,5 @@
 using java.lang;
 using shared.valderen.license.paymentapp;
-using valderen.license.paymentapp;
 
 namespace pelvabex.license.paymentapp
 {

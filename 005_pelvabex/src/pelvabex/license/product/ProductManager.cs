@@ -7,6 +7,7 @@ using shared.valderen.location;
 using shared.valderen.util;
 using shared.valderen.web.dto;
 using valderen.platform;
+using pelvabex.util;
 
 namespace pelvabex.license.product
 {

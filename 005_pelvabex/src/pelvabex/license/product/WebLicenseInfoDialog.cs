@@ -11,7 +11,7 @@ using java.util;
 using pelvabex.gui;
 using platform.services;
 using pelvabex.apps.common;
-using pelvabex.platform.device.phone;
+using pelvabex.util;
 
 
 

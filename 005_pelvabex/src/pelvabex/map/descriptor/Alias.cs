@@ -1,6 +1,7 @@
 using shared.valderen.location;
 using shared.valderen.util;
 using java.lang;
+using pelvabex.util;
 
 namespace pelvabex.map.descriptor
 {

@@ -12,6 +12,7 @@ using pelvabex.apps.common;
 using pelvabex.gui;
 using pelvabex.location;
 using pelvabex.util;
+using pelvabex.io;
 using StringBuffer = java.lang.StringBuffer;
 using StringBuilder = java.lang.StringBuilder;
 

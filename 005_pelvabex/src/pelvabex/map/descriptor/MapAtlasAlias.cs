@@ -1,4 +1,3 @@
-using valderen_sharp;
 using shared.valderen.util;
 using shared.valderen.location;
 

@@ -6,7 +6,7 @@ using shared.valderen.io;
 using shared.valderen.io.mbtiles;
 using shared.valderen.location;
 using shared.valderen.util;
-using pelvabex.util.opentiled;
+using pelvabex.io;
 using StringBuilder = System.Text.StringBuilder;
 
 namespace pelvabex.map.descriptor{

@@ -12,6 +12,7 @@ using pelvabex.gui;
 using pelvabex.location;
 using pelvabex.map.action;
 using pelvabex.util;
+using pelvabex.io;
 
 namespace pelvabex.map.descriptor
 {

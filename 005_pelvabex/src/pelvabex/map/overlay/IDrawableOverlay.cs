@@ -1,7 +1,4 @@
-using valderen.pc;
-using pelvabex.filesystem;
 using pelvabex.gui;
-using pelvabex.ui;
 using pelvabex.license;
 using valderen.microedition.lcdui;
 using javax.microedition.lcdui;

@@ -8,6 +8,7 @@ using shared.valderen.map.overlay;
 using shared.valderen.util;
 using pelvabex.map.descriptor;
 using pelvabex.map.descriptor.format;
+using pelvabex.io;
 
 namespace pelvabex.map.overlay
 {

@@ -6,6 +6,7 @@ using shared.valderen.map.overlay;
 using shared.valderen.map.overlay.importexport;
 using shared.valderen.util;
 using pelvabex.map.overlay.draw;
+using pelvabex.map.overlay.importexport;
 
 namespace pelvabex.map.overlay
 {

@@ -7,6 +7,7 @@ using shared.valderen.microedition.lcdui.showparams;
 using shared.valderen.util;
 using pelvabex.poi;
 using pelvabex.apps.common;
+using pelvabex.util;
 
 namespace pelvabex.plugins.Download
 {
@@ -263,7 +264,7 @@ namespace pelvabex.plugins.Download
 				item.download(new ProgressListenerAnonymousInnerClassHelper(this, mDownloadProgress));
 			}
 
-			public class ProgressListenerAnonymousInnerClassHelper : shared.valderen.io.ProgressListener
+			public class ProgressListenerAnonymousInnerClassHelper : pelvabex.io.ProgressListener
 			{
 				private readonly UITaskAnonymousInnerClassHelper2 outerInstance;
 

@@ -1,5 +1,6 @@
 using java.lang;
 using shared.valderen.io;
+using pelvabex.io;
 
 namespace pelvabex.plugins.Download {
     /// <summary>

@@ -8,6 +8,7 @@ using shared.valderen.io;
 using pelvabex.authentication.dto;
 
 using shared.valderen.webdav.client;
+using pelvabex.util;
 
 namespace pelvabex.plugins.FileSync
 {

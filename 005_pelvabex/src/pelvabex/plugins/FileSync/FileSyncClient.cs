@@ -6,6 +6,7 @@ using shared.valderen.io;
 using javax.microedition.io.file;
 using shared.valderen.util;
 using java.util;
+using pelvabex.io;
 public class FileSyncClient : java.lang.ObjectJava, java.lang.Runnable {
 	private void initMembers() {
 	mProperties = new Hashtable();

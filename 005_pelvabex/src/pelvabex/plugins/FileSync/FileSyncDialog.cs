@@ -6,6 +6,7 @@ using pelvabex.gui;
 using shared.valderen.util;
 using shared.valderen.io;
 using shared.valderen.lang;
+using pelvabex.util;
 
 namespace pelvabex.plugins.FileSync
 {

@@ -2,6 +2,7 @@ using java.lang;
 using shared.valderen.io;
 using shared.valderen.util;
 using System;
+using pelvabex.io;
 
 namespace pelvabex.plugins.FileSync
 {

@@ -4,6 +4,7 @@ using java.lang;
 
 using shared.valderen.io;
 using shared.valderen.util;
+using pelvabex.io;
 
 namespace pelvabex.plugins.FileSync {
 public class FileSyncMode : ObjectJava {

@@ -8,6 +8,7 @@ using System.Text;
 using shared.valderen.io;
 using shared.valderen.util;
 using pelvabex.apps.navBrowser;
+using pelvabex.io;
 
 namespace pelvabex.plugins.FileSync
 {

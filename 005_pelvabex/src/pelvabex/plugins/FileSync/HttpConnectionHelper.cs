@@ -5,6 +5,7 @@ using javax.microedition.io;
 using shared.valderen.io;
 using shared.valderen.lang;
 using System;
+using pelvabex.io;
 
 namespace pelvabex.plugins.FileSync
 {

@@ -1,5 +1,6 @@
 using java.io;
 using shared.valderen.io;
+using pelvabex.io;
 
 namespace pelvabex.plugins.FileSync {
     /// <summary>

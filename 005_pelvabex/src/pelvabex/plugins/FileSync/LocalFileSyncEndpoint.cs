@@ -3,6 +3,7 @@ using java.io;
 using java.lang;
 using shared.valderen.io;
 using shared.valderen.util;
+using pelvabex.io;
 
 namespace pelvabex.plugins.FileSync
 {

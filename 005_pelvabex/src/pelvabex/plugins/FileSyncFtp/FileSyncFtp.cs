@@ -17,6 +17,7 @@ using shared.valderen.util;
 using pelvabex.track;
 using shared.valderen.util;
 using shared.valderen.io;
+using valderen.ftp.server;
 
 
 

@@ -44,7 +44,7 @@ namespace pelvabex.plugins.History
             /// </summary>
             public virtual void onMenuItemSelected(object context)
             {
-                if (shared.valderen.util.CollectionHelper.isNullOfEmpty(app.getHistoryManager().getEntries()))
+                if (pelvabex.util.CollectionHelper.isNullOfEmpty(app.getHistoryManager().getEntries()))
                 {
                     AlertBox.showInfo(shared.valderen.lang.StringTable.mInformation, shared.valderen.lang.StringTable.mCmdHistoryNoEntries);
                 }

@@ -2,19 +2,20 @@ namespace pelvabex.plugins.History {
     using pelvabex.gui;
     using pelvabex.history;
     using pelvabex.util;
+using shared.valderen.util;
     using Command = javax.microedition.lcdui.Command;
     using CommandListener = javax.microedition.lcdui.CommandListener;
     using Displayable = javax.microedition.lcdui.Displayable;
     using Image = javax.microedition.lcdui.Image;
     using ListItem = valderen.microedition.lcdui.ListItem;
     using RichList = valderen.microedition.lcdui.RichList;
-    using StringTable = pelvabex.lang.StringTable;
+    using StringTable = shared.valderen.lang.StringTable;
     using Permissions = pelvabex.apps.common.Permissions;
     using TrackDetailView = pelvabex.track.TrackDetailView;
 
     public class HistoryList : RichList, CommandListener {
-        public static Command CMD_DELETE = new Command(pelvabex.lang.StringTable.mDelete, Command.ITEM, 1);
-        public static Command CMD_DELETEALL = new Command(pelvabex.lang.StringTable.mCmdHistoryDelete, Command.ITEM, 2);
+        public static Command CMD_DELETE = new Command(shared.valderen.lang.StringTable.mDelete, Command.ITEM, 1);
+        public static Command CMD_DELETEALL = new Command(shared.valderen.lang.StringTable.mCmdHistoryDelete, Command.ITEM, 2);
         public bool mLic;
 
         private void initMembers() {

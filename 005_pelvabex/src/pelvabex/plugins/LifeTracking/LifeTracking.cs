@@ -1,7 +1,7 @@
 namespace pelvabex.plugins.LifeTracking {
     using System;
     
-    public class LifeTracking : java.lang.ObjectJava, pelvabex.util.IPropertyListener, pelvabex.location.ILocationListener, java.lang.Runnable {
+    public class LifeTracking : java.lang.ObjectJava, shared.valderen.util.IPropertyListener, shared.valderen.location.ILocationListener, java.lang.Runnable {
         
         public const string PLUGIN_NAME = "Live Tracking";
         
@@ -43,12 +43,12 @@ namespace pelvabex.plugins.LifeTracking {
             pelvabex.plugins.LifeTracking.LifeTracking.mApp = app;
             pelvabex.plugins.LifeTracking.LifeTracking.mThis = new LifeTracking();
             pelvabex.plugins.LifeTracking.LifeTracking.GRP_LIFE_TRACK = ((java.lang.Integer) (pelvabex.plugins.LifeTracking.LifeTracking.mApp.getPropertyMenu().addMenuItem(pelvabex.plugins.LifeTracking.LifeTracking.getPluginName(), null, null, null, null))).intValue();
-            pelvabex.util.PropertyValidatorInteger valMinValueTc = new pelvabex.util.PropertyValidatorInteger(1, 100000);
-            pelvabex.util.PropertyManagerMe.getInstance().setPropertyTypeInfo(pelvabex.plugins.LifeTracking.LifeTracking.PROPERTY_LIFE_TRACK, "0", new pelvabex.util.PropertyTypeInfo(pelvabex.plugins.LifeTracking.LifeTracking.GRP_LIFE_TRACK, 2, 2, null, pelvabex.plugins.LifeTracking.LifeTracking.getPluginName(), ((pelvabex.util.PropertyValidator) (null)), pelvabex.plugins.LifeTracking.LifeTracking.mThis));
-            pelvabex.util.PropertyManagerMe.getInstance().setPropertyTypeInfo(pelvabex.plugins.LifeTracking.LifeTracking.PROPERTY_LIFE_TRACK_NAME, "Hello, here I am!", new pelvabex.util.PropertyTypeInfo(pelvabex.plugins.LifeTracking.LifeTracking.GRP_LIFE_TRACK, 1, 0, pelvabex.lang.StringTable.mNmsAdrDlg_Name, pelvabex.lang.StringTable.mNmsAdrDlg_Name));
-            pelvabex.util.PropertyManagerMe.getInstance().setPropertyTypeInfo(pelvabex.plugins.LifeTracking.LifeTracking.PROPERTY_LIFE_TRACK_ADDRESS, "www.live-tracking.example/tracking/lifetrack.jsp", new pelvabex.util.PropertyTypeInfo(pelvabex.plugins.LifeTracking.LifeTracking.GRP_LIFE_TRACK, 1, 0, pelvabex.lang.StringTable.mNmsAdrDlg_Address, pelvabex.lang.StringTable.mNmsAdrDlg_Address));
-            pelvabex.util.PropertyManagerMe.getInstance().setPropertyTypeInfo(pelvabex.plugins.LifeTracking.LifeTracking.PROPERTY_LIFE_TRACK_INTERVALL_SECONDS, "20", new pelvabex.util.PropertyTypeInfo(pelvabex.plugins.LifeTracking.LifeTracking.GRP_LIFE_TRACK, 3, 2, null, pelvabex.lang.StringTable.mPropTrackRecordIntervallSeconds, valMinValueTc));
-            pelvabex.util.PropertyManagerMe.getInstance().setPropertyTypeInfo(pelvabex.plugins.LifeTracking.LifeTracking.PROPERTY_LIFE_TRACK_INTERVALL_METERS, "50", new pelvabex.util.PropertyTypeInfo(pelvabex.plugins.LifeTracking.LifeTracking.GRP_LIFE_TRACK, 3, 2, null, pelvabex.lang.StringTable.mPropTrackRecordIntervallMeters, valMinValueTc));
+            shared.valderen.util.PropertyValidatorInteger valMinValueTc = new shared.valderen.util.PropertyValidatorInteger(1, 100000);
+            pelvabex.util.PropertyManagerMe.getInstance().setPropertyTypeInfo(pelvabex.plugins.LifeTracking.LifeTracking.PROPERTY_LIFE_TRACK, "0", new shared.valderen.util.PropertyTypeInfo(pelvabex.plugins.LifeTracking.LifeTracking.GRP_LIFE_TRACK, 2, 2, null, pelvabex.plugins.LifeTracking.LifeTracking.getPluginName(), ((shared.valderen.util.PropertyValidator) (null)), pelvabex.plugins.LifeTracking.LifeTracking.mThis));
+            pelvabex.util.PropertyManagerMe.getInstance().setPropertyTypeInfo(pelvabex.plugins.LifeTracking.LifeTracking.PROPERTY_LIFE_TRACK_NAME, "Hello, here I am!", new shared.valderen.util.PropertyTypeInfo(pelvabex.plugins.LifeTracking.LifeTracking.GRP_LIFE_TRACK, 1, 0, shared.valderen.lang.StringTable.mNmsAdrDlg_Name, shared.valderen.lang.StringTable.mNmsAdrDlg_Name));
+            pelvabex.util.PropertyManagerMe.getInstance().setPropertyTypeInfo(pelvabex.plugins.LifeTracking.LifeTracking.PROPERTY_LIFE_TRACK_ADDRESS, "www.live-tracking.example/tracking/lifetrack.jsp", new shared.valderen.util.PropertyTypeInfo(pelvabex.plugins.LifeTracking.LifeTracking.GRP_LIFE_TRACK, 1, 0, shared.valderen.lang.StringTable.mNmsAdrDlg_Address, shared.valderen.lang.StringTable.mNmsAdrDlg_Address));
+            pelvabex.util.PropertyManagerMe.getInstance().setPropertyTypeInfo(pelvabex.plugins.LifeTracking.LifeTracking.PROPERTY_LIFE_TRACK_INTERVALL_SECONDS, "20", new shared.valderen.util.PropertyTypeInfo(pelvabex.plugins.LifeTracking.LifeTracking.GRP_LIFE_TRACK, 3, 2, null, shared.valderen.lang.StringTable.mPropTrackRecordIntervallSeconds, valMinValueTc));
+            pelvabex.util.PropertyManagerMe.getInstance().setPropertyTypeInfo(pelvabex.plugins.LifeTracking.LifeTracking.PROPERTY_LIFE_TRACK_INTERVALL_METERS, "50", new shared.valderen.util.PropertyTypeInfo(pelvabex.plugins.LifeTracking.LifeTracking.GRP_LIFE_TRACK, 3, 2, null, shared.valderen.lang.StringTable.mPropTrackRecordIntervallMeters, valMinValueTc));
             pelvabex.plugins.LifeTracking.LifeTracking.mThis.propertyChanged(pelvabex.plugins.LifeTracking.LifeTracking.PROPERTY_LIFE_TRACK);
             pelvabex.apps.common.Application.addApplicationListener(pelvabex.plugins.LifeTracking.LifeTracking.mThis);
         }
@@ -78,12 +78,12 @@ namespace pelvabex.plugins.LifeTracking {
             }
         }
         
-        public virtual void locationUpdated(pelvabex.location.LocationProvider provider, pelvabex.location.ILocation gps_information) {
+        public virtual void locationUpdated(pelvabex.location.LocationProvider provider, shared.valderen.location.ILocation gps_information) {
             if (((provider != null) 
                         && ((provider.getState() == pelvabex.location.LocationProvider.AVAILABLE) 
                         && ((gps_information != null) 
                         && gps_information.hasLocation())))) {
-                pelvabex.location.Coordinate coord = gps_information.getLocation();
+                shared.valderen.location.Coordinate coord = gps_information.getLocation();
                 if (((coord.isValid() && this.mRun) 
                             && ((this.mAddress != null) 
                             && (this.mAddress.Length > 0)))) {
@@ -108,11 +108,11 @@ namespace pelvabex.plugins.LifeTracking {
                 }
             }
             catch (System.Exception e) {
-                pelvabex.util.Log.logErrorNoUi("Live tracking error", e);
+                shared.valderen.util.Log.logErrorNoUi("Live tracking error", e);
             }
         }
         
-        public virtual pelvabex.location.ILocationListener getLocationListener() {
+        public virtual shared.valderen.location.ILocationListener getLocationListener() {
             if ((this.mListener == null)) {
                 int intervall = ((int) (pelvabex.util.PropertyManagerMe.getInstance().getPropertyInt(pelvabex.plugins.LifeTracking.LifeTracking.PROPERTY_LIFE_TRACK_INTERVALL_SECONDS))) * 1000;
                 int dist = pelvabex.util.PropertyManagerMe.getInstance().getPropertyInt(pelvabex.plugins.LifeTracking.LifeTracking.PROPERTY_LIFE_TRACK_INTERVALL_METERS);

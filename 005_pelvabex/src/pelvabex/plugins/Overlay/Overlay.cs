@@ -24,6 +24,9 @@ namespace pelvabex.plugins.Overlay
     using pelvabex.map.descriptor;
     using pelvabex.plugins.FileSync;
     using shared.valderen.location;
+using pelvabex.io;
+using pelvabex.map.overlay.importexport;
+using pelvabex.util;
     using IApplication = pelvabex.apps.common.IApplication;
 
     using shf = shared.valderen.util.StringHelper;
@@ -85,7 +88,7 @@ namespace pelvabex.plugins.Overlay
             }
         }
 
-        public class AppCommand__1 : shared.valderen.appcmd.AppCommand
+        public class AppCommand__1 : pelvabex.apps.common.AppCommand
         {
             public AppCommand__1(HelpInfo p0, AppCommandVisibility p1): base(p0, p1)
             {

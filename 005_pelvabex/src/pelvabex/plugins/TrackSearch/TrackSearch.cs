@@ -3,10 +3,10 @@ using System.Windows.Forms;
 using java.lang;
 
 namespace pelvabex.plugins.TrackSearch {
-  using TrackItem = shared.valderen.track.tour.TrackItem;
+  using TrackItem = pelvabex.track.tour.TrackItem;
   using Application = pelvabex.apps.common.Application;
   using IApplication = pelvabex.apps.common.IApplication;
-  using IMenuManager = shared.valderen.mainmenu.IMenuManager;
+  using IMenuManager = pelvabex.apps.common.IMenuManager;
   using IMenuCallback = shared.valderen.mainmenu.IMenuCallback;
   using DocumentBase = shared.valderen.gui.doc.DocumentBase;
   using PhoneInfo = pelvabex.apps.common.PhoneInfo;

@@ -4,7 +4,7 @@ using java.lang;
 using shared.valderen.util;
 
 namespace pelvabex.plugins.TrackSearch {
-  using TrackItem = shared.valderen.track.tour.TrackItem;
+  using TrackItem = pelvabex.track.tour.TrackItem;
   using Track = shared.valderen.track.Track;
   using TrackParameterFactory = shared.valderen.track.TrackParameterFactory;
   using InputStream = java.io.InputStream;

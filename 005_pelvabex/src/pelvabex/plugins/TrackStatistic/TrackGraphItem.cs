@@ -2,6 +2,9 @@ using pelvabex.gui;
 using pelvabex.lang;
 using pelvabex.track;
 using javax.microedition.lcdui;
+using pelvabex.mainmenu;
+using shared.valderen.lang;
+using shared.valderen.track;
 
 namespace pelvabex.plugins.TrackStatistic
 {

@@ -1,6 +1,7 @@
 using System;
 using pelvabex.gui;
 using javax.microedition.lcdui;
+using pelvabex.mainmenu;
 
 namespace pelvabex.plugins.TrackStatistic
 {

@@ -4,6 +4,9 @@ using pelvabex.track;
 using pelvabex.util;
 using pelvabex.location;
 using pelvabex.lang;
+using shared.valderen.location;
+using shared.valderen.util;
+using shared.valderen.track;
 
 namespace pelvabex.plugins.TrackStatistic {
 	/**
@@ -11,7 +14,7 @@ namespace pelvabex.plugins.TrackStatistic {
 	 */
 	public class TrackInformation : java.lang.ObjectJava {
 		public Track mLastTrack;
-		public pelvabex.map.MapDescriptor mLastMapDescriptor;
+		public pelvabex.map.descriptor.MapDescriptor mLastMapDescriptor;
 		public int mLastTrackSize;
 
 		/** specifies if wie are using a static (ActiveTrack) or recording track */
@@ -181,7 +184,7 @@ namespace pelvabex.plugins.TrackStatistic {
 				simplify_points = track.mTrackData.mSimplifyPoints;
 
 				mLength = track.mTrackStatistic.getTrackLength((Coordinate)points.elementAt(end_idx));
-				mAltitude = pelvabex.track.TrackStatistic.calcAltitude(simplify_points, mLength);
+				mAltitude = shared.valderen.track.TrackStatistic.calcAltitude(simplify_points, mLength);
 			}
 
 			/* max altitude track point */

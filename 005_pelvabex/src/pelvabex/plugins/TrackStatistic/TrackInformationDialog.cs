@@ -5,6 +5,12 @@ using pelvabex.util;
 using javax.microedition.lcdui;
 using pelvabex.location;
 using System;
+using pelvabex.mainmenu;
+using shared.valderen.location;
+using shared.valderen.track;
+using shared.valderen.util;
+using valderen.gui;
+using shared.valderen.lang;
 
 namespace pelvabex.plugins.TrackStatistic
 {
@@ -13,7 +19,7 @@ namespace pelvabex.plugins.TrackStatistic
     /// Statistics screen for the opened and the recording track. The rows are rebuilt on the first
     /// update and refreshed on each location fix.
     /// </summary>
-    public class TrackInformationDialog : WmList, CommandListener, ILocationListener, pelvabex.apps.common.IMenuCallback
+    public class TrackInformationDialog : WmList, CommandListener, ILocationListener, shared.valderen.mainmenu.IMenuCallback
     {
         public Command mBackCommand;
         public Command mGraphCommand;

@@ -5,6 +5,11 @@ using pelvabex.track;
 using pelvabex.gui;
 using pelvabex.location;
 using pelvabex.lang;
+using pelvabex.mainmenu;
+using shared.valderen.mainmenu;
+using shared.valderen.util;
+using shared.valderen.lang;
+using shared.valderen.track;
 
 
 namespace pelvabex.plugins.TrackStatistic {

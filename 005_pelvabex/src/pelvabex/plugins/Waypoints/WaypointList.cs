@@ -2,7 +2,6 @@ using java.lang;
 using java.util;
 using javax.microedition.lcdui;
 using valderen.services;
-using valderen.world.serviceInfo;
 using pelvabex.apps.common;
 using pelvabex.gui;
 using pelvabex.lang;
@@ -10,8 +9,11 @@ using pelvabex.location;
 using pelvabex.map;
 using pelvabex.track;
 using pelvabex.util;
-using pelvabex.gui.wmListComponents;
-using pelvabex.gui.swtAdapterLayer;
+using pelvabex.mainmenu;
+using shared.valderen.location;
+using shared.valderen.track;
+using shared.valderen.util;
+using shared.valderen.lang;
 
 namespace pelvabex.plugins.Waypoints
 {
@@ -163,7 +165,7 @@ namespace pelvabex.plugins.Waypoints
 				mWaypoints.removeAllElements();
 				
 				IApplication app = Application.getInstance();
-				pelvabex.track.Track pois = app.getPois().getLastPois();
+				shared.valderen.track.Track pois = app.getPois().getLastPois();
 				if (pois != null)
 				{
 					VectorNS waypoints = pois.getWayPoints();

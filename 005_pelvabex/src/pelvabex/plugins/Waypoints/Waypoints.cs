@@ -2,10 +2,10 @@ using java.lang;
 
 using pelvabex.apps.common;
 
-using valderen = shared.valderen;
 
 namespace pelvabex.plugins.Waypoints
 {
+	using valderen = shared.valderen;
 	public class Waypoints : ObjectJava, IApplicationCallback, Runnable
 	{
 		public static pelvabex.apps.common.IApplication mApp;

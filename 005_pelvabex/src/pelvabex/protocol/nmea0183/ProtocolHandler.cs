@@ -4,7 +4,7 @@ namespace pelvabex.protocol.nmea0183
 	using IGpsInformation = shared.valderen.track.IGpsInformation;
 	using BufferedReader2 = shared.valderen.io.BufferedReader2;
 	using WmException = shared.valderen.util.WmException;
-	using Executor = shared.valderen.util.Executor;
+	using Executor = pelvabex.util.Executor;
 	using Log = shared.valderen.util.Log;
 	using PropertyTypeInfo = shared.valderen.util.PropertyTypeInfo;
 	using PropertyValidator = shared.valderen.util.PropertyValidator;

@@ -9,17 +9,17 @@ namespace pelvabex.statistic.gui
 	using TimerTask = java.util.TimerTask;
 	using Application = pelvabex.apps.common.Application;
 	using PhoneInfo = pelvabex.apps.common.PhoneInfo;
-	using Coordinate = pelvabex.location.Coordinate;
-	using MenuBarItem = pelvabex.map.MenuBarItem;
+	using Coordinate = shared.valderen.location.Coordinate;
+	using MenuBarItem = pelvabex.mainmenu.MenuBarItem;
 	using AlertBox = pelvabex.gui.AlertBox;
 	using Animation = pelvabex.gui.Animation;
 	using AnimationValueTranslator = pelvabex.gui.AnimationValueTranslator;
-	using GraphicsEx = pelvabex.gui.GraphicsEx;
+	using GraphicsEx = valderen.gui.GraphicsEx;
 	using GuiMaster = pelvabex.gui.GuiMaster;
 	using Component = pelvabex.gui.Component;
-	using Track = pelvabex.track.Track;
+	using Track = shared.valderen.track.Track;
 	using TrackGraph = pelvabex.track.TrackGraph;
-	using Log = pelvabex.util.Log;
+	using Log = shared.valderen.util.Log;
 	using Icons = pelvabex.util.Icons;
 	
 	public abstract class StatisticOverlay:ObjectJava, Component, IStatisticOverlay

@@ -1,7 +1,4 @@
 using java.lang;
-using xlib.util;
-using xlib.framework;
-using xgui2;
 using shared.valderen.util;
 
 

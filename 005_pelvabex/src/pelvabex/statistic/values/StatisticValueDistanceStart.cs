@@ -6,6 +6,10 @@ using pelvabex.map;
 using pelvabex.statistic.filter;
 using pelvabex.track;
 using pelvabex.util;
+using shared.valderen.location;
+using shared.valderen.util;
+using shared.valderen.lang;
+using shared.valderen.track;
 
 namespace pelvabex.statistic.values
 {
@@ -101,7 +105,7 @@ namespace pelvabex.statistic.values
 					}
 				}
 				
-				ITrack trackApp = Application.getInstance().getTrack();
+				pelvabex.apps.common.ITrack trackApp = Application.getInstance().getTrack();
 				mCurrentTrack = trackApp.getOpenedTrackApp();
 				// With an opened track the value is the length along it up to the current
 				// location.

@@ -5,6 +5,9 @@ using pelvabex.gui;
 using pelvabex.map;
 using pelvabex.lang;
 using pelvabex.apps.common;
+using shared.valderen.location;
+using shared.valderen.lang;
+using shared.valderen.track;
 
 namespace pelvabex.statistic.values
 {

@@ -1,4 +1,3 @@
-using valderen.gui.controls;
 using shared.valderen.lang;
 using shared.valderen.services;
 using platform.services;

@@ -1,4 +1,3 @@
-using valderen.gui.controls;
 using shared.valderen.util;
 using shared.valderen.lang;
 using shared.valderen.track;

@@ -1,5 +1,4 @@
 using System;
-using valderen.gui.controls;
 using shared.valderen.util;
 using shared.valderen.lang;
 using shared.valderen.track;

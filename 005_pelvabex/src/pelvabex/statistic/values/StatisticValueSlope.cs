@@ -6,6 +6,7 @@ using pelvabex.apps.common;
 using pelvabex.statistic.filter;
 using valderen.util;
 using pelvabex.statistic;
+using shared.valderen.util;
 
 namespace pelvabex.statistic.values
 {
@@ -60,7 +61,7 @@ namespace pelvabex.statistic.values
 			}
 		}
 
-        public override void update(pelvabex.location.ILocation _location, int state)
+        public override void update(shared.valderen.location.ILocation _location, int state)
 		{
 			StatisticValueAltitude stv = (StatisticValueAltitude)mStatisticProvider.getStatistcValue(mKeyAltitude);
 			mDeltaAltitude = stv.getDeltaAltitude();

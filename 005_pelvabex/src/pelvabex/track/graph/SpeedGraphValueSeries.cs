@@ -3,7 +3,6 @@ using shared.valderen.lang;
 using shared.valderen.track;
 using shared.valderen.util;
 using pelvabex.track;
-using pelvabex.track.controller;
 
 namespace pelvabex.track.graph
 {

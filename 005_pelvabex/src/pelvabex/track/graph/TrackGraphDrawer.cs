@@ -4,7 +4,6 @@ using shared.valderen.track;
 using shared.valderen.location;
 using shared.valderen.util;
 using javax.microedition.midlet;
-using valderen.lang;
 using valderen.gui;
 using pelvabex.gui;
 using java.lang;

@@ -17,6 +17,7 @@ using shared.valderen.util;
 using pelvabex.gui;
 using pelvabex.gui.widget;
 using pelvabex.util;
+using pelvabex.plugins.TrackStatistic;
 
 using SystemException = System.Exception;
 

@@ -3,7 +3,6 @@ using java.lang;
 
 using shared.valderen.io;
 using shared.valderen.lang;
-using occ;
 using shared.valderen.util;
 using shared.valderen.track;
 using pelvabex.apps.common;

@@ -46,7 +46,7 @@ public class TrackNameOrTrack : ObjectJava {
       return this.tack.getPrintName();
     }
     // For a file, the display name is the file name without its folder or extension.
-    return shared.valderen.io.FileIo.getFileFromPathNoExt(this.trackFile);
+    return pelvabex.io.FileIo.getFileFromPathNoExt(this.trackFile);
   }
 }
 }

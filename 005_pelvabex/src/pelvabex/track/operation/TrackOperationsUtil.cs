@@ -15,7 +15,7 @@ using pelvabex.apps.common;
 using pelvabex.gui;
 using pelvabex.history;
 using pelvabex.track.operation.impl;
-using pelvabex.util.operation;
+using shared.valderen.lang;
 
 
 

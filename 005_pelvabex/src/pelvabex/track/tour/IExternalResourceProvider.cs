@@ -1,11 +1,8 @@
-using pelvabex.filesystem;
 using pelvabex.util;
 using pelvabex.track;
 using pelvabex.track.tour;
 using valderen.microedition.lcdui;
 using java.io;
-using valderen.gui.controls.actions;
-using valderen.gui.controls;
 using java.util;
 
 namespace pelvabex.track.tour {

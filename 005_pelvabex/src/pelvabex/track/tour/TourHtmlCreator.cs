@@ -11,6 +11,7 @@ using pelvabex.apps.common;
 using pelvabex.location;
 using pelvabex.track.tour.ui;
 using pelvabex.track.tour.variableresolver;
+using pelvabex.io;
 
 namespace pelvabex.track.tour {
     /// <summary>

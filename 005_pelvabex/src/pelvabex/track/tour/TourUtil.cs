@@ -8,6 +8,7 @@ using pelvabex.apps.common;
 using pelvabex.gui;
 using pelvabex.gui.doc;
 using pelvabex.track.tour.provider;
+using pelvabex.util;
 using TrackSearchContent = pelvabex.plugins.TrackSearch.TrackSearchContent;
 
 namespace pelvabex.track.tour {

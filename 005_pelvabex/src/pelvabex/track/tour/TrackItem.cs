@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using pelvabex.location;
+using shared.valderen.location;
 
 namespace pelvabex.track.tour
 {
@@ -149,7 +150,7 @@ namespace pelvabex.track.tour
             }
             // Fields beyond FLAGS are ignored. Missing trailing fields keep their default values.
             // A non-numeric field makes parseInt fail.
-            System.String[] sar = pelvabex.util.StringHelper.split(id, '_', 99);
+            System.String[] sar = shared.valderen.util.StringHelper.split(id, '_', 99);
 
             for (int i = 0; i < sar.Length; i++)
             {
@@ -422,15 +423,15 @@ namespace pelvabex.track.tour
 
         public virtual string toString2()
         {
-            return "" + pelvabex.lang.StringTable.mNmsAdrDlg_Name + " " + mName + " " + pelvabex.lang.StringTable.mNmsAdrDlg_Type + " " + mType + " "
-                    + pelvabex.lang.StringTable.mTrackStatistic_Duration + ": " + mDuration + " " + pelvabex.lang.StringTable.mTrackStatistic_Height
-                    + ": " + mAlt + " " + pelvabex.lang.StringTable.mDifficulty + ": " + mDifficulty + " " + pelvabex.lang.StringTable.mSortErlebnis + ": " + mExperience
-                    + " " + pelvabex.lang.StringTable.mPositionShort + ": " + mLocation + " " + pelvabex.lang.StringTable.mFlag + ": " + mFlags;
+            return "" + shared.valderen.lang.StringTable.mNmsAdrDlg_Name + " " + mName + " " + shared.valderen.lang.StringTable.mNmsAdrDlg_Type + " " + mType + " "
+                    + shared.valderen.lang.StringTable.mTrackStatistic_Duration + ": " + mDuration + " " + shared.valderen.lang.StringTable.mTrackStatistic_Height
+                    + ": " + mAlt + " " + shared.valderen.lang.StringTable.mDifficulty + ": " + mDifficulty + " " + shared.valderen.lang.StringTable.mSortErlebnis + ": " + mExperience
+                    + " " + shared.valderen.lang.StringTable.mPositionShort + ": " + mLocation + " " + shared.valderen.lang.StringTable.mFlag + ": " + mFlags;
         }
 
         public override string ToString()
         {
-            return "" + pelvabex.lang.StringTable.mTrackStatistic_DurationHours + (mDuration / 60) + "." + (mDuration % 60) + " " + pelvabex.lang.StringTable.mTrackStatistic_HeightM + mAlt;
+            return "" + shared.valderen.lang.StringTable.mTrackStatistic_DurationHours + (mDuration / 60) + "." + (mDuration % 60) + " " + shared.valderen.lang.StringTable.mTrackStatistic_HeightM + mAlt;
         }
 
         /// <summary>

@@ -6,6 +6,7 @@ using pelvabex.track.tour.searchtypes;
 using shared.valderen.location;
 using shared.valderen.track.tour.searchtypes;
 using shared.valderen.util;
+using pelvabex.util;
 
 namespace pelvabex.track.tour {
     /// <summary>

@@ -1126,7 +1126,7 @@ public class NavCommandTypeItem : valderen.microedition.lcdui.CollapsibleItemGro
 
 
 
-	public NavCommandTypeItem(valderen.mapobject.nav.INavCommand navCommand) : base(StringTable.mNavPoi_GroupTitle, new Item[0])
+	public NavCommandTypeItem(shared.valderen.nav.INavCommand navCommand) : base(StringTable.mNavPoi_GroupTitle, new Item[0])
 	{
 		if (navCommand != null)
 		{
@@ -1142,9 +1142,9 @@ public class NavCommandTypeItem : valderen.microedition.lcdui.CollapsibleItemGro
 	public virtual void fill()
 	{
 		NavCommandTypeItem outer = this;
-		pelvabex.util.VectorNS<NavCommandType> commandTypes = NavCommandType.getAll();
+		shared.valderen.util.VectorNS<NavCommandType> commandTypes = NavCommandType.getAll();
 
-		pelvabex.util.IconStyle noboxStyleSet = Platform.Instance.getIconStyleSet().ListsStyleNoBox;
+		shared.valderen.util.IconStyle noboxStyleSet = Platform.Instance.getIconStyleSet().ListsStyleNoBox;
 
 		ValueExtractor<object, string> valueExtractorName = new ValueExtractor__1();
 		ValueExtractor<object, javax.microedition.lcdui.Image> valueExtractorIcon = new ValueExtractor__2(noboxStyleSet);
@@ -1202,8 +1202,8 @@ public class NavCommandTypeItem : valderen.microedition.lcdui.CollapsibleItemGro
 	}
 	public class ValueExtractor__2 : valderen.microedition.lcdui.ValueExtractor<object, javax.microedition.lcdui.Image>
 	{
-		private pelvabex.util.IconStyle style;
-		public ValueExtractor__2(pelvabex.util.IconStyle style)
+		private shared.valderen.util.IconStyle style;
+		public ValueExtractor__2(shared.valderen.util.IconStyle style)
 		{
 			this.style = style;
 		}
@@ -1229,7 +1229,7 @@ public class NavCommandTypeItem : valderen.microedition.lcdui.CollapsibleItemGro
 		{
 			this.This_xx_NavCommandTypeItem_0 = This_xx_NavCommandTypeItem_0;
 		}
-		public ComboBoxWithImages__1(string p0, pelvabex.util.VectorNS<object> p1, valderen.microedition.lcdui.ValueExtractor<object, string> p2, valderen.microedition.lcdui.ValueExtractor<object, javax.microedition.lcdui.Image> p3, valderen.microedition.lcdui.ValueExtractor<object, string> p4, NavCommandTypeItem This_xx_NavCommandTypeItem_0) : base(p0, p1, p2, p3, p4)
+		public ComboBoxWithImages__1(string p0, shared.valderen.util.VectorNS<object> p1, valderen.microedition.lcdui.ValueExtractor<object, string> p2, valderen.microedition.lcdui.ValueExtractor<object, javax.microedition.lcdui.Image> p3, valderen.microedition.lcdui.ValueExtractor<object, string> p4, NavCommandTypeItem This_xx_NavCommandTypeItem_0) : base(p0, p1, p2, p3, p4)
 		{
 			this.This_xx_NavCommandTypeItem_0 = This_xx_NavCommandTypeItem_0;
 		}
@@ -1349,6 +1349,10 @@ public class FtpConfig : java.lang.ObjectJava
 namespace pelvabex.gui
 {
 using javax.microedition.lcdui;
+using shared.valderen.tour;
+using shared.valderen.util;
+using shared.valderen.lang;
+using shared.valderen.track;
 
 public class WmListNative : WmList
 {

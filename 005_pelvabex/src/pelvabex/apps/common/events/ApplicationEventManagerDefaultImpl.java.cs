@@ -4,6 +4,7 @@ using System;
 using java.util;
 
 using shared.valderen.util;
+using pelvabex.util;
 namespace pelvabex.apps.common.events {
     /// <summary>
     /// Keeps one entry per callback in a set; listeners are reached in set order, not in the order

@@ -3,6 +3,7 @@ using System;
 
 using pelvabex.util;
 namespace pelvabex.apps.common.events {
+	using Version = pelvabex.util.Version;
 	/// <summary>
 	/// Raised with the stored version and the running version when they differ on start.
 	/// </summary>

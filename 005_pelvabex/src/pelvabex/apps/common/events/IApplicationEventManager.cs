@@ -5,7 +5,7 @@ namespace pelvabex.apps.common.events {
     public interface IApplicationEventManager {
         void addListener(IApplicationCallback callback);
 
-        void addListener(IApplicationCallback callback, shared.valderen.util.ExecutorId executorId);
+        void addListener(IApplicationCallback callback, pelvabex.util.ExecutorId executorId);
 
         void removeListener(IApplicationCallback callback);
 

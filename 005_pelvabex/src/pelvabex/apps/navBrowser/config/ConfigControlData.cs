@@ -2,7 +2,7 @@ namespace pelvabex.apps.navBrowser.config {
 	using Log = shared.valderen.util.Log;
 	using MyHashtable = shared.valderen.util.MyHashtable;
 	using StringHelper = shared.valderen.util.StringHelper;
-	using FileIo = shared.valderen.io.FileIo;
+	using FileIo = pelvabex.io.FileIo;
 	using RuntimeException = java.lang.RuntimeException;
 	using InputStream = java.io.InputStream;
 	using OutputStream = java.io.OutputStream;

@@ -5,6 +5,7 @@ using pelvabex.apps.common;
 using pelvabex.apps.navBrowser;
 using pelvabex.apps.navBrowser.initsteps;
 using shared.valderen.web;
+using pelvabex.io;
 
 namespace pelvabex.apps.navBrowser.initsteps {
     /// <summary>

@@ -13,6 +13,8 @@ using pelvabex.gui;
 using javax.microedition.lcdui;
 using shared.valderen.services;
 using shared.valderen.web;
+using pelvabex.io;
+using pelvabex.util;
 
 namespace pelvabex.apps.navBrowser.interactions {
 	/// <summary>

@@ -2,6 +2,7 @@ using System;
 using shared.valderen.io;
 using shared.valderen.util;
 using pelvabex.map.descriptor;
+using pelvabex.io;
 
 namespace pelvabex.map.descriptor.format
 {

@@ -1,6 +1,5 @@
 using System;
 using java.io;
-using valderen.ui;
 using valderen.util;
 using pelvabex.util;
 using pelvabex.gui;

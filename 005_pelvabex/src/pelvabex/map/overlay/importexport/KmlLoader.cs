@@ -1,6 +1,10 @@
 namespace pelvabex.map.overlay.importexport {
     using pelvabex.location;
     using pelvabex.map.overlay.style;
+using shared.valderen.location;
+using shared.valderen.map.overlay;
+using shared.valderen.map.overlay.importexport;
+using shared.valderen.map.overlay.style;
     
     public class KmlLoader : AOverlayReader, IOverlayReader, IDrawingStyleDefinitions {
         

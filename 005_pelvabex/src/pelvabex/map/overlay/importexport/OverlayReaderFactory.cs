@@ -1,6 +1,9 @@
 using pelvabex.location;
 using pelvabex.map.overlay.style;
 using pelvabex.io;
+using shared.valderen.location;
+using shared.valderen.map.overlay.importexport;
+using shared.valderen.map.overlay.style;
 
 namespace pelvabex.map.overlay.importexport
 {

@@ -16,14 +16,14 @@ namespace pelvabex.map.overlay.importexport {
 		
 		public string ObjectNameField;
 		public string ObjectTypeField;
-		public pelvabex.util.VectorNS<pelvabex.map.overlay.AOverlay> mOverlaysOfCurrentShape;
+		public shared.valderen.util.VectorNS<pelvabex.map.overlay.AOverlay> mOverlaysOfCurrentShape;
 		public int mOverlaysOfCurrentShapeIndex;
 
 		private void  initMembers()
 		{
 			ObjectNameField = null;
 			ObjectTypeField = null;
-			mOverlaysOfCurrentShape = new pelvabex.util.VectorNS<pelvabex.map.overlay.AOverlay>();
+			mOverlaysOfCurrentShape = new shared.valderen.util.VectorNS<pelvabex.map.overlay.AOverlay>();
 			mOverlaysOfCurrentShapeIndex = 0;
 		}
 
@@ -123,11 +123,11 @@ namespace pelvabex.map.overlay.importexport {
         ///<param name="content"> a polyline, polygon or a point record </param>
         ///<param name="retOverlays"> a list of line or polygon overlays, or one point overlay </param>
         ///<returns> the given list </returns>
-		public virtual pelvabex.util.VectorNS<AOverlay> toOverlays(pelvabex.map.overlay.importexport.shapefile.ShapefileReader.AContentRecord content, pelvabex.util.VectorNS<AOverlay> retOverlays)
+		public virtual shared.valderen.util.VectorNS<AOverlay> toOverlays(pelvabex.map.overlay.importexport.shapefile.ShapefileReader.AContentRecord content, shared.valderen.util.VectorNS<AOverlay> retOverlays)
 		{
 			if (retOverlays == null)
 			{
-				retOverlays = new pelvabex.util.VectorNS<AOverlay>();
+				retOverlays = new shared.valderen.util.VectorNS<AOverlay>();
 			}
 			// With no field names configured, name and type stay null and no style is applied.
 			string oname = ObjectNameField != null?content.getStringAttribute(ObjectNameField):null;

@@ -5,7 +5,6 @@ using java.util;
 using javax.microedition.lcdui;
 using javax.microedition.util;
 using pelvabex.util;
-using pelvabex.preview;
 
 
 namespace pelvabex.map.overlay.style

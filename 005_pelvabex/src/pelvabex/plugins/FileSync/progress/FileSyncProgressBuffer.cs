@@ -1,5 +1,5 @@
 namespace pelvabex.plugins.FileSync.progress {
-	using ExecutorId = shared.valderen.util.ExecutorId;
+	using ExecutorId = pelvabex.util.ExecutorId;
 	using Runnable = java.lang.Runnable;
 	using Date = java.util.Date;
 	public class FileSyncProgressBuffer : java.lang.ObjectJava, IFileSyncProgressHandler {
@@ -47,7 +47,7 @@ namespace pelvabex.plugins.FileSync.progress {
 		public virtual void attachTarget(IFileSyncProgressHandler progressHandler, ExecutorId executorId) {
 			FileSyncProgressBuffer thisFinalRef1 = this;
 			FileSyncProgressBuffer thisFinalRef2 = this;
-			shared.valderen.util.Executor.exec(
+			pelvabex.util.Executor.exec(
 				new AnonymousRunnable1(progressHandler, thisFinalRef2, thisFinalRef1)
 			, executorId);
 		}
@@ -84,7 +84,7 @@ namespace pelvabex.plugins.FileSync.progress {
 			items.removeElementAt(items.size() - 1);
 		}
 		public virtual void reset(ExecutorId executorId) {
-			shared.valderen.util.Executor.exec(
+			pelvabex.util.Executor.exec(
 				new AnonymousRunnable2(this)
 			, executorId);
 		}

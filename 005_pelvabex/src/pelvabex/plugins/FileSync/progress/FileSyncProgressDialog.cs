@@ -1,7 +1,7 @@
 namespace pelvabex.plugins.FileSync.progress {
 	using DisplayableReference = shared.valderen.gui.DisplayableReference;
-	using Executor = shared.valderen.util.Executor;
-	using ExecutorId = shared.valderen.util.ExecutorId;
+	using Executor = pelvabex.util.Executor;
+	using ExecutorId = pelvabex.util.ExecutorId;
 	using Log = shared.valderen.util.Log;
 	using StringHelper = shared.valderen.util.StringHelper;
 	using Command = javax.microedition.lcdui.Command;

@@ -1,6 +1,6 @@
 namespace pelvabex.plugins.FileSync.progress {
-	using Executor = shared.valderen.util.Executor;
-	using ExecutorId = shared.valderen.util.ExecutorId;
+	using Executor = pelvabex.util.Executor;
+	using ExecutorId = pelvabex.util.ExecutorId;
 	using ObjectCheck = shared.valderen.util.ObjectCheck;
 	using Display = javax.microedition.lcdui.Display;
 	public class FileSyncProgressHandlerForwarder : java.lang.ObjectJava, IFileSyncProgressHandler {

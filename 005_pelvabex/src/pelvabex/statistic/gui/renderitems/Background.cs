@@ -54,7 +54,7 @@ namespace pelvabex.statistic.gui.renderitems
         {
 
             int lastColor = g.getColor();
-            pelvabex.gui.GraphicsEx.setAlphaColor(g, mBG_Colour);
+            valderen.gui.GraphicsEx.setAlphaColor(g, mBG_Colour);
 
             g.fillRect(mMainRectangle.mStart_XPosition, mMainRectangle.mStart_YPosition, mMainRectangle.mWidth, mMainRectangle.mHeight);
             g.fillRect(mControlRectangle.mStart_XPosition, mControlRectangle.mStart_YPosition, mControlRectangle.mWidth, mControlRectangle.mHeight);

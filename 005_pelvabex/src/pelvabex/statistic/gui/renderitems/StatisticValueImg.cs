@@ -1,16 +1,11 @@
-using org.unbiquitous.uCaseNET.MicroEdition.IO;
-using org.unbiquitous.uCaseNET.MicroEdition.Text;
-using org.unbiquitous.uCaseNET.MicroEdition.Lcdui;
-using org.unbiquitous.uCaseNET.MicroEdition;
-using org.unbiquitous.uCaseNET.MicroEdition.Event;
 using System;
 using pelvabex.gui;
 using pelvabex.statistic.helper;
 using pelvabex.track;
 using pelvabex.location;
-using pelvabex.gui.interfaces;
 using javax.microedition.lcdui;
 using System.JavaEmul;
+using shared.valderen.location;
 
 namespace pelvabex.statistic.gui.renderitems {
 	/// <summary>
@@ -187,7 +182,7 @@ namespace pelvabex.statistic.gui.renderitems {
 		public Image mImage;
 		public IStatisticProvider mStatisticProvider;
 		public StatisticValueSlot[] mSlots;
-		public pelvabex.track.Track mOpenTrack;
+		public shared.valderen.track.Track mOpenTrack;
 		public TrackGraph mGraph;
 		public PageObservable mPageObservable;
 		public int mTableWidth;

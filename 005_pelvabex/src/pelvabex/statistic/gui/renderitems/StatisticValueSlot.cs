@@ -77,7 +77,7 @@ namespace pelvabex.statistic.gui.renderitems
 
             g.setColor(pelvabex.gui.GuiMaster.MENU_COLOR);
 
-            pelvabex.gui.GraphicsEx.drawString(g, (shortname ? mValue.getShortName() : mValue.getName()), fontsize,
+            valderen.gui.GraphicsEx.drawString(g, (shortname ? mValue.getShortName() : mValue.getName()), fontsize,
                                x + NameX, y + NameY, 0);
 
             g.setFont(pelvabex.gui.GuiMaster.FONT_LARGE_BOLD);

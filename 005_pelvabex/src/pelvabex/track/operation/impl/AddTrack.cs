@@ -7,6 +7,7 @@ using shared.valderen.lang;
 using pelvabex.apps.common;
 using pelvabex.gui;
 using shared.valderen.util;
+using pelvabex.util;
 
 
 namespace pelvabex.track.operation.impl {

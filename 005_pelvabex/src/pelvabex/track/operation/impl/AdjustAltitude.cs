@@ -7,6 +7,8 @@ using pelvabex.gui;
 
 using pelvabex.apps.common;
 using shared.valderen.util;
+using pelvabex.util;
+using valderen.elevation;
 
 namespace pelvabex.track.operation.impl {
   /// <summary>

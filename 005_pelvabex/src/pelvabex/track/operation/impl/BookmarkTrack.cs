@@ -1,13 +1,11 @@
 using shared.valderen.io;
 using shared.valderen.lang;
-using occ;
 using shared.valderen.util;
 using shared.valderen.track;
 using pelvabex.apps.common;
 using shared.valderen.appcmd;
 
 using pelvabex.history;
-using valderen.filesystem;
 
 namespace pelvabex.track.operation.impl {
   /// <summary>

@@ -3,11 +3,11 @@ using shared.valderen.track;
 using shared.valderen.lang;
 using platform.services;
 using pelvabex.history;
-using pelvabex.helpinput;
 
 using pelvabex.apps.common;
 using pelvabex.gui;
 using shared.valderen.util;
+using pelvabex.util;
 
 namespace pelvabex.track.operation.impl {
   /// <summary>

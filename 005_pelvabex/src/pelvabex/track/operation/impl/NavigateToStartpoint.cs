@@ -4,8 +4,6 @@ using shared.valderen.track;
 using shared.valderen.lang;
 using platform.services;
 using pelvabex.history;
-using pelvabex.helpinput;
-using occ;
 
 using pelvabex.apps.common;
 

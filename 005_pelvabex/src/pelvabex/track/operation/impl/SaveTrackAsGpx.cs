@@ -10,6 +10,7 @@ using pelvabex.apps.common;
 using shared.valderen.util;
 
 using shared.valderen.track.importexport;
+using pelvabex.util;
 
 namespace pelvabex.track.operation.impl {
   /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using pelvabex.track.controller;
 using shared.valderen.util;
 using pelvabex.track.operation;
 using pelvabex.apps.common;
@@ -9,10 +8,11 @@ using shared.valderen.track.importexport;
 using pelvabex.track;
 using shared.valderen.lang;
 using shared.valderen.services;
-using pelvabex.track.operation.ui;
 using shared.valderen.mapobject;
 using shared.valderen.track;
 using shared.valderen.io;
+using pelvabex.io;
+using pelvabex.util;
 
 namespace pelvabex.track.operation.impl
 {

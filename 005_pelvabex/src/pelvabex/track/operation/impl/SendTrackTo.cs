@@ -1,4 +1,3 @@
-using pelvabex.track.controller;
 using shared.valderen.util;
 using pelvabex.track.operation;
 using pelvabex.apps.common;

@@ -1,5 +1,4 @@
 using System;
-using pelvabex.track.controller;
 using shared.valderen.util;
 using pelvabex.track.operation;
 using pelvabex.apps.common;

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using pelvabex.track.controller;
 using shared.valderen.util;
 using pelvabex.track.operation;
 using pelvabex.apps.common;

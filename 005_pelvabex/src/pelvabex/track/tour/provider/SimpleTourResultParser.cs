@@ -3,14 +3,14 @@ namespace pelvabex.track.tour.provider {
     {
         public const string SEPARATOR = "@@@";
 
-        public shared.valderen.util.VectorNS<shared.valderen.track.tour.TrackItem> trackItems;
+        public shared.valderen.util.VectorNS<pelvabex.track.tour.TrackItem> trackItems;
 
         public object mOwner;
 
         private void initMembers()
         {
             {
-                trackItems = new shared.valderen.util.VectorNS<shared.valderen.track.tour.TrackItem>();
+                trackItems = new shared.valderen.util.VectorNS<pelvabex.track.tour.TrackItem>();
             }
         }
 
@@ -37,7 +37,7 @@ namespace pelvabex.track.tour.provider {
                 {
                     string path = System.StringEx.substring(line, 0, splitIndex);
                     string type = System.StringEx.substring(line, splitIndex + System.StringEx.Length(SEPARATOR));
-                    shared.valderen.track.tour.TrackItem item = new shared.valderen.track.tour.TrackItem(path, type);
+                    pelvabex.track.tour.TrackItem item = new pelvabex.track.tour.TrackItem(path, type);
                     // The owner lets providers recognize their own items in canProvideContent.
                     item.mOwner = mOwner;
                     trackItems.addElement(item);
@@ -46,7 +46,7 @@ namespace pelvabex.track.tour.provider {
             return this;
         }
 
-        public virtual shared.valderen.util.VectorNS<shared.valderen.track.tour.TrackItem> getTrackItems()
+        public virtual shared.valderen.util.VectorNS<pelvabex.track.tour.TrackItem> getTrackItems()
         {
             return trackItems;
         }

@@ -23,7 +23,7 @@ namespace pelvabex.track.tour.provider {
 
         public pelvabex.plugins.TrackSearch.TrackSearchContent lastContent;
 
-        public pelvabex.track.tour.provider.TrackSearchRequest lastSearchSettings;
+        public pelvabex.track.tour.TrackSearchRequest lastSearchSettings;
 
         public shared.valderen.util.notification.MultiListener<TourSettingsChangeInfo> changeInfoMultiListener;
 
@@ -53,7 +53,7 @@ namespace pelvabex.track.tour.provider {
             return instance;
         }
 
-        public virtual pelvabex.track.tour.provider.TourSearchResult getTracks(pelvabex.track.tour.provider.TrackSearchRequest
+        public virtual pelvabex.track.tour.provider.TourSearchResult getTracks(pelvabex.track.tour.TrackSearchRequest
                     searchRequest)
         {
             pelvabex.track.tour.provider.TourSearchResult result = null;
@@ -108,11 +108,11 @@ namespace pelvabex.track.tour.provider {
             // Always returns a result, with an empty list when no source produced one, sorted by
             // the request.
             return new pelvabex.track.tour.provider.TourSearchResult(searchRequest, pelvabex.track.tour.provider.TourProviderUtil
-                .applySort(result != null ? result.getTrackItems() : new shared.valderen.util.VectorNS<shared.valderen.track.tour.TrackItem
+                .applySort(result != null ? result.getTrackItems() : new shared.valderen.util.VectorNS<pelvabex.track.tour.TrackItem
                 >(), searchRequest));
         }
 
-        public virtual pelvabex.plugins.TrackSearch.TrackSearchContent getContent(shared.valderen.track.tour.TrackItem
+        public virtual pelvabex.plugins.TrackSearch.TrackSearchContent getContent(pelvabex.track.tour.TrackItem
                     trackItem)
         {
             pelvabex.plugins.TrackSearch.TrackSearchContent result = null;
@@ -140,14 +140,14 @@ namespace pelvabex.track.tour.provider {
             return result;
         }
 
-        public virtual bool canProvideContent(shared.valderen.track.tour.TrackItem trackItem)
+        public virtual bool canProvideContent(pelvabex.track.tour.TrackItem trackItem)
         {
             return tourProviderFilesystem.canProvideContent(trackItem) || tourProviderNet.canProvideContent
                 (trackItem) || tourProviderPk2 != null && tourProviderPk2.canProvideContent(trackItem
                 );
         }
 
-        public virtual pelvabex.track.tour.provider.TrackSearchRequest getSearchSettings()
+        public virtual pelvabex.track.tour.TrackSearchRequest getSearchSettings()
         {
             try
             {
@@ -157,7 +157,7 @@ namespace pelvabex.track.tour.provider {
                         (TOUR_SEARCH_SETTINGS_PROPERTY);
                     if (settingsString != null)
                     {
-                        lastSearchSettings = pelvabex.track.tour.provider.TrackSearchRequest.deserialize(settingsString
+                        lastSearchSettings = pelvabex.track.tour.TrackSearchRequest.deserialize(settingsString
                             );
                     }
                 }
@@ -171,7 +171,7 @@ namespace pelvabex.track.tour.provider {
             // selected.
             if (lastSearchSettings == null)
             {
-                lastSearchSettings = new pelvabex.track.tour.provider.TrackSearchRequest();
+                lastSearchSettings = new pelvabex.track.tour.TrackSearchRequest();
                 lastSearchSettings.mSearchTypes.add(shared.valderen.track.tour.searchtypes.TourType.TYPE_WANDERN
                     );
             }
@@ -179,7 +179,7 @@ namespace pelvabex.track.tour.provider {
             return lastSearchSettings.cloneSettings();
         }
 
-        public virtual void storeSearchSettings(pelvabex.track.tour.provider.TrackSearchRequest
+        public virtual void storeSearchSettings(pelvabex.track.tour.TrackSearchRequest
                     settings)
         {
             if (settings != null)
@@ -257,7 +257,7 @@ namespace pelvabex.track.tour.provider {
                     // the map's directory.
                     if (System.StringEx.contains(mapFile, ".pk"))
                     {
-                        string path = shared.valderen.io.FileIo.getDirectoryFromPath(mapFile);
+                        string path = pelvabex.io.FileIo.getDirectoryFromPath(mapFile);
                         // A provider for the same directory is kept instead of rebuilt.
                         if (tourProviderPk2 == null || !tourProviderPk2.getPk2Filepath().Equals(path))
                         {

@@ -8,7 +8,7 @@ namespace pelvabex.track.tour.provider {
     /// </summary>
     public class TourProviderFilesystem : java.lang.ObjectJava, ITourProvider
     {
-        public virtual pelvabex.track.tour.provider.TourSearchResult getTracks(pelvabex.track.tour.provider.TrackSearchRequest
+        public virtual pelvabex.track.tour.provider.TourSearchResult getTracks(pelvabex.track.tour.TrackSearchRequest
                     searchRequest)
         {
             if (pelvabex.apps.common.Application.getInstance() != null)
@@ -16,7 +16,7 @@ namespace pelvabex.track.tour.provider {
                 // Points are reloaded before each folder search.
                 pelvabex.apps.common.Application.getInstance().getPois().enforceReloadPois();
             }
-            shared.valderen.util.VectorNS<shared.valderen.track.tour.TrackItem> tracks = new shared.valderen.util.VectorNS<shared.valderen.track.tour.TrackItem>
+            shared.valderen.util.VectorNS<pelvabex.track.tour.TrackItem> tracks = new shared.valderen.util.VectorNS<pelvabex.track.tour.TrackItem>
                 ();
             javax.microedition.io.file.FileConnection fc = null;
             try
@@ -30,7 +30,7 @@ namespace pelvabex.track.tour.provider {
                     while (files.hasMoreElements())
                     {
                         object o = files.nextElement();
-                        shared.valderen.track.tour.TrackItem item = new shared.valderen.track.tour.TrackItem(o.ToString());
+                        pelvabex.track.tour.TrackItem item = new pelvabex.track.tour.TrackItem(o.ToString());
                         item.mOwner = this;
                         // Items are marked as owned by this provider so only it claims their
                         // content.
@@ -63,7 +63,7 @@ namespace pelvabex.track.tour.provider {
             return new pelvabex.track.tour.provider.TourSearchResult(searchRequest, tracks);
         }
 
-        public virtual pelvabex.plugins.TrackSearch.TrackSearchContent getContent(shared.valderen.track.tour.TrackItem
+        public virtual pelvabex.plugins.TrackSearch.TrackSearchContent getContent(pelvabex.track.tour.TrackItem
                     trackItem)
         {
             pelvabex.plugins.TrackSearch.TrackSearchContent ts = new pelvabex.plugins.TrackSearch.TrackSearchContent
@@ -76,7 +76,7 @@ namespace pelvabex.track.tour.provider {
             return null;
         }
 
-        public virtual bool canProvideContent(shared.valderen.track.tour.TrackItem trackItem)
+        public virtual bool canProvideContent(pelvabex.track.tour.TrackItem trackItem)
         {
             if (trackItem == null)
             {

@@ -9,7 +9,7 @@ namespace pelvabex.track.tour.provider {
     /// </summary>
     public class TourProviderNet : java.lang.ObjectJava, ITourProvider
     {
-        public virtual pelvabex.track.tour.provider.TourSearchResult getTracks(pelvabex.track.tour.provider.TrackSearchRequest
+        public virtual pelvabex.track.tour.provider.TourSearchResult getTracks(pelvabex.track.tour.TrackSearchRequest
                     searchRequest)
         {
             javax.microedition.io.HttpConnection conn = null;
@@ -76,7 +76,7 @@ namespace pelvabex.track.tour.provider {
             }
         }
 
-        public virtual pelvabex.plugins.TrackSearch.TrackSearchContent getContent(shared.valderen.track.tour.TrackItem
+        public virtual pelvabex.plugins.TrackSearch.TrackSearchContent getContent(pelvabex.track.tour.TrackItem
                     trackItem)
         {
             pelvabex.plugins.TrackSearch.TrackSearchContent ts = new pelvabex.plugins.TrackSearch.TrackSearchContent
@@ -98,7 +98,7 @@ namespace pelvabex.track.tour.provider {
             {
                 java.io.InputStream input = connection.openInputStream();
                 java.io.ByteArrayOutputStream output = new java.io.ByteArrayOutputStream();
-                shared.valderen.io.FileIo.copyStreamContent(input, output);
+                pelvabex.io.FileIo.copyStreamContent(input, output);
                 return java.lang.StringJava.createString(output.toByteArray());
             }
             catch (Exception e)
@@ -108,7 +108,7 @@ namespace pelvabex.track.tour.provider {
             return "";
         }
 
-        public virtual bool canProvideContent(shared.valderen.track.tour.TrackItem trackItem)
+        public virtual bool canProvideContent(pelvabex.track.tour.TrackItem trackItem)
         {
             if (trackItem == null)
             {

@@ -1,5 +1,6 @@
 using java.lang;
 using shared.valderen.util;
+using pelvabex.util;
 using Object = java.lang.ObjectJava;
 
 namespace pelvabex.apps.navBrowser.initsteps.core

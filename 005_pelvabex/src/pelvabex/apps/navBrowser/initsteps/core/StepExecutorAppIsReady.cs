@@ -1,5 +1,6 @@
 using java.lang;
 using shared.valderen.util;
+using pelvabex.util;
 
 namespace pelvabex.apps.navBrowser.initsteps.core
 {
