@@ -49,7 +49,7 @@ namespace tests.lang
 		public void stringMethodsFollowJava()
 		{
 			Assert.AreEqual(new[] { "", "a", "", "b" }, ",a,,b,,".split(","));
-			Assert.AreEqual(new[] { "a", "b", "c" }, "a1b22c".split("[0-9]+"));
+			Assert.AreEqual(new[] { "2", "1", "9" }, StringEx.split("2.1.9", "."));
 			Assert.AreEqual(new[] { "a", "b,c" }, "a,b,c".split(",", 2));
 			Assert.AreEqual("ell", "hello".substring(1, 4));
 			Assert.AreEqual(-1, "hello".indexOf("x"));

@@ -8,7 +8,7 @@ namespace System {
 	/// <summary>
 	/// Java's String methods for .NET strings, callable as StringEx.substring(s, 1) or, being
 	/// extensions, as s.substring(1). They keep the Java rules: substring takes an end index,
-	/// indexOf compares ordinally and answers -1, split and replaceAll take a regular expression,
+	/// indexOf compares ordinally and answers -1, replaceAll takes a regular expression,
 	/// trim cuts every char up to ' '.
 	/// </summary>
 	public static class StringEx {
@@ -216,34 +216,30 @@ namespace System {
 			return sb.ToString();
 		}
 
-		public static string[] split(this string s, string regex) {
-			return split(s, regex, 0);
+		public static string[] split(this string s, string separator) {
+			return split(s, separator, 0);
 		}
 
 		/// <summary>
-		/// Java's split: the parts between matches of regex. A match of width zero at the start
-		/// gives no leading empty part; with limit 0 the trailing empty parts are dropped, with a
-		/// positive limit at most limit parts are made.
+		/// The parts between the occurrences of separator, taken as plain text (every caller
+		/// passes a plain separator, "." included, meaning the dot). As in Java, with limit 0
+		/// the trailing empty parts are dropped, with a positive limit at most limit parts are
+		/// made, and a text without the separator is one part.
 		/// </summary>
-		public static string[] split(this string s, string regex, int limit) {
+		public static string[] split(this string s, string separator, int limit) {
 			List<string> parts = new List<string>();
 			int index = 0;
-			Match m = Regex.Match(s, regex);
-			while (m.Success) {
-				if (limit > 0 && parts.Count == limit - 1) break;
-				if (m.Length == 0 && m.Index == 0) {
-					m = m.NextMatch();
-					continue;
-				}
-				parts.Add(s.Substring(index, m.Index - index));
-				index = m.Index + m.Length;
-				m = m.NextMatch();
+			int found;
+			while (separator.Length > 0 && (limit <= 0 || parts.Count < limit - 1)
+					&& (found = s.IndexOf(separator, index, StringComparison.Ordinal)) >= 0) {
+				parts.Add(s.Substring(index, found - index));
+				index = found + separator.Length;
 			}
-			if (parts.Count == 0) return new string[] { s };
 			parts.Add(s.Substring(index));
 			if (limit == 0) {
 				int n = parts.Count;
-				while (n > 0 && parts[n - 1].Length == 0) n--;
+				while (n > 1 && parts[n - 1].Length == 0) n--;
+				if (n == 1 && parts[0].Length == 0 && s.Length > 0) n = 0;
 				parts.RemoveRange(n, parts.Count - n);
 			}
 			return parts.ToArray();

@@ -3,14 +3,37 @@ using System.Globalization;
 
 namespace java.lang {
 	/// <summary>
-	/// The static side of Java's Double: parse (a dot in every culture) and format.
+	/// Java's Double: a boxed double, and the static parse (a dot in every culture) and format.
 	/// </summary>
-	public class DoubleJava {
+	public class DoubleJava : Number {
 		public const double MAX_VALUE = double.MaxValue;
 		public const double MIN_VALUE = double.Epsilon;
 		public const double NaN = double.NaN;
 		public const double POSITIVE_INFINITY = double.PositiveInfinity;
 		public const double NEGATIVE_INFINITY = double.NegativeInfinity;
+
+		private readonly double value;
+
+		public DoubleJava(double value) {
+			this.value = value;
+		}
+
+		public override double doubleValue() { return value; }
+		public override float floatValue() { return (float)value; }
+		public override int intValue() { return (int)value; }
+		public override long longValue() { return (long)value; }
+
+		public override bool Equals(object obj) {
+			return obj is DoubleJava && ((DoubleJava)obj).value.Equals(value);
+		}
+
+		public override int GetHashCode() {
+			return value.GetHashCode();
+		}
+
+		public override string ToString() {
+			return StringJava.valueOf(value);
+		}
 
 		/// <summary>
 		/// Java's parseDouble: surrounding blanks are ignored, a trailing d/D/f/F is allowed;
