@@ -37,16 +37,16 @@ namespace java.util
             return 0;
         }
 
-        /// <summary>
-        /// usedTimers is changed here without taking its lock, unlike in cancel and schedule.
-        /// </summary>
         internal void cancelTimerTask(TimerTask task)
         {
-            if (task.CsharpTimer != null)
+            lock (usedTimers)
             {
-                task.CsharpTimer.Dispose();
-                usedTimers.Remove(task.CsharpTimer);
-                task.CsharpTimer = null;
+                if (task.CsharpTimer != null)
+                {
+                    task.CsharpTimer.Dispose();
+                    usedTimers.Remove(task.CsharpTimer);
+                    task.CsharpTimer = null;
+                }
             }
         }
 
@@ -60,11 +60,20 @@ namespace java.util
         {
             System.Threading.Timer tm = null;
             task.JavaTimer = this;
-            // tm is captured by the callback. With a startDelay of 0 the callback may run before
-            // tm is assigned, and then tm is still null.
+            // tm is captured by the callback; the timer starts only once tm is assigned.
             tm = new System.Threading.Timer(new TimerCallback(delegate(object obj)
             {
-                task.run();
+                try
+                {
+                    task.run();
+                }
+                catch (System.Exception e)
+                {
+                    // As in Java, a failing task ends its timer, not the program.
+                    System.Console.WriteLine(e.ToString());
+                    cancel();
+                    return;
+                }
 
                 // Delete timer instances after the have been used once
                 if (intervall <= 0)
@@ -77,7 +86,7 @@ namespace java.util
                         tm.Dispose();
                     }
                 }
-            }), null, startDelay, intervall);
+            }), null, Timeout.Infinite, Timeout.Infinite);
             // The task keeps its timer so cancelTimerTask can dispose of it and remove it from the
             // list.
             task.CsharpTimer = tm;
@@ -90,6 +99,7 @@ namespace java.util
             {
                 usedTimers.Add(tm);
 			} 
+            tm.Change(startDelay, intervall);
 		}
     }
 }
