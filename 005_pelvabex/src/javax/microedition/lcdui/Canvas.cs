@@ -49,5 +49,89 @@ namespace javax.microedition.lcdui
         }
 
         public static double ContentScaleFactor { get { return 1; } }
+
+        /// <summary>
+        /// A canvas has no surface on the desktop, so there is nothing to paint again.
+        /// </summary>
+        public virtual void repaint()
+        {
+        }
+
+        public virtual void repaint(int x, int y, int width, int height)
+        {
+        }
+
+        public virtual void serviceRepaints()
+        {
+        }
+
+        public virtual void keyPressed(int keyCode)
+        {
+        }
+
+        public virtual void keyReleased(int keyCode)
+        {
+        }
+
+        public virtual void keyRepeated(int keyCode)
+        {
+        }
+
+        public virtual void pointerPressed(int x, int y)
+        {
+        }
+
+        public virtual void pointerReleased(int x, int y)
+        {
+        }
+
+        public virtual void pointerDragged(int x, int y)
+        {
+        }
+
+        /// <summary>
+        /// Two pointers at once.
+        /// </summary>
+        public virtual void pointerPressed(int x1, int y1, int x2, int y2)
+        {
+        }
+
+        public virtual void pointerReleased(int x1, int y1, int x2, int y2)
+        {
+        }
+
+        public virtual void pointerDragged(int x1, int y1, int x2, int y2)
+        {
+        }
+
+        /// <summary>
+        /// The game action of a key: FIRE, UP, DOWN, LEFT or RIGHT for the cursor and Enter
+        /// keys, 0 for the others.
+        /// </summary>
+        public virtual int getGameAction(int keyCode)
+        {
+            switch ((System.Windows.Forms.Keys)keyCode)
+            {
+                case System.Windows.Forms.Keys.Enter: return FIRE;
+                case System.Windows.Forms.Keys.Up: return UP;
+                case System.Windows.Forms.Keys.Down: return DOWN;
+                case System.Windows.Forms.Keys.Left: return LEFT;
+                case System.Windows.Forms.Keys.Right: return RIGHT;
+                default: return 0;
+            }
+        }
+
+        /// <summary>
+        /// Makes the canvas current, as a dialog over the screen before it.
+        /// </summary>
+        public virtual void showDialog()
+        {
+            showDisplayable(null);
+        }
+
+        public virtual void hideDialog()
+        {
+            hideDisplayable();
+        }
     }
 }

@@ -141,6 +141,10 @@ namespace javax.microedition.lcdui {
             return (int) mDummyGraphics.MeasureString(text, mNativeFont).Width;
 		}
 
+        public virtual int charWidth(char ch) {
+            return stringWidth(ch.ToString());
+        }
+
         /// <summary>
         /// Size is the requested point size.
         /// </summary>

@@ -13,6 +13,7 @@ namespace javax.microedition.lcdui
         private string mLabel;
 
         public StringItem(string label, string text, int style)
+            : base(label)
         {
             // Style 8 is the only value that yields a clickable button; every other style,
             // including the 0 passed by the two-argument constructor, yields a read-only text box.
@@ -120,8 +121,28 @@ namespace javax.microedition.lcdui
 
         public virtual void setText(String text)
         {
-            // Only the stored value changes; the control keeps the text shown at construction.
             mText = text;
+            // A button shows the text alone; a text box shows it after its label, as built.
+            string shown = mButtonControl != null ? text : mLabel + (string.IsNullOrEmpty(mLabel) ? "" : ": ") + text;
+            Display.runOnUi(Control, () => Control.Text = shown);
+        }
+
+        /// <summary>
+        /// Text size as a factor of the default font size.
+        /// </summary>
+        public virtual void setRelativeFontSize(float factor)
+        {
+            Control c = Control;
+            Display.runOnUi(c, () => c.Font = new System.Drawing.Font(c.Font.FontFamily, System.Windows.Forms.Control.DefaultFont.Size * factor, c.Font.Style));
+        }
+
+        /// <summary>
+        /// Shows the text as a bold heading between groups of items.
+        /// </summary>
+        public virtual void enableSeparatorStyle()
+        {
+            Control c = Control;
+            Display.runOnUi(c, () => c.Font = new System.Drawing.Font(c.Font, FontStyle.Bold));
         }
 
         public virtual int getAppearanceMode()
