@@ -109,13 +109,23 @@ namespace javax.microedition.io
 				else
 				{
 					if (spt > 0)
-						address = name.Substring(0,spt+1);
+						address = name.Substring(0,spt);
 					port = int.Parse(name.Substring(spt+1));
 				}
 				return new udp.UdpDatagramConnection(port, address);
 			}
+			else if (name.startsWith("sms://"))
+				return new javax.messaging.SmsMessageConnection(name);
 			// Callers get null rather than an exception for an unrecognised scheme.
 			return null; // unknown
+		}
+
+		/// <summary>
+		/// Opens a listening port, as open("socket://:" + port, READ_WRITE, timeouts) does.
+		/// </summary>
+		public static Connection openServerSocket(int port, bool timeouts)
+		{
+			return open("socket://:" + port, READ_WRITE, timeouts);
 		}
 	}
 }

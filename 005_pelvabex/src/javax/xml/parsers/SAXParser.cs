@@ -1,3 +1,4 @@
+using System;
 using org.xml.sax;
 using System.IO;
 using org.xml.sax.helpers;
@@ -8,6 +9,8 @@ using java.io;
 
 namespace javax.xml.parsers {
     public abstract partial class SAXParser : ObjectJava {
+
+        public abstract void parse (InputStream p0, DefaultHandler def);
 
         public XMLReader getXMLReader () {
             return new XMLReader ();

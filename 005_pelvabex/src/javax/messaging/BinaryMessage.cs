@@ -1,0 +1,12 @@
+namespace javax.messaging
+{
+	/// <summary>
+	/// A message carrying bytes.
+	/// </summary>
+	public interface BinaryMessage : Message
+	{
+		byte[] getPayloadData();
+
+		void setPayloadData(byte[] data);
+	}
+}

@@ -1,0 +1,9 @@
+namespace javax.microedition.pim
+{
+	/// <summary>
+	/// One entry of the ContactList.
+	/// </summary>
+	public interface Contact : PIMItem
+	{
+	}
+}
