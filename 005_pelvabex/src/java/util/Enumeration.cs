@@ -10,7 +10,7 @@ namespace java.util {
 	/// <summary>
 	/// Java's Enumeration of typed elements.
 	/// </summary>
-	public interface Enumeration<T> {
+	public interface Enumeration<out T> {
 		bool hasMoreElements();
 		T nextElement();
 	}
