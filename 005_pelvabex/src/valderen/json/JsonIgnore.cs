@@ -1,9 +1,10 @@
 namespace valderen.json
 {
 	/// <summary>
-	/// Marker type with no members or state.
+	/// Marks a field that JsonSerializer leaves out. A Java annotation is an attribute in C#.
 	/// </summary>
-	public class JsonIgnore:java.lang.annotation.Annotation
+	[System.AttributeUsage(System.AttributeTargets.Field)]
+	public class JsonIgnore:System.Attribute
 	{
 		public JsonIgnore()
 		{

@@ -5,8 +5,8 @@ using ObjectJava = java.lang.ObjectJava;
 using IconState = shared.valderen.util.IconState;
 using TabController = valderen.microedition.lcdui.TabController;
 using TabPage = valderen.microedition.lcdui.TabPage;
-using Platform = valderen.platform.Platform;
-using LibMain = valderen.util.LibMain;
+using Platform = global::valderen.platform.Platform;
+using LibMain = global::valderen.util.LibMain;
 
 namespace shared.valderen.mainmenu {
 

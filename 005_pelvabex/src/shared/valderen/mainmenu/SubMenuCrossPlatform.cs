@@ -2,7 +2,7 @@ using System;
 using javax.microedition.lcdui;
 using shared.valderen.util;
 using ObjectJava = java.lang.ObjectJava;
-using LibMain = valderen.util.LibMain;
+using LibMain = global::valderen.util.LibMain;
 using ListItem = shared.valderen.microedition.lcdui.ListItem;
 using VisualisationMode = shared.valderen.microedition.lcdui.VisualisationMode;
 

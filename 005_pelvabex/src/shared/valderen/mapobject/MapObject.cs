@@ -41,7 +41,7 @@ namespace shared.valderen.mapobject {
         public HashSet<UUID> mDirectChildIds;
         public UUID mParentId;
         public bool mIsParentIdDirty;
-        public json.JSONObject mProperties;
+        public org.json.JSONObject mProperties;
         public string mPropertiesAsJsonString;
         public bool mIsClusterIndexDirty;
         public DataSource mDataSource;
@@ -142,7 +142,7 @@ namespace shared.valderen.mapobject {
             mPropertiesAsJsonString = mapObject.mPropertiesAsJsonString;
             // Properties are deep-copied by reparsing their JSON text, so edits to the copy do not
             // touch the source.
-            mProperties = mapObject.mProperties != null ? new json.JSONObject(mapObject.mProperties.ToString()) : null;
+            mProperties = mapObject.mProperties != null ? new org.json.JSONObject(mapObject.mProperties.ToString()) : null;
             mOverallChildCount = mapObject.mOverallChildCount;
             mDirectChildIds = mapObject.mDirectChildIds;
             mParentId = mapObject.mParentId;
@@ -325,14 +325,14 @@ namespace shared.valderen.mapobject {
         /// Parses the stored JSON text on first access. An empty or null string gives an empty
         /// object, so callers never get null.
         /// </summary>
-        public virtual json.JSONObject getProperties() {
+        public virtual org.json.JSONObject getProperties() {
             loadCompletely();
             if (mProperties == null) {
                 if (mPropertiesAsJsonString != null && mPropertiesAsJsonString.Length > 0) {
-                    mProperties = new json.JSONObject(mPropertiesAsJsonString);
+                    mProperties = new org.json.JSONObject(mPropertiesAsJsonString);
                 }
                 else {
-                    mProperties = new json.JSONObject();
+                    mProperties = new org.json.JSONObject();
                 }
             }
 

@@ -4,6 +4,7 @@ using java.io;
 using java.lang;
 using java.util;
 using shared.valderen.json;
+using JSONObject = org.json.JSONObject;
 
 #endregion
 

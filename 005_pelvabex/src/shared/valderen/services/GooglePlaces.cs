@@ -1,7 +1,7 @@
 namespace shared.valderen.services
 {
-	using JSONArray = shared.valderen.json.JSONArray;
-	using JSONObject = shared.valderen.json.JSONObject;
+	using JSONArray = org.json.JSONArray;
+	using JSONObject = org.json.JSONObject;
 	using VectorNS = shared.valderen.util.VectorNS;
 	using OsmCategories = shared.valderen.mapobject.importer.OsmCategories;
 	using PoiDto = shared.valderen.web.dto.PoiDto;

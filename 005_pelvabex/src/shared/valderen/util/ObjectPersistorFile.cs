@@ -1,6 +1,9 @@
 using java.lang;
 using shared.valderen.io;
 using FileIo = pelvabex.io.FileIo;
+using JSONObject = org.json.JSONObject;
+using JSONTokener = org.json.JSONTokener;
+using JsonSerializer = valderen.json.JsonSerializer;
 using
 shared.valderen.json;
 

@@ -1,6 +1,7 @@
 using java.io;
 using shared.valderen.json;
 using shared.valderen.log;
+using JSONObject = org.json.JSONObject;
 
 namespace shared.valderen.web {
 	public class IOExceptionWithRespose : java.io.IOException {

@@ -9,6 +9,9 @@ using shared.valderen.json;
 using shared.valderen.license;
 using shared.valderen.util;
 using FileIo = pelvabex.io.FileIo;
+using JSONArray = org.json.JSONArray;
+using JSONObject = org.json.JSONObject;
+using JsonSerializer = valderen.json.JsonSerializer;
 
 namespace shared.valderen.web {
 	public class RestEndPoint<DtoType> : java.lang.ObjectJava where DtoType : class {

@@ -3,6 +3,7 @@ using javax.microedition.rms;
 using shared.valderen.crypt;
 using shared.valderen.json;
 using shared.valderen.util;
+using IJsonDto = valderen.json.IJsonDto;
 
 namespace shared.valderen.web {
 	public class UserCredentials : java.lang.ObjectJava, IJsonDto {

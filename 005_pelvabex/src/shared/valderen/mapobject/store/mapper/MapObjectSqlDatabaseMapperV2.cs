@@ -12,6 +12,7 @@ using Integer = java.lang.Integer;
 using ObjectJava = java.lang.ObjectJava;
 using StringBuilder = java.lang.StringBuilder;
 using UUID = java.util.UUID;
+using ContentValues = android.content.ContentValues;
 
 namespace shared.valderen.mapobject.store.mapper
 {
@@ -88,6 +89,7 @@ namespace shared.valderen.mapobject.store.mapper
 			try
 			{
 				resultSet = mDatabase.executeQuery(sqlStmt);
+				resultSet.moveNext();
 				ids = SqlHelper.bytesToUuidHashset(resultSet.getBytes(mDatabase.getTableIndexOffset() + 1));
 			}
 			catch (Exception)

@@ -1,0 +1,61 @@
+using shared.valderen.platform;
+
+namespace valderen.platform
+{
+    /// <summary>
+    /// The desktop platform: a PC, output to the console, the system's language, no carrier. The
+    /// icon styles are made once from the desktop's icon sizes and the icon scale factor.
+    /// </summary>
+    public class Platform : PlatformBase
+    {
+        public static Platform Instance = new Platform();
+
+        public shared.valderen.util.IconStyleSet mIconStyleSet;
+
+        public override PlatformType getPlatformType()
+        {
+            return PlatformType.Pc;
+        }
+
+        public override void println(string str)
+        {
+            System.Console.WriteLine(str);
+        }
+
+        public override string getCallStack(System.Exception throwable)
+        {
+            return throwable == null ? "" : throwable.ToString();
+        }
+
+        /// <summary>
+        /// A named setting of the machine: its environment variable, or null.
+        /// </summary>
+        public override string getProperty(string name)
+        {
+            return System.Environment.GetEnvironmentVariable(name);
+        }
+
+        public override string getCurrentLanguage()
+        {
+            return System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
+        }
+
+        /// <summary>
+        /// A desktop has no mobile carrier.
+        /// </summary>
+        public override string getCarrierName()
+        {
+            return null;
+        }
+
+        public virtual shared.valderen.util.IconStyleSet getIconStyleSet()
+        {
+            if (mIconStyleSet == null)
+            {
+                // Menu bar 48, list 32, hot icons 48 (small 32) and POI 32 pixels.
+                mIconStyleSet = shared.valderen.util.IconStyleSet.create(48, 32, 48, 32, 32, mIconScaleFactor);
+            }
+            return mIconStyleSet;
+        }
+    }
+}
