@@ -540,7 +540,7 @@ namespace j2me {
             return null;
         }
 
-        public void showDownloadMapsFullDialog(string atlasName, IAction0 dialogHiddenAction, bool silent)
+        public void showDownloadMapsFullDialog(string atlasName, IAction0 dialogHiddenAction)
         {
             
         }
