@@ -4,16 +4,16 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using java.util;
 using j2me;
 using javax.microedition.io.file;
-using valderen.map;
 using dradevex;
 using dradevex.map;
 using dradevex.util;
 using shared.valderen.io;
 using shared.valderen.util;
 using pelvabex.map;
+using pelvabex.io;
+using MapList = dradevex.map.MapList;
 
 namespace amgui.map {
     public partial class MapListTreeView : UserControl, IControlCommandHost {
@@ -309,7 +309,7 @@ namespace amgui.map {
                     rl.updatePropertiesOnline();
                     string dstPathFile = rl.getPropertiesPkFileFullPath(NetContentLoader.DoNotExtractFromResource);
                     MyHashtable propertiesPk = rl.getProperties(true);
-                    Hashtable<string, string> map2GroupHash = MapGroupTool.fillMap2GroupHash(rl.getMapGroups(true), null);
+                    java.util.Hashtable<string, string> map2GroupHash = MapGroupTool.fillMap2GroupHash(rl.getMapGroups(true), null);
 
                     System.String localFolderPath = FileIo.getDirectoryFromPath(dstPathFile);
                     // Lines of the "@files" listing; the loop below skips the first one and starts

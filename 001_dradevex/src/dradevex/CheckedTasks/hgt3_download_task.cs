@@ -32,6 +32,11 @@ namespace dradevex.CheckedTasks {
 
             // A tile with no folder in the index has no server entry, so it is dropped rather than
             // queued with a bad URL.
+            // The server comes from the settings ([servers] srtm3), the vendor's host otherwise.
+            string srtm3Url = Properties.inst().getString("servers", "srtm3");
+            if (srtm3Url == "") {
+                srtm3Url = @"http://downloads.mapdata.example/srtm/version2_1/SRTM3/";
+            }
             hgt3_files.Select(file => new { File = file, Folder = Hgt3FileIndex.Me.getDownloadFolder(file) })
                 .Where(entry => entry.Folder != null)
                 .ToList()
@@ -39,7 +44,7 @@ namespace dradevex.CheckedTasks {
                     var dl = new DownloadFile();
                     dl.FileName = entry.File + ".zip";
                     dl.FileNameEntpackt = entry.File;
-                    dl.BaseUrls.Add(@"http://downloads.mapdata.example/srtm/version2_1/SRTM3/" + entry.Folder);
+                    dl.BaseUrls.Add(srtm3Url + entry.Folder);
                     dl.DstFolder = hgt3_folder;
                     this.Files.Add(dl);
                 });
