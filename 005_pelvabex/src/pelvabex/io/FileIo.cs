@@ -982,7 +982,7 @@ namespace pelvabex.io {
 			list.trimToSize();
 			System.Object[] allelements = list.getAllElements();
 			System.Object[] tmp_result = new System.Object[allelements.Length];
-			valderen.util.MathUtil.mergeSort(allelements, tmp_result, 0, orderMode);
+			shared.valderen.util.MathUtil.mergeSort(allelements, tmp_result, 0, orderMode);
 			return tmp_result;
 		}
 		

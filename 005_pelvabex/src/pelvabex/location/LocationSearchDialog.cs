@@ -29,7 +29,7 @@ namespace pelvabex.location{
 		public static javax.microedition.lcdui.Command CmdEditPoi = new javax.microedition.lcdui.Command(StringTable.mPoiDetails, javax.microedition.lcdui.Command.ITEM, 2);
 
 		public javax.microedition.lcdui.TextField mLocationSearchField;
-		public valderen.microedition.lcdui.RichList mResultsList;
+		public shared.valderen.microedition.lcdui.RichList mResultsList;
 		public java.util.Vector<pelvabex.db.FileRecord> mResult;
 		public static LocationSearchDialog Instance = null;
 		public LocationSearchDialog This;
@@ -197,8 +197,8 @@ namespace pelvabex.location{
 
 			// Vendor 5 gets an implicit list, and showProgress shows a ticker there instead of a
 			// waiting row.
-			mResultsList = new valderen.microedition.lcdui.RichList(mResultListTitle, 
-					pelvabex.apps.common.PhoneInfo.isVendor(5)?valderen.microedition.lcdui.RichList.IMPLICIT:valderen.microedition.lcdui.RichList.EXPLICIT);
+			mResultsList = new shared.valderen.microedition.lcdui.RichList(mResultListTitle, 
+					pelvabex.apps.common.PhoneInfo.isVendor(5)?shared.valderen.microedition.lcdui.RichList.IMPLICIT:shared.valderen.microedition.lcdui.RichList.EXPLICIT);
 			mResultsList.setCommandListener(this);
 			mResultsList.setFitPolicy(javax.microedition.lcdui.List.TEXT_WRAP_ON);
 			mResultsList.addCommand (CMD_BACK);
@@ -220,7 +220,7 @@ namespace pelvabex.location{
 
 		}
 		
-		public virtual valderen.microedition.lcdui.ListItem createListItem(pelvabex.db.FileRecord r)
+		public virtual shared.valderen.microedition.lcdui.ListItem createListItem(pelvabex.db.FileRecord r)
 		{
 			shared.valderen.util.IconStyle iconstyle = pelvabex.util.Icons.mIconStyleSet.ListsStyleNoBox;
 			String dist = "";
@@ -230,7 +230,7 @@ namespace pelvabex.location{
 				int di = (int)(mCurCoordinate.distance(r.getCoordinate())/1000);
 				dist = "[" +di +"km]";
 			}
-			return new valderen.microedition.lcdui.ListItem(r.getKey(),
+			return new shared.valderen.microedition.lcdui.ListItem(r.getKey(),
 					pelvabex.util.Icons.getIcon (iconstyle, shared.valderen.util.IconState.Default, r.getImageName()),
 					dist, -1, false, true){mCommands = new javax.microedition.lcdui.Command[]{CmdEditPoi}};
 		}
@@ -453,7 +453,7 @@ namespace pelvabex.location{
 					
 					int pos = mResultsList.getSelectedIndex();
 					pelvabex.db.FileRecord r = null;
-					valderen.mapobject.Poi poi = null;
+					shared.valderen.mapobject.Poi poi = null;
 
 					if (pos - mOffset >= 0)
 					{

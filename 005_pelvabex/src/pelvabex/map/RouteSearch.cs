@@ -77,7 +77,7 @@ namespace pelvabex.map {
 		public override bool pointerDragged(int x, int y) {
 			// A drag that leaves the mDIST radius cancels the pending tap, so pans don't add tour
 			// points.
-			if (mHasEvent && valderen.util.MathUtil.checkLowerDis(x, y, mPointerX, mPointerY, mDIST) == false) {
+			if (mHasEvent && shared.valderen.util.MathUtil.checkLowerDis(x, y, mPointerX, mPointerY, mDIST) == false) {
 				mHasEvent = false;
 			}
 			return false;
@@ -87,7 +87,7 @@ namespace pelvabex.map {
 
 			// Only a release within mDIST of the press counts as a tap; the screen position is
 			// moved back into map coordinates before conversion.
-			if (mHasEvent && mDesc != null && valderen.util.MathUtil.checkLowerDis(x, y, mPointerX, mPointerY, mDIST)) {
+			if (mHasEvent && mDesc != null && shared.valderen.util.MathUtil.checkLowerDis(x, y, mPointerX, mPointerY, mDIST)) {
 				x += getXAnchor();
 				y += getYAnchor();
 				valderen.gui.GraphicsEx.click();

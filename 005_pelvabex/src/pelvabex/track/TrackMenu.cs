@@ -14,6 +14,8 @@ using shared.valderen.microedition.lcdui;
 using shared.valderen.track;
 using shared.valderen.util;
 using shared.valderen.lang;
+using platform.services;
+using shared.valderen.services;
 
 namespace pelvabex.track
 {

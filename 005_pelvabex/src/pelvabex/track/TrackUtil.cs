@@ -22,6 +22,7 @@ using shared.valderen.map;
 using shared.valderen.track;
 using shared.valderen.util;
 using shared.valderen.lang;
+using shared.valderen.mapobject;
 
 namespace pelvabex.track
 {

@@ -15,6 +15,7 @@ using pelvabex.nav;
 using pelvabex.nav.gui;
 using pelvabex.util;
 using shared.valderen.microedition.lcdui;
+using platform.services;
 
 namespace pelvabex.track
 {

@@ -1,6 +1,7 @@
 using System;
 
 using valderen.sql;
+using shared.valderen.sql;
 
 namespace pelvabex.db.sql
 {

@@ -8,6 +8,7 @@ using java.lang;
 using java.io;
 using javax.microedition.lcdui;
 using javax.microedition;
+using shared.valderen.microedition.lcdui;
 using Exception = System.Exception;
 using Math = System.Math;
 using String = System.String;

@@ -14,6 +14,7 @@ using shared.valderen.location;
 using shared.valderen.track;
 using shared.valderen.util;
 using shared.valderen.lang;
+using platform.services;
 
 namespace pelvabex.plugins.Waypoints
 {

@@ -1118,9 +1118,9 @@ using valderen.mapobject.nav;
 using pelvabex.util;
 using pelvabex.lang;
 
-public class NavCommandTypeItem : valderen.microedition.lcdui.CollapsibleItemGroup
+public class NavCommandTypeItem : shared.valderen.microedition.lcdui.CollapsibleItemGroup
 {
-	public valderen.microedition.lcdui.ComboBoxWithImages mNavCommandTypeChoice;
+	public shared.valderen.microedition.lcdui.ComboBoxWithImages mNavCommandTypeChoice;
 
 	public NavCommandType mNavCommandType;
 
@@ -1222,7 +1222,7 @@ public class NavCommandTypeItem : valderen.microedition.lcdui.CollapsibleItemGro
 			return ((NavCommandType)input).getDescription();
 		}
 	}
-	public class ComboBoxWithImages__1 : valderen.microedition.lcdui.ComboBoxWithImages
+	public class ComboBoxWithImages__1 : shared.valderen.microedition.lcdui.ComboBoxWithImages
 	{
 		private NavCommandTypeItem This_xx_NavCommandTypeItem_0;
 		public ComboBoxWithImages__1(string p0, pelvabex.util.VectorNS p1, valderen.microedition.lcdui.ValueExtractor<object, string> p2, valderen.microedition.lcdui.ValueExtractor<object, javax.microedition.lcdui.Image> p3, NavCommandTypeItem This_xx_NavCommandTypeItem_0) : base(p0, p1, p2, p3)
@@ -1353,6 +1353,7 @@ using shared.valderen.tour;
 using shared.valderen.util;
 using shared.valderen.lang;
 using shared.valderen.track;
+using shared.valderen.nav;
 
 public class WmListNative : WmList
 {
