@@ -2,7 +2,6 @@ using System;
 using javax.microedition.lcdui;
 using pelvabex.gui;
 using shared.valderen.microedition.lcdui;
-using shared.valderen.color;
 using shared.valderen.lang;
 using shared.valderen.util;
 

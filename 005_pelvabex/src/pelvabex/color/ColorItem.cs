@@ -1,7 +1,6 @@
 using javax.microedition.lcdui;
 using pelvabex.gui;
 using shared.valderen.microedition.lcdui;
-using shared.valderen.color;
 
 namespace pelvabex.color
 {

@@ -1,4 +1,3 @@
-using shared.valderen.color;
 using shared.valderen.lang;
 using pelvabex.gui;
 

@@ -1,6 +1,5 @@
 using java.lang;
 using shared.valderen.location;
-using shared.valderen.resource;
 using shared.valderen.track;
 using pelvabex.gps;
 namespace pelvabex.gps

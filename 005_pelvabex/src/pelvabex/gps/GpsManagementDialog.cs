@@ -6,7 +6,6 @@ using pelvabex.util;
 using shared.valderen.lang;
 using shared.valderen.location;
 using shared.valderen.microedition.lcdui;
-using shared.valderen.resource;
 using shared.valderen.util;
 using pelvabex.gps;
 namespace pelvabex.gps

@@ -2,7 +2,6 @@ using java.io;
 using pelvabex.util;
 using shared.valderen.lang;
 using shared.valderen.util;
-using shared.valderen.cfg;
 
 namespace pelvabex.gps
 {

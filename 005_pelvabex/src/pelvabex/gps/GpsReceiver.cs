@@ -4,7 +4,6 @@ using java.lang;
 using pelvabex.util;
 using shared.valderen.lang;
 using shared.valderen.util;
-using shared.valderen.cfg;
 using pelvabex.protocol.nmea0183;
 using pelvabex.gui;
 using java.io;

@@ -7,7 +7,6 @@ namespace pelvabex.gui {
 	using valderen.platform;
 
 	using shared.valderen.appcmd;
-	using shared.valderen.app;
 	using shared.valderen.lang;
 	using shared.valderen.mainmenu;
 	using shared.valderen.microedition.lcdui;

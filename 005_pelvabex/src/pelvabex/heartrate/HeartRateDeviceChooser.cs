@@ -6,7 +6,6 @@ using shared.valderen.io;
 using shared.valderen.microedition.lcdui;
 using shared.valderen.services;
 using shared.valderen.util;
-using shared.valderen.util.format;
 using pelvabex.gui;
 namespace pelvabex.heartrate
 {

@@ -2,8 +2,6 @@ using System;
 using shared.valderen.crypt;
 using shared.valderen.io;
 using shared.valderen.license;
-using shared.valderen.rss.service;
-using shared.valderen.ui;
 using shared.valderen.util;
 using shared.valderen.web.dto;
 

@@ -5,7 +5,6 @@ using shared.valderen.io;
 using shared.valderen.lang;
 using shared.valderen.license;
 using shared.valderen.net;
-using shared.valderen.ui;
 using shared.valderen.util;
 using shared.valderen.web.api;
 using shared.valderen.web.dto;

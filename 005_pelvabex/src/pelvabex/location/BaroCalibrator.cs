@@ -1,4 +1,3 @@
-using shared.valderen.elevation;
 using shared.valderen.filter;
 using shared.valderen.location;
 using shared.valderen.microedition.lcdui;

@@ -1,7 +1,5 @@
 using System;
 using javax.microedition.lcdui;
-using shared.valderen.apps.common.htmlview;
-using shared.valderen.db;
 using shared.valderen.lang;
 using shared.valderen.location;
 using shared.valderen.microedition.lcdui;

@@ -1,7 +1,6 @@
 using System;
 using javax.microedition.lcdui;
 using valderen.platform;
-using shared.valderen.elevation;
 using shared.valderen.filter;
 using shared.valderen.lang;
 using shared.valderen.location;

@@ -2,7 +2,6 @@ using System;
 using pelvabex.gui;
 using pelvabex.util;
 using shared.valderen.gui;
-using shared.valderen.maps;
 using shared.valderen.util;
 using valderen.gui;
 using valderen.platform;

@@ -1,14 +1,10 @@
 using shared;
 using shared.valderen;
 using shared.valderen.location;
-using shared.valderen.proj;
 using shared.valderen.geometry;
 using shared.valderen.mapobject;
-using shared.valderen.mapview;
 using shared.valderen.util;
 using shared.valderen.util.notification;
-using shared.valderen.communication;
-using shared.valderen.xml;
 using pelvabex.util;
 using pelvabex.gui;
 namespace pelvabex.map{public class IMapLayerImpl{public enum EMapType: int{

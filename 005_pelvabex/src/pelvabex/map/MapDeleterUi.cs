@@ -4,7 +4,6 @@ using shared.valderen.util;
 using shared.valderen.lang;
 using shared.valderen.io;
 using java.lang;
-using shared.valderen.io.pk;
 using pelvabex.util;
 using pelvabex.io;
 

@@ -1,6 +1,5 @@
 using System;
 using javax.microedition.lcdui;
-using shared.valderen.io.font;
 using shared.valderen.util;
 using WmDefaultEventListener = pelvabex.@base.WmDefaultEventListener;
 using pelvabex.gui;

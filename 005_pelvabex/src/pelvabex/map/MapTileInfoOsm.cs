@@ -1,7 +1,6 @@
 using System;
 
 using java.util;
-using shared.valderen.cs.io;
 using shared.valderen.util;
 
 using pelvabex.map.descriptor;

@@ -4,7 +4,6 @@ using javax.microedition.lcdui;
 using shared.valderen.gui;
 using shared.valderen.microedition.lcdui;
 using String = java.lang.String;
-using shared.valderen.area;
 using pelvabex.util;
 using shared.valderen.util;
 using shared.valderen.geometry;

@@ -18,7 +18,6 @@ using pelvabex.track.tour;
 using shared.valderen.track.tour;
 using pelvabex.apps;
 using java.lang;
-using shared.valderen.service;
 
 namespace pelvabex.map
 {

@@ -1,5 +1,4 @@
 using System;
-using shared.valderen.elevation;
 using shared.valderen.io;
 using shared.valderen.lang;
 using shared.valderen.location;

@@ -5,9 +5,7 @@ using javax.microedition.lcdui;
 using valderen.util;
 
 using shared.valderen.io;
-using shared.valderen.upload;
 using shared.valderen.lang;
-using shared.valderen.lang.exceptions;
 using shared.valderen.microedition.lcdui;
 using shared.valderen.util;
 using pelvabex.apps.common;

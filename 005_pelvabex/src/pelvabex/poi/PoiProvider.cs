@@ -23,7 +23,6 @@ using pelvabex.map.descriptor;
 using java.lang;
 using java.io;
 using java.util;
-using shared.valderen.mapmatcher;
 using pelvabex.io;
 using valderen.mapobject.clustering;
 

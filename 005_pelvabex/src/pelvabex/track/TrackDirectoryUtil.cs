@@ -1,5 +1,4 @@
 using java.lang;
-using shared.valderen.ftp.server;
 using shared.valderen.io;
 using shared.valderen.track;
 using pelvabex.apps.common;

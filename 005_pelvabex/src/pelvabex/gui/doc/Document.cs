@@ -1,10 +1,8 @@
 using System;
 using System.Drawing;
-using shared.valderen.fs;
 using shared.valderen.gui.doc;
 using shared.valderen.microedition.lcdui;
 using shared.valderen.services;
-using shared.valderen.track.connector;
 using shared.valderen.util;
 using pelvabex.apps.common;
 using shared.valderen.track;

@@ -5,17 +5,12 @@ using pelvabex.license;
 using shared.valderen.lang;
 using shared.valderen.util;
 using pelvabex.io;
-using shared.valderen.debug;
 using shared.valderen.microedition.lcdui;
-using shared.valderen.ui;
-using shared.valderen.ui.activation;
 using javax.microedition.lcdui;
 using pelvabex.util.property;
-using shared.valderen.microedition.lcdui.map;
 using pelvabex.location;
 using shared.valderen.location;
 using pelvabex.gui.util;
-using shared.valderen.microedition.lcdui.form;
 using pelvabex.util;
 
 namespace pelvabex.gui.property {

@@ -8,8 +8,6 @@ using shared.valderen.mainmenu;
 using pelvabex.apps.common;
 using pelvabex.color;
 using pelvabex.license;
-using shared.valderen.gui.login;
-using shared.valderen.microedition.lcdui.form;
 using pelvabex.gui.property.category;
 using shared.valderen.lang;
 using pelvabex.util;

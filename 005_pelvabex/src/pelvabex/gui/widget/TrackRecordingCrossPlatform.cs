@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using platform.services;
-using shared.valderen.gui.laf;
 using shared.valderen.io;
 using shared.valderen.lang;
 using shared.valderen.microedition.lcdui;

@@ -3,7 +3,6 @@ using shared.valderen.util;
 using pelvabex.gui;
 using javax.microedition.lcdui;
 using shared.valderen.license.paymentapp;
-using shared.valderen.license.payment;
 using shared.valderen.lang;
 using java.lang;
 using java.util;

@@ -3,7 +3,6 @@ using java.lang;
 using java.util;
 using valderen.sql;
 using shared.valderen.io;
-using shared.valderen.io.mbtiles;
 using shared.valderen.location;
 using shared.valderen.util;
 using pelvabex.io;

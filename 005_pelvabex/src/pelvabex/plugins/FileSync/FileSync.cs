@@ -7,7 +7,6 @@ using shared.valderen.util;
 using shared.valderen.io;
 using pelvabex.authentication.dto;
 
-using shared.valderen.webdav.client;
 using pelvabex.util;
 
 namespace pelvabex.plugins.FileSync

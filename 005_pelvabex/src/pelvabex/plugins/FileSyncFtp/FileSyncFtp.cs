@@ -1,16 +1,13 @@
 using System;
 using javax.microedition.lcdui;
-using shared.valderen.ftp.server;
 using pelvabex.gui;
 using pelvabex.track;
 using shared.valderen.lang;
 using shared.valderen.mainmenu;
-using shared.valderen.ftp.server;
 using pelvabex.apps.common;
 using pelvabex.apps.common;
 using shared.valderen.util;
 using valderen.platform;
-using shared.valderen.webdav.client;
 using shared.valderen.util;
 using pelvabex.authentication.dto;
 using shared.valderen.util;

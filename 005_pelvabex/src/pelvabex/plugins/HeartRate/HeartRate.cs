@@ -8,7 +8,6 @@ namespace pelvabex.plugins.HeartRate
     using javax.microedition.lcdui;
     using javax.microedition.io;
 
-    using shared.valderen.fs;
     using shared.valderen.io;
     using shared.valderen.lang;
     using shared.valderen.services;

@@ -2,7 +2,6 @@ using shared.valderen.util;
 using shared.valderen.lang;
 using shared.valderen.track;
 using shared.valderen.location;
-using shared.valderen.tracking;
 using pelvabex.apps.common;
 
 namespace pelvabex.statistic.values

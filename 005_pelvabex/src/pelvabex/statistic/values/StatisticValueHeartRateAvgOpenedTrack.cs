@@ -2,10 +2,8 @@ using shared.valderen.util;
 using shared.valderen.lang;
 using shared.valderen.track;
 using shared.valderen.location;
-using shared.valderen.tracking;
 using shared.valderen.filter;
 using platform.services;
-using shared.valderen.maps;
 using pelvabex.apps.common;
 
 namespace pelvabex.statistic.values

@@ -2,9 +2,7 @@ using shared.valderen.util;
 using shared.valderen.lang;
 using shared.valderen.track;
 using shared.valderen.location;
-using shared.valderen.tracking;
 using shared.valderen.filter;
-using shared.valderen.task;
 using pelvabex.apps.common;
 
 namespace pelvabex.statistic.values

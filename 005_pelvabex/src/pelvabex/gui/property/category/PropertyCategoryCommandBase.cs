@@ -3,7 +3,6 @@ using shared.valderen.collection;
 using shared.valderen.util;
 using pelvabex.apps.common;
 using shared.valderen.appcmd;
-using shared.valderen.appcmd.stateholder;
 
 namespace pelvabex.gui.property.category {
   /// <summary>

@@ -4,7 +4,6 @@ using shared.valderen.util;
 using pelvabex.apps.common;
 using shared.valderen.appcmd;
 using pelvabex.license;
-using shared.valderen.appcmd.stateholder;
 using pelvabex.license.product;
 
 namespace pelvabex.gui.property.category {

@@ -1,9 +1,7 @@
 using java.lang;
 using shared.valderen.appcmd;
-using shared.valderen.specificNode;
 using shared.valderen.util;
 using pelvabex.sound;
-using shared.valderen.appcmd.stateholder;
 
 namespace pelvabex.gui.property.category {
   public class PropertyCategoryCommands : ObjectJava {

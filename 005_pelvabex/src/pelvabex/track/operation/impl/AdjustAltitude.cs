@@ -2,7 +2,6 @@ using java.lang;
 
 using shared.valderen.track;
 using shared.valderen.lang;
-using shared.valderen.elevation;
 using pelvabex.gui;
 
 using pelvabex.apps.common;
