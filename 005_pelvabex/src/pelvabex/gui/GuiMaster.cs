@@ -196,12 +196,16 @@ namespace pelvabex.gui
 			ProgressDlg.getInstance().setProgress(percent);
 		}
 
+		/// <summary>The system sound that goes with the alert type.</summary>
 		public static void soundInfo(AlertType type, bool repeat)
 		{
-			DisplayWrapper display = getDefaultDisplay();
-			if (display != null)
+			if (type == AlertType.ERROR || type == AlertType.ALARM)
 			{
-				type.playSound(display.getDisplay());
+				System.Media.SystemSounds.Hand.Play();
+			}
+			else
+			{
+				System.Media.SystemSounds.Asterisk.Play();
 			}
 		}
 
