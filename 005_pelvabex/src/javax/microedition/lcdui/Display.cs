@@ -67,6 +67,59 @@ namespace javax.microedition.lcdui {
 			}
 		}
 
+		public const int LIST_ELEMENT = 1;
+		public const int CHOICE_GROUP_ELEMENT = 2;
+		public const int ALERT = 3;
+
+		public const int COLOR_BACKGROUND = 0;
+		public const int COLOR_FOREGROUND = 1;
+		public const int COLOR_HIGHLIGHTED_BACKGROUND = 2;
+		public const int COLOR_HIGHLIGHTED_FOREGROUND = 3;
+		public const int COLOR_BORDER = 4;
+		public const int COLOR_HIGHLIGHTED_BORDER = 5;
+
+		/// <summary>
+		/// The desktop's colour for the given COLOR_ kind as 0xRRGGBB.
+		/// </summary>
+		public virtual int getColor(int colorSpecifier) {
+			System.Drawing.Color c;
+			switch (colorSpecifier) {
+				case COLOR_FOREGROUND: c = System.Drawing.SystemColors.WindowText; break;
+				case COLOR_HIGHLIGHTED_BACKGROUND: c = System.Drawing.SystemColors.Highlight; break;
+				case COLOR_HIGHLIGHTED_FOREGROUND: c = System.Drawing.SystemColors.HighlightText; break;
+				case COLOR_BORDER: c = System.Drawing.SystemColors.ControlDark; break;
+				case COLOR_HIGHLIGHTED_BORDER: c = System.Drawing.SystemColors.Highlight; break;
+				default: c = System.Drawing.SystemColors.Window; break;
+			}
+			return c.ToArgb() & 0xFFFFFF;
+		}
+
+		/// <summary>
+		/// The icon size of list and choice entries; for alerts and other kinds the screen width.
+		/// </summary>
+		public virtual int getBestImageWidth(int imageType) {
+			return imageType == LIST_ELEMENT || imageType == CHOICE_GROUP_ELEMENT ? 24 : screenSize().Width;
+		}
+
+		public virtual int getBestImageHeight(int imageType) {
+			return imageType == LIST_ELEMENT || imageType == CHOICE_GROUP_ELEMENT ? 24 : screenSize().Height;
+		}
+
+		/// <summary>
+		/// Shows the form holding item and puts the focus on the item.
+		/// </summary>
+		public virtual void setCurrentItem(Item item) {
+			FormLegacy owner = item.mOwner;
+			if (owner == null) {
+				throw new java.lang.IllegalStateException("item is not in a form");
+			}
+			setCurrent(owner);
+			Control c = item.Control;
+			if (c != null) {
+				runOnUi(c, () => c.Focus());
+			}
+		}
+
 		/// <summary>
 		/// The desktop has no widget bar to show or hide.
 		/// </summary>
