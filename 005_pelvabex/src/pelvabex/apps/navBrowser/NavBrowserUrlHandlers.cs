@@ -31,7 +31,7 @@ namespace pelvabex.apps.navBrowser
             var te5 = new GeoUrlHandler(Application.getInstance().getMap(), Application.getInstance().getTrack());
             var te6 = new ApemapUrlHandler(LicenseManager.me());
             var te8 = new ZipFileReceivedHandler(Application.getInstance(), ServiceManager.me().getZipService());
-            var te9 = new MapFileReceivedHandler(Application.getInstance(), valderen.microedition.lcdui.AlertManager.getInstance());
+            var te9 = new MapFileReceivedHandler(Application.getInstance(), javax.microedition.lcdui.AlertManager.getInstance());
 
             OmapFileReceivedHandler te10;
             FileReceivedHandler te11;

@@ -88,7 +88,7 @@ namespace pelvabex.apps.navBrowser {
         public virtual void showStorageGone(IAction0 proceedAnyway) {
             Command cancel = new Command(StringTable.mStorageChooseNew, Command.OK, 1);
             
-            valderen.microedition.lcdui.AlertManager.getInstance().showAlert(StringTable.mInformation, StringTable.mStorageGoneMessage, null, new Command[] {cancel, AlertBox.EXIT},
+            javax.microedition.lcdui.AlertManager.getInstance().showAlert(StringTable.mInformation, StringTable.mStorageGoneMessage, null, new Command[] {cancel, AlertBox.EXIT},
 	                     new CommandListener__1(proceedAnyway));
         }
 

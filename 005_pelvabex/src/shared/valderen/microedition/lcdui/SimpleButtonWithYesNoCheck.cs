@@ -24,7 +24,7 @@ namespace shared.valderen.microedition.lcdui
             // Yes has priority 1 and No priority 2, so Yes ranks first.
             Command NO = new Command(StringTable.mNo, Command.CANCEL, 2);
             Command YES = new Command(StringTable.mYes, Command.OK, 1);
-            global::valderen.microedition.lcdui.AlertManager.getInstance().showAlert(StringTable.mQuestion, mYesNoQuestion, global::valderen.util.LibMain.getContext().getIcon(global::valderen.util.LibMain.getContext().getIconStyleSet().PoiStyle, IconState.Default, "ape.svg"), new Command[]
+            javax.microedition.lcdui.AlertManager.getInstance().showAlert(StringTable.mQuestion, mYesNoQuestion, global::valderen.util.LibMain.getContext().getIcon(global::valderen.util.LibMain.getContext().getIconStyleSet().PoiStyle, IconState.Default, "ape.svg"), new Command[]
             {
                 YES,
                 NO
