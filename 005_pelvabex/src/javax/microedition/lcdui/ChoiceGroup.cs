@@ -31,8 +31,17 @@ namespace javax.microedition.lcdui {
 		private Panel mButtons;
 		private ComboBox mCombo;
 		private bool mUpdating;
+		private bool mRightAlign;
 
 		public ChoiceGroup(string label, int choiceType) : this(label, choiceType, new string[0], null) {
+		}
+
+		/// <summary>
+		/// checkBoxes true shows check boxes whatever the kind; rightAlignCheckbox puts the boxes
+		/// right of their texts.
+		/// </summary>
+		public ChoiceGroup(string label, int choiceType, bool checkBoxes, bool rightAlignCheckbox) : this(label, checkBoxes ? MULTIPLE : choiceType, new string[0], null) {
+			mRightAlign = rightAlignCheckbox;
 		}
 
 		public ChoiceGroup(string label, int choiceType, string[] stringElements, Image[] imageElements) : base(label) {
@@ -213,6 +222,7 @@ namespace javax.microedition.lcdui {
 							ButtonBase b;
 							if (isMultiple()) {
 								CheckBox cb = new CheckBox();
+								if (mRightAlign) cb.CheckAlign = ContentAlignment.MiddleRight;
 								cb.CheckedChanged += (sender, args) => userChanged((ButtonBase)sender, ((CheckBox)sender).Checked);
 								b = cb;
 							} else {
