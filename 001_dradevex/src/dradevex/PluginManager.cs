@@ -15,7 +15,9 @@ namespace dradevex
     public class PluginManagerNet
     {
         private ArrayList mTypeDescriptions = new ArrayList();
-        private Hashtable mAssemblyHash = new Hashtable();
+        // Paths compare ignoring case, as on Windows, so the scan and the cache agree however
+        // a path is spelt.
+        private Hashtable mAssemblyHash = new Hashtable(StringComparer.OrdinalIgnoreCase);
         private static PluginManagerNet mInstance;
 
         /// <summary>
@@ -252,8 +254,7 @@ namespace dradevex
 
                 foreach (string dll0 in lDlls)
                 {
-                    // Paths are lowercased because cache keys are stored lowercased.
-                    string dll = dll0.ToLower();
+                    string dll = dll0;
                     // Write times are compared in whole seconds (ticks / 10,000,000), matching
                     // what getTypeDescription stores.
                     long last = File.GetLastWriteTime(dll).Ticks/10000000;
@@ -307,7 +308,7 @@ namespace dradevex
         private static TypeDescription getTypeDescription(Type type)
         {
             TypeDescription ret = new TypeDescription();
-            ret.AssemblyName = type.Assembly.Location.ToLower();
+            ret.AssemblyName = type.Assembly.Location;
             ret.AssemblyDate = File.GetLastWriteTime(ret.AssemblyName).Ticks / 10000000;
             ret.TypeName = type.FullName;
 

@@ -30,6 +30,14 @@ namespace dradevex.gui
 			var file = new ToolStripMenuItem("Datei");
 			file.DropDownItems.Add(new ToolStripMenuItem("Beenden", null, (s, e) => exit()));
 			menu.Items.Add(file);
+			var extras = new ToolStripMenuItem("Extras");
+			extras.DropDownItems.Add(new ToolStripMenuItem("Orte aus Datei...", null, (s, e) => NamedLocationsForm.openFile(this)));
+			extras.DropDownItems.Add(new ToolStripMenuItem("Lizenzserver-Verwaltung...", null, (s, e) => new amgui.ServerAccess.admin.AdminMainPage().Show(this)));
+			menu.Items.Add(extras);
+			var help = new ToolStripMenuItem("Hilfe");
+			help.DropDownItems.Add(new ToolStripMenuItem("Nach Updates suchen", null, (s, e) => dradevex.Update.requestUpdate(true, true)));
+			help.DropDownItems.Add(new ToolStripMenuItem("Im Webshop registrieren", null, (s, e) => ShopAccess.registerApemap()));
+			menu.Items.Add(help);
 			MainMenuStrip = menu;
 			Controls.Add(menu);
 		}
