@@ -29,7 +29,7 @@ public class Hgt3DownloadTest
 			try
 			{
 				server.StandardOutput.ReadLine();
-				Properties.inst().setString("servers", "srtm3", "http://127.0.0.1:" + port + "/");
+				Properties.inst().setString("server", "srtm3", "http://127.0.0.1:" + port + "/");
 				// The map covers N47 E011..E013; the server has no E013 tile.
 				Hgt3DownloadTask task = new Hgt3DownloadTask(null, new Coordinate(47.5, 12.5, 0),
 					new Coordinate(47.9, 11.2, 0), new Coordinate(47.1, 13.4, 0), "Höhendaten laden?");

@@ -32,8 +32,8 @@ namespace dradevex.CheckedTasks {
 
             // A tile with no folder in the index has no server entry, so it is dropped rather than
             // queued with a bad URL.
-            // The server comes from the settings ([servers] srtm3), the vendor's host otherwise.
-            string srtm3Url = Properties.inst().getString("servers", "srtm3");
+            // The server comes from the settings ([server] srtm3), the vendor's host otherwise.
+            string srtm3Url = Properties.inst().getString("server", "srtm3");
             if (srtm3Url == "") {
                 srtm3Url = @"http://downloads.mapdata.example/srtm/version2_1/SRTM3/";
             }
