@@ -166,8 +166,8 @@ namespace dradevex
 				// Use removeable drives
 				string drives = LogicalDriveManagement.getDriveLetters(
 					new LogicalDriveManagement.DriveType[]{
-						LogicalDriveManagement.DriveType.eRemoveable,
-						LogicalDriveManagement.DriveType.eCdRom
+						LogicalDriveManagement.DriveType.DRIVE_REMOVABLE,
+						LogicalDriveManagement.DriveType.DRIVE_CDROM
 					},false);
 				foreach(char d in drives)
 				{

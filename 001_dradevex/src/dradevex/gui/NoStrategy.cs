@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
-using dradevex.valderen.fileaccess;
+using valderen.fileaccess;
+using dradevex.gui.FileExplorer;
 
 namespace dradevex.gui
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using dradevex.Directories;
 
 namespace dradevex.gui
 {
@@ -20,6 +21,11 @@ namespace dradevex.gui
 			return instance;
 		}
 
+		/// <summary>
+		/// Keeps searching for connected phones while the program runs.
+		/// </summary>
+		public IApemapDeviceManager DeviceManager { get; private set; }
+
 		public Ralrivel()
 		{
 			instance = this;
@@ -30,8 +36,20 @@ namespace dradevex.gui
 			var file = new ToolStripMenuItem("Datei");
 			file.DropDownItems.Add(new ToolStripMenuItem("Beenden", null, (s, e) => exit()));
 			menu.Items.Add(file);
+			menu.Items.Add(createPhoneMenu());
 			MainMenuStrip = menu;
 			Controls.Add(menu);
+
+			DeviceManager = new ApemapDeviceManager();
+			Load += (s, e) => DeviceManager.start();
+			FormClosed += (s, e) => DeviceManager.stop();
+		}
+
+		private ToolStripMenuItem createPhoneMenu()
+		{
+			var phone = new ToolStripMenuItem("Handy");
+			phone.DropDownItems.Add(new ToolStripMenuItem("Datei-Explorer...", null, (s, e) => FileExplorerForm.CreateFileTransferForm().Show(this)));
+			return phone;
 		}
 
 		/// <summary>

@@ -2,10 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
-using Priority_Queue;
-
-using valderen.framestore;
-using valderen.cs.ipc;
 
 namespace valderen.fileaccess
 {
@@ -354,6 +350,7 @@ namespace valderen.fileaccess
                                                    ref long totalBytesRead, long totalBytes)
         {
             long lastProgress = 0;
+            Directory.CreateDirectory(localFolder);
 
             List<FileEntry> remoteEntries = This.getFiles(remoteFolder);
             foreach (FileEntry fe in remoteEntries)
@@ -367,7 +364,7 @@ namespace valderen.fileaccess
                 }
                 else
                 {
-                    This.download(Path.Combine(remoteFolder, fe.Name), localFolder, (filename, dataread, totalsize) =>
+                    This.download(Path.Combine(remoteFolder, fe.Name), Path.Combine(localFolder, fe.Name), (filename, dataread, totalsize) =>
                     {
                         long totalRead = tmp + dataread;
                         if (totalRead - lastProgress > 100000)

@@ -93,7 +93,7 @@ namespace valderen.fileaccess
         /// </summary>
         /// <param name="localFile">the file to be copied to the FTP server</param>
         /// <param name="remoteFolder">the folder on the FTP server where the file should be inserted</param>
-        /// <param name="fileSizeOfExistingFile">the size of an already existing remote file. If this parameter specifies a non-negative value, an append operation instead of an insert operation is executed.</param>
+        /// <param name="fileSizeOfExistingFile">the size of an already existing remote file. If this parameter specifies a positive value, an append operation instead of an insert operation is executed.</param>
         /// <param name="progress">an optional delegate that receives progress information</param>
         public void upload(string localFile, string remoteFolder, long fileSizeOfExistingFile, Action<string, long, long> progress)
         {
