@@ -20,6 +20,7 @@ namespace dradevex
 		private static void RealMain(string[] args)
 		{
 			Application.EnableVisualStyles();
+			dradevex.Remoting.ApemapDesktopRemote.registerChannel();
 			Application.Run(new Ralrivel());
 		}
 

@@ -789,7 +789,7 @@ Falls du deine Karten auf einer CD/DVD verwenden willst, wähle bitte 'CD durchs
 				mapinfo.mMaps.Add(koamEntry);
 			}
 			KoamScaleSteps_t sourceInfo	= new KoamScaleSteps_t(mapinfo);
-			Apemap.me().mMobilePhoneSelection.ShowDialog(sourceInfo.toHash(),-1);
+			Ralrivel.me().mMobilePhoneSelection.ShowDialog(sourceInfo.toHash(),-1);
 		}
 
 		private void mCancel_Click(object sender, System.EventArgs e)

@@ -3,12 +3,38 @@ using System.Windows.Forms;
 using dradevex.Threading;
 using System.Threading;
 using dradevex.gui;
+using System.Runtime.Remoting;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Tcp;
 
 namespace dradevex.Remoting
 {
 	public class ApemapDesktopRemote : MarshalByRefObject
 	{
 		private delegate bool DelCondition();
+
+		public const string ObjectUri = "ApemapDesktopRemote";
+
+		/// <summary>
+		/// Serves this object to programs on this computer at tcp://127.0.0.1:PORT/ApemapDesktopRemote,
+		/// the port from the settings ([remoting] port, else 50505). A second running program
+		/// finds the port taken and serves nothing.
+		/// </summary>
+		public static void registerChannel() {
+			int port;
+			if (!int.TryParse(Properties.inst().getString("remoting", "port"), out port)) {
+				port = 50505;
+			}
+			try {
+				System.Collections.Hashtable props = new System.Collections.Hashtable();
+				props["port"] = port;
+				props["bindTo"] = "127.0.0.1";
+				ChannelServices.RegisterChannel(new TcpChannel(props, null, null), false);
+				RemotingConfiguration.RegisterWellKnownServiceType(typeof(ApemapDesktopRemote), ObjectUri, WellKnownObjectMode.Singleton);
+			} catch (Exception e) {
+				Log.logErrorNoUi("Remoting auf Port " + port + ": " + e.Message);
+			}
+		}
 
 		public string GetExecutablePath() {
 			return Application.ExecutablePath;
@@ -18,7 +44,7 @@ namespace dradevex.Remoting
 			// The export is posted from a helper thread so this call can go on to poll for the
 			// form instead of blocking on Invoke.
 			new ProtectedThread(delegate() {
-				Apemap.me().Invoke(
+				Ralrivel.me().Invoke(
 					new ThreadStart(
 
 						delegate() {
@@ -28,7 +54,7 @@ namespace dradevex.Remoting
 							h.Add("map_file_name", mapfile);
 							h.Add("locations_file_name", "");
 
-							Apemap.me().OnWmCopyDataMessage(h);
+							Ralrivel.me().OnWmCopyDataMessage(h);
 						}
 						)
 
@@ -38,10 +64,10 @@ namespace dradevex.Remoting
 			// Busy-waits up to 2000 ms for the export form to appear, then waits for its handle so
 			// the caller can invoke on it.
 			bool ready = waitUntilCondition(new DelCondition(delegate(){
-				return Apemap.me().mMobilePhoneSelection != null;
+				return Ralrivel.me().mMobilePhoneSelection != null;
 			}), TimeSpan.FromMilliseconds(2000));
 			if (ready) {
-				Apemap.me().mMobilePhoneSelection.WaitUntilHandleCreated();
+				Ralrivel.me().mMobilePhoneSelection.WaitUntilHandleCreated();
 				return true;
 			}
 			return false;
@@ -52,10 +78,10 @@ namespace dradevex.Remoting
 		/// </summary>
 		public void MobilephoneExportMapForm_Extended() {
 			
-			MobilephoneExportMapForm f = Apemap.me().mMobilePhoneSelection;
+			MobilephoneExportMapForm f = Ralrivel.me().mMobilePhoneSelection;
 			if (f != null) {
 				f.Invoke(new ThreadStart(delegate() {
-					Apemap.me().mMobilePhoneSelection.mBtnExtended.PerformClick();
+					Ralrivel.me().mMobilePhoneSelection.mBtnExtended.PerformClick();
 				}
 				));
 			}

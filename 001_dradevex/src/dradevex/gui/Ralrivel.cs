@@ -7,7 +7,7 @@ namespace dradevex.gui
 	/// <summary>
 	/// The main window of the desktop program; other parts reach it through me().
 	/// </summary>
-	public class Ralrivel : Form
+	public partial class Ralrivel : Form
 	{
 		private static Ralrivel instance;
 
@@ -45,6 +45,7 @@ namespace dradevex.gui
 			help.DropDownItems.Add(new ToolStripMenuItem("Im Webshop registrieren", null, (s, e) => ShopAccess.registerApemap()));
 			menu.Items.Add(help);
 			menu.Items.Add(createPhoneMenu());
+			menu.Items.Add(createMapMenu());
 			MainMenuStrip = menu;
 			Controls.Add(menu);
 

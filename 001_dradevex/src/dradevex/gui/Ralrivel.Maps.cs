@@ -1,0 +1,86 @@
+using System;
+using System.Windows.Forms;
+using dradevex.CheckedTasks;
+using dradevex.map;
+
+namespace dradevex.gui
+{
+	/// <summary>
+	/// The main window's map jobs: the map menu and the export messages other programs send
+	/// (WM_COPYDATA or the remoting call), which open the export to a phone.
+	/// </summary>
+	public partial class Ralrivel
+	{
+		public MobilephoneExportMapForm mMobilePhoneSelection = new MobilephoneExportMapForm();
+
+		private ToolStripMenuItem createMapMenu()
+		{
+			var maps = new ToolStripMenuItem("Karten");
+			maps.DropDownItems.Add(new ToolStripMenuItem("Karten Liste (Kompass, Alpenverein)...", null, (s, e) =>
+				new MapTree(MapTree.MapVendor_t.eMapVendorKompass | MapTree.MapVendor_t.eMapVendorAlpenverein).Show(this)));
+			maps.DropDownItems.Add(new ToolStripMenuItem("Höhendaten (SRTM3) für eine Karte laden...", null, (s, e) => downloadHeights()));
+			return maps;
+		}
+
+		/// <summary>
+		/// Loads the elevation tiles that cover a map file's area.
+		/// </summary>
+		private void downloadHeights()
+		{
+			using (OpenFileDialog dlg = new OpenFileDialog())
+			{
+				dlg.Filter = "Karten|*.am8;*.am9;*.pk;*.gvg;*.xol;*.tar;*.mf|Alle Dateien|*.*";
+				if (dlg.ShowDialog(this) != DialogResult.OK)
+					return;
+				try
+				{
+					MapEntry map = new MapEntry(dlg.FileName);
+					Coordinate center = new Coordinate((map.TopLeft.getLatitude() + map.BottomRight.getLatitude()) / 2,
+						(map.TopLeft.getLongitude() + map.BottomRight.getLongitude()) / 2, 0);
+					new Hgt3DownloadTask(this, center, map.TopLeft, map.BottomRight,
+						"Sollen die Höhendaten für \"" + map.Name + "\" geladen werden?").Start();
+				}
+				catch (Exception ex)
+				{
+					Log.logErrorUi("Höhendaten: ", ex);
+				}
+			}
+		}
+
+		/// <summary>
+		/// A message from another program, as name=value pairs. "koamexportmap" exports either the
+		/// maps it lists ("map", "area") or the one map file it names (map_file_name).
+		/// </summary>
+		public void OnWmCopyDataMessage(ParameterHash msg)
+		{
+			try
+			{
+				if (msg.GetString("name") != "koamexportmap")
+				{
+					Log.println("Unbekannte Nachricht: " + msg.GetString("name"));
+					return;
+				}
+				KoamMapExportEx_t export;
+				if (msg.ContainsKey("map"))
+				{
+					export = new KoamMapExportEx_t(msg);
+				}
+				else
+				{
+					MapEntry map = new MapEntry(msg.GetStringThrow("map_file_name"));
+					export = new KoamMapExportEx_t();
+					export.mArea = new KoamArea_t(map.TopLeft, map.BottomRight);
+					KoamWorldRegion_t region = new KoamWorldRegion_t();
+					region.mTopLeft = map.TopLeft;
+					region.mBottomRight = map.BottomRight;
+					export.mMaps.Add(new KoamMapEntry_t(map.Name, map.getFullFileName(), map.Scale, region));
+				}
+				mMobilePhoneSelection.ShowDialog(new KoamScaleSteps_t(export).toHash(), -1);
+			}
+			catch (Exception ex)
+			{
+				Log.logErrorUi("Die Karte kann nicht exportiert werden: ", ex);
+			}
+		}
+	}
+}
