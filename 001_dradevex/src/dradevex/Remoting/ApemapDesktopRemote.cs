@@ -29,7 +29,9 @@ namespace dradevex.Remoting
 				System.Collections.Hashtable props = new System.Collections.Hashtable();
 				props["port"] = port;
 				props["bindTo"] = "127.0.0.1";
-				ChannelServices.RegisterChannel(new TcpChannel(props, null, null), false);
+				BinaryServerFormatterSinkProvider server = new BinaryServerFormatterSinkProvider();
+				server.TypeFilterLevel = System.Runtime.Serialization.Formatters.TypeFilterLevel.Full;
+				ChannelServices.RegisterChannel(new TcpChannel(props, new BinaryClientFormatterSinkProvider(), server), false);
 				RemotingConfiguration.RegisterWellKnownServiceType(typeof(ApemapDesktopRemote), ObjectUri, WellKnownObjectMode.Singleton);
 			} catch (Exception e) {
 				Log.logErrorNoUi("Remoting auf Port " + port + ": " + e.Message);

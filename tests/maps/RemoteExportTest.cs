@@ -1,0 +1,50 @@
+using System;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using dradevex;
+using dradevex.gui;
+using dradevex.Remoting;
+using NUnit.Framework;
+
+[TestFixture]
+public class RemoteExportTest
+{
+	[Test]
+	public void openMapFileOverRemotingOpensTheExportFormForThatMap()
+	{
+		string map = MapFiles.write(Path.Combine(AppDirectorySetUp.AppDir, "remote", "k25.gvg"), "Zillertal Süd", "Kompass", 25000, 47.3, 11.7, 47.0, 12.1);
+		Properties.inst().setString("remoting", "port", "50517");
+		ApemapDesktopRemote.registerChannel();
+		using (Ralrivel main = new Ralrivel())
+		{
+			main.Show();
+			string shownName = null;
+			bool? answer = null;
+			System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer() { Interval = 50 };
+			closer.Tick += (s, e) => {
+				MobilephoneExportMapForm f = main.mMobilePhoneSelection;
+				if (f.Visible)
+				{
+					foreach (Control c in f.Controls)
+						if (c is TextBox) shownName = c.Text;
+					f.Close();
+				}
+			};
+			closer.Start();
+			Thread client = new Thread(() => {
+				ApemapDesktopRemote remote = (ApemapDesktopRemote)Activator.GetObject(typeof(ApemapDesktopRemote), "tcp://127.0.0.1:50517/" + ApemapDesktopRemote.ObjectUri);
+				answer = remote.openMapFile(map);
+			});
+			client.Start();
+			for (int i = 0; i < 500 && (shownName == null || client.IsAlive); i++)
+			{
+				Application.DoEvents();
+				Thread.Sleep(10);
+			}
+			closer.Stop();
+			Assert.AreEqual(true, answer);
+			Assert.AreEqual("Zillertal Sued", shownName);
+		}
+	}
+}
