@@ -14,7 +14,11 @@ public class RemoteExportTest
 	public void openMapFileOverRemotingOpensTheExportFormForThatMap()
 	{
 		string map = MapFiles.write(Path.Combine(AppDirectorySetUp.AppDir, "remote", "k25.gvg"), "Zillertal Süd", "Kompass", 25000, 47.3, 11.7, 47.0, 12.1);
-		Properties.inst().setString("remoting", "port", "50517");
+		System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+		free.Start();
+		int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+		free.Stop();
+		Properties.inst().setString("remoting", "port", port.ToString());
 		ApemapDesktopRemote.registerChannel();
 		using (Ralrivel main = new Ralrivel())
 		{
@@ -33,7 +37,7 @@ public class RemoteExportTest
 			};
 			closer.Start();
 			Thread client = new Thread(() => {
-				ApemapDesktopRemote remote = (ApemapDesktopRemote)Activator.GetObject(typeof(ApemapDesktopRemote), "tcp://127.0.0.1:50517/" + ApemapDesktopRemote.ObjectUri);
+				ApemapDesktopRemote remote = (ApemapDesktopRemote)Activator.GetObject(typeof(ApemapDesktopRemote), "tcp://127.0.0.1:" + port + "/" + ApemapDesktopRemote.ObjectUri);
 				answer = remote.openMapFile(map);
 			});
 			client.Start();

@@ -19,6 +19,10 @@ namespace dradevex.gui
 			maps.DropDownItems.Add(new ToolStripMenuItem("Karten Liste (Kompass, Alpenverein)...", null, (s, e) =>
 				new MapTree(MapTree.MapVendor_t.eMapVendorKompass | MapTree.MapVendor_t.eMapVendorAlpenverein).Show(this)));
 			maps.DropDownItems.Add(new ToolStripMenuItem("Höhendaten (SRTM3) für eine Karte laden...", null, (s, e) => downloadHeights()));
+			maps.DropDownItems.Add(new ToolStripMenuItem("3D-Ansicht einer Karte...", null, (s, e) => {
+				MapEntry map = chooseMap();
+				if (map != null) show3D(map).Show(this);
+			}));
 			return maps;
 		}
 
@@ -27,14 +31,11 @@ namespace dradevex.gui
 		/// </summary>
 		private void downloadHeights()
 		{
-			using (OpenFileDialog dlg = new OpenFileDialog())
+			MapEntry map = chooseMap();
+			if (map != null)
 			{
-				dlg.Filter = "Karten|*.am8;*.am9;*.pk;*.gvg;*.xol;*.tar;*.mf|Alle Dateien|*.*";
-				if (dlg.ShowDialog(this) != DialogResult.OK)
-					return;
 				try
 				{
-					MapEntry map = new MapEntry(dlg.FileName);
 					Coordinate center = new Coordinate((map.TopLeft.getLatitude() + map.BottomRight.getLatitude()) / 2,
 						(map.TopLeft.getLongitude() + map.BottomRight.getLongitude()) / 2, 0);
 					new Hgt3DownloadTask(this, center, map.TopLeft, map.BottomRight,
@@ -45,6 +46,39 @@ namespace dradevex.gui
 					Log.logErrorUi("Höhendaten: ", ex);
 				}
 			}
+		}
+
+		private MapEntry chooseMap()
+		{
+			using (OpenFileDialog dlg = new OpenFileDialog())
+			{
+				dlg.Filter = "Karten|*.am8;*.am9;*.pk;*.gvg;*.xol;*.tar;*.mf|Alle Dateien|*.*";
+				if (dlg.ShowDialog(this) != DialogResult.OK)
+					return null;
+				try
+				{
+					return new MapEntry(dlg.FileName);
+				}
+				catch (Exception ex)
+				{
+					Log.logErrorUi("Die Karte kann nicht gelesen werden: ", ex);
+					return null;
+				}
+			}
+		}
+
+		/// <summary>
+		/// A window with the 3D view of the map; the view gets the map once the window is shown.
+		/// </summary>
+		public static Form show3D(MapEntry map)
+		{
+			Form form = new Form() { Text = "3D - " + map.Name, ClientSize = new System.Drawing.Size(640, 480) };
+			amgui.map3d.Map3DControl view = new amgui.map3d.Map3DControl() { Dock = DockStyle.Fill };
+			amgui.map3d.Map3DMapContext context = new amgui.map3d.Map3DMapContext(map);
+			view.SetContext(context);
+			form.Controls.Add(view);
+			form.Shown += (s, e) => context.open();
+			return form;
 		}
 
 		/// <summary>
