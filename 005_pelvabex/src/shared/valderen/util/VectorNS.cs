@@ -3,6 +3,7 @@ using java.lang;
 using java.util;
 using shared.valderen.util;
 using System.Collections.Generic;
+using shared.valderen.collection;
 
 namespace shared.valderen.util
 {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using java.lang;
+using shared.valderen.collection;
 using java.util;
 
 namespace shared.valderen.util
