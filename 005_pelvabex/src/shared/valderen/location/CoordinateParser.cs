@@ -1,3 +1,4 @@
+using System;
 using shared.valderen.util;
 using shared.valderen.location;
 using java.lang;

@@ -1,6 +1,7 @@
 #region
 
 using java.lang;
+using MathJava = System.MathJava;
 using java.util;
 using shared.valderen.location;
 using shared.valderen.mapobject.importer;

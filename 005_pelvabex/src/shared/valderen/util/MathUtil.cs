@@ -6,6 +6,7 @@ javax.microedition.lcdui;
 using
 System.Text;
 
+using VectorNS = pelvabex.util.VectorNS;
 namespace shared.valderen.util
 {
 	/// <summary>

@@ -1,5 +1,6 @@
 using System;
 using shared.valderen.mapobject;
+using shared.valderen.util;
 
 namespace valderen.mapobject.store
 {

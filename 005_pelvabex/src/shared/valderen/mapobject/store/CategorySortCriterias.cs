@@ -2,6 +2,7 @@ using java.lang;
 using shared.valderen.mapobject.importer;
 using java.util;
 using shared.valderen.mapobject;
+using CategorySortCriteria = valderen.mapobject.store.CategorySortCriteria;
 namespace shared.valderen.mapobject.store
 {
 	using Integer = java.lang.Integer;

@@ -1,4 +1,4 @@
-using valderen.location;
+using shared.valderen.location;
 using valderen.mapobject;
 using shared.valderen.location;
 using shared.valderen.util;

@@ -8,10 +8,11 @@ using shared.valderen.util;
 using shared.valderen.mapobject.clustering;
 using MapObject = shared.valderen.mapobject.MapObject;
 using Poi = shared.valderen.mapobject.Poi;
-using PoiCluster = shared.valderen.mapobject.PoiCluster;
-using Boolean = java.lang.Boolean;
+using PoiCluster = valderen.mapobject.PoiCluster;
 using shared.valderen.mapobject.store.mapper;
 using CollectionHelper = pelvabex.util.CollectionHelper;
+using ClusterStrategyGreedy = valderen.mapobject.clustering.ClusterStrategyGreedy;
+using PoiSorter = valderen.mapobject.store.PoiSorter;
 
 namespace shared.valderen.mapobject.store
 {

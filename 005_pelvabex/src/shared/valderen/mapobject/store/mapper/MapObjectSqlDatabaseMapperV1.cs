@@ -1,4 +1,5 @@
 using System;
+using PoiCluster = valderen.mapobject.PoiCluster;
 
 namespace shared.valderen.mapobject.store.mapper {
 

@@ -13,6 +13,7 @@ using ObjectJava = java.lang.ObjectJava;
 using StringBuilder = java.lang.StringBuilder;
 using UUID = java.util.UUID;
 using ContentValues = android.content.ContentValues;
+using PoiCluster = valderen.mapobject.PoiCluster;
 
 namespace shared.valderen.mapobject.store.mapper
 {

@@ -1,0 +1,52 @@
+using shared.valderen.util;
+
+namespace shared.valderen.mapobject
+{
+    /// <summary>
+    /// A list of POIs shown on one map: fillPixelPos puts a POI's screen position for the map set
+    /// with setMapDescriptor.
+    /// </summary>
+    public class PoiCollection : java.lang.ObjectJava
+    {
+        public VectorNS<Poi> mPois = new VectorNS<Poi>();
+        public pelvabex.map.descriptor.MapDescriptor mMapDescriptor;
+        public int[] mPixelPos = new int[2];
+
+        public virtual VectorNS<Poi> getPois()
+        {
+            return mPois;
+        }
+
+        public virtual void addPoi(Poi poi)
+        {
+            mPois.addElement(poi);
+        }
+
+        public virtual void addCollection(PoiCollection other)
+        {
+            for (int i = 0; i < other.mPois.size(); i++)
+                mPois.addElement(other.mPois.elementAt(i));
+        }
+
+        /// <summary>
+        /// A new collection with the same map and the same POI objects in a list of its own.
+        /// </summary>
+        public virtual PoiCollection clonePoiCollection()
+        {
+            PoiCollection copy = new PoiCollection();
+            copy.mMapDescriptor = mMapDescriptor;
+            copy.addCollection(this);
+            return copy;
+        }
+
+        public virtual void setMapDescriptor(pelvabex.map.descriptor.MapDescriptor md)
+        {
+            mMapDescriptor = md;
+        }
+
+        public virtual void fillPixelPos(Poi poi)
+        {
+            pelvabex.track.TrackUtil.fillPixelPos(poi, mMapDescriptor, mPixelPos);
+        }
+    }
+}
