@@ -1,8 +1,8 @@
 namespace shared.valderen.draw
 {
     /// <summary>
-    /// A drawing surface handed through the platform-neutral overlay code; the platform's drawers
-    /// cast it back to their own graphics class.
+    /// A drawing surface handed to overlay sources and drawables without naming the platform's
+    /// graphics class; on this platform it is always a javax.microedition.lcdui.Graphics.
     /// </summary>
     public interface IGraphics
     {
