@@ -25,7 +25,7 @@ namespace dradevex
 			}
 
 			StringBuilder sb = new StringBuilder();
-			String fullName = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), name);
+			String fullName = Path.Combine(dradevex.util.ImageManager.getApplicationDir(), name);
 			using (StreamReader sr = new StreamReader(fullName))
 			{
 				while (true)
@@ -41,13 +41,10 @@ namespace dradevex
 			return sb.ToString();
 		}
 
-		/// <summary>
-		/// The name goes into the template unescaped.
-		/// </summary>
 		private String poi2kml(TrackPoint poi)
 		{
 			String poiTemplate = getTemplate("tpl.poi.kml");
-			poiTemplate = poiTemplate.Replace("{name}", poi.Name);
+			poiTemplate = poiTemplate.Replace("{name}", System.Security.SecurityElement.Escape(poi.Name));
 			poiTemplate = poiTemplate.Replace("{lat}", Coordinate.convert(poi.getLatitude()));
 			poiTemplate = poiTemplate.Replace("{lon}", Coordinate.convert(poi.getLongitude()));
 			return poiTemplate;
@@ -68,7 +65,7 @@ namespace dradevex
 				TrackPoint p = trk.getTrackPoint(i);
 				if (p.isPoi())
 				{
-					sbPois.Append(poi2kml(p));
+					if (!IsNoWaypoints()) sbPois.Append(poi2kml(p));
 					continue;
 				}
 
@@ -76,8 +73,11 @@ namespace dradevex
 				sbCoord.Append(Coordinate.convert(p.getLongitude()));
 				sbCoord.Append(",");
 				sbCoord.Append(Coordinate.convert(p.getLatitude()));
-				sbCoord.Append(",");
-				sbCoord.Append(Coordinate.convert(p.getAltitude()));
+				if (!IsNoHeightMeters())
+				{
+					sbCoord.Append(",");
+					sbCoord.Append(Coordinate.convert(p.getAltitude()));
+				}
 				sbCoord.Append(" ");
 			}
 
@@ -122,9 +122,7 @@ namespace dradevex
 
 						else if (readline && xr.IsStartElement() && xr.Name == "coordinates")
 						{
-							// Keeps only digits, space, '.' and ','; line breaks become spaces. A
-							// minus sign is dropped too, so western or southern coordinates lose
-							// their sign.
+							// Keeps only digits, space, '.', ',' and '-'; line breaks become spaces.
 							string lstrCoords = replaceCharacters(xr.ReadString());
 							string[] coordPairs = lstrCoords.Trim().Split(new char[] { ' ', '\n' });
 							foreach (string coordPair in coordPairs)
@@ -167,7 +165,7 @@ namespace dradevex
 				{
 					result.Append(curChar);
 				}
-				else if (curChar == '.')
+				else if (curChar == '.' || curChar == '-')
 				{
 					result.Append(curChar);
 				}

@@ -45,7 +45,7 @@ namespace dradevex
 
 		public override FileFormat.eFileFormats getFormat()
 		{
-			return FileFormat.eFileFormats.Nmea;
+			return FileFormat.eFileFormats.nmea;
 		}
 
 

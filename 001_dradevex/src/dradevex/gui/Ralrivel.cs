@@ -30,6 +30,9 @@ namespace dradevex.gui
 			var file = new ToolStripMenuItem("Datei");
 			file.DropDownItems.Add(new ToolStripMenuItem("Beenden", null, (s, e) => exit()));
 			menu.Items.Add(file);
+			var track = new ToolStripMenuItem("Track");
+			track.DropDownItems.Add(new ToolStripMenuItem("Trackpunkte anzeigen...", null, (s, e) => showTrackPoints()));
+			menu.Items.Add(track);
 			var extras = new ToolStripMenuItem("Extras");
 			extras.DropDownItems.Add(new ToolStripMenuItem("Orte aus Datei...", null, (s, e) => NamedLocationsForm.openFile(this)));
 			extras.DropDownItems.Add(new ToolStripMenuItem("Lizenzserver-Verwaltung...", null, (s, e) => new amgui.ServerAccess.admin.AdminMainPage().Show(this)));
@@ -40,6 +43,39 @@ namespace dradevex.gui
 			menu.Items.Add(help);
 			MainMenuStrip = menu;
 			Controls.Add(menu);
+		}
+
+		/// <summary>
+		/// Asks for a track file; null when the user cancels.
+		/// </summary>
+		private static string chooseTrackFile()
+		{
+			using (var open = new OpenFileDialog())
+			{
+				open.Title = "ape@map - Track öffnen";
+				open.Filter = TrackStorageFactory.getTrackExtentionsStr(true, true);
+				return open.ShowDialog() == DialogResult.OK ? open.FileName : null;
+			}
+		}
+
+		/// <summary>
+		/// Shows the points of a track file in a table (TrackPointView).
+		/// </summary>
+		private void showTrackPoints()
+		{
+			string file = chooseTrackFile();
+			if (file == null) return;
+			var track = new Track();
+			try
+			{
+				track.load(file);
+			}
+			catch (Exception ex)
+			{
+				Log.logErrorUi("Fehler beim laden von \"" + file + "\"!\n\n" + ex.Message);
+				return;
+			}
+			new amgui.track.Gui.TrackPointView(track) { Text = "ape@map - " + file }.Show(this);
 		}
 
 		/// <summary>
