@@ -1,11 +1,13 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using dradevex.gui;
 
 namespace dradevex
 {
 	/// <summary>
-	/// The desktop's log: every line goes to the console; errors can also be shown to the user.
+	/// The desktop's log: every line goes to the console and to amgui.log in the app directory
+	/// (which the support zip takes along); errors can also be shown to the user.
 	/// </summary>
 	public class Log
 	{
@@ -13,9 +15,19 @@ namespace dradevex
 
 		public static void println(string s)
 		{
+			string line = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + s;
 			lock (mMutex)
 			{
-				Console.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + s);
+				Console.WriteLine(line);
+				try
+				{
+					// Opened for each line, so the file is never held open.
+					File.AppendAllText(Path.Combine(Properties.inst().getAppDirectory(), "amgui.log"), line + Environment.NewLine);
+				}
+				catch (Exception ex)
+				{
+					Console.WriteLine("amgui.log: " + ex.Message);
+				}
 			}
 		}
 
