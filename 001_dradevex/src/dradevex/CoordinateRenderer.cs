@@ -69,6 +69,8 @@ namespace dradevex
 
 		static string ToString(double value, DestinationFormat format)
 		{
+			// Degrees with minutes (and seconds) show the sign once, in front of the degrees.
+			if (value < 0 && format != DestinationFormat.DD_DDDDDD) return "-" + ToString(-value, format);
 			switch (format)
 			{
 				case DestinationFormat.DD_DDDDDD:
@@ -76,8 +78,6 @@ namespace dradevex
 
 				case DestinationFormat.DD_MM_MMMM:
 				{
-					// The cast truncates toward zero, so negative values show a minus on both
-					// parts, e.g. -1.5 gives -01°-30.0000'.
 					int idx = (int)value;
 					double minus = (value - idx) * 60;
 					return String.Format("{0:00}°{1:00.0000}'",idx,minus);
