@@ -166,8 +166,8 @@ namespace dradevex
 				// Use removeable drives
 				string drives = LogicalDriveManagement.getDriveLetters(
 					new LogicalDriveManagement.DriveType[]{
-						LogicalDriveManagement.DriveType.eRemoveable,
-						LogicalDriveManagement.DriveType.eCdRom
+						LogicalDriveManagement.DriveType.DRIVE_REMOVABLE,
+						LogicalDriveManagement.DriveType.DRIVE_CDROM
 					},false);
 				foreach(char d in drives)
 				{
@@ -789,7 +789,7 @@ Falls du deine Karten auf einer CD/DVD verwenden willst, wähle bitte 'CD durchs
 				mapinfo.mMaps.Add(koamEntry);
 			}
 			KoamScaleSteps_t sourceInfo	= new KoamScaleSteps_t(mapinfo);
-			Apemap.me().mMobilePhoneSelection.ShowDialog(sourceInfo.toHash(),-1);
+			Ralrivel.me().mMobilePhoneSelection.ShowDialog(sourceInfo.toHash(),-1);
 		}
 
 		private void mCancel_Click(object sender, System.EventArgs e)

@@ -1,12 +1,13 @@
 using System;
 using System.Windows.Forms;
+using dradevex.Directories;
 
 namespace dradevex.gui
 {
 	/// <summary>
 	/// The main window of the desktop program; other parts reach it through me().
 	/// </summary>
-	public class Ralrivel : Form
+	public partial class Ralrivel : Form
 	{
 		private static Ralrivel instance;
 
@@ -19,6 +20,11 @@ namespace dradevex.gui
 		{
 			return instance;
 		}
+
+		/// <summary>
+		/// Keeps searching for connected phones while the program runs.
+		/// </summary>
+		public IApemapDeviceManager DeviceManager { get; private set; }
 
 		public Ralrivel()
 		{
@@ -41,8 +47,21 @@ namespace dradevex.gui
 			help.DropDownItems.Add(new ToolStripMenuItem("Nach Updates suchen", null, (s, e) => dradevex.Update.requestUpdate(true, true)));
 			help.DropDownItems.Add(new ToolStripMenuItem("Im Webshop registrieren", null, (s, e) => ShopAccess.registerApemap()));
 			menu.Items.Add(help);
+			menu.Items.Add(createPhoneMenu());
+			menu.Items.Add(createMapMenu());
 			MainMenuStrip = menu;
 			Controls.Add(menu);
+
+			DeviceManager = new ApemapDeviceManager();
+			Load += (s, e) => DeviceManager.start();
+			FormClosed += (s, e) => DeviceManager.stop();
+		}
+
+		private ToolStripMenuItem createPhoneMenu()
+		{
+			var phone = new ToolStripMenuItem("Handy");
+			phone.DropDownItems.Add(new ToolStripMenuItem("Datei-Explorer...", null, (s, e) => FileExplorerForm.CreateFileTransferForm().Show(this)));
+			return phone;
 		}
 
 		/// <summary>
