@@ -43,7 +43,10 @@ namespace dradevex.gui.FileExplorer
             foreach (RootEntry entry in roots)
                 Nodes.Add(createNode(entry));
             if (Nodes.Count > 0)
+            {
+                loadChildren(Nodes[0]);
                 Nodes[0].Expand();
+            }
         }
 
         private static TreeNode createNode(FileEntry entry)
@@ -160,6 +163,7 @@ namespace dradevex.gui.FileExplorer
                     }
                 }
                 if (next == null) return false;
+                loadChildren(next);
                 next.Expand();
                 level = next.Nodes;
             }
