@@ -76,7 +76,7 @@ namespace dradevex.gui
 			mFolder.Text = "Kacheln in Ordnern";
 			mFolder.SetBounds(300, 22, 160, 22);
 			mFolder.Checked = true;
-			mZip.Text = "Kacheln in einer Zip-Datei";
+			mZip.Text = "Kacheln als Zip";
 			mZip.SetBounds(300, 46, 160, 22);
 			mSingle.Text = "Ein Bild";
 			mSingle.SetBounds(300, 70, 160, 22);
