@@ -171,7 +171,7 @@ namespace dradevex
 					},false);
 				foreach(char d in drives)
 				{
-					string driveStr = d.ToString() + ":\\";
+					string driveStr = LogicalDriveManagement.drive2root(d);
 					searchPathes.Add(driveStr);
 				}
 			}

@@ -28,7 +28,7 @@ namespace amgui.map.Gui
         /// </summary>
         private void InitializeComponent()
         {
-            this.mapListTreeView1 = new amgui.map.Gui.MapListTreeView();
+            this.mapListTreeView1 = new amgui.map.MapListTreeView();
             this.SuspendLayout();
             // 
             // mapListTreeView1
