@@ -67,6 +67,13 @@ public class MapExportTest
 		ParameterHash second = new ParameterHash();
 		second.FromFile(Path.Combine(maps, "1", "map.mf"));
 		Assert.AreEqual("300", second.GetString("MapWidth"), "the 1:50.000 map is the second step");
+
+		// A phone that takes maps of at most 500 pixels refuses the 1:1 step.
+		string small = Path.Combine(mDir, "smallphone");
+		Directory.CreateDirectory(Path.Combine(small, "navbr"));
+		File.WriteAllText(Path.Combine(small, "navbr", "navbr.info"), "deviceid=42\nrestriction_max_map_width=500\n");
+		Assert.Throws<InvalidDataException>(() => MobilephoneExportMapForm.export(hash, steps, "Zillertal", MobilephoneExportMapForm.ContainerKind.Zip, new ApemapDrive(small)));
+		Assert.IsFalse(Directory.Exists(Path.Combine(small, "navbr", "maps")));
 	}
 
 	[Test]

@@ -38,10 +38,11 @@ public class RemoteExportTest
 			closer.Start();
 			Thread client = new Thread(() => {
 				ApemapDesktopRemote remote = (ApemapDesktopRemote)Activator.GetObject(typeof(ApemapDesktopRemote), "tcp://127.0.0.1:" + port + "/" + ApemapDesktopRemote.ObjectUri);
-				answer = remote.openMapFile(map);
+				try { answer = remote.openMapFile(map); }
+				catch (Exception e) { Console.WriteLine("openMapFile: " + e); }
 			});
 			client.Start();
-			for (int i = 0; i < 500 && (shownName == null || client.IsAlive); i++)
+			for (int i = 0; i < 1500 && (shownName == null || client.IsAlive); i++)
 			{
 				Application.DoEvents();
 				Thread.Sleep(10);

@@ -194,7 +194,8 @@ namespace dradevex.gui
 			string local = Path.Combine(TempFolder.getTempFolder(), "export", name);
 			if (Directory.Exists(local))
 				Directory.Delete(local, true);
-			cutSteps(hash, steps, name, kind, local);
+			ApemapInfo info = dev.getInfo();
+			cutSteps(hash, steps, name, kind, local, info != null ? info.getRestrictionMaxMapWidth() : 0, info != null ? info.getRestrictionMaxMapHeight() : 0);
 			string remote = Path.Combine(ApemapDriveManagement.getApeMapMapsDirectoryName(), name);
 			using (IFileAccess access = dev.createDirectAccess(null))
 				access.uploadFolder(local, remote, null, (file, done, total) => { });
@@ -208,20 +209,21 @@ namespace dradevex.gui
 
 		/// <summary>
 		/// Writes each step into local/N: map.mf and the tiles of the message's area, scaled by the
-		/// step's factor.
+		/// step's factor. A step larger than the phone allows (maxWidth, maxHeight; 0 for no
+		/// limit) stops the export.
 		/// </summary>
-		public static void cutSteps(ParameterHash hash, List<ParameterHash> steps, string name, ContainerKind kind, string local)
+		public static void cutSteps(ParameterHash hash, List<ParameterHash> steps, string name, ContainerKind kind, string local, int maxWidth, int maxHeight)
 		{
 			KoamArea_t area = hash["area"] as KoamArea_t;
 			for (int i = 0; i < steps.Count; i++)
 			{
 				string stepDir = Path.Combine(local, i.ToString(CultureInfo.InvariantCulture));
 				Directory.CreateDirectory(stepDir);
-				cutStep(steps[i], area, name, kind, stepDir);
+				cutStep(steps[i], area, name, kind, stepDir, maxWidth, maxHeight);
 			}
 		}
 
-		private static void cutStep(ParameterHash step, KoamArea_t area, string name, ContainerKind kind, string stepDir)
+		private static void cutStep(ParameterHash step, KoamArea_t area, string name, ContainerKind kind, string stepDir, int maxWidth, int maxHeight)
 		{
 			string file = step.GetStringThrow("externalmapfile");
 			MapEntry map = new MapEntry(file);
@@ -247,6 +249,9 @@ namespace dradevex.gui
 				crop.Intersect(new Rectangle(0, 0, src.Width, src.Height));
 				int width = Math.Max(1, (int)Math.Round(crop.Width * factor));
 				int height = Math.Max(1, (int)Math.Round(crop.Height * factor));
+				if ((maxWidth > 0 && width > maxWidth) || (maxHeight > 0 && height > maxHeight))
+					throw new InvalidDataException("Die Zoomstufe " + step.GetString("name") + " ist mit " + width + "x" + height
+						+ " Pixeln größer als das Handy erlaubt (" + maxWidth + "x" + maxHeight + ").");
 				int cols = (width + TileSize - 1) / TileSize;
 				int rows = (height + TileSize - 1) / TileSize;
 				string tiles = Path.Combine(stepDir, "tiles.png");
