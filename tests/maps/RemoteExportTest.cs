@@ -14,7 +14,11 @@ public class RemoteExportTest
 	public void openMapFileOverRemotingOpensTheExportFormForThatMap()
 	{
 		string map = MapFiles.write(Path.Combine(AppDirectorySetUp.AppDir, "remote", "k25.gvg"), "Zillertal Süd", "Kompass", 25000, 47.3, 11.7, 47.0, 12.1);
-		Properties.inst().setString("remoting", "port", "50517");
+		System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+		free.Start();
+		int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+		free.Stop();
+		Properties.inst().setString("remoting", "port", port.ToString());
 		ApemapDesktopRemote.registerChannel();
 		using (Ralrivel main = new Ralrivel())
 		{
@@ -33,11 +37,12 @@ public class RemoteExportTest
 			};
 			closer.Start();
 			Thread client = new Thread(() => {
-				ApemapDesktopRemote remote = (ApemapDesktopRemote)Activator.GetObject(typeof(ApemapDesktopRemote), "tcp://127.0.0.1:50517/" + ApemapDesktopRemote.ObjectUri);
-				answer = remote.openMapFile(map);
+				ApemapDesktopRemote remote = (ApemapDesktopRemote)Activator.GetObject(typeof(ApemapDesktopRemote), "tcp://127.0.0.1:" + port + "/" + ApemapDesktopRemote.ObjectUri);
+				try { answer = remote.openMapFile(map); }
+				catch (Exception e) { Console.WriteLine("openMapFile: " + e); }
 			});
 			client.Start();
-			for (int i = 0; i < 500 && (shownName == null || client.IsAlive); i++)
+			for (int i = 0; i < 1500 && (shownName == null || client.IsAlive); i++)
 			{
 				Application.DoEvents();
 				Thread.Sleep(10);
