@@ -9,6 +9,7 @@ using shared.valderen.util;
 using pelvabex.apps.common;
 using pelvabex.gui;
 using pelvabex.util;
+using Graphics_Fields = javax.microedition.lcdui.Graphics;
 
 namespace pelvabex.map
 {

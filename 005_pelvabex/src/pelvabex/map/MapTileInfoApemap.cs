@@ -14,7 +14,7 @@ namespace pelvabex.map
 
 		public MapTileInfoApemap( MapDescriptor parent )
 		{
-			MapDetails details = parent.getDetail();
+			MapDescriptor.Details details = parent.getDetail();
 			mTiledDelimiter = details.mTiledDelimiter;
 			mMapPath = details.mMapPath;
 		}
