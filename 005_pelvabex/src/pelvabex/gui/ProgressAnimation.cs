@@ -3,6 +3,7 @@ using valderen.io;
 using shared.valderen.io;
 using shared.valderen.lang;
 using shared.valderen.util;
+using HttpConnectionEx = pelvabex.io.HttpConnectionEx;
 
 namespace pelvabex.gui
 {

@@ -143,10 +143,10 @@ namespace pelvabex.io
 
 			url = absolute_remote_path;
 
-			pelvabex.os.transport.HttpConnectionEx.ResponseInfo responseInfo = null;
-			responseInfo = new pelvabex.os.transport.HttpConnectionEx.ResponseInfo();
+			HttpConnectionEx.ResponseInfo responseInfo = null;
+			responseInfo = new HttpConnectionEx.ResponseInfo();
 
-			byte[] retData = pelvabex.os.transport.HttpConnectionEx.getInstance().getOrPost(url, null,
+			byte[] retData = HttpConnectionEx.getInstance().getOrPost(url, null,
 					null, responseInfo);
 
 			// die Rückführung der xor-secure nur an dieser Stelle unterstützen. Müsste man nur machen, wenn

@@ -5,7 +5,7 @@ namespace pelvabex.map
 	using Runnable = java.lang.Runnable;
 	using Executor = pelvabex.util.Executor;
 	using ExecutorId = pelvabex.util.ExecutorId;
-	using HttpConnectionEx = shared.valderen.io.HttpConnectionEx;
+	using HttpConnectionEx = pelvabex.io.HttpConnectionEx;
 	using InvalidFileVersionException = shared.valderen.io.InvalidFileVersionException;
 	using Log = shared.valderen.util.Log;
 	using VectorNS = shared.valderen.util.VectorNS;
