@@ -1,5 +1,4 @@
 using valderen.resource;
-using pelvabex.lang;
 using pelvabex.util;
 using StringEx = System.StringEx;
 using javax.microedition.io;
@@ -16,7 +15,7 @@ namespace pelvabex.io {
 	/// </summary>
 	public abstract class FileIo : java.lang.ObjectJava, CallbackRunnable, java.lang.Runnable {
 		public class InterruptedByProgressHandlerException : System.Exception {
-			public InterruptedByProgressHandlerException() : base(StringTable.mCanceledByUser){
+			public InterruptedByProgressHandlerException() : base(shared.valderen.langjava.StringTable.mCanceledByUser){
 			}
 		}
 
@@ -114,14 +113,14 @@ namespace pelvabex.io {
 					istream = ResourceHelper.getResourceAsStream(mFilename);
 				}
 				if (istream == null) {
-					throw new java.lang.IllegalArgumentException(StringHelper.replaceVariables(StringTable.mError_0021 + " (istream == null)", new System.String[] {mFilename}));
+					throw new java.lang.IllegalArgumentException(StringHelper.replaceVariables(shared.valderen.langjava.StringTable.mError_0021 + " (istream == null)", new System.String[] {mFilename}));
 				}
 			} else {
 				if (!exists(mFilename, mConnection)) {
 					if ((mOperationFlags & FLAG_NO_ERROR_IF_NOT_EXISTS) != 0) {
 						return null;
 					} else {
-						throw new java.lang.IllegalArgumentException(StringHelper.replaceVariables(StringTable.mError_0021 + " (!exists)", new System.String[] {mFilename}));
+						throw new java.lang.IllegalArgumentException(StringHelper.replaceVariables(shared.valderen.langjava.StringTable.mError_0021 + " (!exists)", new System.String[] {mFilename}));
 					}
 				} else {
 					if (mConnection is FileConnection) {
@@ -566,7 +565,7 @@ namespace pelvabex.io {
 			FileConnection fc = (FileConnection) javax.microedition.io.Connector.open(filename, MODE_WRITE);
 			try {
 				if (existsCheck && !fc.exists()) {
-					throw new WmException(StringTable.mError_0049, filename);
+					throw new WmException(shared.valderen.langjava.StringTable.mError_0049, filename);
 				} else {
 					if (fc.isDirectory()) {
 						java.util.Enumeration<object> enu = fc.list("*", true);
@@ -859,7 +858,7 @@ namespace pelvabex.io {
 			FileConnection fc = (FileConnection) javax.microedition.io.Connector.open(filename, MODE_WRITE);
 			try {
 				if (!fc.exists()) {
-					throw new WmException(StringTable.mError_0051, filename);
+					throw new WmException(shared.valderen.langjava.StringTable.mError_0051, filename);
 				} else {
 					fc.rename(newname);
 					fc.getPath();
