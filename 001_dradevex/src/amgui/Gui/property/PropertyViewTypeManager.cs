@@ -11,6 +11,7 @@ using CustomUIControls;
 using javax.microedition.lcdui;
 using javax.microedition.lcdui.impl;
 using dradevex.gui;
+using Color = System.Drawing.Color;
 
 namespace amgui.Gui.property
 {
