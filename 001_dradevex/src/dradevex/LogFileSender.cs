@@ -120,7 +120,7 @@ namespace dradevex
                                 sw.WriteLine("-----------------------");
                                 // Recursion depth 8 limits how far into each device root the
                                 // listing goes.
-                                var files = fa.getFileListRecursive(r.Name, null, 8);
+                                var files = fa.getFileListRecursive(r.Name, null, 8, null);
                                 files.ForEach(new Action<FileEntry>(f =>
                                 {
                                     sw.WriteLine(" f: " + f.FullPathName);
@@ -189,7 +189,7 @@ namespace dradevex
                 string appDir = getAppDirectory();
                 // May block on a Yes/No loop until a phone is found or the user gives up; an empty
                 // array means no phone files are added.
-                IRalrivelDevice[] devs = getConnectedHandies();
+                IApemapDevice[] devs = getConnectedHandies();
 
                 int idx = 0;
                 // The source directory is wiped and recreated on every run, so nothing from an
@@ -209,7 +209,7 @@ namespace dradevex
 
                 using (StreamWriter sw = new StreamWriter(Path.Combine(srcDir, "SystemInfo.txt")))
                 {
-                    sw.WriteLine(dradevex.Analysis.RalrivelSystemInfo.GetInfo());
+                    sw.WriteLine(dradevex.Analysis.ApemapSystemInfo.GetInfo());
 
 
                     //check ralrivel installations
@@ -226,7 +226,7 @@ namespace dradevex
                             sw.WriteLine("  dir: " + item.getPath());
                             if (File.Exists(file))
                             {
-                                sw.WriteLine("  info:" + dradevex.Analysis.RalrivelSystemInfo.GetFileInfo(file));
+                                sw.WriteLine("  info:" + dradevex.Analysis.ApemapSystemInfo.GetFileInfo(file));
                             }
                         }
                     } catch(Exception e)
@@ -238,7 +238,7 @@ namespace dradevex
 
                 // Each phone gets its own folder navbr0, navbr1 and so on, numbered in the order
                 // returned by the search.
-                foreach (IRalrivelDevice dev in devs)
+                foreach (IApemapDevice dev in devs)
                 {
                     string dstDir = Path.Combine(srcDir, "navbr" + idx);
                     // Copies only files matching mFilePatterns and descends at most 4 levels,
@@ -293,9 +293,9 @@ namespace dradevex
         /// Repeats the search as long as nothing is found and the user answers Yes; on No the empty
         /// result is returned.
         /// </summary>
-        private static IRalrivelDevice[] getConnectedHandies()
+        private static IApemapDevice[] getConnectedHandies()
         {
-            IRalrivelDevice[] rootdirs = RalrivelDriveManagement.getRalrivelDirectories(RalrivelDriveManagement.SearchMode.eNavbr);
+            IApemapDevice[] rootdirs = ApemapDriveManagement.getApemapDirectories(ApemapDriveManagement.SearchMode.eNavbr);
             while (rootdirs.Length == 0)
             {
                 string msg = "Es wurden keine angeschlossenen Handys mit installiertem ape@map gefunden.\n\n" +
@@ -304,7 +304,7 @@ namespace dradevex
                 {
                     break;
                 }
-                rootdirs = RalrivelDriveManagement.getRalrivelDirectories(RalrivelDriveManagement.SearchMode.eNavbr);
+                rootdirs = ApemapDriveManagement.getApemapDirectories(ApemapDriveManagement.SearchMode.eNavbr);
             }
             return rootdirs;
         }

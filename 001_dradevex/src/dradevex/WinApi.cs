@@ -21,6 +21,7 @@ namespace dradevex
 		public static IntPtr ShellExecute(IntPtr hwnd, string operation, string file, string parameters, string directory, int showCmd)
 		{
 			const int ok = 42, notFound = 2, noAssociation = 31;
+			if (file == null) return new IntPtr(notFound);
 			try
 			{
 				bool windows = Environment.OSVersion.Platform == PlatformID.Win32NT;

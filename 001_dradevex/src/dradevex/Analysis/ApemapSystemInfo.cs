@@ -110,9 +110,13 @@ namespace dradevex.Analysis
 			// Opens the registry key for the .NET Framework entry.
 			string subkey = "SOFTWARE\\Microsoft\\NET Framework Setup\\NDP";
 			RegistryKey ndpKey = Registry.LocalMachine.OpenSubKey(subkey);
+			// Without the framework's setup key (Mono keeps none) the running runtime is listed.
+			if (ndpKey == null) {
+				ret.Add(System.Runtime.InteropServices.RuntimeInformation.FrameworkDescription);
+				return ret;
+			}
 
-			// Assumes the NDP key exists; a null key throws into GetInfo's catch. A subkey with no
-			// Version value adds a null entry.
+			// A subkey with no Version value adds a null entry.
 			foreach (string versionKeyName in ndpKey.GetSubKeyNames())
 			{
 				RegistryKey versionKey = ndpKey.OpenSubKey(versionKeyName);
