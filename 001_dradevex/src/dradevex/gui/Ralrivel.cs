@@ -40,6 +40,7 @@ namespace dradevex.gui
 			track.DropDownItems.Add(new ToolStripMenuItem("Trackpunkte anzeigen...", null, (s, e) => showTrackPoints()));
 			menu.Items.Add(track);
 			var extras = new ToolStripMenuItem("Extras");
+			extras.DropDownItems.Add(new ToolStripMenuItem("Einstellungen...", null, (s, e) => new SettingsForm().Show(this)));
 			extras.DropDownItems.Add(new ToolStripMenuItem("Orte aus Datei...", null, (s, e) => NamedLocationsForm.openFile(this)));
 			extras.DropDownItems.Add(new ToolStripMenuItem("Lizenzserver-Verwaltung...", null, (s, e) => new amgui.ServerAccess.admin.AdminMainPage().Show(this)));
 			menu.Items.Add(extras);
