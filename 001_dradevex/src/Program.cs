@@ -20,6 +20,13 @@ namespace dradevex
 		private static void RealMain(string[] args)
 		{
 			Application.EnableVisualStyles();
+			// A track file given on the command line (opened from the file manager) gets the
+			// dialog of what to do with it, without the main window.
+			if (args.Length > 0 && TrackStorageFactory.isKnownTrackEtention(args[0]))
+			{
+				new ActionDialog().Show(args[0]);
+				return;
+			}
 			dradevex.Remoting.ApemapDesktopRemote.registerChannel();
 			Application.Run(new Ralrivel());
 		}

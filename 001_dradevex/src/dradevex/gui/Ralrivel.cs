@@ -37,6 +37,7 @@ namespace dradevex.gui
 			file.DropDownItems.Add(new ToolStripMenuItem("Beenden", null, (s, e) => exit()));
 			menu.Items.Add(file);
 			var track = new ToolStripMenuItem("Track");
+			track.DropDownItems.Add(new ToolStripMenuItem("Track öffnen...", null, (s, e) => openTrack()));
 			track.DropDownItems.Add(new ToolStripMenuItem("Trackpunkte anzeigen...", null, (s, e) => showTrackPoints()));
 			menu.Items.Add(track);
 			var extras = new ToolStripMenuItem("Extras");
@@ -75,6 +76,15 @@ namespace dradevex.gui
 				open.Filter = TrackStorageFactory.getTrackExtentionsStr(true, true);
 				return open.ShowDialog() == DialogResult.OK ? open.FileName : null;
 			}
+		}
+
+		/// <summary>
+		/// Opens a track file in the dialog of what to do with it (ActionDialog).
+		/// </summary>
+		private static void openTrack()
+		{
+			string file = chooseTrackFile();
+			if (file != null) new ActionDialog().Show(file);
 		}
 
 		/// <summary>
