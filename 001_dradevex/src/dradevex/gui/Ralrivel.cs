@@ -37,9 +37,11 @@ namespace dradevex.gui
 			file.DropDownItems.Add(new ToolStripMenuItem("Beenden", null, (s, e) => exit()));
 			menu.Items.Add(file);
 			var track = new ToolStripMenuItem("Track");
+			track.DropDownItems.Add(new ToolStripMenuItem("Track öffnen...", null, (s, e) => openTrack()));
 			track.DropDownItems.Add(new ToolStripMenuItem("Trackpunkte anzeigen...", null, (s, e) => showTrackPoints()));
 			menu.Items.Add(track);
 			var extras = new ToolStripMenuItem("Extras");
+			extras.DropDownItems.Add(new ToolStripMenuItem("Einstellungen...", null, (s, e) => new SettingsForm().Show(this)));
 			extras.DropDownItems.Add(new ToolStripMenuItem("Orte aus Datei...", null, (s, e) => NamedLocationsForm.openFile(this)));
 			extras.DropDownItems.Add(new ToolStripMenuItem("Lizenzserver-Verwaltung...", null, (s, e) => new amgui.ServerAccess.admin.AdminMainPage().Show(this)));
 			menu.Items.Add(extras);
@@ -75,6 +77,15 @@ namespace dradevex.gui
 				open.Filter = TrackStorageFactory.getTrackExtentionsStr(true, true);
 				return open.ShowDialog() == DialogResult.OK ? open.FileName : null;
 			}
+		}
+
+		/// <summary>
+		/// Opens a track file in the dialog of what to do with it (ActionDialog).
+		/// </summary>
+		private static void openTrack()
+		{
+			string file = chooseTrackFile();
+			if (file != null) new ActionDialog().Show(file);
 		}
 
 		/// <summary>
