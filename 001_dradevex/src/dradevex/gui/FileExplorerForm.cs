@@ -15,7 +15,7 @@ namespace dradevex.gui
     /// a drive, or the phone app's FTP server). Files and folders go across with resume; each pane
     /// can make, rename and delete entries. A strategy sets the starting folders and the order.
     /// </summary>
-    public class FileExplorerForm : Form
+    public class FileExplorerForm : AmForm
     {
         private readonly IFileExplorerFormUsageStrategy mStrategy;
         private readonly IApemapDeviceManager mDeviceManager;

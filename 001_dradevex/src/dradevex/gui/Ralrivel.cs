@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using dradevex.Directories;
+using valderen.filesync;
 
 namespace dradevex.gui
 {
@@ -53,11 +54,47 @@ namespace dradevex.gui
 			FormClosed += (s, e) => DeviceManager.stop();
 		}
 
+		private FileSyncServer mSyncServer;
+
 		private ToolStripMenuItem createPhoneMenu()
 		{
 			var phone = new ToolStripMenuItem("Handy");
 			phone.DropDownItems.Add(new ToolStripMenuItem("Datei-Explorer...", null, (s, e) => FileExplorerForm.CreateFileTransferForm().Show(this)));
+			var syncServer = new ToolStripMenuItem("SyncServer");
+			syncServer.Click += (s, e) => syncServer.Checked = switchSyncServer();
+			phone.DropDownItems.Add(syncServer);
 			return phone;
+		}
+
+		/// <summary>
+		/// Starts the SyncServer for the phones in the network at the port of the setting
+		/// [syncserver] port (8765 without one), with its progress shown at the bottom right, or
+		/// stops it. Returns whether it runs.
+		/// </summary>
+		private bool switchSyncServer()
+		{
+			if (mSyncServer != null)
+			{
+				mSyncServer.stop();
+				mSyncServer = null;
+				return false;
+			}
+			int port;
+			if (!Int32.TryParse(Properties.inst().getString("syncserver", "port"), out port))
+				port = 8765;
+			var server = new FileSyncServer(port);
+			new FileSyncServerProgressWindow(this, null, server);
+			try
+			{
+				server.start();
+			}
+			catch (Exception ex)
+			{
+				Log.logErrorUi("SyncServer an Port " + port + " nicht gestartet: ", ex);
+				return false;
+			}
+			mSyncServer = server;
+			return true;
 		}
 
 		/// <summary>
