@@ -1,0 +1,131 @@
+// Stand-in for the sync server on the internet that the FileSync plugin keeps a user's tracks
+// in step with (FileSyncServerClient, FileSyncClient). It listens on 127.0.0.1 at the port given
+// and keeps each user's files in <folder>/<user>/, a folder that must exist for the user to be
+// served. Requests are HTTP POSTs to /synchronize?op=... with the user in the request header
+// "user": getversion, getfilelist (folder, maxdepth), getfile, putfile (the body, lastmodified or
+// lastmodifiedtime), markasdeleted (the file gets the "--" prefix) and renamefile (newfilename).
+// Replies are "OK;", "ERROR;message;detail", a file list ("filelist", then
+// "path;size;lastModified;f" lines) or the file itself.
+using System;
+using System.Collections.Specialized;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Web;
+
+namespace syncserver
+{
+	public static class Program
+	{
+		private static readonly DateTime Epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+
+		public static void Main(string[] args)
+		{
+			string folder = Path.GetFullPath(args[1]);
+			var listener = new HttpListener();
+			listener.Prefixes.Add("http://127.0.0.1:" + int.Parse(args[0]) + "/");
+			listener.Start();
+			Console.WriteLine("syncserver: listening on port " + args[0] + ", users in " + folder);
+			while (true)
+			{
+				HttpListenerContext context = listener.GetContext();
+				string reply;
+				try
+				{
+					reply = handle(folder, context.Request, context.Response);
+				}
+				catch (FileNotFoundException)
+				{
+					context.Response.StatusCode = 404;
+					reply = "";
+				}
+				catch (Exception ex)
+				{
+					reply = "ERROR;" + ex.Message.Replace(';', ',') + ";" + context.Request.Url.Query.Replace(';', ',');
+				}
+				Console.WriteLine("syncserver: " + context.Request.Url.PathAndQuery + " -> " + (reply ?? "file"));
+				if (reply != null)
+				{
+					byte[] answer = Encoding.UTF8.GetBytes(reply);
+					context.Response.ContentLength64 = answer.Length;
+					context.Response.OutputStream.Write(answer, 0, answer.Length);
+				}
+				context.Response.Close();
+			}
+		}
+
+		private static string handle(string folder, HttpListenerRequest request, HttpListenerResponse response)
+		{
+			if (request.Url.AbsolutePath != "/synchronize") throw new FileNotFoundException();
+			string user = request.Headers["user"] ?? "";
+			string userDir = Path.Combine(folder, user);
+			if (user == "" || user.IndexOfAny(new[] { '/', '\\', '.' }) >= 0 || !Directory.Exists(userDir))
+				throw new Exception("Unbekannter Benutzer \"" + user + "\"");
+
+			NameValueCollection query = HttpUtility.ParseQueryString(request.Url.Query, Encoding.GetEncoding("ISO-8859-1"));
+			switch (query["op"])
+			{
+				case "getversion":
+					return "syncserver;1";
+				case "getfilelist":
+					var list = new StringBuilder("filelist\n\r");
+					string root = resolve(userDir, query["folder"]);
+					if (Directory.Exists(root)) listFolder(root, root, 0, int.Parse(query["maxdepth"] ?? "-1"), list);
+					return list.ToString();
+				case "getfile":
+					string source = resolve(userDir, query["file"]);
+					if (!File.Exists(source)) throw new FileNotFoundException();
+					byte[] data = File.ReadAllBytes(source);
+					response.ContentLength64 = data.Length;
+					response.OutputStream.Write(data, 0, data.Length);
+					return null;
+				case "putfile":
+					string target = resolve(userDir, query["file"]);
+					Directory.CreateDirectory(Path.GetDirectoryName(target));
+					using (FileStream output = File.Create(target)) request.InputStream.CopyTo(output);
+					long time;
+					if (long.TryParse(query["lastmodified"] ?? query["lastmodifiedtime"], out time) && time > 0)
+						File.SetLastWriteTimeUtc(target, Epoch.AddMilliseconds(time));
+					return "OK;";
+				case "markasdeleted":
+					string file = resolve(userDir, query["file"]);
+					move(file, Path.Combine(Path.GetDirectoryName(file), "--" + Path.GetFileName(file)));
+					return "OK;";
+				case "renamefile":
+					string from = resolve(userDir, query["file"]);
+					move(from, resolve(Path.GetDirectoryName(from), query["newfilename"]));
+					return "OK;";
+				default:
+					return "ERROR;Unbekannte Operation;" + query["op"];
+			}
+		}
+
+		private static string resolve(string dir, string relative)
+		{
+			if (string.IsNullOrEmpty(relative)) throw new Exception("Kein Name");
+			string full = Path.GetFullPath(Path.Combine(dir, relative.Replace('\\', '/').TrimStart('/')));
+			if (full != dir && !full.StartsWith(dir + Path.DirectorySeparatorChar)) throw new Exception("Ungültiger Pfad " + relative);
+			return full;
+		}
+
+		private static void move(string from, string to)
+		{
+			if (!File.Exists(from)) throw new Exception("Datei fehlt: " + Path.GetFileName(from));
+			if (File.Exists(to)) File.Delete(to);
+			File.Move(from, to);
+		}
+
+		private static void listFolder(string root, string folder, int level, int maxDepth, StringBuilder list)
+		{
+			if (maxDepth >= 0 && level > maxDepth) return;
+			foreach (string file in Directory.GetFiles(folder))
+			{
+				var info = new FileInfo(file);
+				list.Append(file.Substring(root.Length + 1).Replace('\\', '/')).Append(';').Append(info.Length).Append(';')
+					.Append((long)(info.LastWriteTimeUtc - Epoch).TotalMilliseconds).Append(";f\n");
+			}
+			foreach (string dir in Directory.GetDirectories(folder))
+				listFolder(root, dir, level + 1, maxDepth, list);
+		}
+	}
+}
