@@ -28,7 +28,7 @@ namespace tests
 			}
 			finally
 			{
-				run("pkill", "-f ralrivel.exe");
+				run("pkill", "-P " + launcher.Id);
 				if (!launcher.HasExited) launcher.Kill();
 			}
 		}
