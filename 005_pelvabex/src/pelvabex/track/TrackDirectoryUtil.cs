@@ -27,7 +27,7 @@ namespace pelvabex.track
         /// Only in ape mode does the file-transfer server need a redirect; the default folder needs
         /// none.
         /// </summary>
-        public static void requestAddTrackFolderRedirect(shared.valderen.ftp.server.FtpConfig config)
+        public static void requestAddTrackFolderRedirect(valderen.ftp.server.FtpConfig config)
         {
             if (TrackDirectoryUtil.useApeTrackFolder())
             {

@@ -2,10 +2,10 @@ namespace shared.valderen.services
 {
 	using JSONArray = org.json.JSONArray;
 	using JSONObject = org.json.JSONObject;
-	using VectorNS = shared.valderen.util.VectorNS;
+	using shared.valderen.util;
 	using OsmCategories = shared.valderen.mapobject.importer.OsmCategories;
 	using PoiDto = shared.valderen.web.dto.PoiDto;
-	using RestEndPoint = shared.valderen.web.RestEndPoint;
+	using shared.valderen.web;
 	using StringDto = shared.valderen.web.StringDto;
 
     /// <summary>

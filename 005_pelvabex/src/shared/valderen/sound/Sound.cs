@@ -36,7 +36,7 @@ namespace shared.valderen.sound
 
 		public MultiLangSoundFile mMultiLangSoundFile;
 		
-		public Sound(VectorNS soundCollection, string name, string description, bool enabled, MultiLangSoundFile defaultSoundFile, bool vibrate)
+		public Sound(pelvabex.util.VectorNS soundCollection, string name, string description, bool enabled, MultiLangSoundFile defaultSoundFile, bool vibrate)
 		{
 			mName = name;
 			mInfoDescription = description;

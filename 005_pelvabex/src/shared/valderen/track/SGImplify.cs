@@ -11,7 +11,7 @@ namespace shared.valderen.track
 		// 2D Simplify, as in RubberBand Demo code
 		// from http://geomalgorithms.com/code/simplify.cpp
 
-		public static VectorNS simplifyLine2D(float tol, VectorNS V)
+		public static pelvabex.util.VectorNS simplifyLine2D(float tol, pelvabex.util.VectorNS V)
 		{
 			// Both the reduction and the DP pass compare squared distances against tol*tol, which
 			// avoids square roots.
@@ -26,7 +26,7 @@ namespace shared.valderen.track
 			Tuple2f[] vt = new Tuple2f[n]; // vertex buffer
 			int[] mk = new int[n];
 
-			VectorNS result = new VectorNS();
+			pelvabex.util.VectorNS result = new pelvabex.util.VectorNS();
 
 			// STAGE 1.  Vertex Reduction and mark the points to remain
 

@@ -84,7 +84,7 @@ namespace shared.valderen.track
 
 		public TrackPoint mMaxAltTrackPoint = null;
 
-		public VectorNS mGraph;
+		public pelvabex.util.VectorNS mGraph;
 
 		public int mTypeIdx;
 
@@ -189,7 +189,7 @@ namespace shared.valderen.track
 		private void  initMembers()
 		{
 			this.mTrackCreationTimeStamp = SystemJava.currentTimeMillis();
-			this.mGraph = new VectorNS();
+			this.mGraph = new pelvabex.util.VectorNS();
 			this.mTypeIdx = - 1;
 			this.mTrackData = new TrackData(this);
 			this.mTrackStatistic = new TrackStatistic(this);

@@ -2,7 +2,7 @@ using System;
 using java.io;
 using java.lang;
 using javax.microedition.io;
-using pelvabex.io;
+using shared.valderen.io;
 
 namespace valderen.ftp.server {
 

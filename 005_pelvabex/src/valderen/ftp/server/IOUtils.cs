@@ -4,7 +4,7 @@ using java.util;
 using javax.microedition.io;
 using javax.microedition.io.file;
 using java.lang;
-using pelvabex.io;
+using shared.valderen.io;
 
 namespace valderen.ftp.server
 {

@@ -18,7 +18,7 @@ namespace valderen.mapobject.store
 			mDefaultCriteria = new CategorySortCriteria((OsmCategories.OsmCategory) null, 99, 0d, false);
 			mCategorySortCriteria = new java.util.HashMap<java.lang.Integer, CategorySortCriteria>();
 			
-			pelvabex.util.VectorNS<CategorySortCriteria> criterias = new pelvabex.util.VectorNS<CategorySortCriteria>();
+			shared.valderen.util.VectorNS<CategorySortCriteria> criterias = new shared.valderen.util.VectorNS<CategorySortCriteria>();
 			criterias.addElement(new CategorySortCriteria(OsmCategories.getInstance().NATURAL_PEAK, 1, 0d, true));
 			criterias.addElement(new CategorySortCriteria(OsmCategories.getInstance().TOURISM_ALPINE_HUT, 2, 0d, true));
 			criterias.addElement(new CategorySortCriteria(OsmCategories.getInstance().PLACE_CAPITAL, 2, 0d, true));
@@ -45,7 +45,7 @@ namespace valderen.mapobject.store
 			setCategorySortCriterias(criterias);
 		}
 		
-		public virtual void setCategorySortCriterias(pelvabex.util.VectorNS<CategorySortCriteria> categorySortCriterias)
+		public virtual void setCategorySortCriterias(shared.valderen.util.VectorNS<CategorySortCriteria> categorySortCriterias)
 		{
 			mCategorySortCriteria.clear();
 			foreach (CategorySortCriteria criteria in categorySortCriterias)
@@ -58,9 +58,9 @@ namespace valderen.mapobject.store
 		/// Returns a new list with best score first; POIs with negative scores, i.e. outside their
 		/// category's cutoff, are dropped. A null input gives an empty list.
 		/// </summary>
-		public virtual pelvabex.util.VectorNS<MapObject> sort(pelvabex.util.VectorNS<MapObject> pois, Coordinate searchPosition, System.String searchTerm)
+		public virtual shared.valderen.util.VectorNS<MapObject> sort(shared.valderen.util.VectorNS<MapObject> pois, Coordinate searchPosition, System.String searchTerm)
 		{
-			pelvabex.util.VectorNS<MapObject> retVal = new pelvabex.util.VectorNS<MapObject>();
+			shared.valderen.util.VectorNS<MapObject> retVal = new shared.valderen.util.VectorNS<MapObject>();
 			if (pois != null)
 			{
 				foreach (MapObject poi in pois)

@@ -128,7 +128,7 @@ namespace shared.valderen.map.overlay
         /// the min entries stay double.MaxValue and the max entries stay double.MinValue.
         /// double.MinValue is the most negative double.
         /// </summary>
-        public static double[] getBoundries(VectorNS overlays)
+        public static double[] getBoundries(pelvabex.util.VectorNS overlays)
         {
             double[] ret = new double[4];
 
@@ -156,7 +156,7 @@ namespace shared.valderen.map.overlay
             return ret;
         }
 
-        public static BoundingBox getBoundriesWorld(VectorNS overlays)
+        public static BoundingBox getBoundriesWorld(pelvabex.util.VectorNS overlays)
         {
             BoundingBox ret= BoundingBox.createMinimalBox();
 

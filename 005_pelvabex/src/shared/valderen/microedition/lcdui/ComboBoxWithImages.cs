@@ -21,7 +21,7 @@ namespace shared.valderen.microedition.lcdui
         public Object mSelectedObject;
         public String mTitle;
 
-        public ComboBoxWithImages(String title, VectorNS items, ValueExtractor<Object, String> stringExtractor, ValueExtractor<Object, javax.microedition.lcdui.Image> imageExtractor)
+        public ComboBoxWithImages(String title, pelvabex.util.VectorNS items, ValueExtractor<Object, String> stringExtractor, ValueExtractor<Object, javax.microedition.lcdui.Image> imageExtractor)
             : this(title, (VectorNS<Object>)items, stringExtractor, imageExtractor, null)
         {
         }
