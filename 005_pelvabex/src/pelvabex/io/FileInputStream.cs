@@ -1,6 +1,6 @@
 namespace pelvabex.io
 {
-    using FileDB = pelvabex.data.FileDB;
+    using FileDB = shared.valderen.io.FileDB;
 
     public class FileInputStream : java.io.InputStream
     {

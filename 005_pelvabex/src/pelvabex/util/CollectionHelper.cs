@@ -1,5 +1,6 @@
 using valderen.microedition.lcdui;
 using shared.valderen.util;
+using shared.valderen.collection;
 
 namespace pelvabex.util
 {
