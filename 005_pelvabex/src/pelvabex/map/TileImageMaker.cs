@@ -36,6 +36,13 @@ namespace pelvabex.map
 
         public abstract void release();
 
+        /// <summary>
+        /// Stops a running load; makers that load from files have nothing to stop.
+        /// </summary>
+        public virtual void cancel()
+        {
+        }
+
         public static TileImageMaker create(MapDescriptor md, int col, int row)
         {
             if (md.getAtlas() != null && md.getAtlas().isVirtualHd())

@@ -264,6 +264,22 @@ namespace pelvabex.map
             return null;
         }
 
+        /// <summary>
+        /// Draws the overlays of this tile onto an image made from it (e.g. scaled up), when a
+        /// postprocessor is set and the image can be drawn on; whether this maker draws them
+        /// itself does not matter. The scale is the image's width over the tile width.
+        /// </summary>
+        public virtual javax.microedition.lcdui.Image requestProcessOverlays(javax.microedition.lcdui.Image image)
+        {
+            if (image != null && image.isMutable() && TiledMapPostprocessorManager.getInstance().isPostProcessorSet())
+            {
+                int tileWidth = mDesc.getDetail().mTiledWidth;
+                float scaleFactor = tileWidth > 0 ? (float) image.getWidth() / tileWidth : 1f;
+                image = TiledMapPostprocessorManager.getInstance().postProcess(mDesc, scaleFactor, mCol, mRow, image);
+            }
+            return image;
+        }
+
         public override void seProcessOverlays(bool processOverlays)
         {
             mProcessOverlays = processOverlays;
