@@ -57,5 +57,22 @@ namespace valderen.platform
             }
             return mIconStyleSet;
         }
+
+        /// <summary>
+        /// A desktop keeps no values apart from its files (nothing is uninstalled under them):
+        /// there is no such value, so a record store is read from its file.
+        /// </summary>
+        public static byte[] getGlobalValueBuffer(string name)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// false: nothing is kept apart from the files, so a record store is written to its file.
+        /// </summary>
+        public static bool setGlobalValueBuffer(string name, byte[] buffer)
+        {
+            return false;
+        }
     }
 }
