@@ -50,6 +50,17 @@ namespace System {
 			return s.IndexOf(c, fromIndex);
 		}
 
+		/// <summary>
+		/// Java's indexOf(int ch): the character given by its code.
+		/// </summary>
+		public static int indexOf(this string s, int ch) {
+			return s.indexOf((char)ch);
+		}
+
+		public static int indexOf(this string s, int ch, int fromIndex) {
+			return s.indexOf((char)ch, fromIndex);
+		}
+
 		public static int indexOf(this string s, string str) {
 			return s.IndexOf(str, StringComparison.Ordinal);
 		}
