@@ -149,6 +149,7 @@ namespace dradevex.gui
             if (!IsHandleCreated || IsDisposed) return;
             BeginInvoke(new MethodInvoker(() =>
             {
+                if (IsDisposed) return;
                 if (state == DevicChangedState.StillTrying)
                     mStatus.Text = "Suche Handys...";
                 else
@@ -329,6 +330,7 @@ namespace dradevex.gui
             Action<string, long, long> progress = (file, cur, total) =>
             {
                 int percent = total > 0 ? (int)Math.Min(100, cur * 100 / total) : 0;
+                if (IsDisposed) return;
                 BeginInvoke(new MethodInvoker(() =>
                 {
                     mProgress.Value = percent;
@@ -346,6 +348,7 @@ namespace dradevex.gui
                 {
                     error = ex;
                 }
+                if (IsDisposed) return; // closed meanwhile
                 BeginInvoke(new MethodInvoker(() =>
                 {
                     setBusy(false);
