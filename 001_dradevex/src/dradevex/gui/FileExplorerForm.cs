@@ -14,6 +14,7 @@ namespace dradevex.gui
     /// Two-pane file explorer: this computer on the left, a phone on the right (a phone found on
     /// a drive, or the phone app's FTP server). Files and folders go across with resume; each pane
     /// can make, rename and delete entries. A strategy sets the starting folders and the order.
+    /// The FTP address last connected to is kept in the setting [values] ftp_url.
     /// </summary>
     public class FileExplorerForm : AmForm
     {
@@ -98,7 +99,8 @@ namespace dradevex.gui
             mRemoteTree = new FileExplorerTree { Dock = DockStyle.Fill };
             mDevices = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(0, 3), Width = 200 };
             mDevices.SelectedIndexChanged += (s, e) => connectDevice(mDevices.SelectedItem as IApemapDevice);
-            mFtpUrl = new TextBox { Text = "ftp://", Location = new Point(206, 3), Width = 140 };
+            string lastUrl = Properties.inst().getString("values", "ftp_url");
+            mFtpUrl = new TextBox { Text = String.IsNullOrEmpty(lastUrl) ? "ftp://" : lastUrl, Location = new Point(206, 3), Width = 140 };
             mConnect = new Button { Text = "Verbinden", Location = new Point(350, 2), Width = 80 };
             mConnect.Click += (s, e) => connectFtp(mFtpUrl.Text.Trim());
             Panel remoteTop = new Panel { Dock = DockStyle.Top, Height = 28 };
@@ -204,6 +206,7 @@ namespace dradevex.gui
                 FtpFileAccess ftp = new FtpFileAccess(url);
                 showRemote(ftp, ftp.getRoots()[0].FullPathName);
                 mStatus.Text = url;
+                Properties.inst().setString("values", "ftp_url", url);
             }
             catch (Exception ex)
             {
