@@ -3,7 +3,7 @@ using pelvabex.gui;
 using javax.microedition.lcdui;
 using shared.valderen.gui;
 using shared.valderen.microedition.lcdui;
-using String = java.lang.String;
+using String = System.String;
 using pelvabex.util;
 using shared.valderen.util;
 using shared.valderen.geometry;
@@ -34,7 +34,7 @@ namespace pelvabex.map
 		public bool mEnabled;
 		public Image  mIcon;
 		
-		public shared.valderen.geometry.Point2d  mOffset;
+		public valderen.clustering.Point2d  mOffset;
 
 		virtual public void setEnabled(bool en)
 		{

@@ -6,7 +6,7 @@ namespace pelvabex.map
 	using MIDlet = javax.microedition.midlet.MIDlet;
 	using ObjectJava = java.lang.ObjectJava;
 	using Coordinate = shared.valderen.location.Coordinate;
-	using Point2d = shared.valderen.geometry.Point2d;
+	using Point2d = valderen.clustering.Point2d;
 	using ICanvasLayer = pelvabex.gui.ICanvasLayer;
 	using GraphicsEx = valderen.gui.GraphicsEx;
 	using GraphicsImage = shared.valderen.util.GraphicsImage;

@@ -10,7 +10,7 @@ namespace pelvabex.map
 	using Platform = valderen.platform.Platform;
 	using Log = shared.valderen.util.Log;
 	using MathUtil = shared.valderen.util.MathUtil;
-	using Point2d = shared.valderen.geometry.Point2d;
+	using Point2d = valderen.clustering.Point2d;
 	using Track = shared.valderen.track.Track;
 	using TrackPoint = shared.valderen.track.TrackPoint;
 	using TrackNavigationUtil = shared.valderen.track.navigation.TrackNavigationUtil;

@@ -16,7 +16,7 @@ using pelvabex.map.descriptor;
 using java.lang;
 using java.util;
 
-using Thread = shared.valderen.lang.Thread;
+using Thread = java.lang.Thread;
 using Exception = System.Exception; // use .NET (not the java) exceptions
 
 using IntegerJava = java.lang.IntegerJava;

@@ -7,7 +7,7 @@ using shared.valderen.lang;
 
 namespace pelvabex.apps.navBrowser
 {
-    public class ApemapUrlHandlerAddKeyToMap : shared.valderen.lang.ObjectJava, IReceivedUrlHandler
+    public class ApemapUrlHandlerAddKeyToMap : java.lang.ObjectJava, IReceivedUrlHandler
     {
         public IApplication application;
 

@@ -4,7 +4,7 @@ using shared.valderen.util;
 using pelvabex.license;
 using javax.microedition.lcdui;
 using java.lang;
-using Exception = java.lang.Exception;
+using Exception = System.Exception;
 using shared.valderen.lang;
 
 namespace pelvabex.apps.navBrowser
@@ -12,7 +12,7 @@ namespace pelvabex.apps.navBrowser
     /**
      * Buy a single licence.
      */
-    public class ApemapUrlHandlerBuyProduct : shared.valderen.lang.ObjectJava, IReceivedUrlHandler
+    public class ApemapUrlHandlerBuyProduct : java.lang.ObjectJava, IReceivedUrlHandler
     {
         public ILicenseManager licenseManager;
 

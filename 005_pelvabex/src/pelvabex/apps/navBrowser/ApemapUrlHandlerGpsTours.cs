@@ -15,7 +15,7 @@ using shared.valderen.location;
 using shared.valderen.microedition.lcdui;
 using shared.valderen.lang;
 using java.lang;
-using Exception = java.lang.Exception;
+using Exception = System.Exception;
 using pelvabex.track.tour;
 using pelvabex.util;
 

@@ -4,11 +4,11 @@ using shared.valderen.web;
 using pelvabex.apps.common;
 using java.lang;
 using shared.valderen.lang;
-using Exception = java.lang.Exception;
+using Exception = System.Exception;
 
 namespace pelvabex.apps.navBrowser
 {
-    public class ApemapUrlHandlerLegacyDownloads : shared.valderen.lang.ObjectJava, IReceivedUrlHandler
+    public class ApemapUrlHandlerLegacyDownloads : java.lang.ObjectJava, IReceivedUrlHandler
     {
         public IApplication application;
 

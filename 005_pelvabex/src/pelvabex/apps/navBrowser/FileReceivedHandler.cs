@@ -7,7 +7,7 @@ using shared.valderen.track;
 using valderen.io;
 using shared.valderen.lang;
 using pelvabex.io;
-using Exception = java.lang.Exception;
+using Exception = System.Exception;
 
 namespace pelvabex.apps.navBrowser
 {
@@ -16,7 +16,7 @@ namespace pelvabex.apps.navBrowser
      *
      * @version $Revision$
      */
-    public class FileReceivedHandler : shared.valderen.lang.ObjectJava, IReceivedUrlHandler
+    public class FileReceivedHandler : java.lang.ObjectJava, IReceivedUrlHandler
     {
         public const string TrackStartToken = ("[track]");
 

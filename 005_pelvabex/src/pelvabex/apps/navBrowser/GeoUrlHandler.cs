@@ -7,7 +7,7 @@ using shared.valderen.microedition.lcdui;
 
 namespace pelvabex.apps.navBrowser
 {
-    public class GeoUrlHandler : shared.valderen.lang.ObjectJava, IReceivedUrlHandler
+    public class GeoUrlHandler : java.lang.ObjectJava, IReceivedUrlHandler
     {
         public const string GPS_INFO_URL = "gps-tours";
 

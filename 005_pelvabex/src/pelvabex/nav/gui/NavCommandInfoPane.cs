@@ -15,7 +15,7 @@ namespace pelvabex.nav.gui
   using shared.valderen.util;
 
   using StringTable = shared.valderen.lang.StringTable;
-  using String = java.lang.String;
+  using String = System.String;
   using Form = javax.microedition.lcdui.Form;
 
   /// <summary>

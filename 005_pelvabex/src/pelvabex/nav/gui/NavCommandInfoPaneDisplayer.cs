@@ -14,7 +14,7 @@ namespace pelvabex.nav.gui
   using shared.valderen.microedition;
   using shared.valderen.util;
 
-  using String = java.lang.String;
+  using String = System.String;
   using poi = pelvabex.poi;
 
   /// <summary>

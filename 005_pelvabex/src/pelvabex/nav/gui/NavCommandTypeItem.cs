@@ -10,7 +10,7 @@ namespace pelvabex.nav.gui
   using shared.valderen.util;
   using shared.valderen.microedition.lcdui;
   using PoiType = shared.valderen.mapobject.PoiType;
-  using String = java.lang.String;
+  using String = System.String;
   using valderen.platform;
   using pelvabex.apps.common;
   using pelvabex.gui;
