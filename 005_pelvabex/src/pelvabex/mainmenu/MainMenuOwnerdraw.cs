@@ -2,6 +2,7 @@ using System;
 using java.util;
 using shared.valderen.mainmenu;
 using shared.valderen.util;
+using pelvabex.gui;
 
 #region Using Directives
 
