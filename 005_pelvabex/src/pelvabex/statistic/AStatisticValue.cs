@@ -57,6 +57,19 @@ namespace pelvabex.statistic
         public const int INIT = 3;
         public const int DIRECT_SET = 4;
 
+        /// <summary>
+        /// Categories: the values of the recording track and those of the opened track (its track
+        /// info), as StatisticProvider.CategoryRecordingTrack and CategoryOpenedTrack.
+        /// </summary>
+        public const int MENU_LAYER_CURRENT_TRACK = StatisticProvider.CategoryRecordingTrack;
+        public const int MENU_LAYER_OPENED_TRACK = StatisticProvider.CategoryOpenedTrack;
+        public const int CATEGORY_TRACKINFO = StatisticProvider.CategoryOpenedTrack;
+
+        /// <summary>
+        /// Seconds of climb or descent below which no rate per hour is worked out.
+        /// </summary>
+        public const long MIN_DURATION = 60;
+
         public ParameterHash mInits;
 
         /// <summary>

@@ -106,7 +106,7 @@ namespace pelvabex.statistic
 			mHasNewValue = false;
 		}
 
-		public VectorNS mListenerPool = null;
+		public pelvabex.util.VectorNS mListenerPool = null;
 		public VectorNS<AStatisticValue> mStatisticValuePool = null;
 		public string[] mStatisticValuesName = null;
 		public bool[] mStaticValuesEnabled = null;
@@ -218,7 +218,7 @@ namespace pelvabex.statistic
 		/// before the value constructors run, so those constructors can call getInstance without
 		/// recursing.
 		/// </summary>
-		public static IStatisticProvider getInstance()
+		public static StatisticProvider getInstance()
 		{
 			if (mMe == null)
 			{
@@ -571,7 +571,7 @@ namespace pelvabex.statistic
 			initMembers();
 
 			mStatisticValuePool = new VectorNS<AStatisticValue>(STATISTICVALUES);
-			mListenerPool = new VectorNS(10);
+			mListenerPool = new pelvabex.util.VectorNS(10);
 			mMe = this;
 			mGPSListener = new GPSListener();
 

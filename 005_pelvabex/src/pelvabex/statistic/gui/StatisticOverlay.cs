@@ -947,7 +947,7 @@ namespace pelvabex.statistic.gui
 		
 		public virtual void setTables()
 		{
-			mStatisticValues = mStatisticProvider.getStatistcValues(1);
+			mStatisticValues = mStatisticProvider.getStatistcValues(1).toArray();
 			mNumberOfValues = mStatisticValues.Length;
 			
 			// MAXCELL must already match the view mode (set by setViewMode) before this runs, or
@@ -1110,7 +1110,7 @@ namespace pelvabex.statistic.gui
 			for (int i = 0; i < mNumberOfItems; i ++)
 			{
 				item = mItems[i];
-				icon = Icons.getIcon(item.getIconName());
+				icon = item.getIcon();
 				if (i == 0)
 				{
 					// HIGHT_PLUS is static and is taken from the first button icon's height plus
@@ -1211,7 +1211,7 @@ namespace pelvabex.statistic.gui
 			{
 				item = mItems[i];
 				
-				icon = Icons.getIcon(item.getIconName());
+				icon = item.getIcon();
 				if (i == 0)
 				{
 					HIGHT_PLUS = icon.getHeight() + 5;
@@ -1285,7 +1285,7 @@ namespace pelvabex.statistic.gui
 		{
 			_item.setEnabled(true);
 			// The click region is the icon's bounding box at the given position.
-			_item.initClickRegion(_x, _y, _x + Icons.getIcon(_item.getIconName()).getWidth(), _y + Icons.getIcon(_item.getIconName()).getHeight());
+			_item.initClickRegion(_x, _y, _x + _item.getIcon().getWidth(), _y + _item.getIcon().getHeight());
 		}
 		
 		public  override string ToString()

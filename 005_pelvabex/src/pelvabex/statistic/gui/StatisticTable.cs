@@ -15,7 +15,7 @@ namespace pelvabex.statistic.gui
   /// in this table, all existent statistics of a provider are represented.
   /// the user can configure, which value is shown to him.
   /// </summary>
-  public class StatisticTable : valderen.gui.widget.DynamicTable, IStatisticListener, java.lang.Runnable
+  public class StatisticTable : pelvabex.gui.widget.DynamicTable, IStatisticListener, java.lang.Runnable
   {
     /// <summary>
     /// Statistic values are always fetched from this provider, filtered by mStatisticValueCategory.
@@ -88,7 +88,7 @@ namespace pelvabex.statistic.gui
   /// </summary>
   public class StatisticTableItem
       :
-    valderen.gui.widget.DynamicTable.TableItem, IStatisticListener,
+    pelvabex.gui.widget.DynamicTable.TableItem, IStatisticListener,
     java.lang.Runnable
   {
     //////////////////////////////////////////////////////////////////////////

@@ -105,7 +105,7 @@ namespace pelvabex.statistic.values
 					}
 				}
 				
-				pelvabex.apps.common.ITrack trackApp = Application.getInstance().getTrack();
+				pelvabex.apps.common.ITrackManagement trackApp = Application.getInstance().getTrack();
 				mCurrentTrack = trackApp.getOpenedTrackApp();
 				// With an opened track the value is the length along it up to the current
 				// location.

@@ -81,9 +81,9 @@ namespace pelvabex.statistic.values
 				mCurrentGain = 0;
 			}
 			
-			// Scaled by 100 before filtering. A NaN or too-large pace makes the int cast
+			// Scaled by 1000, as getFromatedValue reads it, before filtering. A NaN or too-large pace makes the int cast
 			// undefined.
-			int value = (int) (mCurrentGain * 100);
+			int value = (int) (mCurrentGain * 1000);
 			this.mUpdateValueInt = mFilterTime.filterValue(value, 1);
 			valueChanged();
 			

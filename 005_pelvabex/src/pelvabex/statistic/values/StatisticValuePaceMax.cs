@@ -70,7 +70,7 @@ namespace pelvabex.statistic.values
 			// as unknown.
 			if(mPaceValue.isValid() && mPaceValue.getFloatValue() > 0)
 			{
-				mCurrentGain = 3600/mPaceValue.getFloatValue();
+				mCurrentGain = 36000/mPaceValue.getFloatValue();
 				mUpdateValueInt = (int) (mCurrentGain*SCALE);
 			}
 			else

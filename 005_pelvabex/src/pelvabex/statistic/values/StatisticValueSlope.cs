@@ -4,7 +4,7 @@ using pelvabex.gui;
 using pelvabex.util;
 using pelvabex.apps.common;
 using pelvabex.statistic.filter;
-using valderen.util;
+using java.lang;
 using pelvabex.statistic;
 using shared.valderen.util;
 

@@ -4,7 +4,6 @@ using pelvabex.statistic.helper;
 using pelvabex.track;
 using pelvabex.location;
 using javax.microedition.lcdui;
-using System.JavaEmul;
 using shared.valderen.location;
 
 namespace pelvabex.statistic.gui.renderitems {
@@ -345,7 +344,7 @@ namespace pelvabex.statistic.gui.renderitems {
 			if (mImage != null) {
 				mImage = null;
 			}
-			object[] vals = mStatisticProvider.getStatistcValues(1);
+			object[] vals = mStatisticProvider.getStatistcValues(1).toArray();
 			mNumberOfValues = vals.Length;
 			int numberElement = 0;
 			Position frame = new Position();
