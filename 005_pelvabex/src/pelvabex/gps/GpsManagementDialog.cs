@@ -339,7 +339,7 @@ namespace pelvabex.gps
                     return;
                 }
                 mDialog.hideOnce();
-                ExceptionEx.printStackTrace(mErr);
+                System.ExceptionEx.printStackTrace(mErr);
                 Log.logError(StringTable.mError_0020, mErr);
             }
         }

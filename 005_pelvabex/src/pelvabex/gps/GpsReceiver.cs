@@ -88,7 +88,7 @@ namespace pelvabex.gps
         }
 
         public override IGpsReader createReader(int mode) {
-            Log.logInfo("createReader-0", Log.INFORMATIVE);
+            Log.logInfo("createReader-0", Log.VL_DETAILED);
             IGpsReader reader = null;
             // A stored reader is tried first unless a forced search is asked for or a file name is
             // set.
@@ -103,11 +103,11 @@ namespace pelvabex.gps
                 PropertyManagerMe.getInstance().setProperty(mPropertyGpsReader, "");
             }
             if (reader == null) {
-                Log.logInfo("createReader - No reader created from storage", Log.INFORMATIVE);
+                Log.logInfo("createReader - No reader created from storage", Log.VL_DETAILED);
                 reader = createReaderNew();
                 try {
                     if (reader != null) {
-                        Log.logInfo("createReader - Store the reader.", Log.INFORMATIVE);
+                        Log.logInfo("createReader - Store the reader.", Log.VL_DETAILED);
                         // Saves the new reader so the next connect without search can rebuild it.
                         PropertyManagerMe.getInstance().setProperty(mPropertyGpsReader, MyObjectSerializer.doObject2String(reader));
                     }
@@ -167,7 +167,7 @@ namespace pelvabex.gps
         /// </summary>
         public virtual IGpsReader createReaderNewNoProgress() {
             lock (this) {
-                Log.logInfo("getReaderNew - 0", Log.INFORMATIVE);
+                Log.logInfo("getReaderNew - 0", Log.VL_DETAILED);
                 // Files are read directly only on Android; elsewhere a file name falls through to
                 // the device search.
                 if (valderen.platform.Platform.Instance.isAndroid() && mFileName != null) {
@@ -178,7 +178,7 @@ namespace pelvabex.gps
                 }
  /*No communication URL */          GpsReaderMonikerList mMonikerList = new GpsReaderMonikerList();
                 BtGpsReaderMoniker.addAllBtGpsReaderMoniker(mMonikerList);
-                Log.logInfo("getReaderNew - filled GpsMoniker list, size: " + mMonikerList.size(), Log.INFORMATIVE);
+                Log.logInfo("getReaderNew - filled GpsMoniker list, size: " + mMonikerList.size(), Log.VL_DETAILED);
                 if (mMonikerList.size() > 0) {
                     VectorNS<string> devices = new VectorNS<string>(mMonikerList.getDeviceNames());
                     AlertBox.showList(StringTable.mGpsDeviceSelect, devices, this, Icons.getIcon("load.svg"));
@@ -195,9 +195,9 @@ namespace pelvabex.gps
                     Log.logInfo("getReaderNew - No Gps Reader selected", 10);
                     throw new java.lang.RuntimeException(StringTable.mNoGpsSelected);
                 }
-                Log.logInfo("getReaderNew - Before create actual reader (from moniker)", Log.INFORMATIVE);
+                Log.logInfo("getReaderNew - Before create actual reader (from moniker)", Log.VL_DETAILED);
                 IGpsReader rc = (IGpsReader) mon.createReader();
-                Log.logInfo("getReaderNew - After create actual reader (from moniker)", Log.INFORMATIVE);
+                Log.logInfo("getReaderNew - After create actual reader (from moniker)", Log.VL_DETAILED);
                 return rc;
             }
         }

@@ -7,7 +7,6 @@ using shared.valderen.lang;
 using shared.valderen.util;
 using pelvabex.protocol.nmea0183;
 using java.io;
-using valderen.location;
 using shared.valderen.track;
 using System;
 
@@ -80,18 +79,18 @@ namespace pelvabex.gps
                         IGpsReader reader = createReaderInternal(mode);
                         if (reader != null) {
                             mState = IGpsState.CONNECTED_NO_FIX;
-                            notifyLocationListeners(null);
+                            notifyLocationListeners(this);
                             startWithReader(reader);
                         } else {
                             mState = IGpsState.OFF;
-                            notifyLocationListeners(null);
+                            notifyLocationListeners(this);
                         }
                     }
                 }
             }
             catch (System.Exception ex) {
                 mState = IGpsState.OFF;
-                notifyLocationListeners(null);
+                notifyLocationListeners(this);
                 Log.logErrorNoUi("Open Reader failed!", ex);
                 throw ex;
             }
@@ -203,7 +202,7 @@ namespace pelvabex.gps
                 mThread = null;
                 mState = IGpsState.OFF;
                 try {
-                    notifyLocationListeners(null);
+                    notifyLocationListeners(this);
                 }
                 catch (System.Exception e) {
                     Log.logErrorNoUi("Close Reader failed!", e);
@@ -329,7 +328,7 @@ namespace pelvabex.gps
                 }
                 catch (java.io.IOException ex) {
                     mState = IGpsState.OFF;
-                    notifyLocationListeners(null);
+                    notifyLocationListeners(this);
                     Log.logErrorNoUi("IO failed!", ex);
                     ++error_counter;
 #pragma warning disable 162
@@ -346,7 +345,7 @@ namespace pelvabex.gps
                 catch (ProtocolLightWeightException ex) {/* new June 08: we do not close the connection */
                     Log.logErrorNoUi("readGpsInformation failed (parser error)!", ex);
                     mState = IGpsState.OFF;
-                    notifyLocationListeners(null);
+                    notifyLocationListeners(this);
                     parser_error_counter++;
                     if (parser_error_counter > MAX_PARSER_ERRORS_BEFORE_STOP) {
                         reconnect = true;
@@ -354,7 +353,7 @@ namespace pelvabex.gps
                 }
                 catch (System.Exception ex) {
                     mState = IGpsState.OFF;
-                    notifyLocationListeners(null);
+                    notifyLocationListeners(this);
                     Log.logErrorNoUi("readGpsInformation failed!", ex);
                     reconnect = true;
                 }
@@ -372,7 +371,7 @@ namespace pelvabex.gps
                         }
                         lock (this) {
                             ++mReconnectCount;
-                            Log.logInfo("Before reconnect, trial: " + mReconnectCount, Log.INFORMATIVE);
+                            Log.logInfo("Before reconnect, trial: " + mReconnectCount, Log.VL_DETAILED);
                             try {
                                 // On failure mReader stays null, so the next pass comes back here
                                 // and uses up another trial.
@@ -381,7 +380,7 @@ namespace pelvabex.gps
                             catch (System.Exception e) {
                                 Log.logErrorNoUi(StringHelper.replaceVariables(StringTable.mError_0029, new string[]{""+mReconnectCount}) + "\n\nException:\n", e);
                             }
-                            Log.logInfo("After reconnect, trial: " + mReconnectCount, Log.INFORMATIVE);
+                            Log.logInfo("After reconnect, trial: " + mReconnectCount, Log.VL_DETAILED);
                         }
                     }
                     else {
@@ -394,11 +393,11 @@ namespace pelvabex.gps
             }
 			/* shut down */
             mState = IGpsState.OFF;
-            notifyLocationListeners(null);
+            notifyLocationListeners(this);
             mStopRunning = true;
             closeReader();
             mProtocolHandler = null;
-            Log.logInfo("GpsReceiverBase - Left Thread!", Log.INFORMATIVE);
+            Log.logInfo("GpsReceiverBase - Left Thread!", Log.VL_DETAILED);
         }
         public virtual void setGpsReader(IGpsReader reader) {
             mReader = reader;

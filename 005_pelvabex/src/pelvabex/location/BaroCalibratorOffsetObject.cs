@@ -1,5 +1,6 @@
 using shared.valderen.location;
 using shared.valderen.microedition.lcdui;
+using System;
 using java.lang;
 
 

@@ -1,4 +1,5 @@
 using shared.valderen.filter;
+using System;
 using java.lang;
 
 

@@ -6,7 +6,6 @@ using pelvabex.gui;
 using pelvabex.map;
 using pelvabex.map.descriptor;
 using pelvabex.util;
-using Object = global::java.lang.Object;
 using StringBuffer = global::java.lang.StringBuffer;
 
 

@@ -254,6 +254,22 @@ namespace pelvabex.plugins
 			mApp = null;
 		}
 		
+		public static PluginManager mInstance = new PluginManager();
+
+		public static PluginManager getInstance()
+		{
+			return mInstance;
+		}
+
+		/// <summary>
+		/// Starts a plugin the host brings along; one that needs a licence starts once the licence
+		/// is there.
+		/// </summary>
+		public virtual IPluginInitializer registerPlugin(IApplication app, IPlugin plugin)
+		{
+			return new pelvabex.plugins.PluginInitializer(app, plugin);
+		}
+
 		public static void  init(IApplication app)
 		{
 			// Set first, because each initializer's init reads mApp when it is constructed.

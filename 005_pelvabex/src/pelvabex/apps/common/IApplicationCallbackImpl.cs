@@ -13,6 +13,7 @@ namespace pelvabex.apps.common
 	    public static ApplicationEvent EVENT_TRACK_EDIT_FINISHED = new ApplicationEvent();
 	    public static ApplicationEvent EVENT_TRACK_PAUSE = new ApplicationEvent();	    
 	    public static ApplicationEvent EVENT_TRACK_DIALOG_OPENED = new ApplicationEvent();
-	    public static ApplicationEvent EVENT_MAP_OPENED = new ApplicationEvent();	    
+	    public static ApplicationEvent EVENT_MAP_OPENED = new ApplicationEvent();
+	    public static ApplicationEvent EVENT_APP_STARTED = new ApplicationEvent();	    
 	}
 }

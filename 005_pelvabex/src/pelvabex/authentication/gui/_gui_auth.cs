@@ -198,6 +198,11 @@ using valderen.json;
         public bool synchronzeTracks;
         public bool verified;
 
+        /// <summary>
+        /// Log the sync's file events too (set in the stored settings).
+        /// </summary>
+        public bool extendedLogging;
+
 
         void initMembers()
         {
@@ -255,6 +260,11 @@ using valderen.json;
                 return credentials.getPassword();
             }
             return "";
+        }
+
+        public virtual bool getExtendedLogging()
+        {
+            return extendedLogging;
         }
 
         public virtual bool isVerified()

@@ -1,5 +1,4 @@
 using System;
-using java.net;
 using shared.valderen.mainmenu;
 using pelvabex.apps.common;
 using pelvabex.apps.common;
@@ -8,10 +7,13 @@ using shared.valderen.io;
 using pelvabex.authentication.dto;
 
 using pelvabex.util;
+using pelvabex.license;
+using pelvabex.plugins.FileSync.progress;
+using ItemStateStorage = shared.valderen.microedition.lcdui.ItemStateStorage;
 
 namespace pelvabex.plugins.FileSync
 {
-	public class FileSync : java.lang.ObjectJava, IApplicationCallback
+	public class FileSync : java.lang.ObjectJava, IApplicationCallback, IPlugin
 	{
 		public static IApplication mApp = null;
 
@@ -19,8 +21,41 @@ namespace pelvabex.plugins.FileSync
 
 		public bool mBusy = false;
 
+		public ItemStateStorage mItemStateStorage;
+
 		internal FileSync()
 		{
+		}
+
+		/// <summary>
+		/// The plugin as a host registers it (PluginManager.registerPlugin); the host watches the
+		/// files itself, so it gets no menu item.
+		/// </summary>
+		public FileSync(ItemStateStorage itemStateStorage)
+		{
+			mItemStateStorage = itemStateStorage;
+		}
+
+		void IPlugin.init(IApplication app)
+		{
+			mApp = app;
+			mThis = this;
+			mApp.getApplicationEventManager().addListener(this);
+		}
+
+		void IPlugin.uninit(IApplication app)
+		{
+			uninit(app);
+		}
+
+		public virtual String getName()
+		{
+			return getPluginName();
+		}
+
+		public virtual ContentIdAndStatus getRequiredLicense()
+		{
+			return null;
 		}
 
 
@@ -104,7 +139,7 @@ namespace pelvabex.plugins.FileSync
 			{
 				syncLocalToServer();
 			}
-			else if (appEvent.isAny(pelvabex.apps.common.IApplicationCallbackImpl.EVENT_TRACK_DIALOG_OPENED))
+			else if (appEvent.isAny(pelvabex.apps.common.IApplicationCallbackImpl.EVENT_TRACK_DIALOG_OPENED, pelvabex.apps.common.IApplicationCallbackImpl.EVENT_APP_STARTED))
 			{
 				syncServerToLocal();
 			}
@@ -157,10 +192,48 @@ namespace pelvabex.plugins.FileSync
 			}
 		}
 
+		/// <summary>
+		/// A client of the account's server for the folders and directions of modes (tracks and
+		/// overlays; the client knows no others); progress goes to progressHandler when one is
+		/// given. Without a verified account there is none.
+		/// </summary>
+		public virtual FileSyncClient createClient(FileSyncModeCollection modes, IFileSyncProgressHandler progressHandler)
+		{
+			LoginData ld = getLogin();
+			if (ld == null)
+			{
+				throw new java.lang.IllegalStateException("FileSync: no verified account");
+			}
+			int flags = 0;
+			foreach (FileSyncMode mode in modes.getModes())
+			{
+				if (mode.getFolder().Equals(FileSyncMode.TRACKS.getFolder()))
+					flags |= (mode.isToServer() ? FileSyncClient.SYNC_TRACKS_TOSRV : 0) | (mode.isToClient() ? FileSyncClient.SYNC_TRACKS_TOCLT : 0);
+				else if (mode.getFolder().Equals(FileSyncMode.OVERLAYS.getFolder()))
+					flags |= (mode.isToServer() ? FileSyncClient.SYNC_OVERLAYS_TOSRV : 0) | (mode.isToClient() ? FileSyncClient.SYNC_OVERLAYS_TOCLT : 0);
+			}
+			return new FileSyncClient__1(ServerUrlManager.getInstance().getUrl(ServerUrlManager.FileSyncServer), pelvabex.apps.common.Application.getInstance().getDirectory("app"), ld.getUsername(), ld.getPassword(), flags, progressHandler);
+		}
+
 		public class FileSyncClient__1 : FileSyncClient
 		{
+			public IFileSyncProgressHandler mProgressHandler;
+
 			public FileSyncClient__1(String p0, String p1, String p2, String p3, int p4):base(p0, p1, p2, p3, p4)
 			{
+			}
+
+			public FileSyncClient__1(String p0, String p1, String p2, String p3, int p4, IFileSyncProgressHandler progressHandler):base(p0, p1, p2, p3, p4)
+			{
+				mProgressHandler = progressHandler;
+			}
+
+			public override void progressCurrentItem(int level, String item)
+			{
+				if (mProgressHandler != null)
+					mProgressHandler.progressCurrentItem(new FileSyncProgressInfo(level, item, level == LEVEL_FINISHED));
+				else
+					base.progressCurrentItem(level, item);
 			}
 
 			public override void  moveToRecycleBin(System.String filename)

@@ -276,6 +276,13 @@ public class FileSyncClient : java.lang.ObjectJava, java.lang.Runnable {
 		new FileIo__5(CreateFullPath(relativFilename),result, tl).process();
 		parseResult(result[0]);
 	}
+	/// <summary>
+	/// Marks the server's copy of a file deleted (path relative to the server's root, e.g.
+	/// "tracks/a.gpx"), so the next sync deletes it on the other clients too.
+	/// </summary>
+	public virtual void markRemoteAsDeleted(String relativFilename) {
+		parseResult(new HttpConnectionHelper(getDestinationServerUrl()+"/synchronize?op=markasdeleted&file="+encodeUrl(relativFilename), mProperties).sendData(""));
+	}
 	public virtual void renameFile(String relativFilename, String newName) {
 		HttpConnectionHelper tl = new HttpConnectionHelper(getDestinationServerUrl()+"/synchronize?op=renamefile&file="+
 			encodeUrl(relativFilename)+"&newfilename="+encodeUrl(newName), mProperties);

@@ -121,7 +121,7 @@ namespace pelvabex.plugins.FileSync
 		/// </summary>
 		public static String encodeUrl(String str)
 		{
-			StringBuilder Res = new StringBuilder();
+			System.Text.StringBuilder Res = new System.Text.StringBuilder();
 			// Characters outside ISO-8859-1 cannot be represented in this encoding.
 			byte[] Buffer = System.Text.Encoding.GetEncoding("ISO-8859-1").GetBytes(str);
 			int Count = Buffer.Length;

@@ -1,8 +1,6 @@
 namespace pelvabex.plugins.HeartRate
 {
     using System;
-    using System.PlatformNS;
-    using System.UI;
     using Runnable = java.lang.Runnable;
 
     using javax.microedition.lcdui;

@@ -1,8 +1,6 @@
 namespace pelvabex.plugins.History
 {
-    using System.PlatformNS;
-    using System.StringEx;
-    using System.UI;
+    using System;
     using java.lang;
     using shared.valderen.microedition.lcdui;
     using shared.valderen.util;

@@ -1,8 +1,6 @@
 namespace pelvabex.plugins.KeyAssign
 {
     using System;
-    using System.StringEx;
-    using System.UI;
     using Thread = System.Threading.Thread;
     using java.lang;
     using shared.valderen.appcmd;

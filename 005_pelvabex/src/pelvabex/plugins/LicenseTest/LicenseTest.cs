@@ -1,7 +1,6 @@
 namespace pelvabex.plugins.LicenseTest
 {
     using System;
-    using System.PlatformNS;
     using Thread = System.Threading.Thread;
     using java.lang;
     using shared.valderen.microedition.lcdui;
@@ -10,8 +9,6 @@ namespace pelvabex.plugins.LicenseTest
     using pelvabex.gui;
     using pelvabex.license;
     using StringBuilder = java.lang.StringBuilder;
-    using System.StringEx;
-    using System.UI;
 
     /// <summary>
     /// Test plugin whose menu item asks the licence manager for the tour service licence through

@@ -78,9 +78,9 @@ namespace pelvabex.plugins.LifeTracking {
             }
         }
         
-        public virtual void locationUpdated(pelvabex.location.LocationProvider provider, shared.valderen.location.ILocation gps_information) {
+        public virtual void locationUpdated(shared.valderen.location.ILocationProvider provider, shared.valderen.location.ILocation gps_information) {
             if (((provider != null) 
-                        && ((provider.getState() == pelvabex.location.LocationProvider.AVAILABLE) 
+                        && ((provider.getState() == shared.valderen.location.ILocationProviderImpl.AVAILABLE) 
                         && ((gps_information != null) 
                         && gps_information.hasLocation())))) {
                 shared.valderen.location.Coordinate coord = gps_information.getLocation();

@@ -1,10 +1,7 @@
 namespace pelvabex.plugins.Overlay
 {
     using System;
-    using System.PlatformNS;
-    using System.StringEx;
     using System.Threading;
-    using System.UI;
     using java.lang;
     using java.util;
     using javax.microedition.lcdui;

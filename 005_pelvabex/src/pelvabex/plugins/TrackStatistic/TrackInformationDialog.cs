@@ -211,7 +211,7 @@ namespace pelvabex.plugins.TrackStatistic
                 mSpeed = addItem(StringTable.mTrackStatistic_Speed, "0.00 km/h");
             }
 
-            if (valderen.services.ServiceManager.me().getNaviService() != null)
+            if (platform.services.ServiceManager.me().getNaviService() != null)
             {
                 addtem(new TrackInfoItemButton__1(), null, StringTable.mCmdNavigateToStart);
             }

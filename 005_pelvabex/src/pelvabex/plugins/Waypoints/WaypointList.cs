@@ -1,7 +1,6 @@
 using java.lang;
 using java.util;
 using javax.microedition.lcdui;
-using valderen.services;
 using pelvabex.apps.common;
 using pelvabex.gui;
 using pelvabex.lang;
