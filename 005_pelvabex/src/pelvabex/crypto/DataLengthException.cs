@@ -1,8 +1,4 @@
 using System;
-using pelvabex.apps.navBrowser;
-using pelvabex.map;
-using pelvabex.track;
-using pelvabex.util;
 
 namespace pelvabex.crypto
 {

@@ -17,6 +17,16 @@ namespace pelvabex.license {
         /// </summary>
         ILicense[] findLicenseMulti(byte[] content_id);
 
+        /// <summary>
+        /// The licences the filter takes; a null filter takes all.
+        /// </summary>
+        ILicense[] findLicenseMulti(shared.valderen.collection.IEntryFilter<ILicense> filter);
+
+        /// <summary>
+        /// Checks and stores a licence; null when it is not valid (resultInfo says why).
+        /// </summary>
+        IWebLicense addLicense(byte[] data, AddLicenseResultInfo resultInfo);
+
         ContentIdAndStatus findContentIdAndStatusByContentId(byte[] contentId);
 
         void showLicDialog();

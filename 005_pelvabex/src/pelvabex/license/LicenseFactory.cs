@@ -40,7 +40,7 @@ namespace pelvabex.license
 			if (valderen.platform.Platform.Instance.isIphone())
 				return data;
 
-			shared.valderen.crypto.AsymmetricBlockCipher rsa = new shared.valderen.crypto.RSAEngine();
+			pelvabex.crypto.AsymmetricBlockCipher rsa = new pelvabex.crypto.RSAEngine();
 			rsa.init(true, ValderenRsaKeys.LicensePublicKey);
 			data = rsa.processBlock(data, offset, len);
 			return data;

@@ -221,7 +221,7 @@ namespace pelvabex.license
             // can encrypt and decrypt.
             key = ApplicationKeyEx.generate(key);
             
-            Seal s = new Seal();
+            shared.valderen.crypt.SealLight s = new shared.valderen.crypt.SealLight();
             
             s.seal_key(key, 0);
             if (f)

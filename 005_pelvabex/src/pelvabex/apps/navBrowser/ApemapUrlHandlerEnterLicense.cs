@@ -10,7 +10,6 @@ namespace pelvabex.apps.navBrowser {
 	using GuiMaster = pelvabex.gui.GuiMaster;
 	using ILicenseManager = pelvabex.license.ILicenseManager;
 	using IWebLicense = pelvabex.license.IWebLicense;
-	using WebLicense = pelvabex.license.WebLicense;
 	using WebLicenseInfoManager = pelvabex.license.WebLicenseInfoManager;
 	using AddLicenseResultInfo = pelvabex.license.AddLicenseResultInfo;
 	using Platform = valderen.platform.Platform;

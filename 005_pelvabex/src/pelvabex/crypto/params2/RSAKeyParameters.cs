@@ -1,3 +1,5 @@
+using java.math;
+
 namespace pelvabex.crypto.params2
 {
 

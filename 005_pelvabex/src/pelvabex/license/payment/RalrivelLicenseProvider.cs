@@ -88,7 +88,7 @@ namespace pelvabex.license.payment
 		/// </summary>
 		public override void  init()
 		{
-			RalrivelLicenseRequest olr = new RalrivelLicenseRequest("lic.create.step", pelvabex.apps.common.PhoneInfo.getPhone().appendProperties(new MyHashtable()));
+			ApemapLicenseRequest olr = new ApemapLicenseRequest("lic.create.step");
 			if (mMagic != null)
 			{
 				olr.setMagic(mMagic);
@@ -103,7 +103,7 @@ namespace pelvabex.license.payment
 			}
 			if (mInAppPaymentResult != null)
 			{
-				olr.setInAppPaymentResult(platform.services.ServiceManager.me().getUserInfoService(), mInAppPaymentResult);
+				olr.setInAppPaymentResult(mInAppPaymentResult);
 			}
 			string[] userTokens = UserInfoServiceHelper.getUserTokens(platform.services.ServiceManager.me().getUserInfoService());
 			olr.setUserTokens(userTokens);
@@ -118,7 +118,7 @@ namespace pelvabex.license.payment
 				transferProperties(mResponse.mProperties, olr.getProperties(), false);
 			}
 			StringBuffer sb = new StringBuffer();
-			olr.toXml(StringHelper.bytes2hex(pelvabex.apps.common.ApplicationKey.getApplicationKey().getDeviceId()), sb);
+			olr.toXml(sb);
 			// Fails before any send attempt when there is no network.
 			if (!pelvabex.apps.common.Application.hasNet())
 				throw new IOException("Bitte prüfe deine Internetverbindung es konnte keine Lizenz geladen werden.");
