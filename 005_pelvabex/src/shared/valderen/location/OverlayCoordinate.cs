@@ -3,7 +3,7 @@ using System;
 namespace shared.valderen.location
 {
 	
-	using Point2d = valderen.clustering.Point2d;
+	using Point2d = global::valderen.clustering.Point2d;
 
 	/// <summary> This class is for translating latitude/longitude into map cordinates that
 	/// can be used by Graphcis2D.

@@ -1,7 +1,7 @@
 using java.util;
 namespace shared.valderen.merge
 {
-	public class MergeableSet<T> : HashSet<T>, net.rim.device.api.util.IMergeable where T : class
+	public class MergeableSet<T> : HashSet<T>, IMergeable where T : class
 	{
 	
 		public MergeableSet(T p)
@@ -20,7 +20,7 @@ namespace shared.valderen.merge
 		/// Returns a new set holding the union of both sets; neither operand is changed. The cast
 		/// throws if other is not a MergeableSet.
 		/// </summary>
-		public virtual net.rim.device.api.util.IMergeable merge(net.rim.device.api.util.IMergeable other)
+		public virtual IMergeable merge(IMergeable other)
 		{
 			MergeableSet<T> result = new MergeableSet<T>();
 			result.addAll(this);

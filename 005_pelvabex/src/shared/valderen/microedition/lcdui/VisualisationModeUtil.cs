@@ -1,4 +1,5 @@
 using shared.valderen.util;
+using javax.microedition.lcdui;
 
 namespace shared.valderen.microedition.lcdui
 {
