@@ -194,9 +194,20 @@ namespace valderen.ftp
             }
         }
 
+        /// <summary>
+        /// Makes a folder in the current folder; one that is there already counts as made, as
+        /// FtpFileAccess asks again for folders it didn't make itself.
+        /// </summary>
         public void MakeDir(String name)
         {
-            expect(command("MKD " + name), 2);
+            String reply = command("MKD " + name);
+            if (reply.StartsWith("2")) return;
+            if (command("CWD " + combine(currentDir, name)).StartsWith("2"))
+            {
+                expect(command("CWD " + currentDir), 2);
+                return;
+            }
+            expect(reply, 2);
         }
 
         public void ChangeDir(String path)
