@@ -69,11 +69,11 @@ namespace pelvabex.license.payment
         {
             mProperties.put("contentid", contentId);
         }
-        public virtual void setInAppPaymentResult(AppPaymentResult paymentResult)
+        public virtual void setInAppPaymentResult(shared.valderen.services.IUserInfoService userInfoService, AppPaymentResult paymentResult)
         {
             if (paymentResult != null)
             {
-                paymentResult.toHashtable(mProperties);
+                paymentResult.toHashtable(userInfoService, mProperties);
             }
         }
         public virtual AppPaymentResult getInAppPaymentResult()

@@ -103,7 +103,7 @@ namespace pelvabex.license.payment
 			}
 			if (mInAppPaymentResult != null)
 			{
-				olr.setInAppPaymentResult(mInAppPaymentResult);
+				olr.setInAppPaymentResult(platform.services.ServiceManager.me().getUserInfoService(), mInAppPaymentResult);
 			}
 			string[] userTokens = UserInfoServiceHelper.getUserTokens(platform.services.ServiceManager.me().getUserInfoService());
 			olr.setUserTokens(userTokens);

@@ -217,7 +217,7 @@ namespace pelvabex.license.product
                 // and the web info fields keep their earlier values.
                 try
                 {
-                    WebLicenseInfoDto[] authVoucherInfo = WebLicenseInfoManager.Instance.getLicenseInfo(new WebLicenseInfoSearchDto(toGroupidsShort(productsByGroupIdShort)));
+                    java.util.Collection<WebLicenseInfoDto> authVoucherInfo = WebLicenseInfoManager.Instance.getLicenseInfo(new WebLicenseInfoSearchDto(toGroupidsShort(productsByGroupIdShort)));
                     foreach(WebLicenseInfoDto info in authVoucherInfo)
                     {
                         Long lJava = (Long)Long.valueOf(info.getGroupIdShort());

@@ -430,7 +430,7 @@ namespace shared.valderen.util
 		/**
 		 * Replace variables. The first variable replaces the first '@' in the str, the second replaces the second '@' and so on.
 		 */
-		public static string replaceVariables(string str, string[] variables)
+		public static string replaceVariables(string str, params string[] variables)
 		{
 			StringBuffer str_buf = new StringBuffer();
 			// Splitting into variables.Length + 1 parts keeps any surplus '@' inside the last
