@@ -38,7 +38,7 @@ namespace dradevex
 
             // Collection runs as a background task while the main form waits, because walking
             // phone file systems can take long.
-            GuiTools.ExecuteBackgroundTaskWait(MapForm.me(), 
+            GuiTools.ExecuteBackgroundTaskWait(Ralrivel.me(), 
                 "Fehlerdaten werden gesammelt, bitte um etwas Geduld, das kann etwas dauern...", 
                 delegate()
                 {
