@@ -47,6 +47,15 @@ namespace pelvabex.apps.common
 		  return Instance;
 		}
 
+		/// <summary>
+		/// The key pair of content encrypted for this device and remote key. Content keys come
+		/// only with a licence from the vendor; none is made on the device, so this always fails.
+		/// </summary>
+		public virtual KeyPair createContentKey(byte[] content_id, int remote_key_nr)
+		{
+			throw new Exception(StringTable.mError_0118);
+		}
+
 		public static void resetDeviceId()
 		{
 		  PropertyManagerMe.getInstance().setProperty(PROPERTY_DEVICE_ID, null);
@@ -82,6 +91,16 @@ namespace pelvabex.apps.common
 			}
 
 			return deviceId;
+		}
+
+		/// <summary>
+		/// The content key of a map for this device is made from the map's remote key (remoteKeyNr)
+		/// and the device; the remote keys are not part of this program, so no content key is made:
+		/// this throws, and MapDescriptor.canOpen reports mError_0118.
+		/// </summary>
+		public virtual KeyPair createContentKey(byte[] remoteKey, int remoteKeyNr)
+		{
+			throw new Exception("no remote key " + remoteKeyNr);
 		}
 
 		public override byte[] getDeviceId()
