@@ -8,7 +8,7 @@ namespace pelvabex.track
 	/// <summary>
 	/// This Canvas is used to draw a track graph.
 	/// </summary>
-	public class GraphCanvas:Canvas
+	public class GraphCanvas:Canvas, TrackInfo
 	{
 		private void  initMembers()
 		{

@@ -1,4 +1,4 @@
-using pelvabex.location;
+using shared.valderen.location;
 
 namespace pelvabex.track {
 

@@ -489,7 +489,7 @@ namespace pelvabex.plugins.TrackStatistic
                     Track track = TrackStatistic.mApp.getTrack().getOpenedTrackApp();
                     if (track != null && track.getTrackPointCount() > 0 && track.containsAltitudeInfo() && track.hasAltRange())
                     {
-                        TrackInfo ti = TrackInfoBuilder.createInstance(track);
+                        pelvabex.track.TrackInfo ti = TrackInfoBuilder.createInstance(track);
                         hide();
                         GuiMaster.getDefaultDisplay().setCurrent(ti);
                     }
