@@ -33,7 +33,7 @@ namespace pelvabex.gps {
             initMembers();
             int pos = line.indexOf("LOC");
             if (pos != -1) {
-                pelvabex.util.StringTokenizer t = new pelvabex.util.StringTokenizer(line.substring(pos + 4), ";");
+                shared.valderen.util.StringTokenizer t = new shared.valderen.util.StringTokenizer(line.substring(pos + 4), ";");
                 try {
                     while (t.hasMoreTokens()) {
                         String s = t.nextToken().trim();

@@ -371,10 +371,10 @@ namespace pelvabex.location{
 		{
 			String s = java.lang.StringJava.createString (c);
 
-			pelvabex.util.StringTokenizer st;				
+			shared.valderen.util.StringTokenizer st;				
 			// The separators are '(', ';' and ')', so input of the form "(a;b)" gives the
 			// longitude first and then the latitude.
-			st = new pelvabex.util.StringTokenizer(s, "(;)");
+			st = new shared.valderen.util.StringTokenizer(s, "(;)");
 
 			double longitude = -1;
 			double latitude = -1;

@@ -104,7 +104,7 @@ namespace pelvabex.poi
 					// ---------- load from settings
 					string cats = PropertyManagerMe.getInstance().getProperty(PoiProvider.EnabledPoiCategoriesProperty);
 					// empty list if no category hold
-					if (cats != null && StringEx.trim(cats).Length() > 0)
+					if (cats != null && StringEx.trim(cats).Length > 0)
 					{
 						// adding each enabled categorie weather or not its in the hashtable
 						mCategories = CollectionHelper.splitTyped<java.lang.Integer>(cats, '@', typeof(java.lang.IntegerJava));
@@ -811,7 +811,7 @@ namespace pelvabex.poi
 			// Unnamed POIs without a nav command get a counter-based name such as the waypoint
 			// label followed by 1, 2 and so on. The counter starts at 0 for each provider
 			// instance.
-			if (poi.getName() == null || poi.getName().Length() == 0)
+			if (poi.getName() == null || poi.getName().Length == 0)
 			{
 				if (poi.getNavCommand() == null)
 				{

@@ -1,5 +1,4 @@
 using java.lang;
-using java.lang.reflect;
 using java.util;
 using javax.microedition.lcdui;
 using shared.valderen.microedition.lcdui;

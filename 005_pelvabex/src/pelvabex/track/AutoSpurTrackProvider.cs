@@ -27,7 +27,7 @@ namespace pelvabex.track
 					return null; // switch off
 				}
 				// Auto-save is turned off so that automatic tracks are never stored on their own.
-				Track ret = new Track(TrackParameterFactory.getInstance().getParameters(true, false), null);
+				Track ret = new Track(TrackParameterFactory.getInstance().getParameters(true, false), (string)null);
 				ret.enabledAutoSave(false);
                 // A negative length leaves the track without a point limit.
                 if (len >= 1)

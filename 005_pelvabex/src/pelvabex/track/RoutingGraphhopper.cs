@@ -1,7 +1,7 @@
 using System;
 using java.io;
 using java.lang;
-using shared.valderen.json;
+using org.json;
 using shared.valderen.location;
 using shared.valderen.track;
 using shared.valderen.util;

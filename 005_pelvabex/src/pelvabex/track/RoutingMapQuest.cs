@@ -1,5 +1,5 @@
 using System;
-using valderen.json;
+using org.json;
 using valderen.mapobject;
 using valderen.mapobject.importer;
 using valderen.mapobject.nav;
@@ -200,7 +200,7 @@ namespace pelvabex.track {
 		/// Any parse error is logged and swallowed, so the track keeps its shape points even when
 		/// maneuvers are missing or malformed.
 		/// </summary>
-		public static void loadNavPoints(valderen.json.JSONObject jobj, Track loadedTrack) {
+		public static void loadNavPoints(org.json.JSONObject jobj, Track loadedTrack) {
 			try {
 				JSONArray waypArray = jobj.getJSONObject("route").getJSONArray("legs");
 				for (int i = 0; i < waypArray.Length(); i++) {

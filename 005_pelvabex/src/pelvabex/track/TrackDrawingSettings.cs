@@ -231,7 +231,7 @@ namespace pelvabex.track
 					{
 						// Writing false here is what limits the warning to a single showing. If
 						// this write fails, the warning appears again on the next routing change.
-						PropertyManagerMe.getInstance().setProperty("showRoutingWarning", java.lang.StringJava.valueOf(false), true);
+						PropertyManagerMe.getInstance().setProperty("showRoutingWarning", java.lang.StringJava.valueOf(false));
 					}
 					catch (System.Exception ex)
 					{

@@ -7,7 +7,6 @@ using pelvabex.map;
 using valderen.microedition.lcdui;
 using pelvabex.util;
 using pelvabex.apps.common;
-using valderen.services;
 using pelvabex.apps.common;
 using shared.valderen.location;
 using shared.valderen.microedition.lcdui;
@@ -56,7 +55,7 @@ namespace pelvabex.track
     public TrackMenu(Track track) : base(StringTable.mTrackStatistic_TrackInfo, 1)
     {
       initMembers();
-      setVisualisationModeEx(VisualisationMode.TransparentOverlay);
+      setVisualisationModeEx(VisualisationMode.DisplayAsOverlay);
 
       mTrack = track;
 
@@ -158,7 +157,7 @@ namespace pelvabex.track
         GuiMaster.startProgressAnimationTicker(true, StringTable.mLoadTrack);
         // The track is reversed in place, then reopened by name as a new Track object.
         This_xx_TrackMenu_0.mTrack.mirror();
-        Track track2 = new Track(false, This_xx_TrackMenu_0.mTrack.getName(), true);
+        Track track2 = new Track(TrackParameterFactory.getInstance().getParameters(false, true), This_xx_TrackMenu_0.mTrack.getName());
         Application.getInstance().getTrack().openTrackApp(track2, true, OpenTrackReason.ByUserDirectly);
       }
 

@@ -1,4 +1,4 @@
-using valderen.util;
+using java.lang;
 using pelvabex.apps.common;
 using pelvabex.location;
 using pelvabex.map;

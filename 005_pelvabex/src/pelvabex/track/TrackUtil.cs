@@ -49,7 +49,7 @@ namespace pelvabex.track
         /// </summary>
         public static string getFullPathDocumentUrl(Track track)
         {
-            java.util.Properties props = track.getProperties();
+            MyHashtable props = track.getProperties();
             if (props != null)
             {
                 string doc = props.getString("doc");
@@ -236,6 +236,15 @@ namespace pelvabex.track
         }
 
         /// <summary>
+        /// A track from a tour package (its name contains ".pk"); its points of interest come with the
+        /// tour.
+        /// </summary>
+        public static bool isTour(Track track)
+        {
+            return track != null && track.isLicTrack();
+        }
+
+        /// <summary>
         /// Only types 1 (points) and 2 (track) are accepted.
         /// </summary>
         public static void checkType(int type)
@@ -248,7 +257,7 @@ namespace pelvabex.track
             {
                 return;
             }
-            throw new WmException(StringTable.mError_0085, "" + type);
+            throw new WmException(shared.valderen.langjava.StringTable.mError_0085, "" + type);
         }
 
         /// <summary>
@@ -299,7 +308,7 @@ namespace pelvabex.track
             {
                 return 1;
             }
-            throw new RuntimeException(StringHelper.replaceVariables(StringTable.mError_0089, line));
+            throw new RuntimeException(StringHelper.replaceVariables(shared.valderen.langjava.StringTable.mError_0089, new string[] { line }));
         }
 
         public static string sectiontype2str(int type)
@@ -311,7 +320,7 @@ namespace pelvabex.track
                 case 1:
                     return "[points]";
                 default:
-                    throw new IllegalArgumentException(StringHelper.replaceVariables(StringTable.mError_0090, "" + type));
+                    throw new IllegalArgumentException(StringHelper.replaceVariables(shared.valderen.langjava.StringTable.mError_0090, new string[] { "" + type }));
             }
         }
 
@@ -326,7 +335,7 @@ namespace pelvabex.track
         {
             if ((desc != null) && (tp != null))
             {
-                desc.toXyPoint(tp, pixel_pos, 10);
+                desc.toXyPoint(tp, pixel_pos);
                 tp.mPixelPosX = pixel_pos[0];
                 tp.mPixelPosY = pixel_pos[1];
             }
@@ -336,7 +345,7 @@ namespace pelvabex.track
         {
             if ((desc != null) && (tp != null))
             {
-                desc.toXyPoint(tp.getPosition().getCoordinate(), pixel_pos, 10);
+                desc.toXyPoint(tp.getPosition().getCoordinate(), pixel_pos);
                 tp.getPosition().mPixelPosX = pixel_pos[0];
                 tp.getPosition().mPixelPosY = pixel_pos[1];
             }
@@ -353,7 +362,7 @@ namespace pelvabex.track
             TrackPoint t = null;
 
             VectorNS<TrackPoint> trackPoints = track.getTrackPoints();
-            VectorNS simpPoints = track.mTrackData.mSimplifyPoints;
+            VectorNS<Tuple2f> simpPoints = track.mTrackData.mSimplifyPoints;
 
             int dist0 = 0;
             int dist1 = 0;
@@ -461,9 +470,9 @@ namespace pelvabex.track
         /// Rebuilds the simplified altitude profile unless one exists and clear is false; it also
         /// sets track length, min/max altitude points and each point's running distance.
         /// </summary>
-        public static VectorNS calcAndSimplifyPoints(Track track, bool clear)
+        public static VectorNS<Tuple2f> calcAndSimplifyPoints(Track track, bool clear)
         {
-            VectorNS points = track.mTrackData.mSimplifyPoints;
+            VectorNS<Tuple2f> points = track.mTrackData.mSimplifyPoints;
             if (clear)
             {
                 points.removeAllElements();
@@ -552,7 +561,7 @@ namespace pelvabex.track
             if (!Platform.Instance.isWeb())
             {
                 track.getTrackPoints();
-                VectorNS simpPoints = track.mTrackData.mSimplifyPoints;
+                VectorNS<Tuple2f> simpPoints = track.mTrackData.mSimplifyPoints;
 
                 int size = simpPoints.size();
                 float maxE = 10;
@@ -676,14 +685,14 @@ namespace pelvabex.track
             TrackPoint t1 = (TrackPoint)ns[size - 2];
             TrackPoint t2 = (TrackPoint)ns[size - 1];
             TrackPoint t3 = (TrackPoint)ns[size];
-            int rad = MapUtil.getNearestDis(t1, t2, t3, posxy);
+            int rad = MapUtil.ptSegDistSq(t3.mPixelPosX, t3.mPixelPosY, t1.mPixelPosX, t1.mPixelPosY, t2.mPixelPosX, t2.mPixelPosY);
             if (rad < 4)
             {
                 if (count != 0)
                 {
                     for (int i = 0; i < count; i++)
                     {
-                        rad = MapUtil.getNearestDis(t1, removeSequenz[i], t3, posxy);
+                        rad = MapUtil.ptSegDistSq(t3.mPixelPosX, t3.mPixelPosY, t1.mPixelPosX, t1.mPixelPosY, removeSequenz[i].mPixelPosX, removeSequenz[i].mPixelPosY);
                         if (rad >= 4)
                         {
                             count = 0;

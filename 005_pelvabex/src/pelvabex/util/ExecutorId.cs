@@ -33,6 +33,13 @@ namespace pelvabex.util
         public static ExecutorId PAINTER = new ExecutorId(1111);
         public static ExecutorId NMS = new ExecutorId(101);
         public static ExecutorId LICENSE_INFO = new ExecutorId(102);
+        /// <summary>
+        /// Work that touches the screen; callers hand it to the display's callSerially.
+        /// </summary>
+        public static ExecutorId UI = new ExecutorId(1);
+        public static ExecutorId POI_PROVIDER_STORE_TASK_ID = new ExecutorId(335);
+        public static ExecutorId TASK_TOUR_FETCHER = new ExecutorId(336);
+        public static ExecutorId TASK_TOUR_CONTENT_FETCHER = new ExecutorId(337);
 
         public int mValue;
 

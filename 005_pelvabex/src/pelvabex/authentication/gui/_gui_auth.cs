@@ -180,7 +180,7 @@ namespace pelvabex.authentication.gui
 
 namespace pelvabex.authentication.dto
 {
-    using shared.valderen.json;
+    using org.json;
     using shared.valderen.web;
 using valderen.json;
 

@@ -42,7 +42,8 @@ namespace pelvabex.plugins.History
             /// </summary>
             public virtual void onMenuItemSelected(object context)
             {
-                if (pelvabex.util.CollectionHelper.isNullOfEmpty(app.getHistoryManager().getEntries()))
+                IHistoryEntry[] entries = app.getHistoryManager().getEntries();
+                if (entries == null || entries.Length == 0)
                 {
                     AlertBox.showInfo(shared.valderen.lang.StringTable.mInformation, shared.valderen.lang.StringTable.mCmdHistoryNoEntries);
                 }

@@ -17,12 +17,15 @@ using shared.valderen.util;
         public static Command CMD_DELETE = new Command(shared.valderen.lang.StringTable.mDelete, Command.ITEM, 1);
         public static Command CMD_DELETEALL = new Command(shared.valderen.lang.StringTable.mCmdHistoryDelete, Command.ITEM, 2);
         public bool mLic;
+        public IHistoryManager mManager;
 
         private void initMembers() {
             mLic = Permissions.getPERMISSION_MAP_LIC(0);
         }
 
-        public HistoryList() : base(StringTable.mCmdHistory, 1) {
+        public HistoryList(IHistoryManager manager, shared.valderen.microedition.lcdui.VisualisationMode mode) : base(StringTable.mCmdHistory, 1) {
+            mManager = manager;
+            setVisualisationModeEx(mode);
             initMembers();
             init();
         }
@@ -37,7 +40,7 @@ using shared.valderen.util;
 
         public virtual void fill() {
             deleteAll();
-            IHistoryEntry[] entries = HistoryManager.mInstance.getEntries();
+            IHistoryEntry[] entries = mManager.getEntries();
             ListItem curListItem;
             for (int i = 0; i < entries.Length; i++) {
                 IHistoryEntry entry = entries[i];
@@ -101,9 +104,12 @@ using shared.valderen.util;
                 if (c == GuiMaster.BACK_CMD) {
                     hideAnimated();
                 } else if (c == HistoryList.CMD_DELETE) {
-                    // This removes by the selected row index, so manager index and list row must
-                    // match. Entries skipped in fill break that match.
-                    HistoryManager.mInstance.remove(getSelectedIndex());
+                    // The selected row's entry is removed (fill leaves some entries out, so rows and
+                    // manager positions differ).
+                    ListItem selected = getItem(getSelectedIndex());
+                    if (selected != null && selected.mTag is IHistoryEntry) {
+                        mManager.remove((IHistoryEntry)selected.mTag);
+                    }
                     // Refill so the list shows the manager's contents again after the removal.
                     fill();
                 } else if (c == HistoryList.CMD_DELETEALL) {
@@ -120,7 +126,7 @@ using shared.valderen.util;
                         } catch (System.Exception) {
                             // An entry that fails to replay is removed from the history. The list
                             // is not refilled here.
-                            HistoryManager.mInstance.remove(entry);
+                            mManager.remove(entry);
                         }
                     }
                 }
@@ -141,7 +147,7 @@ using shared.valderen.util;
 
             public virtual void commandAction(Command c, Displayable d) {
                 if (c == AlertBox.YES) {
-                    HistoryManager.mInstance.removeAll();
+                    This_xx_HistoryList_0.mManager.removeAll();
                     This_xx_HistoryList_0.fill();
                 }
             }

@@ -35,6 +35,13 @@ public abstract class ATrackOperation : AppCommand {
   public ATrackOperation (HelpInfo helpInfo) : this (helpInfo, (TrackOperationVisibility[]) null){ } 
   
   public abstract void executeOperation (IApplication app, TrackNameOrTrack track);
+
+  /// <summary>
+  /// Whether the operation works on this platform; only supported ones are registered.
+  /// </summary>
+  public virtual bool isSupported() {
+    return true;
+  }
   
   /// <summary>
   /// Executes the track operation 

@@ -1,3 +1,4 @@
+using System;
 using java.lang;
 
 using shared.valderen.track;
