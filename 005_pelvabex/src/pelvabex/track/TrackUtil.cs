@@ -331,7 +331,7 @@ namespace pelvabex.track
         /// <summary>
         /// Projects the point into pixel_pos and caches the x/y on the point for later hit tests.
         /// </summary>
-        public static void fillPixelPos(TrackPoint tp, MapDescriptor desc, int[] pixel_pos)
+        public static void fillPixelPos(TrackPoint tp, IMapDescriptor desc, int[] pixel_pos)
         {
             if ((desc != null) && (tp != null))
             {
@@ -341,7 +341,7 @@ namespace pelvabex.track
             }
         }
 
-        public static void fillPixelPos(Poi tp, MapDescriptor desc, int[] pixel_pos)
+        public static void fillPixelPos(Poi tp, IMapDescriptor desc, int[] pixel_pos)
         {
             if ((desc != null) && (tp != null))
             {
