@@ -25,8 +25,10 @@ namespace pelvabex.location {
 			{
 				mRefPoints[i] = new ReferencePoint(x[i], y[i], coords[i]);
 			}
-			// normalization is not called here, so mPFactor and the C factors stay 0 and calcAlpha
-			// divides by zero, producing NaN or infinity.
+			// As for a section read from text: the first point's zone holds for the section, and
+			// the factors are set before calcAlpha divides by them.
+			mUtmZone = mRefPoints[0].mWorldCoordinateUtm.zone_number;
+			normalization();
 			calcAlpha();
 		}
 		
