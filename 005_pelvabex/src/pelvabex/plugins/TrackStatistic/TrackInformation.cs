@@ -14,7 +14,7 @@ namespace pelvabex.plugins.TrackStatistic {
 	 */
 	public class TrackInformation : java.lang.ObjectJava {
 		public Track mLastTrack;
-		public pelvabex.map.descriptor.MapDescriptor mLastMapDescriptor;
+		public shared.valderen.map.IMapDescriptor mLastMapDescriptor;
 		public int mLastTrackSize;
 
 		/** specifies if wie are using a static (ActiveTrack) or recording track */
@@ -163,7 +163,7 @@ namespace pelvabex.plugins.TrackStatistic {
 		}
 
 		public virtual void calcTrackInfo(Track track, int start_idx, int end_idx) {
-			VectorNS points = track.getTrackPoints();
+			VectorNS<TrackPoint> points = track.getTrackPoints();
 
 			int a = track.getTrackPointCount();
 			if (a > 0) {
@@ -172,7 +172,7 @@ namespace pelvabex.plugins.TrackStatistic {
 				mDuration = (int)((track.getTrackPoint(track.getTrackPointCount() - 1).getTimeStamp() - track.getTrackPoint(0).getTimeStamp()) / 1000);
 			}
 
-			VectorNS simplify_points;
+			VectorNS<Tuple2f> simplify_points;
 			// A negative end_idx takes the whole-track statistics; otherwise length and altitude
 			// are computed up to that point.
 			if (end_idx < 0) {

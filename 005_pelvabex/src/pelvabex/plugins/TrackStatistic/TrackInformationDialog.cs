@@ -156,9 +156,9 @@ namespace pelvabex.plugins.TrackStatistic
             hide();
         }
 
-        public virtual void locationUpdated(LocationProvider provider, ILocation location)
+        public virtual void locationUpdated(ILocationProvider provider, ILocation location)
         {
-            if (provider != null && provider.getState() == LocationProvider.AVAILABLE
+            if (provider != null && provider.getState() == ILocationProviderImpl.AVAILABLE
                 && location != null)
             {
                 onLocationChanged(false, location);

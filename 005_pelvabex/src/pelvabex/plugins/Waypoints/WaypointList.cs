@@ -17,7 +17,7 @@ using platform.services;
 
 namespace pelvabex.plugins.Waypoints
 {
-	public class WaypointList : WmListNative , CommandListener , Runnable 
+	public class WaypointList : WmList , CommandListener , Runnable 
 	{
 		public Command mBackCommand;
 		public ImageCommand mShowCommand;

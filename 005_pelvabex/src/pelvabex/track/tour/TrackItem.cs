@@ -37,6 +37,13 @@ namespace pelvabex.track.tour
         public int mDuration;
         public Coordinate mLocation;
         public int mFlags;
+        /// <summary>
+        /// The tour's id (its file name without extension), the provider that found it, and its
+        /// distance in metres from the last search position.
+        /// </summary>
+        public string mId;
+        public object mOwner;
+        public double mDistance;
 
 
         /// <summary>
@@ -148,6 +155,7 @@ namespace pelvabex.track.tour
             {
                 id = mUrl.substring(0, p2);
             }
+            mId = id;
             // Fields beyond FLAGS are ignored. Missing trailing fields keep their default values.
             // A non-numeric field makes parseInt fail.
             System.String[] sar = shared.valderen.util.StringHelper.split(id, '_', 99);
@@ -216,6 +224,15 @@ namespace pelvabex.track.tour
 
                 }
             }
+        }
+
+        /// <summary>
+        /// The distance from pos to the tour's start; a tour without start, or no pos, counts as
+        /// farthest.
+        /// </summary>
+        public virtual void updateDistanceFrom(Coordinate pos)
+        {
+            mDistance = (mLocation != null && pos != null) ? mLocation.distance(pos) : double.MaxValue;
         }
 
         /// <summary>
@@ -425,7 +442,7 @@ namespace pelvabex.track.tour
         {
             return "" + shared.valderen.lang.StringTable.mNmsAdrDlg_Name + " " + mName + " " + shared.valderen.lang.StringTable.mNmsAdrDlg_Type + " " + mType + " "
                     + shared.valderen.lang.StringTable.mTrackStatistic_Duration + ": " + mDuration + " " + shared.valderen.lang.StringTable.mTrackStatistic_Height
-                    + ": " + mAlt + " " + shared.valderen.lang.StringTable.mDifficulty + ": " + mDifficulty + " " + shared.valderen.lang.StringTable.mSortErlebnis + ": " + mExperience
+                    + ": " + mAlt + " " + shared.valderen.lang.StringTable.mDifficulty + ": " + mDifficulty + " " + shared.valderen.langjava.StringTable.mSortErlebnis + ": " + mExperience
                     + " " + shared.valderen.lang.StringTable.mPositionShort + ": " + mLocation + " " + shared.valderen.lang.StringTable.mFlag + ": " + mFlags;
         }
 
