@@ -11,6 +11,13 @@ shared.valderen.util
 			}
 		}
 		
+		/// <summary>
+		/// Equal by equals, two nulls included.
+		/// </summary>
+		public static bool areEqual(object a, object b) {
+			return a == null ? b == null : a.Equals(b);
+		}
+
 		public static void check(bool cond, string msg) {
 			if (!cond) {
 				throw new java.lang.RuntimeException(msg);

@@ -1,3 +1,4 @@
+using shared.valderen.elevation;
 using System;
 using shared.valderen.location;
 using pelvabex.apps.common;

@@ -32,9 +32,12 @@ namespace org.json
             return mValues.Count;
         }
 
-        public int Length
+        /// <summary>
+        /// length() as the converted callers write it.
+        /// </summary>
+        public int Length()
         {
-            get { return length(); }
+            return length();
         }
 
         public virtual object opt(int index)

@@ -5,6 +5,7 @@ namespace pelvabex.io {
 	using valderen.util;
 	using pelvabex.util;
 using shared.valderen.util;
+using shared.valderen.io;
 
 	public class FileList : java.lang.ObjectJava {
 		/// <summary>
@@ -100,12 +101,12 @@ using shared.valderen.util;
 				if( i == 0 ) {
 					if( fileLine.StartsWith( "filelist" ) ) {
 						continue; } }
-				if( StringHelper.trim( fileLine ).Length > 0 ) {
+				if( System.StringEx.trim( fileLine ).Length > 0 ) {
 					this.addFile( new FileListEntry( fileLine ) ); }
 				i++; } }
 
 		public static FileList fromString( string data ) {
-			byte[] b = StringHelper.getBytes( data );
+			byte[] b = System.StringEx.getBytes( data );
 			java.io.ByteArrayInputStream bais = new java.io.ByteArrayInputStream( b );
 			BufferedReader2 rr = new BufferedReader2( new java.io.InputStreamReader( bais ) );
 			FileList fl = new FileList();
@@ -218,7 +219,7 @@ using shared.valderen.util;
 					mFileSize = fc.fileSize(); }
 				mLastModified = fc.lastModified();
 				string path = mIsDirectory ? fc.getPath() : StringHelper.ensureSlashAtTheEnd( fc.getPath() ) + fc.getName();
-				if( !StringHelper.startsWith( path, "/" ) ) {
+				if( !System.StringEx.startsWith( path, "/" ) ) {
 					path = "/" + path; }
 				mFullFileName = "file://" + path;
 				mRealtivFullFileName = relPathCreator.getRelativePath( mFullFileName ); }

@@ -1,3 +1,5 @@
+using shared.valderen.io;
+
 namespace pelvabex.io {
 
 	/// <summary>

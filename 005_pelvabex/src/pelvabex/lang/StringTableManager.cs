@@ -35,7 +35,7 @@ namespace pelvabex.lang
 			// The lowercase check above only short-circuits exact matches; class names use the
 			// uppercase code, e.g. "de" becomes StringTableImpl_DE.
 			lang = lang.ToUpper();
-			System.String clsName = "pelvabex.lang.StringTableImpl_" + lang;
+			System.String clsName = "shared.valderen.lang.StringTableImpl_" + lang;
 			try
 			{
 				long startTime = System.DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;

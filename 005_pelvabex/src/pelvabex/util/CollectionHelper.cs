@@ -264,6 +264,46 @@ namespace pelvabex.util
             return false;
         }
 
+        /// <summary>
+        /// Each element's text.
+        /// </summary>
+        public static string[] toStringArray(object[] elements)
+        {
+            string[] result = new string[elements.Length];
+            for (int i = 0; i < elements.Length; i++)
+            {
+                result[i] = elements[i] == null ? null : elements[i].ToString();
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// The position of the first element equal to element, or -1.
+        /// </summary>
+        public static int indexOf<ElementType>(ElementType[] elements, ElementType element)
+        {
+            for (int i = 0; i < elements.Length; i++)
+            {
+                if (object.Equals(elements[i], element))
+                    return i;
+            }
+            return -1;
+        }
+
+        /// <summary>
+        /// The position of value in array, compared without case (as SQL compares column names),
+        /// or -1.
+        /// </summary>
+        public static int indexOfStr(string[] array, string value)
+        {
+            for (int i = 0; i < array.Length; i++)
+            {
+                if (array[i] != null && value != null && string.Equals(array[i], value, System.StringComparison.OrdinalIgnoreCase))
+                    return i;
+            }
+            return -1;
+        }
+
         public static long[] toLongArray(VectorNS<java.lang.Long> groupIdsShort) {
             long[] result = new long[groupIdsShort.size()];
             for (int i = 0; i < result.Length; i++)

@@ -33,6 +33,8 @@ namespace pelvabex.util
         public static ExecutorId PAINTER = new ExecutorId(1111);
         public static ExecutorId NMS = new ExecutorId(101);
         public static ExecutorId LICENSE_INFO = new ExecutorId(102);
+        /// <summary>The thread of the user interface.</summary>
+        public static ExecutorId UI = new ExecutorId(1);
 
         public int mValue;
 

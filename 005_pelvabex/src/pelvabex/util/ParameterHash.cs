@@ -18,8 +18,29 @@ namespace pelvabex.util
         {
             fromString(params2);
         }
+
+        /// <summary>
+        /// Pairs divided by the given separator instead of ';', e.g. "x=80,4=40" with ','.
+        /// </summary>
+        public ParameterHash(System.String params2, char separator)
+        {
+            fromString(params2 == null ? null : params2.Replace(separator, ';'));
+        }
         #endregion
         #region Main methods
+
+        /// <summary>
+        /// Puts all pairs of other into this one; other's values win.
+        /// </summary>
+        public virtual void add(ParameterHash other)
+        {
+            java.util.Enumeration<object> keys = other.keys();
+            while (keys.hasMoreElements())
+            {
+                object key = keys.nextElement();
+                put(key, other.get(key));
+            }
+        }
         
         /// <summary>
         /// Creates a hash from the supplies string, the string is of the 
@@ -28,7 +49,7 @@ namespace pelvabex.util
         /// <param name="str">The parameter string to create the hash from</param>
         public virtual void  fromString(System.String str)
         {
-            fillHashFromString(this, str);
+            fillHashFromString(getHash(), str);
         }
 
         /// <summary>
@@ -41,7 +62,7 @@ namespace pelvabex.util
         /// </returns>
         public override System.String ToString()
         {
-            return createStringFromHash(this);
+            return createStringFromHash(getHash());
         }
 
         /// <summary>

@@ -55,6 +55,14 @@ namespace valderen.clustering
             return new Point2d(x / d, y / d);
         }
 
+        /// <summary>
+        /// A new point with both coordinates multiplied by the factor.
+        /// </summary>
+        public virtual Point2d scale(float factor)
+        {
+            return new Point2d(x * factor, y * factor);
+        }
+
         public static Point2d difference(Point2d p0, Point2d p1, Point2d result)
         {
             result.x = p0.x - p1.x;

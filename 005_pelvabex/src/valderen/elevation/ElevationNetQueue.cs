@@ -1,3 +1,4 @@
+using shared.valderen.elevation;
 using System;
 using pelvabex.util;
 using shared.valderen.util;

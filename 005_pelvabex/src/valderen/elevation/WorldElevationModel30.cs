@@ -3,6 +3,8 @@ using java.util.zip;
 using pelvabex.io;
 using shared.valderen.location;
 using shared.valderen.util;
+using shared.valderen.elevation;
+using shared.valderen.io;
 using pelvabex.util;
 
 namespace valderen.elevation
@@ -106,6 +108,22 @@ namespace valderen.elevation
 	   int c = (int)(lon / RASTER);
 	   int r = (int)(lat / RASTER);
 	   return new int[] {c, r};
+       }
+
+       public virtual int[] getTileNumber(Coordinate point)
+       {
+	   return getColRow(point);
+       }
+
+       /// <summary>
+       /// Reads the tile once; throws when it is not at hand.
+       /// </summary>
+       public virtual void ensureDataExists(int col, int row)
+       {
+	   if (getTileData(col, row) == null)
+	   {
+	       throw new java.io.IOException("elevation tile " + col + "/" + row + " not available");
+	   }
        }
 
        public virtual Coordinate getCoord(int col, int row)

@@ -1,3 +1,5 @@
+using java.math;
+
 namespace valderen.license {
 	
 	public class LicensePrivateKey {

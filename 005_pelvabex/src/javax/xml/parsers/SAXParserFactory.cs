@@ -26,5 +26,13 @@ namespace javax.xml.parsers
         {
         }
 
+        /// <summary>
+        /// The parsers resolve no external entity or DTD in any case (no XmlResolver), which is
+        /// what the callers switch the external-entity features off for.
+        /// </summary>
+        public virtual void setFeature(string name, bool value)
+        {
+        }
+
     }
 }

@@ -20,8 +20,8 @@ public class StringTableImpl_ES : ObjectJava
 		// Every table assigns the same set of fields. A field that one language leaves out keeps
 		// the text of whichever language was loaded before, so any new entry must be added to all
 		// four constructors.
-		StringTable.mMichiTest = "Super Duper!";
-		StringTable.mMichiTest2 = "Super Duper! 1";
+		StringTable.mRalrivelTest = "Super Duper!";
+		StringTable.mRalrivelTest2 = "Super Duper! 1";
 		StringTable.mProperty  = "Propiedad";
 		StringTable.mNotFound  = "No se ha encontrado";
 		StringTable.mNotAWholeNumber  = "no es un número entero";
@@ -118,6 +118,12 @@ public class StringTableImpl_ES : ObjectJava
 		StringTable.mSportsKlettern = "Escalada";
 		StringTable.mSportsKlettersteig = "Montañismo";
 		StringTable.mSportsRunning = "Correr";
+		StringTable.mSportsAll = "Todos";
+		StringTable.mByYear = "Por año";
+		StringTable.mYear = "Año";
+		StringTable.mByMonth = "Por mes";
+		StringTable.mByWeek = "Por semana";
+		StringTable.mWeek = "Semana";
 	}
 }
 
@@ -131,8 +137,8 @@ public class StringTableImpl_IT : ObjectJava
 	/// </summary>
 	public StringTableImpl_IT()
 	{
-		StringTable.mMichiTest = "Super duper!";
-		StringTable.mMichiTest2 = "Super duper! 1";
+		StringTable.mRalrivelTest = "Super duper!";
+		StringTable.mRalrivelTest2 = "Super duper! 1";
 		StringTable.mProperty ="Proprietà";
 		StringTable.mNotFound = "Non trovato";
 		StringTable.mNotAWholeNumber = "non è un numero intero";
@@ -224,6 +230,12 @@ public class StringTableImpl_IT : ObjectJava
 		StringTable.mSportsKlettern = "Arrampicata";
 		StringTable.mSportsKlettersteig = "Alpinismo";
 		StringTable.mSportsRunning = "Corsa";
+		StringTable.mSportsAll = "Tutti";
+		StringTable.mByYear = "Per anno";
+		StringTable.mYear = "Anno";
+		StringTable.mByMonth = "Per mese";
+		StringTable.mByWeek = "Per settimana";
+		StringTable.mWeek = "Settimana";
 	}
 }
 
@@ -237,8 +249,8 @@ public class StringTableImpl_KO : ObjectJava
 	/// </summary>
 	public StringTableImpl_KO()
 	{
-		StringTable.mMichiTest = "슈퍼 괜찮아요!";
-		StringTable.mMichiTest2 = "슈퍼 괜찮아요! (1)";
+		StringTable.mRalrivelTest = "슈퍼 괜찮아요!";
+		StringTable.mRalrivelTest2 = "슈퍼 괜찮아요! (1)";
 		StringTable.mProperty = "재산";
 		StringTable.mNotFound = "찾을 수 없습니다";
 		StringTable.mNotAWholeNumber = "정수는 아니다";
@@ -335,6 +347,12 @@ public class StringTableImpl_KO : ObjectJava
 		StringTable.mSportsKlettern = "암벽 등반";
 		StringTable.mSportsKlettersteig = "등산";
 		StringTable.mSportsRunning = "달리기";
+		StringTable.mSportsAll = "모두";
+		StringTable.mByYear = "연도별";
+		StringTable.mYear = "연도";
+		StringTable.mByMonth = "월별";
+		StringTable.mByWeek = "주별";
+		StringTable.mWeek = "주";
 	}
 }
 
@@ -349,8 +367,8 @@ public class StringTableImpl_RU : ObjectJava
 	/// </summary>
 	public StringTableImpl_RU()
 	{
-		StringTable.mMichiTest =  "Супер пупер!";
-		StringTable.mMichiTest2 =  "Супер пупер! 1";
+		StringTable.mRalrivelTest =  "Супер пупер!";
+		StringTable.mRalrivelTest2 =  "Супер пупер! 1";
 		StringTable.mProperty = "Свойство";
 		StringTable.mNotFound = "Не найдено";
 		StringTable.mNotAWholeNumber = "не является целым числом";
@@ -447,6 +465,12 @@ public class StringTableImpl_RU : ObjectJava
 		StringTable.mSportsKlettern = "Альпинизм";
 		StringTable.mSportsKlettersteig = "Альпинизм";
 		StringTable.mSportsRunning = "Пробег";
+		StringTable.mSportsAll = "Все";
+		StringTable.mByYear = "По годам";
+		StringTable.mYear = "Год";
+		StringTable.mByMonth = "По месяцам";
+		StringTable.mByWeek = "По неделям";
+		StringTable.mWeek = "Неделя";
 	}
 }
 

@@ -123,5 +123,14 @@ namespace shared.valderen.langjava
 		public static String mSportsKlettern = "Klettern";
 		public static String mSportsKlettersteig = "Klettersteig";
 		public static String mSportsRunning = "Laufen";
+		/// <summary>
+		/// All sports, and the groupings of the training diary by date.
+		/// </summary>
+		public static String mSportsAll = "Alle";
+		public static String mByYear = "Nach Jahr";
+		public static String mYear = "Jahr";
+		public static String mByMonth = "Nach Monat";
+		public static String mByWeek = "Nach Woche";
+		public static String mWeek = "Woche";
 	} 
 }

@@ -105,6 +105,12 @@ namespace shared.valderen.langjava
 			StringTable.mSportsKlettern = "Climbing";
 			StringTable.mSportsKlettersteig = "Via ferrata";
 			StringTable.mSportsRunning = "Running";
+			StringTable.mSportsAll = "All";
+			StringTable.mByYear = "By year";
+			StringTable.mYear = "Year";
+			StringTable.mByMonth = "By month";
+			StringTable.mByWeek = "By week";
+			StringTable.mWeek = "Week";
 		}
 	} 
 }

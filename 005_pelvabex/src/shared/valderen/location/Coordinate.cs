@@ -129,6 +129,10 @@ namespace shared.valderen.location
 			setAltitude(altitude);
 		}
 		
+		public Coordinate(double latitude, double longitude):this(latitude, longitude, NOT_SET_F)
+		{
+		}
+
 		public Coordinate(String latitude, String longitude):this(convert(latitude), convert(longitude), NOT_SET_F)
 		{
 		}

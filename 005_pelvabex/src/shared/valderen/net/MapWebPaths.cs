@@ -108,7 +108,7 @@ public class MapWebPaths : java.lang.ObjectJava
 	public virtual string getFontFile(string path)
 	{
 		if (path.Contains("fonts")) {
-			string dir = FileIo.getParentDirectory(FileIo.getParentDirectory(path));
+			string dir = FileIo.getDirectoryFromPath(FileIo.getDirectoryFromPath(path));
 			string file = FileIo.getFileFromPath(path);
 
 			if (path.Contains("Bold")) {

@@ -11,7 +11,7 @@ namespace shared.valderen.track
 	using IElevationModel = shared.valderen.elevation.IElevationModel;
 	using IMapDescriptor = shared.valderen.map.IMapDescriptor;
 	using TrackpointCluster = shared.valderen.track.cluster.TrackpointCluster;
-	using GpxImporter = shared.valderen.track.importexport.GpxImporter;
+	using GpxImporter = pelvabex.track.TrackLoaderGpx;
 	using TrackPosition = shared.valderen.track.navigation.TrackPosition;
 	using NearestTrackPositionInfo = shared.valderen.track.navigation.NearestTrackPositionInfo;
 	using TrackNavigationUtil = shared.valderen.track.navigation.TrackNavigationUtil;
@@ -1314,7 +1314,7 @@ namespace shared.valderen.track
 			{
 				resetTrackData(true);
 				
-				GpxImporter gpxGe = new GpxImporter(mTrackParameters);
+				GpxImporter gpxGe = new GpxImporter();
 				
 				// Encoding save mode: all non-ASCII characters and '&' are replaced by spaces before parsing.
 				if (encoding_save_mode)

@@ -1,3 +1,4 @@
+using System;
 using java.lang;
 
 namespace shared.valderen.util

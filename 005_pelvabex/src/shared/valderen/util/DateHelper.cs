@@ -88,6 +88,39 @@ namespace shared.valderen.util {
             return sb.ToString();
         }
 
+        public static int date2Year(Date date) {
+            Calendar cal = Calendar.getInstance();
+            cal.setTime(date);
+            return cal.get(Calendar.YEAR);
+        }
+
+        /// <summary>
+        /// 1 for January.
+        /// </summary>
+        public static int date2Month(Date date) {
+            Calendar cal = Calendar.getInstance();
+            cal.setTime(date);
+            return cal.get(Calendar.MONTH) + 1;
+        }
+
+        /// <summary>
+        /// The month's name in the current language, e.g. "März".
+        /// </summary>
+        public static string date2MonthName(Date date) {
+            return new java.text.DateFormatSymbols().getMonths()[date2Month(date) - 1];
+        }
+
+        /// <summary>
+        /// The week of the year in local time; weeks start on Monday, and the first week is the one
+        /// with at least four days in the year (as in ISO 8601).
+        /// </summary>
+        public static int date2WeekOfYear(Date date) {
+            Calendar cal = Calendar.getInstance();
+            cal.setTime(date);
+            System.DateTime local = new System.DateTime(cal.get(Calendar.YEAR), cal.get(Calendar.MONTH) + 1, cal.get(Calendar.DATE));
+            return System.Globalization.CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(local, System.Globalization.CalendarWeekRule.FirstFourDayWeek, System.DayOfWeek.Monday);
+        }
+
         public static string date2stringYear(Date date) {
             Calendar cal = Calendar.getInstance();
             cal.setTime(date);

@@ -34,5 +34,10 @@ namespace shared.valderen.util {
         VectorNS<TNew> toType<TNew>() where TNew : class;
 
         T[] toArray<T>(T[] array) where T : class;
+
+        /// <summary>
+        /// A sorted copy; this one keeps its order.
+        /// </summary>
+        IVectorNsRead<ElementType> getSorted(IComparator comparator);
     }
 }

@@ -27,6 +27,9 @@ namespace shared.valderen.util
 	public class Log:ObjectJava
 	{
 		
+		/// <summary>Timing traces (written through logError) are off.</summary>
+		public const bool LOG = false;
+
 		/// <summary>verbose level small </summary>
 		public const int VL_BASE = 10;
 		

@@ -1,3 +1,4 @@
+using System;
 using java.lang;
 using shared.valderen.io;
 using FileIo = pelvabex.io.FileIo;
@@ -122,9 +123,8 @@ namespace shared.valderen.util
 			}
 		
 			public override void process(java.io.InputStream istream, java.io.OutputStream os, object context) {
-				// getBytes uses StringEx's default encoding, so Load must read the file with the
-				// same encoding.
-				os.write(StringEx.getBytes(jsonStr));
+				// UTF-8, as Load's JSONTokener reads it.
+				os.write(StringEx.getBytes(jsonStr, "UTF-8"));
 			}
 		}
 		
@@ -148,7 +148,7 @@ namespace shared.valderen.util
 			}
 		
 			public override void process(java.io.InputStream istream, java.io.OutputStream os, object context) {
-				os.write(StringEx.getBytes(jsonStr));
+				os.write(StringEx.getBytes(jsonStr, "UTF-8"));
 			}
 		}
 	}

@@ -1,3 +1,5 @@
+using System;
+
 namespace shared.valderen.util
 {
 	public class RelativPathCreator : java.lang.ObjectJava

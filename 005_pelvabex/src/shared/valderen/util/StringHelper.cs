@@ -282,6 +282,14 @@ namespace shared.valderen.util
 			vec.addElement(str1);
 		}
 
+		/// <summary>
+		/// All the pieces between the separators.
+		/// </summary>
+		public static string[] split(string str_to_split, int sep_char)
+		{
+			return split(str_to_split, sep_char, -1);
+		}
+
 		public static string[] split(string str_to_split, int sep_char, int max_parts)
 		{
 			// split2 gives the same two-part result without the vector.
@@ -1125,7 +1133,21 @@ namespace shared.valderen.util
 			return null;
 		}
 
-		public static string ToString(object[] elements)
+		/// <summary>
+		/// Splits off the last character when it is one of chars: ("47.5N", "NS") gives ("47.5",
+		/// "N"); otherwise the (trimmed) text and null.
+		/// </summary>
+		public static StringPair removeLastIfAny(string str, string chars)
+		{
+			string text = str.Trim();
+			if (text.Length > 0 && chars.IndexOf(text[text.Length - 1]) >= 0)
+			{
+				return new StringPair(text.Substring(0, text.Length - 1).Trim(), text.Substring(text.Length - 1));
+			}
+			return new StringPair(text, null);
+		}
+
+		public static string ToString(params object[] elements)
 		{
 			StringBuilder sb = new StringBuilder();
 			foreach (object o in elements)

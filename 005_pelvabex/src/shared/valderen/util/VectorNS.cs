@@ -148,6 +148,13 @@ public class VectorNS<ElementType> : ObjectJava, IVectorNsRead<ElementType>, Ite
         }
     }
 
+    public virtual IVectorNsRead<ElementType> getSorted(IComparator comparator)
+    {
+        VectorNS<ElementType> copy = new VectorNS<ElementType>((Iterable<ElementType>)this);
+        copy.sort(comparator);
+        return copy;
+    }
+
     public virtual void sort(IComparator comparator)
     {
         // Trimming first makes the array length equal to size(), so the sort sees no trailing

@@ -1,3 +1,4 @@
+using System;
 using valderen.util;
 using shared.valderen.elevation;
 using shared.valderen.location;
@@ -180,7 +181,7 @@ namespace shared.valderen.web
 
 		public virtual shared.valderen.elevation.IElevationModel getElevationModel()
 		{
-			return shared.valderen.elevation.Elevations.getDefaultModel();
+			return global::valderen.elevation.Elevations.getDefaultModel();
 		}
 
 		public virtual shared.valderen.location.BoundingBox getBoundingBox(string pkFileUrl)

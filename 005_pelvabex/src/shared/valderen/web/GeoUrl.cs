@@ -1,3 +1,4 @@
+using System;
 using valderen.io;
 using shared.valderen.location;
 using shared.valderen.util;

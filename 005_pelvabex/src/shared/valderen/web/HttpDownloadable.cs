@@ -1,3 +1,4 @@
+using System;
 using valderen.io;
 using valderen.util;
 using shared.valderen.io;

@@ -123,7 +123,7 @@ namespace valderen.mapobject.store
 				MapObject first = (MapObject) o1;
 				MapObject second = (MapObject) o2;
 				// Arguments are swapped to give descending score.
-				return java.lang.FloatJava.compare(second.getScore(), first.getScore());
+				return java.lang.DoubleJava.compare(second.getScore(), first.getScore());
 			}
 		}
 	}

@@ -39,5 +39,11 @@ namespace valderen.microedition.lcdui {
 
         public void setImage (IImageEx image) {
         }
+
+        public virtual void setUrl(string url) {
+        }
+
+        public virtual void setText(string text) {
+        }
     }
 }

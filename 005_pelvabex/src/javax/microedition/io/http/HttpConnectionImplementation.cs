@@ -61,6 +61,10 @@ namespace javax.microedition.io.http
 				case "connection":
 					mRequest.KeepAlive = !"close".Equals(value, StringComparison.OrdinalIgnoreCase);
 					break;
+				case "range":
+					// "bytes=FROM-": the framework sets this header through AddRange only.
+					mRequest.AddRange(long.Parse(value.Substring(value.IndexOf('=') + 1).TrimEnd('-')));
+					break;
 				default:
 					mRequest.Headers[key] = value;
 					break;

@@ -1,4 +1,4 @@
-using shared.valderen.langjava;
+using shared.valderen.lang;
 using shared.valderen.util;
 using CollectionHelper = pelvabex.util.CollectionHelper;
 

@@ -1,3 +1,4 @@
+using System;
 using javax.microedition.lcdui;
 using shared.valderen.gui.number;
 using shared.valderen.microedition.lcdui;

@@ -1,3 +1,4 @@
+using System;
 using shared.valderen.io;
 using shared.valderen.draw;
 using shared.valderen.location;

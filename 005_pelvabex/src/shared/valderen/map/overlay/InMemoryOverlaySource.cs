@@ -334,7 +334,7 @@ namespace shared.valderen.map.overlay
         {
             java.util.Set<AOverlay> set = new java.util.HashSet<AOverlay>();
             int contained = 0;
-            for (java.util.Iterator it=source.iterator();it.hasNext();) {
+            for (java.util.Iterator<AOverlay> it=source.iterator();it.hasNext();) {
                 AOverlay curOverlay = (AOverlay)it.next();
                 if (!set.contains(curOverlay)) set.add(curOverlay);
                 else contained++;

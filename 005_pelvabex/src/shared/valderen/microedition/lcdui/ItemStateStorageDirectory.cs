@@ -48,7 +48,7 @@ public class ItemStateStorageDirectory : java.lang.ObjectJava, ItemStateStorage
 		try
 		{
 			FileIo.createDirectoryRecursive(folderUrl);
-			FileIo.setFileData(getFullFileUrl(stateId), System.StringEx.getBytes(state, encoding));
+			FileIo.data2File(System.StringEx.getBytes(state, encoding), getFullFileUrl(stateId));
 		}
 		catch (System.Exception e)
 		{

@@ -30,6 +30,34 @@ public class ContextMultiListener<TChangedValue> : ObjectJava where TChangedValu
         }
     }
 
+    public virtual bool isEmpty()
+    {
+        return mListenerHash.isEmpty();
+    }
+
+    /// <summary>
+    /// Tells every listener; one that throws is logged and the others are still told.
+    /// </summary>
+    public virtual void notifyListeners(TChangedValue newValue)
+    {
+        VectorNS<IChangedListener<TChangedValue>> listeners = new VectorNS<IChangedListener<TChangedValue>>();
+        foreach (IChangedListener<TChangedValue> listener in mListenerHash.values())
+        {
+            listeners.addElement(listener);
+        }
+        for (int i = 0; i < listeners.size(); i++)
+        {
+            try
+            {
+                listeners.elementAt(i).OnChanged(newValue);
+            }
+            catch (System.Exception e)
+            {
+                Log.logErrorNoUi("notifyListeners", e);
+            }
+        }
+    }
+
     public ContextMultiListener()
     {
         initMembers();

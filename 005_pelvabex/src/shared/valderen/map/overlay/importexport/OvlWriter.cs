@@ -1,3 +1,4 @@
+using System;
 using shared.valderen.location;
 using shared.valderen.util;
 using shared.valderen.map.overlay.style;

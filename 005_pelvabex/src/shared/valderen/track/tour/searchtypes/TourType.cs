@@ -1,3 +1,4 @@
+using System;
 namespace shared.valderen.track.tour.searchtypes {
     using shared.valderen.util;
 

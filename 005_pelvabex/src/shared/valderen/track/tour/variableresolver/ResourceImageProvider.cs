@@ -116,7 +116,7 @@ using System;
                 }
                 ByteArrayOutputStream bos = new ByteArrayOutputStream();
                 FileIo.copyStreamContent(inputStream, bos);
-                String result = Base64Encoder.convertToBase64String(bos.toByteArray());
+                String result = new Base64Encoder().convertToBase64String(bos.toByteArray());
                 return "data:image/" + mimeType + ";base64," + result;
             }
             finally

@@ -1,0 +1,58 @@
+using System.IO;
+using NUnit.Framework;
+using shared.valderen.location;
+using shared.valderen.mapobject;
+using shared.valderen.mapobject.store;
+using shared.valderen.util;
+using valderen.sql;
+
+namespace tests.sharedlib
+{
+	/// <summary>
+	/// Waypoints kept in a POI database (SQLite) through SqlMapObjectStore, as the POI storages
+	/// keep them, and read back from the file by a new store.
+	/// </summary>
+	public class PoiStoreTest
+	{
+		private string mFile;
+
+		[SetUp]
+		public void setUp()
+		{
+			mFile = Path.Combine(Path.GetTempPath(), "pois-" + System.Guid.NewGuid().ToString("N") + ".db");
+		}
+
+		[TearDown]
+		public void tearDown()
+		{
+			File.Delete(mFile);
+		}
+
+		[Test]
+		public void poiWithPropertiesStoredFoundByNameAndReadBackFromTheFile()
+		{
+			SqlMapObjectStore store = new SqlMapObjectStore(Database.openOrCreate(mFile, true));
+			store.setClusteringEnabled(false);
+			Poi summit = new Poi("Gipfelkreuz Hohe Munde", 7, new Coordinate(47.3477, 11.0765, 2662));
+			summit.getProperties().put("note", "Steig über den Ostgrat");
+			store.saveOrUpdateMapObject(summit);
+			store.saveOrUpdateMapObject(new Poi("Parkplatz", 3, new Coordinate(47.33, 11.08, 900)));
+			store.close();
+
+			SqlMapObjectStore reopened = new SqlMapObjectStore(Database.openOrCreate(mFile, false));
+			Poi back = (Poi)reopened.getMapObject(summit.getUuid());
+			Assert.IsNotNull(back);
+			Assert.AreEqual("Gipfelkreuz Hohe Munde", back.getName());
+			Assert.AreEqual(7, back.getCategory());
+			Coordinate c = back.getPosition().getCoordinate();
+			Assert.AreEqual(47.3477, c.getLatitude(), 1e-5);
+			Assert.AreEqual(11.0765, c.getLongitude(), 1e-5);
+			Assert.AreEqual("Steig über den Ostgrat", back.getProperties().getString("note"));
+
+			VectorNS<MapObject> found = reopened.getMapObjects(reopened.createSearchPattern("hohe"), new Coordinate(47.3, 11.0, 0), 10);
+			Assert.AreEqual(1, found.size());
+			Assert.AreEqual(summit.getUuid(), found.elementAt(0).getUuid());
+			reopened.close();
+		}
+	}
+}
