@@ -35,6 +35,13 @@ namespace javax.microedition.lcdui
         {
         }
 
+        /// <summary>
+        /// Like the other button styles, the desktop button keeps its own look.
+        /// </summary>
+        public void enableComboButtonStyle()
+        {
+        }
+
         private void createButtonControl(string label, string text, int style)
         {
             mButtonControl = new Button();

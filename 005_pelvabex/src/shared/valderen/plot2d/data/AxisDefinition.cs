@@ -5,7 +5,6 @@ using shared.valderen.geometry;
 using shared.valderen;
 using shared.valderen.io;
 using shared.valderen.io.pk;
-using shared.valderen.net;
 using shared.valderen.location;
 using shared.valderen.microedition.lcdui;
 using shared.valderen.sql;
