@@ -156,9 +156,9 @@ namespace pelvabex.plugins.TrackStatistic
             hide();
         }
 
-        public virtual void locationUpdated(LocationProvider provider, ILocation location)
+        public virtual void locationUpdated(ILocationProvider provider, ILocation location)
         {
-            if (provider != null && provider.getState() == LocationProvider.AVAILABLE
+            if (provider != null && provider.getState() == ILocationProviderImpl.AVAILABLE
                 && location != null)
             {
                 onLocationChanged(false, location);
@@ -489,7 +489,7 @@ namespace pelvabex.plugins.TrackStatistic
                     Track track = TrackStatistic.mApp.getTrack().getOpenedTrackApp();
                     if (track != null && track.getTrackPointCount() > 0 && track.containsAltitudeInfo() && track.hasAltRange())
                     {
-                        TrackInfo ti = TrackInfoBuilder.createInstance(track);
+                        pelvabex.track.TrackInfo ti = TrackInfoBuilder.createInstance(track);
                         hide();
                         GuiMaster.getDefaultDisplay().setCurrent(ti);
                     }
