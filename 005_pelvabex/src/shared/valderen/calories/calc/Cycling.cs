@@ -1,8 +1,8 @@
+using System;
 using shared.valderen.calories.config;
 using shared.valderen.filter;
 using shared.valderen.location;
 using shared.valderen.track;
-using SlidingLinearRegression = pelvabex.statistic.filter.SlidingLinearRegression;
 
 namespace shared.valderen.calories.calc
 {
