@@ -62,7 +62,7 @@ namespace pelvabex.db.bptree {
 
         public static string getBinaryString(int num) {
             string bs = IntegerJava.toBinaryString(num);
-            int diff = 32 - bs.Length();
+            int diff = 32 - bs.Length;
             StringBuffer buffer = new StringBuffer(bs);
             for (int i = 0; i < diff; i++) {
                 buffer.insert(0, '0');

@@ -1,4 +1,5 @@
 namespace pelvabex.db.bptree {
+    using System;
     using java.lang;
     using shared.valderen.lang;
 
@@ -11,7 +12,7 @@ namespace pelvabex.db.bptree {
             int ret;
             // Returns 0 when key starts with searchKey, e.g. "MUNICH" against "MUN"; otherwise the
             // usual uppercase ordering.
-            if (toUpperCase(key).regionMatches(true, 0, searchKey, 0, searchKey.Length())) {
+            if (toUpperCase(key).regionMatches(true, 0, searchKey, 0, searchKey.Length)) {
                 ret = 0;
             } else {
                 ret = compare(key, searchKey);
