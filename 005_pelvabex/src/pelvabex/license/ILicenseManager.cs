@@ -1,7 +1,5 @@
 using shared.valderen.license;
 using shared.valderen.web;
-using pelvabex.authentication;
-using pelvabex.authentication.dto;
 using pelvabex.license.payment;
 
 namespace pelvabex.license {

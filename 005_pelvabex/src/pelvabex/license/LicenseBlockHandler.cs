@@ -63,7 +63,7 @@ namespace pelvabex.license
 		public virtual LicenseRS getLicenseRS(javax.microedition.rms.RecordStore rs, int recordId)
 		{
 			byte[] data = rs.getRecord(recordId);
-			LicenseRS rsOut = new LicenseRS(CollectionHelper.cloneByteArray(data), currentDeviceId != null ? currentDeviceId.mContentId : null);
+			LicenseRS rsOut = new LicenseRS((byte[])data.Clone(), currentDeviceId != null ? currentDeviceId.mContentId : null);
 			rsOut.mRecordId = recordId;
 
 			/* everything OK! */

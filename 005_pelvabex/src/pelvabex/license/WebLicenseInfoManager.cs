@@ -4,7 +4,6 @@ using pelvabex.license;
 using shared.valderen.io;
 using shared.valderen.lang;
 using shared.valderen.license;
-using shared.valderen.net;
 using shared.valderen.util;
 using shared.valderen.web.api;
 using shared.valderen.web.dto;
@@ -150,7 +149,7 @@ public class WebLicenseInfoManager : java.lang.ObjectJava, ILicenseInfo
 		/// null, an empty array.
 		/// </summary>
 		public virtual long[] getGroupIdsShort(ILicenseManager licMgr)  {
-			ILicense[] all = licMgr.findLicenseMulti(null);
+			ILicense[] all = licMgr.findLicenseMulti((byte[])null);
 			if (all != null) {
 				VectorNS<java.lang.Long> ret = new VectorNS<java.lang.Long>();
 				foreach (ILicense cur in all) {

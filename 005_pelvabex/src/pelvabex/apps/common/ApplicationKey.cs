@@ -93,16 +93,6 @@ namespace pelvabex.apps.common
 			return deviceId;
 		}
 
-		/// <summary>
-		/// The content key of a map for this device is made from the map's remote key (remoteKeyNr)
-		/// and the device; the remote keys are not part of this program, so no content key is made:
-		/// this throws, and MapDescriptor.canOpen reports mError_0118.
-		/// </summary>
-		public virtual KeyPair createContentKey(byte[] remoteKey, int remoteKeyNr)
-		{
-			throw new Exception("no remote key " + remoteKeyNr);
-		}
-
 		public override byte[] getDeviceId()
 		{
 		  try

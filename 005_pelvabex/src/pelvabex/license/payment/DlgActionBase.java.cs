@@ -1,3 +1,5 @@
+using System;
+
 namespace pelvabex.license.payment {
     
     /// <summary>
