@@ -56,6 +56,14 @@ namespace pelvabex.gui{
 			return false;
 		}
 
+		/// <summary>
+		/// The desktop's layer canvas always fills its window, so there is no other mode to
+		/// switch to.
+		/// </summary>
+		public virtual void setFullScreenMode(bool mode)
+		{
+		}
+
 		public virtual void onPaint(Graphics g)
 		{
 			// Only a layer with a native painter attached paints here; otherwise nothing is drawn.

@@ -1,10 +1,6 @@
 using pelvabex.location;
 using pelvabex.util;
 using pelvabex.gps;
-using valderen.location;
-using valderen.microedition.location;
-using valderen.services;
-using valderen.mapobject.store.mapper;
 using pelvabex.map;
 using pelvabex.license;
 using java.io;

@@ -47,6 +47,26 @@ namespace pelvabex.gui
         {
         }
 
+        public virtual void setAnimation(object a)
+        {
+            setAnimation((AnimationPainter)a);
+        }
+
+        public virtual void setAnimation(object a, ICanvasLayer l)
+        {
+            setAnimation((AnimationPainter)a);
+        }
+
+        public virtual bool isClosed()
+        {
+            return false;
+        }
+
+        public virtual bool isVisible()
+        {
+            return isShown();
+        }
+
 
 
         /// <summary>
@@ -58,7 +78,7 @@ namespace pelvabex.gui
             setAnimation((AnimationPainter)a);
         }
 
-        public virtual Animation getCurrentAnimation()
+        public virtual object getCurrentAnimation()
         {
             return null;
         }
