@@ -165,7 +165,7 @@ namespace pelvabex.mainmenu
 		/// Holds the children; each one is drawn relative to this collection's position plus its
 		/// scroll offset.
 		/// </summary>
-		public VectorNS 					mChildren;
+		public pelvabex.util.VectorNS 					mChildren;
 		public WmRenderObject				mActionComponent;
 		
 		public int mScrollPosX, mScrollPosY;
@@ -182,7 +182,7 @@ namespace pelvabex.mainmenu
 
 		private void initMembers() 
 		{
-			mChildren = new VectorNS();
+			mChildren = new pelvabex.util.VectorNS();
 		}
 		
 		/// <summary>

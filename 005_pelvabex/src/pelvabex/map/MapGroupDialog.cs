@@ -1,7 +1,6 @@
 using System;
 using javax.microedition.lcdui;
 using shared.valderen.util;
-using WmDefaultEventListener = pelvabex.@base.WmDefaultEventListener;
 using pelvabex.gui;
 using pelvabex.util;
 

@@ -3,10 +3,8 @@ using pelvabex.gui;
 using shared.valderen.util;
 using java.lang;
 using java.util;
-using JG = shared.valderen.@base.JG;
 using shared.valderen.io;
 using pelvabex.util;
-using WmDefaultEventListener = pelvabex.@base.WmDefaultEventListener;
 using Debug = System.Diagnostics.Debug;
 
 namespace pelvabex.map

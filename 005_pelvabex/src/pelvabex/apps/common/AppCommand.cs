@@ -1,6 +1,7 @@
 using System;
 using pelvabex.apps.common;
 using pelvabex.util;
+using shared.valderen.appcmd;
 using shared.valderen.mainmenu;
 using shared.valderen.util;
 
@@ -12,7 +13,7 @@ namespace pelvabex.apps.common
         public Object mTag;
         public AppCommandVisibility mVisibility;
         public AppCommandVisibility mDefaultVisibility;
-        public abstract Object execute(IAppCommand cmd);
+        public abstract Object execute(AppCommandExecutionContext context, IAppCommand cmd);
 
         public AppCommand(HelpInfo helpInfo, AppCommandVisibility visibility)
         {
@@ -70,9 +71,20 @@ namespace pelvabex.apps.common
             return true;
         }
 
-        public virtual bool isSelected()
+        /// <summary>Whether the command is switched on is not known unless a command tells.</summary>
+        public virtual TriStateBoolean isSelected()
         {
-            return false;
+            return TriStateBoolean.NotSet;
+        }
+
+        public virtual string getName()
+        {
+            return mHelpInfo.getName();
+        }
+
+        public virtual string getInfo()
+        {
+            return mHelpInfo.getInfo();
         }
 
         /// <summary>
@@ -93,7 +105,7 @@ namespace pelvabex.apps.common
                     {
                         IAppCommand cmd = (IAppCommand)context;
                         // The picked command is passed as its own argument to execute.
-                        cmd.execute(cmd);
+                        cmd.execute(new AppCommandExecutionContext(Application.getInstance(), null), cmd);
                     }
                     else
                     {

@@ -1515,21 +1515,21 @@ namespace pelvabex.map.descriptor
             return ret;
         }
 
-        class MyIMapFilter : MapDescriptorBase.IMapFilter
+        class MyIMapFilter : IMapFilter
         {
             public virtual bool isMapIncluded(MapDescriptorBase map)
             {
                 return map.is3dMap();
             }
         }
-        class MyIMapFilter2 : MapDescriptorBase.IMapFilter
+        class MyIMapFilter2 : IMapFilter
         {
             public virtual bool isMapIncluded(MapDescriptorBase map)
             {
                 return !map.is3dMap();
             }
         }
-        class MyIMapFilter3 : MapDescriptorBase.IMapFilter
+        class MyIMapFilter3 : IMapFilter
         {
             public virtual bool isMapIncluded(MapDescriptorBase map)
             {
@@ -1537,7 +1537,7 @@ namespace pelvabex.map.descriptor
             }
         }
 
-        class MyIMapFilter4 : MapDescriptorBase.IMapFilter
+        class MyIMapFilter4 : IMapFilter
         {
             public virtual bool isMapIncluded(MapDescriptorBase map)
             {

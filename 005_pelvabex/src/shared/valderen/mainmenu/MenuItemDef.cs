@@ -134,7 +134,7 @@ public class MenuItemDef : ObjectJava {
 			return mHelpInfo;
 		}
 
-		public class MenuAppCommand : AppCommand {
+		public class MenuAppCommand : pelvabex.apps.common.AppCommand {
 			private MenuItemDef item;
 
 			public MenuAppCommand(HelpInfo helpInfo, AppCommandVisibility visibility, MenuItemDef item)
