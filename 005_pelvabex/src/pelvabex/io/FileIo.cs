@@ -66,6 +66,13 @@ namespace pelvabex.io {
 			/* nothing to do at the moment */
 		}
 
+		/// <summary>
+		/// Called by process() with the file's connection after the streams are closed, just
+		/// before the connection is closed (e.g. to set the file's time).
+		/// </summary>
+		public virtual void beforeCloseConnection(FileConnection fc) {
+		}
+
 		public virtual FileConnection getFileConnection() {
 			if (mConnection is FileConnection) {
 				return (FileConnection) mConnection;
@@ -247,6 +254,7 @@ namespace pelvabex.io {
 						if (mWriteToTempAndRenameWhenFinished) {
 							fc.rename(mFilename);
 						}
+						beforeCloseConnection(fc);
 						fc.close();
 						// The cache key must be lower-cased because exists() looks names up in
 						// lower case.
@@ -787,6 +795,16 @@ namespace pelvabex.io {
 
 		public static System.String getFileFromPathNoExt(System.String path) {
 			return removeExt(getFileFromPath(path));
+		}
+
+		/// <summary>
+		/// The folder that holds a file or folder: "/a/b/c" and "/a/b/c/" both give "/a/b".
+		/// </summary>
+		public static System.String getParentDirectory(System.String path) {
+			if (StringEx.endsWith(path, "/")) {
+				path = StringEx.substring(path, 0, StringEx.Length(path) - 1);
+			}
+			return getDirectoryFromPath(path);
 		}
 
 		/// <summary>

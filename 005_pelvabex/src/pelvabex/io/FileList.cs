@@ -251,6 +251,13 @@ using shared.valderen.util;
 			public virtual void markAsDeleted() {
 				mInMemoryDeletionMarker = true; }
 			
+			/// <summary>
+			/// The relative name of the entry this one was matched with on the other side
+			/// (changedFiles sets it), else its own.
+			/// </summary>
+			public virtual string getOtherRelativFullFileName() {
+				return mOther != null ? mOther.mRealtivFullFileName : mRealtivFullFileName; }
+
 			public virtual string getFileName() {
 				return FileIo.getFileFromPath( mRealtivFullFileName ); }
 		

@@ -1,3 +1,5 @@
+using shared.valderen.io;
+
 namespace pelvabex.io {
 
 	/// <summary>
@@ -5,7 +7,7 @@ namespace pelvabex.io {
 	/// </summary>
 	public interface ProgressListener {
 
-		void onStatusChanged(int percent, AdditionalProgressData additionalProgressInfo);
+		bool onStatusChanged(int percent, AdditionalProgressData additionalProgressInfo);
 
 	}
 }

@@ -80,7 +80,7 @@ namespace pelvabex.location{
 		 * @param result_list_titel  
 		 * </pre>
 		 */
-		public LocationSearchDialog(int flags, String result_list_titel):base(StringTable.mCmdSearch)
+		public LocationSearchDialog(int flags, String result_list_titel):base(StringTable.mCmdSearch, shared.valderen.microedition.lcdui.VisualisationMode.DisplayAsPopup)
 		{
 			initMembers();
 
@@ -128,7 +128,7 @@ namespace pelvabex.location{
 		{
 			return Instance;
 		}
-		public static javax.microedition.lcdui.List getResultsList() {
+		public static shared.valderen.microedition.lcdui.RichList getResultsList() {
 			// Returns null unless the list holds more than one row, and it releases lockUI only
 			// when a list is returned.
 			if (Instance != null && Instance.mResultsList != null && Instance.mResultsList.size() > 1) {
@@ -438,7 +438,7 @@ namespace pelvabex.location{
 					if (StringEx.trim(mLocationSearchField.getString()).Equals(""))
 					{
 						CoordinateDialog a = new CoordinateEntryDialog(StringTable.mTrackDlg_AddPoint, null, 0, _this);
-						a.showDisplayable();
+						a.showDisplayable(null);
 					}
 					else
 						search (mLocationSearchField.getString());
@@ -519,7 +519,7 @@ namespace pelvabex.location{
 				name= coord.ToString();
 
 			// The location is recorded in history before any map is chosen or opened.
-			pelvabex.history.HistoryManager.mInstance.add(
+			pelvabex.apps.common.Application.getInstance().getHistoryManager().add(
 					new pelvabex.history.LocationEntry(
 							name, coord)
 			);
@@ -610,6 +610,14 @@ namespace pelvabex.location{
 			public CoordinateEntryDialog(string title, shared.valderen.location.Coordinate coordinate, int flags, LocationSearchDialog owner) : base(title, coordinate, flags){
 				this.owner = owner;
 			}
+			/// <summary>
+			/// Every parsed coordinate is taken; commandAction goes to it.
+			/// </summary>
+			public override bool onValueEntered(shared.valderen.location.Coordinate coord)
+			{
+				return true;
+			}
+
 			public override void commandAction(javax.microedition.lcdui.Command c, javax.microedition.lcdui.Displayable d)
 			{
 				pelvabex.location.CoordinateDialog dlg = (pelvabex.location.CoordinateDialog)d;

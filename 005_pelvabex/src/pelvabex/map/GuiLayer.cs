@@ -226,6 +226,11 @@ namespace pelvabex.map
 			GuiMaster.startProgressAnimationTicker(start, text);
 		}
 
+		public virtual void showTopAnimated(Displayable displayable)
+		{
+			displayable.showTopAnimated(GuiMaster.getDefaultDisplay().getCurrent(), 0, null);
+		}
+
 		#endregion
 	}
 }

@@ -43,5 +43,8 @@ namespace pelvabex.apps.common {
         void resetLayerSwitchDialog();
 
         void startProgressAnimationTicker(bool start, string text);
+
+        /// <summary>Shows a list or form over the current screen (history, bookmarks).</summary>
+        void showTopAnimated(javax.microedition.lcdui.Displayable displayable);
     }
 }

@@ -53,7 +53,7 @@ namespace pelvabex.plugins.HeartRate
         }
 
         public javax.microedition.lcdui.ListLegacy mDeviceChoiceList;
-        public VectorNS mDeviceChoiceVector;
+        public pelvabex.util.VectorNS mDeviceChoiceVector;
 
         /// <summary>
         /// Built lazily on the first device found; the list is shown at once and remembers the
@@ -64,7 +64,7 @@ namespace pelvabex.plugins.HeartRate
             HeartRate theHeartRate = this;
             if (mDeviceChoiceList == null)
             {
-                mDeviceChoiceVector = new VectorNS();
+                mDeviceChoiceVector = new pelvabex.util.VectorNS();
                 mDeviceChoiceList = new ListLegacy(StringTable.mHeartRateDevices, Choice.IMPLICIT);
                 Displayable back = GuiMaster.getDefaultDisplay().getCurrent();
                 GuiMaster.getDefaultDisplay().setCurrent(this.mDeviceChoiceList);

@@ -70,7 +70,7 @@ using shared.valderen.util;
         }
 
         public virtual ListItem createItem(LocationEntry entry) {
-            return new ListItem(entry.getName(), Icons.getDialogIcon("wp.svg"), " " + entry.getLocation().ToString(1), - 1, true);
+            return new ListItem(entry.getName(), Icons.getDialogIcon("wp.svg"), " " + pelvabex.location.CoordinateUtil.ToString(1, entry.getLocation()), - 1, true);
         }
 
         public virtual ListItem createItem(TourEntry entry) {

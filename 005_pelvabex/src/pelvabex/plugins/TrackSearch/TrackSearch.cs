@@ -10,7 +10,6 @@ namespace pelvabex.plugins.TrackSearch {
   using IMenuCallback = shared.valderen.mainmenu.IMenuCallback;
   using DocumentBase = shared.valderen.gui.doc.DocumentBase;
   using PhoneInfo = pelvabex.apps.common.PhoneInfo;
-  using IPhone = pelvabex.apps.common.IPhone;
   using HelpInfo = shared.valderen.util.HelpInfo;
   using EditList = shared.valderen.microedition.lcdui.RichList;
   using GuiMaster = pelvabex.gui.GuiMaster;

@@ -14,7 +14,6 @@ namespace pelvabex.plugins.TrackSearch {
   using FileConnection = javax.microedition.io.@file.FileConnection;
   using Connector = javax.microedition.io.Connector;
   using IApplication = pelvabex.apps.common.IApplication;
-  using IResourceManager = pelvabex.apps.common.IResourceManager;
   using Application = pelvabex.apps.common.Application;
 
   public class TrackSearchContent : java.lang.ObjectJava {

@@ -247,7 +247,7 @@ namespace pelvabex.plugins.TrackStatistic
 
                 if (op_track != null)
                 {
-                    int pos = op_track.getNearestPoint(TrackStatistic.mApp.getMap().getLocation());
+                    int pos = pelvabex.track.TrackUtil.getNearestPoint(TrackStatistic.mApp.getMap().getLocation(), op_track.getSmartTrackPoints());
                     mInfo.updateTrack(op_track, pos);
 
                     if (mTrackLength != null)
@@ -491,7 +491,7 @@ namespace pelvabex.plugins.TrackStatistic
                     {
                         pelvabex.track.TrackInfo ti = TrackInfoBuilder.createInstance(track);
                         hide();
-                        GuiMaster.getDefaultDisplay().setCurrent(ti);
+                        GuiMaster.getDefaultDisplay().setCurrent((javax.microedition.lcdui.Displayable)ti);
                     }
                     else
                     {

@@ -103,7 +103,7 @@ namespace pelvabex.plugins.Waypoints
 
 		public static valderen.util.VectorNS<valderen.mapobject.Poi> getUserPois (valderen.util.VectorNS<valderen.mapobject.Poi> allPois)
 		{
-			return valderen.util.CollectionHelper.filter<valderen.mapobject.Poi> (allPois, new pelvabex.plugins.Waypoints.Waypoints.UserPoiFilter ());
+			return pelvabex.util.CollectionHelper.filter<valderen.mapobject.Poi> (allPois, new pelvabex.plugins.Waypoints.Waypoints.UserPoiFilter ());
 		}
 
 		public virtual void onApplicationEvent (pelvabex.apps.common.ApplicationEvent reason, object context)

@@ -26,7 +26,7 @@ public abstract class ATrackOperation : AppCommand {
   /// Registered as hidden, so these commands appear only through the track operation lists and not
   /// in the general command UI.
   /// </summary>
-  public ATrackOperation (HelpInfo helpInfo, TrackOperationVisibility[] visibilities) : base(helpInfo, AppCommandVisibility.Hidden){
+  public ATrackOperation (HelpInfo helpInfo, params TrackOperationVisibility[] visibilities) : base(helpInfo, AppCommandVisibility.Hidden){
     trackOperationVisibilities = visibilities;
   }
   

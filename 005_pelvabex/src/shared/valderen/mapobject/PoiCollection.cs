@@ -12,6 +12,34 @@ namespace shared.valderen.mapobject
         public pelvabex.map.descriptor.MapDescriptor mMapDescriptor;
         public int[] mPixelPos = new int[2];
 
+        public PoiCollection()
+        {
+        }
+
+        /// <summary>
+        /// A collection over the given list (the clusterer's result, null when it holds none).
+        /// </summary>
+        public PoiCollection(VectorNS<Poi> pois)
+        {
+            if (pois != null)
+                mPois = pois;
+        }
+
+        /// <summary>
+        /// Puts the cluster POIs of this collection into clusters and all others into pois.
+        /// </summary>
+        public virtual void splitPoisAndClusters(PoiCollection pois, PoiCollection clusters)
+        {
+            for (int i = 0; i < mPois.size(); i++)
+            {
+                Poi poi = mPois.elementAt(i);
+                if (poi.getType() == MapObject.MetaType.POICLUSTER)
+                    clusters.addPoi(poi);
+                else
+                    pois.addPoi(poi);
+            }
+        }
+
         public virtual VectorNS<Poi> getPois()
         {
             return mPois;

@@ -24,7 +24,7 @@ namespace pelvabex.track.tour.ui {
         public ComboBoxItem difficultyChoice;
         public ComboBoxItem sortChoice;
 
-        public TourFilterChoice(bool addSorting, IChangedListener<object> changedListener) : base(addSorting ? StringTable.mToursearch_FilterSort : StringTable.mToursearch_Filter) {
+        public TourFilterChoice(bool addSorting, IChangedListener<object> changedListener) : base(addSorting ? StringTable.mToursearch_FilterSort : StringTable.mToursearch_Filter, new javax.microedition.lcdui.Item[0]) {
             this.duringFill = true;
             this.changedListener = changedListener;
             this.distanceChoice = this.createFor<SearchDistance>(StringTable.mAroundCircle, (IVectorNsRead<SearchDistance>)SearchDistance.all);

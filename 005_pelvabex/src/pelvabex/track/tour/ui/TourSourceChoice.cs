@@ -21,7 +21,7 @@ namespace pelvabex.track.tour.ui {
         /// </summary>
         public SearchSource searchSource;
 
-        public TourSourceChoice(IChangedListener<object> changedListener) : base(StringTable.mSoundsSource) {
+        public TourSourceChoice(IChangedListener<object> changedListener) : base(StringTable.mSoundsSource, new javax.microedition.lcdui.Item[0]) {
             this.changedListener = changedListener;
             this.searchSource = new SearchSource();
             this.fill();

@@ -25,7 +25,7 @@ namespace pelvabex.track.tour.ui {
             }
         }
 
-        public TourTypesChoice(bool ext, shared.valderen.util.notification.IChangedListener<object> changedListener) : base(getTitel(ext)) {
+        public TourTypesChoice(bool ext, shared.valderen.util.notification.IChangedListener<object> changedListener) : base(getTitel(ext), new javax.microedition.lcdui.Item[0]) {
             initMembers();
             this.ext = ext;
             this.changedListener = changedListener;
