@@ -22,5 +22,10 @@ namespace valderen.microedition.lcdui {
             layout.Height = height;
             Control = layout;
         }
+
+        /// <summary>Adds the row to the form as one item.</summary>
+        public virtual void appendToForm(javax.microedition.lcdui.FormLegacy form) {
+            form.append(this);
+        }
     }
 }
