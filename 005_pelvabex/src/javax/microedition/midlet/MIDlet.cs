@@ -1,23 +1,40 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Net.NetworkInformation;
 using System.Windows.Forms;
+using javax.microedition.io.file;
 using javax.microedition.rms;
 
 namespace javax.microedition.midlet
 {
 	/// <summary>
-	/// The application the host runs. Sizes given in dp are scaled by the screen's dots per inch
-	/// against 96.
+	/// The application the host runs. Record stores live in the folder "rms" under
+	/// FileSystemRegistry.DefaultRoot, made when a store is first used; sizes given in dp are
+	/// scaled by the screen's dots per inch against 96.
 	/// </summary>
 	public abstract class MIDlet : java.lang.ObjectJava
 	{
+		private static RecordStoreManager rms;
+		private static string rmsRoot;
 		private static float density;
 
 		/// <summary>
-		/// The record store manager RecordStore's static methods go to.
+		/// The record store manager RecordStore's static methods go to; a new one when the host
+		/// has moved DefaultRoot.
 		/// </summary>
-		public static RecordStoreManager mRms;
+		public static RecordStoreManager mRms
+		{
+			get
+			{
+				if (rms == null || rmsRoot != FileSystemRegistry.DefaultRoot)
+				{
+					rmsRoot = FileSystemRegistry.DefaultRoot;
+					rms = new AndroidRecordStoreManager(new android.app.Activity(Path.Combine(rmsRoot, "rms")));
+				}
+				return rms;
+			}
+		}
 
 		protected MIDlet()
 		{
