@@ -1,3 +1,4 @@
+using shared.valderen.elevation;
 using shared.valderen.filter;
 using shared.valderen.location;
 using shared.valderen.microedition.lcdui;

@@ -12,6 +12,7 @@ using pelvabex.map;
 using pelvabex.sound;
 using pelvabex.util;
 using valderen.elevation;
+using shared.valderen.elevation;
 namespace pelvabex.location
 {
 	using Log = shared.valderen.util.Log;

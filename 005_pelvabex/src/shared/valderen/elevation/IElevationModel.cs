@@ -14,6 +14,9 @@ namespace shared.valderen.elevation
 		/// <summary>Meters above sea level, or -1 when the tile is not at hand.</summary>
 		int getElevation(Coordinate point);
 
+		/// <summary>{ height, highest minus lowest of the four grid heights around the point }; null without data.</summary>
+		int[] getElevationAndHeightDiff(Coordinate point);
+
 		void composePathElevations(VectorNS<Coordinate> path);
 
 		void setRootPath(string rootPath, string rootPathPk);
