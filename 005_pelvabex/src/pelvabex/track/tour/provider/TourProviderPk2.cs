@@ -3,8 +3,8 @@ namespace pelvabex.track.tour.provider {
     using FileConnection = javax.microedition.io.file.FileConnection;
 
     /// <summary>
-    /// The tours that come with the opened map package: the "*.pk" tour files in the folder of
-    /// the map (TourProvider makes one per folder), filtered by the request.
+    /// The tours that come with the opened map package: the "*.pk" tour packages in the folder of
+    /// the map inside it (TourProvider makes one per folder), filtered by the request.
     /// </summary>
     public class TourProviderPk2 : java.lang.ObjectJava, ITourProvider
     {
@@ -60,16 +60,31 @@ namespace pelvabex.track.tour.provider {
             return new pelvabex.track.tour.provider.TourSearchResult(searchRequest, tracks);
         }
 
+        /// <summary>
+        /// The track of a tour is the entry "tour.trk" of its package, as TrackSearchContent reads
+        /// it for the downloaded ones; null when it cannot be read.
+        /// </summary>
         public virtual pelvabex.plugins.TrackSearch.TrackSearchContent getContent(pelvabex.track.tour.TrackItem
                     trackItem)
         {
+            string trackname = trackItem.mUrl + "/tour.trk";
+            java.io.InputStream input = shared.valderen.io.FileDB.getFile(trackname, null, 10);
+            if (input == null)
+            {
+                return null;
+            }
             pelvabex.plugins.TrackSearch.TrackSearchContent ts = new pelvabex.plugins.TrackSearch.TrackSearchContent
                 (trackItem);
-            if (ts.loadTrack())
+            try
             {
-                return ts;
+                ts.mTrack = new shared.valderen.track.Track(shared.valderen.track.TrackParameterFactory.getInstance().getParameters(false, true), input);
             }
-            return null;
+            finally
+            {
+                input.close();
+            }
+            ts.mTrack.setName(trackname);
+            return ts;
         }
 
         public virtual bool canProvideContent(pelvabex.track.tour.TrackItem trackItem)
