@@ -10,7 +10,6 @@ using shared.valderen.util;
 using pelvabex.apps.common;
 using pelvabex.gui;
 using pelvabex.location;
-using pelvabex.map.action;
 using pelvabex.util;
 using pelvabex.io;
 
