@@ -3,6 +3,7 @@ using pelvabex.apps.common;
 using pelvabex.util;
 using shared.valderen.mainmenu;
 using shared.valderen.util;
+using shared.valderen.appcmd;
 
 namespace pelvabex.apps.common
 {
@@ -12,7 +13,7 @@ namespace pelvabex.apps.common
         public Object mTag;
         public AppCommandVisibility mVisibility;
         public AppCommandVisibility mDefaultVisibility;
-        public abstract Object execute(IAppCommand cmd);
+        public abstract Object execute(AppCommandExecutionContext context, IAppCommand cmd);
 
         public AppCommand(HelpInfo helpInfo, AppCommandVisibility visibility)
         {
@@ -70,9 +71,19 @@ namespace pelvabex.apps.common
             return true;
         }
 
-        public virtual bool isSelected()
+        public virtual TriStateBoolean isSelected()
         {
-            return false;
+            return TriStateBoolean.Disabled;
+        }
+
+        public virtual string getName()
+        {
+            return mHelpInfo.getName();
+        }
+
+        public virtual string getInfo()
+        {
+            return mHelpInfo.getInfo();
         }
 
         /// <summary>
@@ -93,7 +104,7 @@ namespace pelvabex.apps.common
                     {
                         IAppCommand cmd = (IAppCommand)context;
                         // The picked command is passed as its own argument to execute.
-                        cmd.execute(cmd);
+                        cmd.execute(new AppCommandExecutionContext(Application.getInstance(), null), cmd);
                     }
                     else
                     {

@@ -2,6 +2,7 @@ using System;
 using shared.valderen.appcmd;
 using shared.valderen.util;
 using ObjectJava = java.lang.ObjectJava;
+using AppCommand = pelvabex.apps.common.AppCommand;
 
 namespace shared.valderen.mainmenu {
 
@@ -84,6 +85,16 @@ public class MenuItemDef : ObjectJava {
 			return mAppCommand;
 		}
 		
+		/// <summary>
+		/// Runs the item as picking it in a menu does: the callback gets the item itself, whatever
+		/// screen (context) it was picked on.
+		/// </summary>
+		public virtual void execute(Object context) {
+			if (callback != null) {
+				callback.onMenuItemSelected(this);
+			}
+		}
+
 		public virtual IHiddenChecker getHiddenCheck() {
 			return mHiddenCheck;
 		}

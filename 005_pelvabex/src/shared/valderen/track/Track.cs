@@ -764,6 +764,11 @@ namespace shared.valderen.track
 			return mTrackData.mProperties;
 		}
 		
+		public virtual bool isEmpty()
+		{
+			return getPointCount() == 0;
+		}
+		
 		public virtual bool isSinglePoint()
 		{
 			bool ret;

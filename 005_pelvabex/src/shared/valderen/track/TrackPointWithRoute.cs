@@ -1,5 +1,6 @@
 using shared.valderen;
 using shared.valderen.mapobject.importer;
+using System;
 using shared.valderen.util;
 
 namespace shared.valderen.track

@@ -27,7 +27,7 @@ namespace shared.valderen.map.overlay
             foreach (string file in files)
             {
                 // Coordinates are read without conversion.
-                IOverlayReader reader = OverlayReaderFactory.createOverlayReader(file, ICoordinateConverterImpl.NoCoordinateConversion, false);
+                IOverlayReader reader = OverlayReaderFactory.createOverlayReader(file, ICoordinateConverterImpl.NoCoordinateConversion);
                 if (reader == null)
                 {
                     throw new System.Exception("Creating overlay reader for file \"" + file + "\" failed!");
