@@ -18,6 +18,10 @@ using shared.valderen.io;
 		public java.util.Hashtable<string, FileListEntry> mFileEntryHash;
 		public int mOptions;
 		public int mMaxSearchDepth;
+		/// <summary>
+		/// A found entry for which this gives null is left out; null keeps every entry.
+		/// </summary>
+		public shared.valderen.util.IFunction1<FileListEntry, object> mFilter;
 
   private void initMembers() {
     mFileEntries = new shared.valderen.util.VectorNS<FileListEntry>();
@@ -32,8 +36,9 @@ using shared.valderen.io;
 		public FileList( int maxSearchDepth, string[] rootUrls ) : this( maxSearchDepth, rootUrls, OptionNone ) {
 		}
 		
-		public FileList( int maxSearchDepth, string[] rootUrls, int options ) {
+		public FileList( int maxSearchDepth, string[] rootUrls, int options, shared.valderen.util.IFunction1<FileListEntry, object> filter = null ) {
 			initMembers();
+			mFilter = filter;
 			mOptions = options;
 			int size = rootUrls.Length;
 			mMaxSearchDepth = maxSearchDepth;
@@ -58,6 +63,17 @@ using shared.valderen.io;
 
 		public virtual FileListEntry getFile( string relativFullFileName ) {
 			return mFileEntryHash.get( relativFullFileName ); }
+
+		/// <summary>
+		/// The entries of these relative names, in their order; names not in the list are skipped.
+		/// </summary>
+		public virtual shared.valderen.util.VectorNS<FileListEntry> getFiles( shared.valderen.util.VectorNS<string> relativFullFileNames ) {
+			shared.valderen.util.VectorNS<FileListEntry> ret = new shared.valderen.util.VectorNS<FileListEntry>();
+			foreach( string name in relativFullFileNames ) {
+				FileListEntry fe = getFile( name );
+				if( fe != null ) {
+					ret.addElement( fe ); } }
+			return ret; }
 
 		public virtual FileListEntry[] getEntriesSorted( OrderMode orderMode ) {
 			IComparator comparator = orderMode.getComparator();
@@ -178,7 +194,9 @@ using shared.valderen.io;
 					fc.close(); } } }
 
 		public virtual void addFile( RelativPathCreator relPathCreator, javax.microedition.io.file.FileConnection fc ) {
-			addFile( new FileListEntry( relPathCreator, fc ) ); }
+			FileListEntry fe = new FileListEntry( relPathCreator, fc );
+			if( mFilter == null || mFilter.getValue( fe ) != null ) {
+				addFile( fe ); } }
 
 		public virtual void addFile( FileListEntry fe ) {
 			mFileEntries.addElement( fe );
@@ -226,6 +244,16 @@ using shared.valderen.io;
 
 			public FileListEntry( string serializedString ) {
 				fillFromString( serializedString ); }
+
+			/// <summary>
+			/// The entry of the file or folder at url, named relative to relPathCreator's root.
+			/// </summary>
+			public static FileListEntry fromUrl( RelativPathCreator relPathCreator, string url ) {
+				javax.microedition.io.file.FileConnection fc = ( javax.microedition.io.file.FileConnection )javax.microedition.io.Connector.open( url, javax.microedition.io.Connector.READ );
+				try {
+					return new FileListEntry( relPathCreator, fc ); }
+				finally {
+					fc.close(); } }
 
 			public virtual java.util.Date getChanged() {
 				return new java.util.Date( mLastModified ); }

@@ -1,5 +1,6 @@
 using shared.valderen.filter;
 using shared.valderen.location;
+using shared.valderen.elevation;
 using shared.valderen.microedition.lcdui;
 using pelvabex.util;
 using System;

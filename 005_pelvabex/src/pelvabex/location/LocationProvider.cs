@@ -4,6 +4,7 @@ using valderen.platform;
 using shared.valderen.filter;
 using shared.valderen.lang;
 using shared.valderen.location;
+using shared.valderen.elevation;
 using shared.valderen.util;
 using pelvabex.apps.common;
 using pelvabex.gps;

@@ -94,14 +94,14 @@ namespace pelvabex.map
             {
                 mCleanUpTask.cancel();
             }
-            shared.valderen.elevation.Elevations.getDefaultModel().addElevationTileListener(this);
+            global::valderen.elevation.Elevations.getDefaultModel().addElevationTileListener(this);
         }
 
         public virtual int getAltitude(Coordinate c)
         {
             try
             {
-                return shared.valderen.elevation.Elevations.getDefaultModel().getElevation(c);
+                return global::valderen.elevation.Elevations.getDefaultModel().getElevation(c);
             }
             catch (Exception ex)
             {
@@ -136,7 +136,7 @@ namespace pelvabex.map
                 if (mCleanUpTimer != null)
                     mCleanUpTimer.schedule(mCleanUpTask, 600 * 1000);
             }
-            shared.valderen.elevation.Elevations.getDefaultModel().removeElevationTileListener(this);
+            global::valderen.elevation.Elevations.getDefaultModel().removeElevationTileListener(this);
         }
 
         public virtual int getZoom()
@@ -655,7 +655,7 @@ namespace pelvabex.map
                         // Pending texture and elevation requests for the old atlas are dropped
                         // before the new atlas is loaded.
                         mTex.breakAll();
-                        shared.valderen.elevation.Elevations.getDefaultModel().breakAllRequestedElevationTiles(false);
+                        global::valderen.elevation.Elevations.getDefaultModel().breakAllRequestedElevationTiles(false);
                         mTex.init(atlas);
                         int zoomnew = this.getZoom();
                         if (this.mGLMap != null)
@@ -774,7 +774,7 @@ namespace pelvabex.map
          * Native 3D height tiles call this
          * @param tile
          */
-        public virtual void notifyTile(shared.valderen.elevation.ElevationTile tile)
+        public virtual void notifyTile(global::valderen.elevation.ElevationTile tile)
         {
             try
             {
@@ -785,8 +785,8 @@ namespace pelvabex.map
                 {
                     int col = tile.mCol;
                     int row = tile.mRow;
-                    Coordinate upperLeft = shared.valderen.elevation.Elevations.getDefaultModel().getCoord(col, row);
-                    Coordinate lowerRight = shared.valderen.elevation.Elevations.getDefaultModel().getCoord(col + 1, row + 1);
+                    Coordinate upperLeft = global::valderen.elevation.Elevations.getDefaultModel().getCoord(col, row);
+                    Coordinate lowerRight = global::valderen.elevation.Elevations.getDefaultModel().getCoord(col + 1, row + 1);
                     // The box is built as west, south, east, north from the tile's upper-left and
                     // lower-right corners. The corner of col+1, row+1 is the south-east edge of
                     // this tile.
@@ -860,7 +860,7 @@ namespace pelvabex.map
             if(mTex != null) {
                 mTex.breakAll(true);
             }
-            shared.valderen.elevation.Elevations.getDefaultModel().breakAllRequestedElevationTiles(true);
+            global::valderen.elevation.Elevations.getDefaultModel().breakAllRequestedElevationTiles(true);
             if (mCleanUpTimer != null)
             {
                 mCleanUpTimer.cancel();
@@ -942,7 +942,7 @@ namespace pelvabex.map
 
         public virtual bool isLoading()
         {
-            return shared.valderen.elevation.Elevations.getDefaultModel().hasRequestedElevationTile();
+            return global::valderen.elevation.Elevations.getDefaultModel().hasRequestedElevationTile();
         }
 
         public virtual void initSize(int width, int height)
@@ -1016,7 +1016,7 @@ namespace pelvabex.map
                 Coordinate location = getLocation();
                 MapAtlas atlas = (MapAtlas)mTexDescBase;
                 mTex.breakAll();
-                shared.valderen.elevation.Elevations.getDefaultModel().breakAllRequestedElevationTiles(false);
+                global::valderen.elevation.Elevations.getDefaultModel().breakAllRequestedElevationTiles(false);
 
                 // Modes 1 and 1000 are reset to 0 before the atlas changes, as in open().
                 setMode(1, 0);
@@ -1178,7 +1178,7 @@ namespace pelvabex.map
          */
         public virtual void breakTile(string fn)
         {
-            shared.valderen.elevation.Elevations.getDefaultModel().breakRequestedElevationTile(fn);
+            global::valderen.elevation.Elevations.getDefaultModel().breakRequestedElevationTile(fn);
         }
 
         /**
@@ -1280,7 +1280,7 @@ namespace pelvabex.map
                 // Pending texture and elevation requests are dropped; they are requested again
                 // after resume.
                 mTex.breakAll();
-                shared.valderen.elevation.Elevations.getDefaultModel().breakAllRequestedElevationTiles(false);
+                global::valderen.elevation.Elevations.getDefaultModel().breakAllRequestedElevationTiles(false);
             }
             // Sensors are stopped even when no view exists.
             setCompass(false);
@@ -1707,7 +1707,7 @@ namespace pelvabex.map
 
             public override string requestTile(int x, int y, long context) {
                 enableLoadingTicker(true, false);
-                return shared.valderen.elevation.Elevations.getDefaultModel().requestElevationTile(x, y);
+                return global::valderen.elevation.Elevations.getDefaultModel().requestElevationTile(x, y);
             }
 
             /**

@@ -32,7 +32,7 @@ namespace pelvabex.map
 		public int mReticleStateWhenGpsVanished = RETICLE_STATE_UDEFINED;
 		public int mGpsStartCount;
 		public bool mEnforceReticleActivationOnce = true;
-		public int mPreviousGpsState = ILocationListener.UNDEFINED;
+		public int mPreviousGpsState = ILocationListenerImpl.UNDEFINED;
 		public bool mMapWasRotating;
 		
 		/// <summary>Splitting as much code as possible into extra methods for unit tests. This guy tells whether the map is
@@ -222,19 +222,19 @@ namespace pelvabex.map
 			
 			// Lost or stopped providers leave the state untouched, including the stored vanish
 			// state.
-			if (providerState == ILocationListener.OUT_OF_SERVICE || providerState == ILocationListener.TEMPORARILY_UNAVAILABLE
-				 || providerState == ILocationListener.STOPPED)
+			if (providerState == ILocationListenerImpl.OUT_OF_SERVICE || providerState == ILocationListenerImpl.TEMPORARILY_UNAVAILABLE
+				 || providerState == ILocationListenerImpl.STOPPED)
 			{
 				return ;
 			}
-			if (providerState == ILocationListener.AVAILABLE && gps_information == null)
+			if (providerState == ILocationListenerImpl.AVAILABLE && gps_information == null)
 			{
 				return ;
 			}
 			// Computed before the START check; a START event returns without using it.
-			bool forceReticle = (providerState == ILocationListener.LOCATION_FIRST_FIX || providerState == ILocationListener.AVAILABLE) && validLocation;
+			bool forceReticle = (providerState == ILocationListenerImpl.LOCATION_FIRST_FIX || providerState == ILocationListenerImpl.AVAILABLE) && validLocation;
 			
-			if (providerState == ILocationListener.START)
+			if (providerState == ILocationListenerImpl.START)
 			{
 				// The first START keeps state; each later START resets, as for a fresh session.
 				if (mGpsStartCount > 0)
@@ -246,7 +246,7 @@ namespace pelvabex.map
 			}
 			
 			// The signal fires only on the change into AVAILABLE, not on every fix.
-			if (providerState == ILocationListener.AVAILABLE && mPreviousGpsState != providerState)
+			if (providerState == ILocationListenerImpl.AVAILABLE && mPreviousGpsState != providerState)
 			{
 				externalSignalGspAvailable();
 			}
@@ -354,7 +354,7 @@ namespace pelvabex.map
 			mAutoEnableReticleTimer.start();
 			mPreviousRecticleCouldBeVisible = false;
 			mEnforceReticleActivationOnce = true;
-			mPreviousGpsState = ILocationListener.UNDEFINED;
+			mPreviousGpsState = ILocationListenerImpl.UNDEFINED;
 		}
 		
 		public virtual void  resetAutoEnableReticleTimerLong()

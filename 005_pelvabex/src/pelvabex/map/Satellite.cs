@@ -42,12 +42,12 @@ namespace pelvabex.map
 		//hier können beschreibende Grafiken aufgesetzt werden
 		public virtual void stateUpdated(int state, ILocation gps_information, bool validMap)
 		{
-			if (state == ILocationListener.AVAILABLE)
+			if (state == ILocationListenerImpl.AVAILABLE)
 			{
 				// AVAILABLE without a valid location shows as TEMPORARILY_UNAVAILABLE. A valid
 				// location with no map shows as NO_VALID_MAP.
 				if (gps_information == null || (!gps_information.getLocation().isValid()))
-					state = ILocationListener.TEMPORARILY_UNAVAILABLE;
+					state = ILocationListenerImpl.TEMPORARILY_UNAVAILABLE;
 				else if (!validMap)
 					state = NO_VALID_MAP;
 			}
@@ -77,7 +77,7 @@ namespace pelvabex.map
 						mImage = Icons.getIcon("ae_sat.png");
 						break;
 					
-					case ILocationListener.TEMPORARILY_UNAVAILABLE:
+					case ILocationListenerImpl.TEMPORARILY_UNAVAILABLE:
 						mImage = Icons.getIcon("e_sat.png");
 						break;
 					
@@ -123,7 +123,7 @@ namespace pelvabex.map
 			{
 				// When disabled, any known fix state falls back to the d_sat icon; other states
 				// hide the icon.
-				if (mLastState == ILocationListener.AVAILABLE || mLastState == ILocationListener.TEMPORARILY_UNAVAILABLE)
+				if (mLastState == ILocationListenerImpl.AVAILABLE || mLastState == ILocationListenerImpl.TEMPORARILY_UNAVAILABLE)
 					mNewState = 0;
 				else if (mLastState == NO_VALID_MAP)
 					mNewState = 0;

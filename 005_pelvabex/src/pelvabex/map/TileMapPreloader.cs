@@ -2,6 +2,7 @@ using System;
 using shared.valderen.io;
 using shared.valderen.lang;
 using shared.valderen.location;
+using shared.valderen.elevation;
 using shared.valderen.util;
 using pelvabex.map.descriptor;
 using pelvabex.io;

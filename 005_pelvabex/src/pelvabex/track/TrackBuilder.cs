@@ -627,7 +627,7 @@ public abstract class TrackBuilder : java.lang.ObjectJava, ITrackDrawingSettings
                 // Unnamed tracks are not saved, but the finally block still reopens the track and
                 // runs the callback.
                 if (editedTrack.getName() != null) {
-                    shared.valderen.elevation.IElevationModel model = shared.valderen.elevation.Elevations.getDefaultModel();
+                    shared.valderen.elevation.IElevationModel model = global::valderen.elevation.Elevations.getDefaultModel();
                     // Only hand-drawn tracks get altitudes from the elevation model, because their
                     // points have no measured altitude.
                     if (editedTrack.mHandMade && model != null) {
@@ -681,7 +681,7 @@ public abstract class TrackBuilder : java.lang.ObjectJava, ITrackDrawingSettings
         public override void runProtected() {
             try {
                 if (editedTrack.getName() != null) {
-                    shared.valderen.elevation.IElevationModel model = shared.valderen.elevation.Elevations.getDefaultModel();
+                    shared.valderen.elevation.IElevationModel model = global::valderen.elevation.Elevations.getDefaultModel();
                     if (editedTrack.mHandMade && model != null) {
                         editedTrack.adjustAltitudeWithModel(model);
                     }

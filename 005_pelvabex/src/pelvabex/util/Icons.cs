@@ -345,9 +345,9 @@ public class Icons : java.lang.ObjectJava
 		
 		if (img == null)
 		{
-			if (style.mBackground == IconStyle.BackgroundStyle.Default)
+			if (style.mBackground == IconStyle.BackgroundStyle.Box)
 			{
-				// Default-background styles draw a background and centre the recoloured symbol on
+				// Box styles draw a background and centre the recoloured symbol on
 				// it; other styles use the symbol alone.
 				img = getBackground(state.getBackground(), IconStyle.forBackground(style)); // Draw Normal
 															// Picture,(Border at

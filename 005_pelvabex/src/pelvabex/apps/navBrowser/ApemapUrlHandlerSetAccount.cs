@@ -3,8 +3,7 @@ namespace pelvabex.apps.navBrowser {
 	using Log = shared.valderen.util.Log;
 	using StringHelper = shared.valderen.util.StringHelper;
 	using LoginData = pelvabex.plugins.FileSync.LoginData;
-	using Copy = shared.valderen.util.Copy;
-	using Seal = shared.valderen.crypt.Seal;
+	using Seal = shared.valderen.crypt.SealLight;
 	using UnsupportedEncodingException = java.io.UnsupportedEncodingException;
 	using Exception = System.Exception;
 	using StringEx = System.StringEx;

@@ -40,7 +40,7 @@ namespace pelvabex.license.product {
 			licenseInfo = removeEmptyLinesAtEnd(str.Substring(licenseIdx + LICENSE_START_TOKEN.Length + 1));
 		}
 		public virtual string removeEmptyLinesAtEnd(string str) {
-			while (StringHelper.endsWith(str, "\n")) {
+			while (str.EndsWith("\n")) {
 				str = str.Substring(0, str.Length - 1);
 			}
 			return str;

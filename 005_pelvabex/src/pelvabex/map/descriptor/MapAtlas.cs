@@ -403,7 +403,7 @@ namespace pelvabex.map.descriptor
                 string s = properties.getString(MapDescriptorBase.CONTENT_ID);
                 if (s != null)
                 {
-                    if (StringHelper.Length(s.Trim()) > 0)
+                    if (s.Trim().Length > 0)
                     {
                         mContentId = new ContentId(s);
                     }
@@ -412,7 +412,7 @@ namespace pelvabex.map.descriptor
                 string lid = properties.getString(MapDescriptorBase.LICENSE_ID);
                 if (lid != null)
                 {
-                    if (StringHelper.Length(lid.Trim()) > 0)
+                    if (lid.Trim().Length > 0)
                     {
                         mLicenseId = StringHelper.hex2bytes(lid);
                     }
@@ -473,7 +473,7 @@ namespace pelvabex.map.descriptor
             {
                 string key = "alias" + i;
                 string value = properties.getString(key);
-                if (value == null || StringHelper.Length(value) == 0)
+                if (value == null || value.Length == 0)
                     break;
 
                 if (mAliases == null)
@@ -1259,7 +1259,7 @@ namespace pelvabex.map.descriptor
                     offset = 1;
                 // Strips the optional leading '/' and the "/atlas.mf" ending; for example,
                 // "/Tirol/atlas.mf" becomes "Tirol".
-                fileName = fileName.Substring(offset, StringHelper.Length(fileName) - StringHelper.Length(tail) - offset);
+                fileName = fileName.Substring(offset, fileName.Length - tail.Length - offset);
 
                 int index = findMapWithinArray(maps, fileName);
                 string fName = StringHelper.ensureSlashAtTheEnd(localMapFolder) + fileName;

@@ -4,6 +4,7 @@ using shared.valderen.microedition.lcdui;
 using pelvabex.location;
 using javax.microedition.lcdui;
 using shared.valderen.location;
+using shared.valderen.io;
 using pelvabex.apps.common;
 using shared.valderen.lang;
 using shared.valderen.track.tour;

@@ -14,6 +14,9 @@ namespace shared.valderen.elevation
 		/// <summary>Meters above sea level, or -1 when the tile is not at hand.</summary>
 		int getElevation(Coordinate point);
 
+		/// <summary>Height (index 0) and the height difference across the raster cell (index 1).</summary>
+		int[] getElevationAndHeightDiff(Coordinate point);
+
 		void composePathElevations(VectorNS<Coordinate> path);
 
 		void setRootPath(string rootPath, string rootPathPk);
@@ -21,11 +24,17 @@ namespace shared.valderen.elevation
 		/// <summary>Column and row of the tile holding the point (index IElevationModelImpl.IDX_X, IDX_Y).</summary>
 		int[] getTileNumber(Coordinate point);
 
+		/// <summary>Column and row of the raster cell holding the point.</summary>
+		int[] getColRow(Coordinate point);
+
 		/// <summary>The upper left corner of a tile.</summary>
 		Coordinate getCoord(int col, int row);
 
 		/// <summary>Fetches the tile's data unless it is at hand; throws when that fails.</summary>
 		void ensureDataExists(int col, int row);
+
+		/// <summary>The file of the tile at col, row.</summary>
+		string getTilePath(int col, int row);
 
 		byte[] getTileData(string path);
 

@@ -12,6 +12,45 @@ namespace shared.valderen.mapobject
         public pelvabex.map.descriptor.MapDescriptor mMapDescriptor;
         public int[] mPixelPos = new int[2];
 
+        public PoiCollection()
+        {
+        }
+
+        /// <summary>
+        /// A collection of these POIs (none for null), with no map yet.
+        /// </summary>
+        public PoiCollection(VectorNS<Poi> pois)
+        {
+            if (pois != null)
+            {
+                for (int i = 0; i < pois.size(); i++)
+                    mPois.addElement(pois.elementAt(i));
+            }
+        }
+
+        /// <summary>
+        /// Clusters (MetaType.POICLUSTER) go to clusters, every other POI to pois.
+        /// </summary>
+        public virtual void splitPoisAndClusters(PoiCollection pois, PoiCollection clusters)
+        {
+            for (int i = 0; i < mPois.size(); i++)
+            {
+                Poi poi = mPois.elementAt(i);
+                if (poi.getType() == MapObject.MetaType.POICLUSTER)
+                    clusters.addPoi(poi);
+                else
+                    pois.addPoi(poi);
+            }
+        }
+
+        /// <summary>
+        /// True when the POIs were placed for this very map (both none counts as a match).
+        /// </summary>
+        public virtual bool doesMapDescriptorMatch(shared.valderen.map.IMapDescriptor md)
+        {
+            return (object)mMapDescriptor == (object)md;
+        }
+
         public virtual VectorNS<Poi> getPois()
         {
             return mPois;

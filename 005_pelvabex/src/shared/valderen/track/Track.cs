@@ -1849,6 +1849,21 @@ namespace shared.valderen.track
 			}
 		}
 		
+		/// <summary>
+		/// Index of the smart track point nearest to c. The stored index is reused while c does
+		/// not differ from that point (hasDiv); otherwise it is searched again.
+		/// </summary>
+		public virtual int getNearestPoint(Coordinate c)
+		{
+			if (mTrackData.mNearestPoint > -1 && mTrackData.mNearestPoint < getTrackPointCount()
+				&& !getTrackPoint(mTrackData.mNearestPoint).hasDiv(c))
+			{
+				return mTrackData.mNearestPoint;
+			}
+			mTrackData.mNearestPoint = TrackUtil.getNearestPoint(c, getSmartTrackPoints());
+			return mTrackData.mNearestPoint;
+		}
+		
 		public virtual Coordinate getNearestPointInterpolated(Coordinate c)
 		{
 			NearestTrackPositionInfo npos = TrackNavigationUtil.getNearestPointDoubleIndex(c, getSmartTrackPointsWithRanges(c));

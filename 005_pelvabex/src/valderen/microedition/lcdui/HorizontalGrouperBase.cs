@@ -22,5 +22,12 @@ namespace valderen.microedition.lcdui {
             layout.Height = height;
             Control = layout;
         }
+
+        /// <summary>
+        /// Puts the row at the end of the form.
+        /// </summary>
+        public virtual void appendToForm(javax.microedition.lcdui.FormLegacy form) {
+            form.append(this);
+        }
     }
 }

@@ -94,7 +94,7 @@ namespace pelvabex.map.overlay.importexport
 				string fileLower = System.StringEx.toLowerCase(file);
 				if (System.StringEx.endsWith(fileLower, ".mf"))
 				{
-					return new DrawingStyleDefinitions(file);
+					return new DrawingStyleDefinitions(file, false);
 				}
 				if (System.StringEx.endsWith(fileLower, ".kml"))
 				{

@@ -31,6 +31,14 @@ namespace shared.valderen.microedition.lcdui
             mItems = new VectorNS<javax.microedition.lcdui.Item>();
         }
         
+        /// <summary>
+        /// A group with no items yet; they come with append.
+        /// </summary>
+        public CollapsibleItemGroup(String titel)
+            : this(titel, new javax.microedition.lcdui.Item[0])
+        {
+        }
+
         public CollapsibleItemGroup(String titel, javax.microedition.lcdui.Item[] items)
             : this(titel, items, true)
         {
