@@ -1,9 +1,9 @@
 using System;
 using pelvabex.apps.common;
 using pelvabex.util;
+using shared.valderen.appcmd;
 using shared.valderen.mainmenu;
 using shared.valderen.util;
-using shared.valderen.appcmd;
 
 namespace pelvabex.apps.common
 {
@@ -71,9 +71,10 @@ namespace pelvabex.apps.common
             return true;
         }
 
+        /// <summary>Whether the command is switched on is not known unless a command tells.</summary>
         public virtual TriStateBoolean isSelected()
         {
-            return TriStateBoolean.Disabled;
+            return TriStateBoolean.NotSet;
         }
 
         public virtual string getName()

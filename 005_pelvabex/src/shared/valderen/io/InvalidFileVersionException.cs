@@ -1,21 +1,21 @@
 namespace shared.valderen.io
 {
-    /// <summary>
-    /// The server holds a newer version of a file than the one asked for (its "fileversion" header
-    /// is higher), so the local copy and the map list that names it are out of date.
-    /// </summary>
-    public class InvalidFileVersionException : java.io.IOException
-    {
-        public string mFile;
-        public int mExpectedVersion;
-        public int mFoundVersion;
+	/// <summary>
+	/// A file from the server is of a newer version than the map that asks for it knows; the
+	/// callers then offer to reload the net maps.
+	/// </summary>
+	public class InvalidFileVersionException : java.io.IOException
+	{
+		public string mFile;
+		public int mExpectedVersion;
+		public int mFileVersion;
 
-        public InvalidFileVersionException(string file, int expectedVersion, int foundVersion)
-            : base("File version of \"" + file + "\" is " + foundVersion + ", expected " + expectedVersion + "!")
-        {
-            mFile = file;
-            mExpectedVersion = expectedVersion;
-            mFoundVersion = foundVersion;
-        }
-    }
+		public InvalidFileVersionException(string file, int expectedVersion, int fileVersion)
+			: base("File version " + fileVersion + " of " + file + ", expected " + expectedVersion)
+		{
+			mFile = file;
+			mExpectedVersion = expectedVersion;
+			mFileVersion = fileVersion;
+		}
+	}
 }

@@ -17,19 +17,16 @@ namespace shared.valderen.mapobject
         }
 
         /// <summary>
-        /// A collection of these POIs (none for null), with no map yet.
+        /// A collection over the given list (the clusterer's result, null when it holds none).
         /// </summary>
         public PoiCollection(VectorNS<Poi> pois)
         {
             if (pois != null)
-            {
-                for (int i = 0; i < pois.size(); i++)
-                    mPois.addElement(pois.elementAt(i));
-            }
+                mPois = pois;
         }
 
         /// <summary>
-        /// Clusters (MetaType.POICLUSTER) go to clusters, every other POI to pois.
+        /// Puts the cluster POIs of this collection into clusters and all others into pois.
         /// </summary>
         public virtual void splitPoisAndClusters(PoiCollection pois, PoiCollection clusters)
         {

@@ -23,9 +23,7 @@ namespace valderen.microedition.lcdui {
             Control = layout;
         }
 
-        /// <summary>
-        /// Puts the row at the end of the form.
-        /// </summary>
+        /// <summary>Adds the row to the form as one item.</summary>
         public virtual void appendToForm(javax.microedition.lcdui.FormLegacy form) {
             form.append(this);
         }
