@@ -430,7 +430,6 @@ public class StringTable : java.lang.ObjectJava {
   public static string mFileSyncInfo_iPhone = "Bitte starte den ape@map Desktop auf deinem PC.\r\nDer Datenabgleich funktioniert nur, wenn dein PC und dein Handy über ein WLan oder \"Persönlicher Hotspot\" miteinander verbunden sind.";
   
   public static string mFileSyncInfo_Android = "Bitte starte den ape@map Desktop auf deinem PC.\r\nDer Datenabgleich funktioniert nur, wenn dein PC und dein Handy über ein WLan oder \"Tethering\" miteinander verbunden sind.";
-  public static string mFileSync_Title = "Datenabgleich";
   
   public static string mFileDialog_SrcEqDst = "Quell- und Zieldatei sind identisch, einfügen nicht möglich!";
   
@@ -487,7 +486,6 @@ public class StringTable : java.lang.ObjectJava {
   public static string mWebLicenseInfo_ActivateSuccess = "Erfolgreich eingespielt:";
 
   public static string mWebLicenseInfo_NoProducts = "Keine Produkte ausgewählt!";
-  public static string mWebLicenseInfo_GetLicenses = "Lizenzen werden abgefragt...";
 
   /// <summary>
   /// The two '@' marks are, in order, the devices already activated and the maximum allowed.
@@ -1171,10 +1169,6 @@ public class StringTable : java.lang.ObjectJava {
   public static string mCmdGrpSonstige = "Sonstige-Befehle";
 
   public static string mCmdGrpWegpunkt = "Wegpunkt-Befehle";
-  public static string mPoiCategoryWaypoint = "Wegpunkt";
-  public static string mPoiCategoryBuildingName = "Gebäude";
-  public static string mPoiCategoryViewPoint = "Aussichtspunkt";
-  public static string mCmdTrackDiary = "Trainingstagebuch";
 
   public static string mCmdGrpWegpunktDetail = "Wegpunkt Operationen";
 

@@ -228,7 +228,6 @@ namespace shared.valderen.lang
 
             StringTable.mFileSyncInfo_iPhone = "Please start the ape@map desktop application on your PC.\nThe data synchronization only works if your PC and your phone are connected via  WiFi or a 'Personal Hotspot'.";
             StringTable.mFileSyncInfo_Android = "Please start the ape@map desktop application on your PC.\nThe data synchronization only works if your PC and your phone are connected via WiFi or 'tethering'.";
-            StringTable.mFileSync_Title = "Data synchronization";
             StringTable.mFileDialog_SrcEqDst = "Source and destination files are identical, insertion is not possible.";
             StringTable.mPreloaderNoAvailableMem = "Insufficient memory available!";
             StringTable.mPreloaderAvailableMem = "Memory available:";
@@ -261,7 +260,6 @@ namespace shared.valderen.lang
             StringTable.mWebLicenseInfo_ActivateProducts = "Activate the following products: @";
             StringTable.mWebLicenseInfo_ActivateSuccess = "Successfully imported:";
             StringTable.mWebLicenseInfo_NoProducts = "No products selected!";
-            StringTable.mWebLicenseInfo_GetLicenses = "Requesting licences...";
             // Two "@" markers, filled in order: the activated count first, then the maximum.
             // Swapping the words without swapping the values would misreport, for example "3 of 5"
             // as "5 of 3".
@@ -634,10 +632,6 @@ namespace shared.valderen.lang
             // Neue Befehlsstruktur
             StringTable.mCmdGrpSonstige = "Other commands";
             StringTable.mCmdGrpWegpunkt = "Waypoint Commands";
-            StringTable.mPoiCategoryWaypoint = "Waypoint";
-            StringTable.mPoiCategoryBuildingName = "Building";
-            StringTable.mPoiCategoryViewPoint = "View point";
-            StringTable.mCmdTrackDiary = "Training diary";
             StringTable.mCmdGrpWegpunktDetail = "Waypoint operations";
             StringTable.mCmdGrpTrack = "Track commands";
             StringTable.mCmdGrpTrackDetail = "Track operations";

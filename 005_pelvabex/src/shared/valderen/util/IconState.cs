@@ -31,11 +31,6 @@ namespace shared.valderen.util
         public static IconState DefaultInverse = new IconState(null, ColorBlue);
         public static IconState SmallDefault = new IconState(BackgroundSmallBlue, ColorWhite);
         /// <summary>
-        /// For statistic and activity lists: no background, white drawn as blue (as DefaultInverse,
-        /// a separate instance).
-        /// </summary>
-        public static IconState StatisticNoBorder = new IconState(null, ColorBlue);
-        /// <summary>
         /// Uses the same values as SmallDefault but is a separate instance, so code that compares
         /// by reference still tells the two apart.
         /// </summary>

@@ -424,29 +424,6 @@ namespace shared.valderen.util
 			}
 		}
 
-		/// <summary>
-		/// h:mm:ss, e.g. 3725 gives "1:02:05".
-		/// </summary>
-		public static string formatTime(int seconds)
-		{
-			int min = (seconds / 60) % 60;
-			int sec = seconds % 60;
-			return (seconds / 3600) + ":" + (min < 10 ? "0" : "") + min + ":" + (sec < 10 ? "0" : "") + sec;
-		}
-
-		/// <summary>
-		/// The exception's class name and its message, as a line for the user ("" for null).
-		/// </summary>
-		public static string ExceptionToString(System.Exception e)
-		{
-			if (e == null)
-			{
-				return "";
-			}
-			string msg = System.ExceptionEx.getMessage(e);
-			return msg == null ? e.GetType().Name : e.GetType().Name + ": " + msg;
-		}
-
 		/**
 		 * Replace the placeholder '@' in the first string with the second value.
 		 * @param str String that should be processed for a variable.

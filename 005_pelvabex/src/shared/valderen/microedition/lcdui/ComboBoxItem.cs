@@ -51,14 +51,6 @@ namespace shared.valderen.microedition.lcdui
             mIndex2Item.put((Integer)index, object2);
         }
         
-        public virtual void addItems(object[] items)
-        {
-            foreach (object o in items)
-            {
-                addItem(o);
-            }
-        }
-
         public virtual String toDisplayname(object obj)
         {
             if (obj == null)
