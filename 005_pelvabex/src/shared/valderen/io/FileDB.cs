@@ -116,6 +116,16 @@ namespace shared.valderen.io
 		}
 
 		/// <summary>
+		/// The header (info text, link, icon) of the package at path, or null when none can be
+		/// read: the package layout is described nowhere in the program, so no header is read and
+		/// callers show the map's own description.
+		/// </summary>
+		public static IHeaderMetaInfo getPk2Header(string path)
+		{
+			return null;
+		}
+
+		/// <summary>
 		/// Closes the open packages. No package is kept open, as none is read.
 		/// </summary>
 		public static void clear()
