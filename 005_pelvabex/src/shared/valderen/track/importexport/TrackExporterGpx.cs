@@ -40,9 +40,10 @@ println(pstream, "   <trkseg>");
 int cnt = points.size();
 for (int i = 0; i < cnt; i++) {
 TrackPoint p = points.elementAt(i);
-println(pstream, "      <"+type+" lon=\"" + p.getLongitude()+"\" lat=\""+p.getLatitude()+"\">");
+// Numbers are written as Java writes them (a point, whatever the machine's language).
+println(pstream, "      <"+type+" lon=\"" + StringJava.valueOf(p.getLongitude())+"\" lat=\""+StringJava.valueOf(p.getLatitude())+"\">");
 if (hasAlt)
-println(pstream, "      <ele>" + p.getAltitude()+"</ele>");
+println(pstream, "      <ele>" + StringJava.valueOf(p.getAltitude())+"</ele>");
 // A time element is written only for a positive timestamp. The trailing Z marks the value as UTC.
 if (p.mTimeStamp > 0) {
 string date = DateHelper.date2str(p.getDate(),"-")+"T";
