@@ -14,7 +14,7 @@ namespace shared.valderen.elevation
 		/// <summary>Meters above sea level, or -1 when the tile is not at hand.</summary>
 		int getElevation(Coordinate point);
 
-		/// <summary>Height (index 0) and the height difference across the raster cell (index 1).</summary>
+		/// <summary>{ height, highest minus lowest of the four grid heights around the point }; null without data.</summary>
 		int[] getElevationAndHeightDiff(Coordinate point);
 
 		void composePathElevations(VectorNS<Coordinate> path);
