@@ -5,6 +5,7 @@ using pelvabex.track;
 using pelvabex.util;
 using pelvabex.map.descriptor;
 using shared.valderen.location;
+using FileDB = shared.valderen.io.FileDB;
 using shared.valderen.util;
 using shared.valderen.track;
 

@@ -3,6 +3,7 @@ using pelvabex.gui;
 using shared.valderen.util;
 using shared.valderen.lang;
 using shared.valderen.io;
+using shared.valderen.io.pk;
 using java.lang;
 using pelvabex.util;
 using pelvabex.io;
