@@ -40,6 +40,14 @@ namespace shared.valderen.mapobject
             }
         }
 
+        /// <summary>
+        /// True when the POIs were placed for this very map (both none counts as a match).
+        /// </summary>
+        public virtual bool doesMapDescriptorMatch(shared.valderen.map.IMapDescriptor md)
+        {
+            return (object)mMapDescriptor == (object)md;
+        }
+
         public virtual VectorNS<Poi> getPois()
         {
             return mPois;
