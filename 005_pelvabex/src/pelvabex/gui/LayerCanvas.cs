@@ -196,6 +196,41 @@ namespace pelvabex.gui
 			}
 		}
 
+        /// <summary>The desktop canvas gets mouse presses, drags and key repeats.</summary>
+        public virtual bool hasPointerEvents()
+        {
+            return true;
+        }
+
+        public virtual bool hasPointerMotionEvents()
+        {
+            return true;
+        }
+
+        public virtual bool hasRepeatEvents()
+        {
+            return true;
+        }
+
+        /// <summary>The key that gives a game action (the inverse of getGameAction), 0 for none.</summary>
+        public virtual int getKeyCode(int gameAction)
+        {
+            switch (gameAction)
+            {
+                case FIRE: return (int)System.Windows.Forms.Keys.Enter;
+                case UP: return (int)System.Windows.Forms.Keys.Up;
+                case DOWN: return (int)System.Windows.Forms.Keys.Down;
+                case LEFT: return (int)System.Windows.Forms.Keys.Left;
+                case RIGHT: return (int)System.Windows.Forms.Keys.Right;
+                default: return 0;
+            }
+        }
+
+        public virtual string getKeyName(int keyCode)
+        {
+            return ((System.Windows.Forms.Keys)keyCode).ToString();
+        }
+
         public LayerCanvas(): base()
 		{
 			initMembers();

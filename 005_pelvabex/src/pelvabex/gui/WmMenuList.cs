@@ -114,12 +114,12 @@ namespace pelvabex.gui
 
 		#region ISubMenu
 
-		public virtual ISubMenuItem addItem(MenuItemDef def, bool rebuild)
+		public virtual ISubMenuItem addItem(MenuItemDef def, bool do_rebuild)
 		{
 			Image icon = def.getIcon() != null ? Icons.getIcon(Icons.mIconStyleSet.ListsStyle, IconState.Default, def.getIcon()) : null;
 			WmImageItem item = add(icon, def.getText(), def);
 			def.requestUpdateHiddenState(item);
-			if (rebuild)
+			if (do_rebuild)
 			{
 				rebuild();
 			}

@@ -72,7 +72,7 @@ namespace pelvabex.history {
         /// Throws when mName is null, while Equals just returns false then.
         /// </summary>
         public override int hashCode() {
-            return this.mName.hashCode();
+            return this.mName.GetHashCode();
         }
 
         public override int GetHashCode() {

@@ -44,6 +44,26 @@ using shared.valderen.io;
 				// entries but the hash points to the last one.
 				loadFolder( relPathCreator, relPathCreator.getRootPath(), 0 ); } }
 
+		/// <summary>
+		/// A hash over the names and sizes of all entries (and their modification times, with
+		/// useLastModifiedTimestamps); it changes when a file is added, removed or changed.
+		/// </summary>
+		public virtual int getEntriesHash( bool useLastModifiedTimestamps ) {
+			int hash = 1;
+			for ( int i = 0; i < getFileCount(); i++ ) {
+				FileListEntry fe = getFile( i );
+				string name = fe.mRealtivFullFileName != null ? fe.mRealtivFullFileName : "";
+				for ( int c = 0; c < name.Length; c++ ) {
+					hash = 31 * hash + name[c];
+				}
+				hash = 31 * hash + (int) ( fe.mFileSize ^ ( fe.mFileSize >> 32 ) );
+				if ( useLastModifiedTimestamps ) {
+					hash = 31 * hash + (int) ( fe.mLastModified ^ ( fe.mLastModified >> 32 ) );
+				}
+			}
+			return hash;
+		}
+
 		public virtual bool includeDirectories() {
 			return ( mOptions & OptionIncludeDirectories ) == OptionIncludeDirectories; }
 

@@ -103,8 +103,8 @@ namespace pelvabex.map
 			
 			int count = lines.size();
 			
-			VectorNS atlases = new VectorNS();
-			VectorNS maps = new VectorNS();
+			pelvabex.util.VectorNS atlases = new pelvabex.util.VectorNS();
+			pelvabex.util.VectorNS maps = new pelvabex.util.VectorNS();
 
 			for(int i=1; i < count;i++) {
 

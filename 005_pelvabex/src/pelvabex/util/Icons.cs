@@ -345,7 +345,7 @@ public class Icons : java.lang.ObjectJava
 		
 		if (img == null)
 		{
-			if (style.mBackground == IconStyle.BackgroundStyle.Default)
+			if (style.mBackground == IconStyle.BackgroundStyle.Box)
 			{
 				// Default-background styles draw a background and centre the recoloured symbol on
 				// it; other styles use the symbol alone.

@@ -36,7 +36,7 @@ namespace pelvabex.util
 		/// Adds into the given table or a new one; null pairs and null values are skipped rather
 		/// than stored.
 		/// </summary>
-		public static MyHashtable toProperties(MyHashtable hashtableE, KeyAndValue[] pairs)
+		public static MyHashtable toProperties(MyHashtable hashtableE, params KeyAndValue[] pairs)
 		{
 			MyHashtable hashtable = (hashtableE != null)?hashtableE:new MyHashtable();
 			

@@ -47,6 +47,15 @@ namespace pelvabex.apps.common
 		  return Instance;
 		}
 
+		/// <summary>
+		/// The key pair of content encrypted for this device and remote key. Content keys come
+		/// only with a licence from the vendor; none is made on the device, so this always fails.
+		/// </summary>
+		public virtual KeyPair createContentKey(byte[] content_id, int remote_key_nr)
+		{
+			throw new Exception(StringTable.mError_0118);
+		}
+
 		public static void resetDeviceId()
 		{
 		  PropertyManagerMe.getInstance().setProperty(PROPERTY_DEVICE_ID, null);

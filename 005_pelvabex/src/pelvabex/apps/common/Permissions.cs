@@ -14,7 +14,7 @@ namespace pelvabex.apps.common {
 /// that ends the trial.
 /// </summary>
 public class Permissions : TimerTask{
-		public static PermissionsMapAnchorChecker mMapAnchorChecker = new PermissionsMapAnchorChecker(LicenseManager.me());
+		public static pelvabex.apps.permission.PermissionsMapAnchorChecker mMapAnchorChecker = new pelvabex.apps.permission.PermissionsMapAnchorChecker(LicenseManager.me());
 		public  const int PERMISSION_ZOOM_BIGGER_THAN_TWO = 1<<0;
 		public  const int PERMISSION_MAP_ROTATE = 1<<1;
 		public  const int PERMISSION_POI_SEARCH = 1 << 2;
@@ -44,7 +44,7 @@ public class Permissions : TimerTask{
 		
 		public static long  getPERMISSION_DemoTime(){
 			// The remaining trial time; it can go negative if asked after the trial runs out.
-			return mActualTryTime - (java.lang.SystemJava.currentTimeMillis() - mStartTime);
+			return mActualTryTime - (System.SystemJava.currentTimeMillis() - mStartTime);
 		}
 		
 		public static PermissionState  getPERMISSION_isMapAnchorBlocked(IMapDescriptor map, int zoomlevelIdx, int anchorx, int anchory){
@@ -104,7 +104,7 @@ public class Permissions : TimerTask{
 public static void  initPermissionTimer(){
 			mIsPeriod = false;
 		
-			mStartTime = java.lang.SystemJava.currentTimeMillis();
+			mStartTime = System.SystemJava.currentTimeMillis();
 		try {   
 			String info = PropertyManagerMe.getInstance().getProperty(PROPERTY_PERMISSION_TIME);
 			if (info != null) {
@@ -164,7 +164,7 @@ public static bool  testPermission(int p, bool timer){
       public static void  setCurrentTimeMillis(){
 		try {
 			mIsPeriod = false;
-			PropertyManagerMe.getInstance().setProperty(PROPERTY_PERMISSION_TIME, "c"+java.lang.SystemJava.currentTimeMillis());
+			PropertyManagerMe.getInstance().setProperty(PROPERTY_PERMISSION_TIME, "c"+System.SystemJava.currentTimeMillis());
 		} 
 		catch(System.Exception e){
 		}
@@ -176,7 +176,7 @@ public static  void setCurrentPeriodTimeMillis()
 			if (mIsPeriod) {
 				// Adds the time used in this session to any earlier stored time, so the total
 				// carries across restarts.
-				long time = (java.lang.SystemJava.currentTimeMillis() - mStartTime);
+				long time = (System.SystemJava.currentTimeMillis() - mStartTime);
 				
 				String info = PropertyManagerMe.getInstance().getProperty(PROPERTY_PERMISSION_TIME);
 				if (info != null && info.StartsWith("p")) {

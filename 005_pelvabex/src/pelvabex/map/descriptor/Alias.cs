@@ -1,5 +1,6 @@
 using shared.valderen.location;
 using shared.valderen.util;
+using StringEx = System.StringEx;
 using java.lang;
 using pelvabex.util;
 

@@ -224,7 +224,7 @@ namespace pelvabex.map.descriptor
         /// </summary>
         public static string transformMapName(string str)
         {
-            if (StringHelper.equalsIgnoreCase(str, "eu"))
+            if (System.StringEx.equalsIgnoreCase(str, "eu"))
                 return MapAtlas.Heightmap;
 
             return str;
@@ -403,7 +403,7 @@ namespace pelvabex.map.descriptor
                 string s = properties.getString(MapDescriptorBase.CONTENT_ID);
                 if (s != null)
                 {
-                    if (StringHelper.Length(s.Trim()) > 0)
+                    if (System.StringEx.Length(s.Trim()) > 0)
                     {
                         mContentId = new ContentId(s);
                     }
@@ -412,7 +412,7 @@ namespace pelvabex.map.descriptor
                 string lid = properties.getString(MapDescriptorBase.LICENSE_ID);
                 if (lid != null)
                 {
-                    if (StringHelper.Length(lid.Trim()) > 0)
+                    if (System.StringEx.Length(lid.Trim()) > 0)
                     {
                         mLicenseId = StringHelper.hex2bytes(lid);
                     }
@@ -473,7 +473,7 @@ namespace pelvabex.map.descriptor
             {
                 string key = "alias" + i;
                 string value = properties.getString(key);
-                if (value == null || StringHelper.Length(value) == 0)
+                if (value == null || System.StringEx.Length(value) == 0)
                     break;
 
                 if (mAliases == null)
@@ -1259,7 +1259,7 @@ namespace pelvabex.map.descriptor
                     offset = 1;
                 // Strips the optional leading '/' and the "/atlas.mf" ending; for example,
                 // "/Tirol/atlas.mf" becomes "Tirol".
-                fileName = fileName.Substring(offset, StringHelper.Length(fileName) - StringHelper.Length(tail) - offset);
+                fileName = fileName.Substring(offset, System.StringEx.Length(fileName) - System.StringEx.Length(tail) - offset);
 
                 int index = findMapWithinArray(maps, fileName);
                 string fName = StringHelper.ensureSlashAtTheEnd(localMapFolder) + fileName;

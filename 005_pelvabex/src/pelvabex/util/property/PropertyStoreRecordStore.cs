@@ -24,7 +24,7 @@ namespace pelvabex.util.property {
         public virtual void loadProperties(MyHashtable props) {
             // Opening creates the store if it is missing; every call closes it again.
             RecordStore rstore = RecordStore.openRecordStore(mRecordStoreName, true,
-                (mKeepDuringUninstall) ? RecordStoreMode.KEEP : RecordStoreMode.NONE);
+                (mKeepDuringUninstall) ? RecordStoreMode.KEEP_DURING_UNINTSTALL : RecordStoreMode.DEFAULT);
             try {
                 RecordEnumeration enumerator = rstore.enumerateRecords(null, null, true);
                 while (enumerator.hasNextElement()) {
@@ -52,7 +52,7 @@ namespace pelvabex.util.property {
 
         public virtual void storeProperty(MyHashtable allProps, string name, PropertyEntry property) {
             RecordStore rstore = RecordStore.openRecordStore(mRecordStoreName, true,
-                (mKeepDuringUninstall) ? RecordStoreMode.KEEP : RecordStoreMode.NONE);
+                (mKeepDuringUninstall) ? RecordStoreMode.KEEP_DURING_UNINTSTALL : RecordStoreMode.DEFAULT);
             try {
                 byte[] bytes = System.StringEx.getBytes(name + SEPARATOR + property.mString);
                 // Overwrite in place only when the entry's id is a record of this store. An id set

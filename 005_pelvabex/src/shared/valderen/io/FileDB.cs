@@ -125,5 +125,13 @@ namespace shared.valderen.io
 		public static void closeDb(string name)
 		{
 		}
+
+		/// <summary>
+		/// The header of a ".pk2" package: none, as packages are not read.
+		/// </summary>
+		public static IHeaderMetaInfo getPk2Header(string packagePath)
+		{
+			return null;
+		}
 	}
 }

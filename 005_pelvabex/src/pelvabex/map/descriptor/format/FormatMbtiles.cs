@@ -1,4 +1,5 @@
 using shared.valderen.util;
+using StringEx = System.StringEx;
 using pelvabex.map.descriptor;
 
 namespace pelvabex.map.descriptor.format
