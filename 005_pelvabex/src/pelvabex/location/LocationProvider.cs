@@ -4,6 +4,7 @@ using valderen.platform;
 using shared.valderen.filter;
 using shared.valderen.lang;
 using shared.valderen.location;
+using shared.valderen.elevation;
 using shared.valderen.util;
 using pelvabex.apps.common;
 using pelvabex.gps;
@@ -12,6 +13,7 @@ using pelvabex.map;
 using pelvabex.sound;
 using pelvabex.util;
 using valderen.elevation;
+using shared.valderen.elevation;
 namespace pelvabex.location
 {
 	using Log = shared.valderen.util.Log;

@@ -347,7 +347,7 @@ public class Icons : java.lang.ObjectJava
 		{
 			if (style.mBackground == IconStyle.BackgroundStyle.Box)
 			{
-				// Default-background styles draw a background and centre the recoloured symbol on
+				// Box styles draw a background and centre the recoloured symbol on
 				// it; other styles use the symbol alone.
 				img = getBackground(state.getBackground(), IconStyle.forBackground(style)); // Draw Normal
 															// Picture,(Border at
