@@ -224,7 +224,7 @@ namespace pelvabex.map.descriptor
         /// </summary>
         public static string transformMapName(string str)
         {
-            if (StringHelper.equalsIgnoreCase(str, "eu"))
+            if (System.StringEx.equalsIgnoreCase(str, "eu"))
                 return MapAtlas.Heightmap;
 
             return str;
