@@ -99,7 +99,7 @@ namespace amgui.map.Gui
 
         private Image getStatisticImage()
         {
-            shared.valderen.util.IconStyle colorParameter = new shared.valderen.util.IconStyle(16, 16, shared.valderen.util.IconStyle.BackgroundStyle.Fill);
+            shared.valderen.util.IconStyle colorParameter = new shared.valderen.util.IconStyle(16, 16, shared.valderen.util.IconStyle.BackgroundStyle.NoBoxScaleFill);
             shared.valderen.util.IconState colorState = new shared.valderen.util.IconState("", "#000000", "#053868");
             javax.microedition.lcdui.Image image = pelvabex.util.Icons.getIcon(colorParameter, colorState, "pager_statistics.svg");
 
