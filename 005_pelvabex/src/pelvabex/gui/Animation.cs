@@ -21,6 +21,10 @@ namespace pelvabex.gui
         public int mBorder;
         /** Delay between two frames */
         public int mDelay;
+        /** Duration modes: counted in repaints (1), in ms (2), or none: each frame is drawn on request (3) */
+        public const int DURATION_REPAINT = 1;
+        public const int DURATION_MANUAL = 3;
+
         /** Duration in ms or frames */
         public int mDurationMode;
         public int mDurationExp;

@@ -932,6 +932,36 @@ namespace pelvabex.io {
 			new CopyFileSourceIo(srcfile, dstfile).process();
 		}
 
+		/// <summary>
+		/// Copies without overwriting: when dstfile exists, the copy goes to "name_1.ext",
+		/// "name_2.ext", ... instead. Returns the file written.
+		/// </summary>
+		public static System.String copyFileChecked(System.String srcfile, System.String dstfile) {
+			System.String dest = dstfile;
+			for (int i = 1; existsDirect(dest); i++) {
+				dest = removeExt(dstfile) + "_" + i + getExt(dstfile);
+			}
+			copyFile(srcfile, dest);
+			return dest;
+		}
+
+		public static bool isDirectory(System.String filename) {
+			FileConnection fc = null;
+			try {
+				fc = (FileConnection)javax.microedition.io.Connector.open(filename);
+				return fc.exists() && fc.isDirectory();
+			} catch (System.Exception) {
+				return false;
+			} finally {
+				if (fc != null) {
+					try {
+						fc.close();
+					} catch (System.Exception) {
+					}
+				}
+			}
+		}
+
 		public class CopyFileSourceIo : FileIo {
 			private System.String dstfile;
 
@@ -1143,6 +1173,10 @@ namespace pelvabex.io {
 
 		public static void data2File(byte[] data, System.String fileName) {
 			new DataToFileIo(fileName, FileIo.MODE_WRITE, data).process();
+		}
+
+		public static void setFileData(System.String fileName, byte[] data) {
+			data2File(data, fileName);
 		}
 
 		public class DataToFileIo : FileIo {

@@ -139,7 +139,7 @@ namespace pelvabex.map
             {
                 if (t != null)
                 {
-                    VectorNS trkpts = t.getTrackPoints();
+                    VectorNS<TrackPoint> trkpts = t.getTrackPoints();
                     int n = trkpts.size();
                     // Only tracks of at least two points lying inside this map are touched;
                     // anything else keeps its stored altitudes.
@@ -470,7 +470,7 @@ namespace pelvabex.map
 
             // Scheduled even when the tile was already queued. Whether repeated calls start
             // parallel runs depends on Executor.
-            Executor.exec(this, TASK_ID, 0, false);
+            Executor.exec(this, ExecutorId.ELEVATION, 0, false);
             return fn;
         }
 

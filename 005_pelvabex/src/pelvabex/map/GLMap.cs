@@ -92,6 +92,14 @@ namespace pelvabex.map
       return false;
     }
 
+    /// <summary>
+    /// Closed once the native side is destroyed.
+    /// </summary>
+    public bool isClosed()
+    {
+      return mDestroyed;
+    }
+
     public string toString()
     {
       return "GLMap Dummy";
@@ -219,6 +227,11 @@ namespace pelvabex.map
     }
 
     public int nativeGetCameraHeight()
+    {
+      return 0;
+    }
+
+    public int nativeGetCameraAngle()
     {
       return 0;
     }

@@ -4,7 +4,6 @@ using pelvabex.map.descriptor;
 using shared.valderen.util;
 using pelvabex.apps.common;
 using pelvabex.util;
-using deviceml = valderen.platform.deviceml;
 using shared.valderen.lang;
 using shared.valderen.appcmd;
 using shared.valderen.microedition.lcdui;

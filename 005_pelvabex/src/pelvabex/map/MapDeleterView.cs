@@ -41,10 +41,10 @@ namespace pelvabex.map
         /// Related maps are only considered in MAP mode; in the other mode mHasRelatedMap stays
         /// false and only this map is offered.
         /// </summary>
-        public MapDeleterView(MapDescriptorBase map, DeleteMode mode) : base(mode == DeleteMode.MAP ? StringTable.mCmdKarteLoeschen : StringTable.mCmdCacheLoeschen, VisualisationMode.DisplayAsPopup)
+        public MapDeleterView(MapDescriptorBase map, DeleteMode mode) : base(mode == DeleteMode.Delete ? StringTable.mCmdKarteLoeschen : StringTable.mCmdCacheLoeschen, VisualisationMode.DisplayAsPopup)
         {
             this.mMap = map;
-            if (mode == DeleteMode.MAP)
+            if (mode == DeleteMode.Delete)
             {
                 this.mHasRelatedMap = this.hasRelatedMap(this.mMap);
             }

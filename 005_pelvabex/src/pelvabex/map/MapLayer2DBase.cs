@@ -55,6 +55,7 @@ namespace pelvabex.map
 	using SetLocationReason = pelvabex.apps.common.SetLocationReason;
 	using ITrackEditListener = pelvabex.track.ITrackEditListener;
 	using ITrackDrawingSettingsHost = pelvabex.track.ITrackDrawingSettingsHost;
+	using Map = platform.map.Map;
 
 	/// <summary>
 	/// Canvas that displayes the map.

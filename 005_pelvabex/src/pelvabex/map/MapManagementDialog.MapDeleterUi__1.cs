@@ -54,7 +54,7 @@ namespace pelvabex.map
             public override void afterDeleteMap(FileOrMap map)
             {
                 // Only a full delete changes the installed maps; clearing a cache needs no rescan.
-                if (this.getMode() == DeleteMode.DELETE)
+                if (this.getMode() == DeleteMode.Delete)
                 {
                     StringBuffer faultyDescriptors = new StringBuffer();
                     This_xx_MapManagementDialog_0.mGpsMaps = MapAtlas.getMaps(7, faultyDescriptors);
@@ -87,7 +87,7 @@ namespace pelvabex.map
                 base.afterDeleteMapUi(success);
                 // The list is refilled and its icons refreshed only after a successful full
                 // delete.
-                if (success && This.getMode() == DeleteMode.DELETE)
+                if (success && This.getMode() == DeleteMode.Delete)
                 {
                     This_xx_MapManagementDialog_0.fill(true, false);
                     This_xx_MapManagementDialog_0.checkValidItems();

@@ -471,7 +471,8 @@ namespace pelvabex.map
             shared.valderen.util.VectorNS<ListItem> listItemsTemp = new shared.valderen.util.VectorNS<ListItem>();
             if (maps != null)
             {
-                MapTreeNode[] groups = MapTreeNodeUtil.createSortedTree(this.mMapGroups, maps);
+                shared.valderen.util.VectorNS<MapTreeNode> tree = MapTreeNodeUtil.createSortedTree(this.mMapGroups, maps);
+                MapTreeNode[] groups = tree.toArray(new MapTreeNode[tree.size()]);
                 for (int j = 0; j < groups.Length; j++)
                 {
                     ListItem li = this.itemFactory.createListItem(groups[j]);
@@ -481,7 +482,7 @@ namespace pelvabex.map
                     {
                         this.appendEx(li);
                         listItemsTemp.add(li);
-                        MapTreeNode[] mapTreeNode = groups[j].mChilds;
+                        MapTreeNode[] mapTreeNode = groups[j].mChilds.toArray(new MapTreeNode[groups[j].mChilds.size()]);
                         int mapTreeNode_Length = mapTreeNode.Length;
                         for (int i = 0; i < mapTreeNode_Length; i++)
                         {
@@ -503,7 +504,7 @@ namespace pelvabex.map
         {
             MapManagementDialog tmpThis = this;
             // true selects DELETE of the map, false CLEAR of its cache.
-            return new MapManagementDialog.MapDeleterUi__1(new FileOrMap(map), (DeleteMode) (deleteMap ? DeleteMode.DELETE : DeleteMode.CLEAR), this.mThis, tmpThis);
+            return new MapManagementDialog.MapDeleterUi__1(new FileOrMap(map), (DeleteMode) (deleteMap ? DeleteMode.Delete : DeleteMode.ClearCache), this.mThis, tmpThis);
         }
         
         /// <summary>

@@ -169,7 +169,7 @@ public abstract class MapPreloader : javax.microedition.lcdui.FormLegacy,javax.m
 			pelvabex.gui.AlertBox.showInfoNoTimeout(shared.valderen.lang.StringTable.mMapDownlFinishedError,System.ExceptionEx.getMessage(er));
 		}
 	}
-	public override void cancel(){
+	public virtual void cancel(){
 		mCancel=true;
 		hide();
 	}

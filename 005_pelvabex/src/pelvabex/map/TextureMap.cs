@@ -8,7 +8,7 @@ namespace pelvabex.map
 	using HttpConnectionEx = pelvabex.io.HttpConnectionEx;
 	using InvalidFileVersionException = shared.valderen.io.InvalidFileVersionException;
 	using Log = shared.valderen.util.Log;
-	using VectorNS = shared.valderen.util.VectorNS;
+	using VectorNS = pelvabex.util.VectorNS;
 	using Coordinate = shared.valderen.location.Coordinate;
 	using GuiMaster = pelvabex.gui.GuiMaster;
 	using MapAtlas = pelvabex.map.descriptor.MapAtlas;

@@ -14,7 +14,7 @@ namespace pelvabex.map
 	using Track = shared.valderen.track.Track;
 	using TrackPoint = shared.valderen.track.TrackPoint;
 	using TrackNavigationUtil = shared.valderen.track.navigation.TrackNavigationUtil;
-	using VectorNS = shared.valderen.util.VectorNS;
+	using shared.valderen.util;
 	using Compass = pelvabex.location.Compass;
 	using GuiMaster = pelvabex.gui.GuiMaster;
 	using MapDescriptor = pelvabex.map.descriptor.MapDescriptor;

@@ -400,7 +400,7 @@ namespace pelvabex.map {
                                     // mStartPathIdx and is never below 0.
                                     mCurIdx = !mIsBackwards ? mStartPathIdx : mStartPathIdx > 0 ? mStartPathIdx - 1 : 0;
                                     mInvDirection = mIsBackwards;
-                                    mAngle = pelvabex.location.Compass.getOrientationAngle(pos.getPosAngle());
+                                    mAngle = pelvabex.location.Compass.getOrientationAngle((int)pos.getPosAngle());
                                     if (mIsBackwards)
                                     {
                                         // Turns the heading around for backward travel, e.g. 270

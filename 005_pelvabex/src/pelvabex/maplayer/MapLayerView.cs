@@ -21,13 +21,11 @@ using Exception = System.Exception; // use .NET (not the java) exceptions
 
 using IntegerJava = java.lang.IntegerJava;
 using ObjectJava = java.lang.ObjectJava;
-using ObjectNotificationHandler = shared.valderen.lang.ObjectNotificationHandler;
 using shared.valderen.map.overlay.importexport;
 using java.io;
 using pelvabex.io;
 using pelvabex.map.overlay.importexport;
 using pelvabex.util;
-using Event = javax.microedition.lcdui.Event;
 using ExceptionEx = System.ExceptionEx;
 
 

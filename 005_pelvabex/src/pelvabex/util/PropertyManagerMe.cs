@@ -97,6 +97,13 @@ namespace pelvabex.util
 			return type_entry != null ? type_entry.mString : null;
 		}
 
+		/// <summary>The value getProperty(name) gives, or defaultValue when that is unset or empty.</summary>
+		public virtual string getProperty(string name, string defaultValue)
+		{
+			string value = getProperty(name);
+			return value != null && value.Length > 0 ? value : defaultValue;
+		}
+
 		/// <summary>0 when the property is unset or no whole number ("#"/"0x" mean hex).</summary>
 		public virtual int getPropertyInt(string name)
 		{

@@ -1,7 +1,3 @@
-using valderen.location;
-using valderen.mapobject.store.mapper;
-using valderen.microedition.location;
-using valderen.services;
 using pelvabex.gps;
 using pelvabex.gui;
 using pelvabex.util;

@@ -1,6 +1,3 @@
-using valderen.location;
-using valderen.microedition.location;
-using valderen.services;
 using pelvabex.gps;
 using pelvabex.gui;
 using pelvabex.location;

@@ -3,7 +3,6 @@ using valderen.json;
 using valderen.microedition.lcdui;
 using pelvabex.util;
 using pelvabex.io;
-using ImageComponent = valderen.gui.control.ImageComponent;
 using java.lang;
 using java.io;
 using javax.microedition.lcdui;

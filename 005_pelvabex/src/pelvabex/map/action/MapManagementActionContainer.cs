@@ -132,8 +132,8 @@ namespace pelvabex.map.action
 
         public virtual void executePreSteps()
         {
-            // Steps run with no previous or next step in the context.
-            StepExecutionContext startContext = new StepExecutionContext(application, (AbstractInitStep) null, (AbstractInitStep) null);
+            // Steps run without previous and current version, as on a new installation.
+            StepExecutionContext startContext = new StepExecutionContext(application, (pelvabex.util.Version) null, (pelvabex.util.Version) null);
             foreach (AbstractInitStep step in preExecutionSteps)
             {
                 step.startStep(startContext);

@@ -86,14 +86,14 @@ namespace pelvabex.map.command
         }
 
         /// <summary>
-        /// Commands tagged CommandUsage.All appear in every list.
+        /// Commands tagged CommandUsage.AllMaps appear in every list.
         /// </summary>
         public virtual Command[] getCommands(CommandUsage usage)
         {
             VectorNS<Command> v = new VectorNS<Command>();
             foreach (CommandAndUsage cu in commands)
             {
-                if (cu.getUsage() == CommandUsage.All || cu.getUsage() == usage)
+                if (cu.getUsage() == CommandUsage.AllMaps || cu.getUsage() == usage)
                 {
                     if (!cu.isAndroidOnly() || platformIsAndroid)
                     {

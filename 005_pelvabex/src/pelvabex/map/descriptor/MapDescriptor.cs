@@ -886,7 +886,7 @@ namespace pelvabex.map.descriptor
 		/// Lists of more than 32 points are sampled at every 32nd point. The last point is always
 		/// tested as well.
 		/// </summary>
-		public virtual bool containsLocation(VectorNS<Coordinate> locations) {
+		public virtual bool containsLocation<T>(VectorNS<T> locations) where T : Coordinate {
 			int size = locations.size();
 			int inc = 1;
 			if (size > 32) {

@@ -2,6 +2,7 @@ using System.Collections;
 
 using pelvabex.map;
 using valderen.platform;
+using System;
 using java.lang;
 
 namespace pelvabex.map.tree

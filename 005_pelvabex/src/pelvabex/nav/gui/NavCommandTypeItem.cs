@@ -9,7 +9,6 @@ namespace pelvabex.nav.gui
   using shared.valderen.lang;
   using shared.valderen.util;
   using shared.valderen.microedition.lcdui;
-  using PoiType = shared.valderen.mapobject.PoiType;
   using String = System.String;
   using valderen.platform;
   using pelvabex.apps.common;

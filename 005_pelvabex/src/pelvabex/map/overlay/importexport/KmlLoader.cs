@@ -1,6 +1,5 @@
 namespace pelvabex.map.overlay.importexport {
     using pelvabex.location;
-    using pelvabex.map.overlay.style;
 using shared.valderen.location;
 using shared.valderen.map.overlay;
 using shared.valderen.map.overlay.importexport;

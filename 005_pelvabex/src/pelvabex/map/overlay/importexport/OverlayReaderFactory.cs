@@ -1,5 +1,4 @@
 using pelvabex.location;
-using pelvabex.map.overlay.style;
 using pelvabex.io;
 using shared.valderen.location;
 using shared.valderen.map.overlay.importexport;
@@ -9,6 +8,11 @@ namespace pelvabex.map.overlay.importexport
 {
 	public class OverlayReaderFactory : java.lang.ObjectJava
 	{
+		/// <summary>
+		/// Raster overlays: the map files that MapOverlayTileSource opens as tile sources.
+		/// </summary>
+		public static string[] TileOverlayExtensions = new string[] { ".pk", ".pk2", pelvabex.map.descriptor.format.FormatMbtiles.MBTILES_MAP_FILE_EXT, pelvabex.map.descriptor.format.FormatOpenMap.OPEN_MAP_FILE_EXT };
+
 		/// <summary>
 		/// A style file next to the overlay is used when one exists; otherwise default styles
 		/// apply. A name with an unknown extension gives null.

@@ -1,0 +1,54 @@
+using valderen.gui;
+using shared.valderen.location;
+using shared.valderen.map;
+using shared.valderen.map.overlay;
+using javax.microedition.lcdui;
+using shared.valderen.draw;
+
+namespace pelvabex.map.overlay.draw
+{
+    /// <summary>
+    /// Rectangle of the overlay's pixel width and height centred on its first point, filled and/or
+    /// outlined depending on which styles are set; with no points nothing is drawn.
+    /// </summary>
+    public class RectangleOverlayDrawable : AOverlayDrawable
+    {
+        public RectangleOverlay mOverlay;
+        public int mX;
+        public int mY;
+        public bool mHasPoint;
+
+        public RectangleOverlayDrawable(RectangleOverlay ovl, IMapDescriptor pixelSpaceConverter)
+            : base(pixelSpaceConverter)
+        {
+            this.mOverlay = ovl;
+            OverlayCoordinate[] points = ovl.getPoints();
+            if (points == null || points.Length == 0)
+                return;
+
+            int[] pos = pixelSpaceConverter.toXyPoint(points[0].mWorldPos, new int[2]);
+            this.mX = pos[0] - ovl.mWidth / 2;
+            this.mY = pos[1] - ovl.mHeight / 2;
+            this.mHasPoint = true;
+        }
+
+        public override void drawToGraphics(IGraphics grE, int x, int y)
+        {
+            if (!mHasPoint)
+                return;
+            Graphics gr = (Graphics)grE;
+            if (mOverlay.mFillStyle != null)
+            {
+                // Half-transparent fill in the style's colour, as for polygons.
+                gr.setColor((mOverlay.mFillStyle.mFillColor & 0xFFFFFF) + unchecked((int)0x80000000));
+                gr.fillRect(mX + x, mY + y, mOverlay.mWidth, mOverlay.mHeight);
+            }
+            if (mOverlay.mLineStyle != null)
+            {
+                GraphicsEx.setPenSize(gr, mOverlay.mLineStyle.mLineWidth);
+                gr.setColor(mOverlay.mLineStyle.mLineColor);
+                gr.drawRect(mX + x, mY + y, mOverlay.mWidth, mOverlay.mHeight);
+            }
+        }
+    }
+}
