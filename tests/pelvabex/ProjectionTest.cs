@@ -6,7 +6,8 @@ namespace tests.pelvabex
 {
 	/// <summary>
 	/// A map's projection as its descriptor builds it (MapProjectionBase.create with the reference
-	/// section of the map file): coordinate to pixel and back.
+	/// section of the map file): coordinate to pixel and back on the Swiss grid (the UTM maps:
+	/// MapProjectionTest).
 	/// </summary>
 	public class ProjectionTest
 	{
@@ -16,7 +17,6 @@ namespace tests.pelvabex
 		private const string Section = "0,0,47.0,7.3,1000,0,47.0,7.6,1000,1000,46.8,7.6";
 
 		[TestCase("CH1903")]
-		[TestCase("UTM")]
 		public void coordinateToPixelAndBack(string projection)
 		{
 			MapProjectionBase proj = MapProjectionBase.create(projection, new ReferenceSection[] { new ReferenceSection(Section) });
