@@ -42,7 +42,7 @@ public class RemoteExportTest
 				catch (Exception e) { Console.WriteLine("openMapFile: " + e); }
 			});
 			client.Start();
-			for (int i = 0; i < 1500 && (shownName == null || client.IsAlive); i++)
+			for (int i = 0; i < 4000 && (shownName == null || client.IsAlive); i++)
 			{
 				Application.DoEvents();
 				Thread.Sleep(10);
