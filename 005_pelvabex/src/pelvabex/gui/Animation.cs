@@ -21,7 +21,8 @@ namespace pelvabex.gui
         public int mBorder;
         /** Delay between two frames */
         public int mDelay;
-        /** Duration modes: counted in repaints (1), in ms (2), or none: each frame is drawn on request (3) */
+        /** Duration modes: counted in repaints (1), in ms (2), event driven: each frame is drawn on request (3), or stopped (0) */
+        public const int DURATION_STOP = 0;
         public const int DURATION_REPAINT = 1;
         public const int DURATION_MANUAL = 3;
 

@@ -55,7 +55,7 @@ namespace pelvabex.history {
         /// that name exists. Returns null with no valid selection.
         /// </summary>
         public virtual FolderEntry getCurrentFolderEntry(IHistoryManager bookmarkManager) {
-            string s = this.newFolderName.getString().trim();
+            string s = System.StringEx.trim(this.newFolderName.getString());
             FolderEntry current = null;
             if ((s.Length > 0)) {
                 current = new FolderEntry(s);

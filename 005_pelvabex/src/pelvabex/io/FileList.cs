@@ -85,6 +85,15 @@ using shared.valderen.io;
 			return mFileEntryHash.get( relativFullFileName ); }
 
 		/// <summary>
+		/// The first entry, in list order, whose name ends in ending (case ignored), or null.
+		/// </summary>
+		public virtual FileListEntry findFirstFileEndingWith( string ending ) {
+			foreach( FileListEntry fe in mFileEntries ) {
+				if( fe.mFullFileName != null && fe.mFullFileName.EndsWith( ending, System.StringComparison.OrdinalIgnoreCase ) ) {
+					return fe; } }
+			return null; }
+
+		/// <summary>
 		/// The entries of these relative names, in their order; names not in the list are skipped.
 		/// </summary>
 		public virtual shared.valderen.util.VectorNS<FileListEntry> getFiles( shared.valderen.util.VectorNS<string> relativFullFileNames ) {

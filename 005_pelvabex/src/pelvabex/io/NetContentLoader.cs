@@ -349,6 +349,15 @@ namespace pelvabex.io
 			return mProperties;
 		}
 
+		/// <summary>
+		/// The properties as they are on this device (from the cache or the resources), without a
+		/// download.
+		/// </summary>
+		public virtual MyHashtable getPropertiesDirect()
+		{
+			return getProperties(DontDownloadIfNotExists);
+		}
+
 		public static string getMapResolution()
 		{
 			if (Display.hasSmallDisplay())

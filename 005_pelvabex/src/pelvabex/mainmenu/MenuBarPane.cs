@@ -8,6 +8,7 @@ using valderen.platform;
 using pelvabex.apps.common;
 using shared.valderen.lang;
 using javax.microedition.lcdui;
+using Runnable = java.lang.Runnable;
 
 namespace pelvabex.mainmenu
 {
@@ -1456,7 +1457,7 @@ namespace pelvabex.mainmenu
             {
                 // In event-driven mode the animation is kept alive by force so frames go on being
                 // drawn while the finger drags, until stop() or stopSmooth() changes the mode.
-                if (mDurationMode == MODE_EVENT_DRIVEN)
+                if (mDurationMode == DURATION_MANUAL)
                 {
                     base.hasFrame();
                     mAlive = true;
@@ -1485,7 +1486,7 @@ namespace pelvabex.mainmenu
 
             public virtual void stop()
             {
-                mDurationMode = MODE_STOP;
+                mDurationMode = DURATION_STOP;
                 mStopRendering = true;
                 run();
             }

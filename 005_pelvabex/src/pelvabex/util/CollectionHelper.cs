@@ -154,6 +154,16 @@ namespace pelvabex.util
         }
 
         /// <summary>
+        /// The same test as areEquals, for arrays: same length and equal elements in the same
+        /// order; two null arrays count as equal.
+        /// </summary>
+        public static bool areArraysEqual<ElementType>(ElementType[] a1, ElementType[] a2) where ElementType : class {
+            if (a1 == null || a2 == null)
+                return a1 == a2;
+            return areEquals<ElementType>(new VectorNS<ElementType>(a1), new VectorNS<ElementType>(a2));
+        }
+
+        /// <summary>
         /// Groups come back in the HashMap's iteration order, not in the order their keys first
         /// appeared. Elements keep their input order within each group.
         /// </summary>

@@ -167,7 +167,7 @@ namespace pelvabex.util
             }
             catch (InterruptedException e)
             {
-                Log.logErrorNoUi("Sleep caused an exception " + this.title + " " + ExceptionEx.getMessage(e), e);
+                Log.logErrorNoUi("Sleep caused an exception " + this.title + " " + System.ExceptionEx.getMessage(e), e);
             }
         }
 

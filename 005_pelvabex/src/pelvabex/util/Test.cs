@@ -1,3 +1,4 @@
+using System;
 using pelvabex.gui;
 using java.util;
 using java.lang;

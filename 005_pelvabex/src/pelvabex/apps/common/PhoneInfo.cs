@@ -39,6 +39,7 @@ public class PhoneInfo : ObjectJava{
 		public  const int FLAG_TRACK_SEARCH_DONT_SWITCH_TO_CANVAS = 1<<9;
 		public  const int FLAG_NO_EXIT_BUTTON = 1<<10;
 		public  const int FLAG_HAS_FREE_LICENSE	= 1 << 11;
+		public  const int LOW_MEMORY = 1 << 12;
 		
 		// license flags
 		public  const int FLAG_LICENSE_INCLUDE_KOMPASS_MAP = 1<<0;

@@ -32,7 +32,7 @@ namespace pelvabex.apps.navBrowser {
 			} catch (Exception exc) {
 				Log.logErrorNoUi("ApemapUrlHandlerEnterLicense " + exc.Message, exc);
 				if (errorHandler != null) {
-					errorHandler.apply("\"" + receivedUrl.getUrl() + "\" / " + StringHelper.ExceptionToString(exc));
+					errorHandler.apply("\"" + receivedUrl.getUrl() + "\" / " + System.ExceptionEx.getMessage(exc));
 				}
 			}
 		}
@@ -58,7 +58,7 @@ namespace pelvabex.apps.navBrowser {
 			public virtual void onLicenseInfoReceived(java.util.Collection<LicenseDto> licenses, Exception failure) {
 				if (failure != null) {
 					if (errorHandler != null) {
-						errorHandler.apply(StringHelper.ExceptionToString(failure));
+						errorHandler.apply(System.ExceptionEx.getMessage(failure));
 					}
 					GuiMaster.startProgressAnimationTicker(false, null);
 					receivedUrl.notifyDownloadFinished();

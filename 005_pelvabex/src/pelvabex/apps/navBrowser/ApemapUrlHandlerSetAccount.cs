@@ -24,7 +24,7 @@ namespace pelvabex.apps.navBrowser {
 			} catch (Exception exc) {
 				Log.logErrorNoUi("ApemapUrlHandlerEnterLicense " + exc.Message, exc);
 				if (errorHandler != null) {
-					errorHandler.apply("\"" + receivedUrl.getUrl() + "\" / " + StringHelper.ExceptionToString(exc));
+					errorHandler.apply("\"" + receivedUrl.getUrl() + "\" / " + System.ExceptionEx.getMessage(exc));
 				}
 			}
 			receivedUrl.notifyDownloadFinished();

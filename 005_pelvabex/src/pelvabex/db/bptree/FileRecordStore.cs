@@ -112,7 +112,7 @@ using pelvabex.io;
         /// </summary>
         public static string replaceSpecialCharacter(string str) {
             StringBuffer buffer = new StringBuffer();
-            int len = str.Length();
+            int len = str.Length;
             for (int i = 0; i < len; i++) {
                 char c = str.charAt(i);
                 switch (c) {

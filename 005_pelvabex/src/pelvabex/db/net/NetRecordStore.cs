@@ -2,7 +2,7 @@ using System;
 
 namespace pelvabex.db.net
 {
-	using BufferedReader2 = pelvabex.io.BufferedReader2;
+	using BufferedReader2 = shared.valderen.io.BufferedReader2;
 	using InputStreamReaderUtf8 = pelvabex.io.InputStreamReaderUtf8;
 	using StringHelper = shared.valderen.util.StringHelper;
 	using Log = shared.valderen.util.Log;

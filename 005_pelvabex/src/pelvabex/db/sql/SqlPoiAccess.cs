@@ -40,7 +40,7 @@ namespace pelvabex.db.sql
 
         public SqlPoiAccess() {
             // Opens the file named by getDbFile; this is a virtual call made from the constructor.
-            mDatabase = Database.openOrCreate(getDbFile());
+            mDatabase = Database.openOrCreate(getDbFile(), true);
         }
 
         public virtual void storePoi(SqlPoi poi) {
@@ -49,7 +49,7 @@ namespace pelvabex.db.sql
 
             // The five address values are cluster addresses for levels 0 to 4, each computed from
             // the same latitude and longitude as the stored position.
-            mDatabase.executeSql(SqlHelper.createSqlInsertString(TableName, "id" , poi.mId, 
+            mDatabase.executeSql(SqlHelper.createSqlInsertString(TableName, new object[] { "id" , poi.mId, 
                                                                             "name", poi.mName, 
                                                                             "latitude", new DoubleJava(lat), 
                                                                             "longitude", new DoubleJava(lon), 
@@ -59,7 +59,7 @@ namespace pelvabex.db.sql
                                                                             "address2", new Long(ClusterAddressCalculator.calculateClusterAddress(2, lat, lon)), 
                                                                             "address3", new Long(ClusterAddressCalculator.calculateClusterAddress(3, lat, lon)), 
                                                                             "address4", new Long(ClusterAddressCalculator.calculateClusterAddress(4, lat, lon))
-                                                                            ));
+                                                                            }));
         }
 
 
