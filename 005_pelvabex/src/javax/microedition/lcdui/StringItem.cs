@@ -42,6 +42,10 @@ namespace javax.microedition.lcdui
         {
         }
 
+        public void enableDropDownButtonStyle()
+        {
+        }
+
         private void createButtonControl(string label, string text, int style)
         {
             mButtonControl = new Button();

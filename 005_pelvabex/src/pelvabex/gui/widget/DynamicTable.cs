@@ -117,5 +117,38 @@ namespace pelvabex.gui.widget {
         public virtual int getPreferredPosition() {
             return -1;
         }
+
+        public void onWidgetStatusChanged(WidgetStatus newStatus) {
+        }
+
+        public void addAsCurrentWidget() {
+            addWidget();
+        }
+
+        public String getWidgetId() {
+            return getID().ToString();
+        }
+
+        public void onSearchTxt(String txt) {
+        }
+
+        public Displayable getDisplayable() {
+            return null;
+        }
+
+        public int getVisibleMode() {
+            return 0;
+        }
+
+        public void showKeyboard(bool show) {
+        }
+
+        public virtual String getIconName() {
+            return null;
+        }
+
+        public virtual bool onMenu() {
+            return false;
+        }
 	}
 }

@@ -31,7 +31,7 @@ namespace pelvabex.gui.widget
         /// <summary>
         /// includeAllItem is passed to getAll, which controls the extra catch-all entry.
         /// </summary>
-        public SportActivityTypeItem(bool includeAllItem) : base(StringTable.mPropertySportType, CollectionHelper.toObjects<SportActivityType>(SportActivityType.getAll(includeAllItem)), NAME_EXTRACTOR, IMAGE_EXTRACTOR)
+        public SportActivityTypeItem(bool includeAllItem) : base(StringTable.mPropertySportType, new pelvabex.util.VectorNS(SportActivityType.getAll(includeAllItem)), NAME_EXTRACTOR, IMAGE_EXTRACTOR)
         {
             this.setDisplayImage(false);
             this.getmButton().enableDropDownButtonStyle();

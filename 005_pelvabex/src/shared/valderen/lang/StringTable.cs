@@ -2881,6 +2881,16 @@ public class StringTable : java.lang.ObjectJava {
 
   public static string mHandleUrlFailed = "URL Verarbeitung fehlgeschlagen!";
 
+  public static string mPoiCategoryWaypoint = "Wegpunkt";
+
+  public static string mPoiCategoryBuildingName = "Gebäude";
+
+  public static string mPoiCategoryViewPoint = "Aussichtspunkt";
+
+  public static string mCmdTrackDiary = "Trainingstagebuch";
+
+  public static string mFileSync_Title = "Datenabgleich";
+
 }
 
 }

@@ -1616,6 +1616,11 @@ namespace shared.valderen.lang
             StringTable.mDiskSpaceTooLow = "Disk space too low.\nAvailable: @, required: @";
 
             StringTable.mHandleUrlFailed = "URL processing failed!";
+            StringTable.mPoiCategoryWaypoint = "Waypoint";
+            StringTable.mPoiCategoryBuildingName = "Building";
+            StringTable.mPoiCategoryViewPoint = "Viewpoint";
+            StringTable.mCmdTrackDiary = "Training diary";
+            StringTable.mFileSync_Title = "Data synchronization";
         }
     }
 

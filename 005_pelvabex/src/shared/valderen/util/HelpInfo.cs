@@ -66,6 +66,7 @@ namespace shared.valderen.util
         public static HelpInfo HelpTrackOperations_Add = new HelpInfo(HelpTrack, 2850, StringTable.mTrackDlg_AddTrack, "open_track.svg", StringTable.mTrackDlg_AddTrack, null, AsAppCommand);
         public static HelpInfo HelpTrackOperations_StoreAsGpx = new HelpInfo(HelpTrack, 2860, StringTable.mTrackDlg_StoreAsGPX, "open_track.svg", StringTable.mTrackDlg_StoreAsGPX, null, AsAppCommand);
         public static HelpInfo HelpTrackOperations_AppendTrack = new HelpInfo(HelpTrack, 2870, StringTable.mTrackDlg_AppendTrack, "open_track.svg", StringTable.mTrackDlg_AppendTrack, null, AsAppCommand);
+        public static HelpInfo HelpTrackOperations_ChangeActivity = new HelpInfo(HelpTrack, 2880, StringTable.mPropertySportType, "wandern.svg", StringTable.mPropertySportTypeInfo, null, AsAppCommand);
         public static HelpInfo HelpTrackOperations_AdjustAltitude = new HelpInfo(HelpTrack, 2890, StringTable.mTrackDlg_SRTMAdjust, "open_track.svg", StringTable.mTrackDlg_SRTMAdjust, null, AsAppCommand);
         public static HelpInfo HelpTrackOperations_ShowTrackInfo = new HelpInfo(HelpTrack, 2900, StringTable.mTrackDlg_RecordTrackName, "track.svg", StringTable.mTrackDlg_RecordTrackName, null, AsAppCommand);
         /// <summary>

@@ -41,6 +41,11 @@ namespace shared.valderen.util
 
         public static IconState DisabledActive = new IconState(BackgroundGrey, ColorGreen);
         public static IconState SmallDisabledActive = new IconState(BackgroundSmallGrey, ColorGreen);
+
+        /// <summary>
+        /// Statistic and sport symbols drawn without a box: no background, white replaced by blue.
+        /// </summary>
+        public static IconState StatisticNoBorder = new IconState(null, ColorBlue);
     
         public String mBackground;
         

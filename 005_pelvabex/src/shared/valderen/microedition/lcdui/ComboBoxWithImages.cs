@@ -20,6 +20,7 @@ namespace shared.valderen.microedition.lcdui
         public ValueExtractor<Object, String> mDescriptionExtractor;
         public Object mSelectedObject;
         public String mTitle;
+        public bool mDisplayImage = true;
 
         public ComboBoxWithImages(String title, pelvabex.util.VectorNS items, ValueExtractor<Object, String> stringExtractor, ValueExtractor<Object, javax.microedition.lcdui.Image> imageExtractor)
             : this(title, (VectorNS<Object>)items, stringExtractor, imageExtractor, null)
@@ -84,7 +85,7 @@ namespace shared.valderen.microedition.lcdui
             Object previousValue = mSelectedObject;
             // Without a string extractor, ToString is used, so a null value is not allowed then.
             String stringValue = (mStringExtractor != null) ? mStringExtractor.extractValue(value) : value.ToString();
-            javax.microedition.lcdui.Image imageValue = (mImageExtractor != null) ? mImageExtractor.extractValue(value) : null;
+            javax.microedition.lcdui.Image imageValue = (mImageExtractor != null && mDisplayImage) ? mImageExtractor.extractValue(value) : null;
             
             mButton.setButtonText(stringValue);
             mImageItem.setImage(imageValue);
@@ -171,6 +172,23 @@ namespace shared.valderen.microedition.lcdui
         public virtual void setEnabled(bool f)
         {
             mButton.setEnabled(f);
+        }
+
+        /// <summary>
+        /// false shows the selected value by name only; the choice list keeps its images.
+        /// </summary>
+        public virtual void setDisplayImage(bool displayImage)
+        {
+            mDisplayImage = displayImage;
+            if (!displayImage)
+            {
+                mImageItem.setImage(null);
+            }
+        }
+
+        public virtual SimpleButton getmButton()
+        {
+            return mButton;
         }
     }
 
