@@ -29,6 +29,7 @@ namespace shared.valderen.io
 
 		public static UrlDefinition Authentication = new UrlDefinition("authentication");
 		public static UrlDefinition FileSyncServer = new UrlDefinition("filesync");
+		public static UrlDefinition LicenseProvider = new UrlDefinition("licenseprovider");
 		public static UrlDefinition OpenMapUpdate = new UrlDefinition("openmapupdate");
 		public static UrlDefinition PoiProvider = new UrlDefinition("poiprovider");
 		public static UrlDefinition Routing = new UrlDefinition("routing");
