@@ -216,6 +216,14 @@ namespace pelvabex.map
 			setInfoPaneText(sb.ToString(), -1);
 		}
 
+		/// <summary>
+		/// The layer switch panel (LayerSwitchTabs) sits on a TabController, which shows nothing on
+		/// this platform, so there is no dialog to show.
+		/// </summary>
+		public virtual void showLayerSwitchDialog()
+		{
+		}
+
 		/// <summary>This layer keeps no layer switch dialog, so there is none to reset.</summary>
 		public virtual void resetLayerSwitchDialog()
 		{

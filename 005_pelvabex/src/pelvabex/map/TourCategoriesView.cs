@@ -32,7 +32,7 @@ namespace pelvabex.map
 
         public virtual void createTourPoisSettings()
         {
-            bool showTours = this.poiProvider.getTourPoisEnabled();
+            bool showTours = this.tourSettingsStorage.getToursEnabled();
             // The checkbox is created before tourSearchSettings is set; the null check in its
             // handler keeps the initial setSelectedIndex from writing back to the provider.
             this.showTourPois = new CheckBoxItem__1(StringTable.mShowTourPois, null, true, this);
@@ -77,7 +77,7 @@ namespace pelvabex.map
             {
                 if (this.This_xx_TourCategoriesView_0.tourSearchSettings != null)
                 {
-                    this.This_xx_TourCategoriesView_0.poiProvider.setTourPoisEnabled(this.This_xx_TourCategoriesView_0.showTourPois.isSelected());
+                    this.This_xx_TourCategoriesView_0.tourSettingsStorage.setTourEnabled(this.This_xx_TourCategoriesView_0.showTourPois.isSelected());
                 }
             }
         }

@@ -2,7 +2,6 @@ using System;
 using org.json;
 using valderen.mapobject;
 using valderen.mapobject.importer;
-using valderen.mapobject.nav;
 using pelvabex.io;
 using pelvabex.location;
 using pelvabex.util;
@@ -147,7 +146,7 @@ namespace pelvabex.track {
 		/// </summary>
 		public virtual Track getRoute(Coordinate[] positions, string langCode, RoutingMode routingMode) {
 			
-			Track loadedTrack = new Track(false, "file://c:/dev/pelvabex/web/routeapp/mk33.trk");
+			Track loadedTrack = new Track(TrackParameterFactory.getInstance().getParameters(false, false), "file://c:/dev/pelvabex/web/routeapp/mk33.trk");
 			loadedTrack.setFilter(false);
 			
 			StringBuffer url = new StringBuffer();

@@ -13,6 +13,15 @@ namespace javax.microedition.lcdui {
 		public FormLegacy(string title) : base(title) {
 		}
 
+		/// <summary>
+		/// A form opening with the text (none when null).
+		/// </summary>
+		public FormLegacy(string title, string text) : base(title) {
+			if (text != null) {
+				append(text);
+			}
+		}
+
 		public FormLegacy(string title, Item[] items) : base(title) {
 			if (items != null) {
 				foreach (Item item in items) {

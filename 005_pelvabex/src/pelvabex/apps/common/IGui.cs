@@ -40,6 +40,8 @@ namespace pelvabex.apps.common {
 
         void showPoiInfo(VectorNS<Poi> pois, bool center);
 
+        void showLayerSwitchDialog();
+
         void resetLayerSwitchDialog();
 
         void startProgressAnimationTicker(bool start, string text);

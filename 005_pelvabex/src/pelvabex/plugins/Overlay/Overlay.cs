@@ -77,6 +77,30 @@ using pelvabex.util;
             mInst = null;
         }
 
+        /// <summary>
+        /// Starts the overlay synchronisation (as the overlay dialog's Sync command does); finished
+        /// runs when the sync dialog is closed.
+        /// </summary>
+        public static void startSync(IAction0 finished)
+        {
+            new SyncFinishedDialog(8, finished).showDisplayable();
+        }
+
+        public class SyncFinishedDialog : FileSyncDialog
+        {
+            private IAction0 finished;
+
+            public SyncFinishedDialog(int syncSteps, IAction0 finished) : base(syncSteps)
+            {
+                this.finished = finished;
+            }
+
+            public override void onHide(bool localfileModifications)
+            {
+                finished.apply();
+            }
+        }
+
         public class IMenuCallback__1 : shared.valderen.mainmenu.IMenuCallback
         {
             public virtual void onMenuItemSelected(object context)

@@ -3,6 +3,7 @@ using java.io;
 using java.lang;
 using valderen.resource;
 using shared.valderen.io;
+using shared.valderen.io.pk;
 using shared.valderen.track;
 using shared.valderen.track.tour;
 using shared.valderen.track.tour.variableresolver;

@@ -486,6 +486,7 @@ public class StringTable : java.lang.ObjectJava {
   public static string mWebLicenseInfo_ActivateSuccess = "Erfolgreich eingespielt:";
 
   public static string mWebLicenseInfo_NoProducts = "Keine Produkte ausgewählt!";
+  public static string mWebLicenseInfo_GetLicenses = "Lizenzen werden abgefragt...";
 
   /// <summary>
   /// The two '@' marks are, in order, the devices already activated and the maximum allowed.

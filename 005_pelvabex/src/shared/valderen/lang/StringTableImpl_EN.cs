@@ -260,6 +260,7 @@ namespace shared.valderen.lang
             StringTable.mWebLicenseInfo_ActivateProducts = "Activate the following products: @";
             StringTable.mWebLicenseInfo_ActivateSuccess = "Successfully imported:";
             StringTable.mWebLicenseInfo_NoProducts = "No products selected!";
+            StringTable.mWebLicenseInfo_GetLicenses = "Requesting licences...";
             // Two "@" markers, filled in order: the activated count first, then the maximum.
             // Swapping the words without swapping the values would misreport, for example "3 of 5"
             // as "5 of 3".

@@ -40,6 +40,12 @@ namespace shared.valderen.io.pk
 			return mPkfile;
 		}
 
+		/// <summary>Points the name at another package file, keeping the inner path.</summary>
+		public virtual void setPkfile(string pkfile)
+		{
+			mPkfile = pkfile;
+		}
+
 		/// <summary>The path inside the package, empty for the package itself.</summary>
 		public virtual string getInnerPath()
 		{
