@@ -76,6 +76,18 @@ namespace javax.microedition.lcdui {
 			});
 		}
 
+		/// <summary>
+		/// A line telling what to enter, shown in the label line while the field has no label of
+		/// its own; the text itself stays as it is.
+		/// </summary>
+		public virtual void setHint(string hint) {
+			J2meItem frame = Control as J2meItem;
+			if (frame != null && string.IsNullOrEmpty(getLabel())) {
+				frame.LabelText = hint;
+				frame.EnableLabel = !string.IsNullOrEmpty(hint);
+			}
+		}
+
 		public virtual int getMaxSize() {
 			return mTextBox.MaxLength;
 		}

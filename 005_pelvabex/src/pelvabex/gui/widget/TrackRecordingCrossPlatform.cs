@@ -285,18 +285,18 @@ namespace pelvabex.gui.widget
                     string device_name = "";
 
              
-                    if (Application.getInstance().getTrack().getRecordTrackStateApp() == ITrackManagement.STATE_STOPPED)
+                    if (Application.getInstance().getTrack().getRecordTrackStateApp() == ITrackManagementImpl.RecordingStopped)
                     {
                         device_name = mSelectedHeartRateDevice.getName();
                     }
                     else
                     {
 
-                        if (mHeartRateDeviceConnectionState == HeartRateDeviceChooser.STATE_CONNECTED)
+                        if (mHeartRateDeviceConnectionState == IHeartRateReceiverImpl.STATE_CONNECTED)
                         {
                             device_name = StringHelper.replaceVariable(StringTable.mHeartRateDeviceConnected, mSelectedHeartRateDevice.getName());
                         }
-                        else if (mHeartRateDeviceConnectionState == HeartRateDeviceChooser.STATE_CONNECTING)
+                        else if (mHeartRateDeviceConnectionState == IHeartRateReceiverImpl.STATE_CONNECTING)
                         {
                             device_name = StringHelper.replaceVariable(StringTable.mHeartRateDeviceConnecting, mSelectedHeartRateDevice.getName());
                         }
@@ -365,7 +365,7 @@ namespace pelvabex.gui.widget
 
 
                 // set disconnected state so that device text is set to disconnected
-                setHeartRateDeviceConnectionState(HeartRateDeviceChooser.STATE_DISCONNECTED);
+                setHeartRateDeviceConnectionState(IHeartRateReceiverImpl.STATE_DISCONNECTED);
 
 
 
@@ -382,7 +382,7 @@ namespace pelvabex.gui.widget
                 ServiceManager.me().storeHeartRateServiceChoice(service, choice);
 
  
-                if (Application.getInstance().getTrack().getRecordTrackStateApp() != ITrackManagement.STATE_STOPPED)
+                if (Application.getInstance().getTrack().getRecordTrackStateApp() != ITrackManagementImpl.RecordingStopped)
                 {
                     // While stopped, the connection is deferred to startRecording.
                     connectToHeartRateDevice(mSelectedHeartRateService, mSelectedHeartRateDevice);
@@ -523,7 +523,7 @@ namespace pelvabex.gui.widget
 
             public override void commandAction(Command c, Item item)
             {
-                if (Application.getInstance().getTrack().getRecordTrackStateApp() != ITrackManagement.STATE_STARTED)
+                if (Application.getInstance().getTrack().getRecordTrackStateApp() != ITrackManagementImpl.RecordingStarted)
                 {
                     This_xx_TrackRecordingCrossPlatform_0.startRecording();
                 }
@@ -717,7 +717,7 @@ namespace pelvabex.gui.widget
                 switch (Application.getInstance().getTrack().getRecordTrackStateApp())
                 {
 
-                    case ITrackManagement.STATE_STOPPED:
+                    case ITrackManagementImpl.RecordingStopped:
 
                         mNameEdit.setEnabled(true);
 
@@ -734,7 +734,7 @@ namespace pelvabex.gui.widget
                         mPoiButton.setEnabled(false);
                         break;
 
-                    case ITrackManagement.STATE_PAUSED:
+                    case ITrackManagementImpl.RecordingPaused:
 
                         mNameEdit.setEnabled(false);
                         updateNameEditTrackName();
@@ -749,7 +749,7 @@ namespace pelvabex.gui.widget
                         mPoiButton.setEnabled(false);
                         break;
 
-                    case ITrackManagement.STATE_STARTED:
+                    case ITrackManagementImpl.RecordingStarted:
 
                         mNameEdit.setEnabled(false);
                         updateNameEditTrackName();
@@ -888,7 +888,7 @@ namespace pelvabex.gui.widget
                     ITrackManagement tm = Application.getInstance().getTrack();
                     Track t = tm.getRecordingTrackApp();
 
-                    if (tm.getRecordTrackStateApp() == ITrackManagement.STATE_STOPPED)
+                    if (tm.getRecordTrackStateApp() == ITrackManagementImpl.RecordingStopped)
                     {
                         connectToHeartRateDevice(mSelectedHeartRateService, mSelectedHeartRateDevice);
                     }
