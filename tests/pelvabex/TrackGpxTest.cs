@@ -44,7 +44,10 @@ namespace tests.pelvabex
 			// 9 steps of 0.00045° latitude, 50.04 m each; the climb adds half a per cent.
 			Assert.That(length, Is.EqualTo(450.4f).Within(450.4f * 0.01f));
 			Assert.That(track.mTrackStatistic.getTrackDurationSeconds(), Is.EqualTo(9 * 60));
-			Assert.That(shared.valderen.track.TrackStatistic.calcAltitude(track.mTrackData.mSimplifyPoints, length), Is.EqualTo(45).Within(5));
+			// The altitude profile starts at the first climbing point (605 m), so the climb counted
+			// is 40 m; the total length is whole metres, the profile's last distance is not.
+			Assert.That(track.mTrackStatistic.getTrackAltitude(), Is.EqualTo(40f));
+			Assert.That(shared.valderen.track.TrackStatistic.calcAltitude(track.mTrackData.mSimplifyPoints, length), Is.EqualTo(40).Within(1));
 			Assert.That(track.mMaxAltTrackPoint.getAltitude(), Is.EqualTo(645f));
 		}
 	}

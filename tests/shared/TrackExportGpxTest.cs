@@ -4,7 +4,7 @@ using pelvabex.track;
 using shared.valderen.track;
 using shared.valderen.track.importexport;
 
-namespace tests.shared
+namespace tests.sharedlib
 {
 	/// <summary>
 	/// A track written as GPX by TrackExporterGpx and read back by TrackLoaderGpx keeps its points
