@@ -6,41 +6,38 @@ using j2me;
 using shared.valderen.appcmd;
 using shared.valderen.io;
 using shared.valderen.location;
+using shared.valderen.mainmenu;
 using shared.valderen.mapobject;
 using shared.valderen.microedition.io;
 using shared.valderen.microedition.lcdui;
 using shared.valderen.util;
 using shared.valderen.util.notification;
 using shared.valderen.web;
-using shared.valderen.XImage;
 
 using amgui.settings;
 using amgui.sync;
 
 using valderen;
-using valderen.J2ME;
 
-using AppUpdate2.SharedCode.Updating;
 
 using pelvabex.apps.common;
 using pelvabex.apps.common.events;
 using pelvabex.authentication;
 using pelvabex.authentication.impl;
-using amgui.download;
-using amgui.download.manager;
 using pelvabex.gui;
 using pelvabex.history;
 using pelvabex.map;
 using pelvabex.map.descriptor;
 using pelvabex.nms;
 using pelvabex.util;
+using pelvabex.io;
 
 using dradevex;
+using dradevex.gui;
 
 using javax.microedition.io.file;
 using javax.microedition.midlet;
 using java.lang;
-using pelvabex.nms.Gui;
 
 namespace j2me {
     /// <summary>
@@ -111,7 +108,7 @@ namespace j2me {
         /// <summary>
         /// Built from the same path that getRoot() returns.
         /// </summary>
-        private DirectoryManager mDirectoryManager = new DirectoryManager(System.IO.Path.Combine(RalrivelDirectories.Pc.Working.Dir, "root"), null, null);
+        private DirectoryManager mDirectoryManager = new DirectoryManager(System.IO.Path.Combine(ApemapDirectories.Pc.Working.Dir, "root"), null, null);
         private pelvabex.apps.common.events.ApplicationEventManager eventManager = new pelvabex.apps.common.events.ApplicationEventManager();
 
         public J2meApplicationContext()
@@ -146,7 +143,7 @@ namespace j2me {
             string root = null;
             try
             {
-                root = System.IO.Path.Combine(RalrivelDirectories.Pc.Working.Dir, "root");
+                root = System.IO.Path.Combine(ApemapDirectories.Pc.Working.Dir, "root");
                 if (!System.IO.Directory.Exists(root))
                 {
                     System.IO.Directory.CreateDirectory(root);
@@ -168,7 +165,7 @@ namespace j2me {
         {
             if (diretory_name == "tracks")
             {
-                return toUrl(RalrivelDirectories.Pc.Working.TrackDir);
+                return toUrl(ApemapDirectories.Pc.Working.TrackDir);
             }
             else if (diretory_name == "app")
             {
@@ -193,12 +190,12 @@ namespace j2me {
         }
 
         /// <summary>
-        /// Map and track access both go through the map view of MapForm.me(), so that form must
+        /// Map and track access both go through the map view of the main window, Ralrivel.me(), so it must
         /// exist before either is called.
         /// </summary>
         public IMap getMap()
         {
-            return MapForm.me().getMapView();
+            return Ralrivel.me().getMapView();
         }
 
         public bool openMap(MapDescriptorBase map, shared.valderen.location.Coordinate point, IMapLayerImpl.EMapType mapType)
@@ -233,7 +230,7 @@ namespace j2me {
 
         public ITrackManagement getTrack()
         {
-            return MapForm.me().getMapView();
+            return Ralrivel.me().getMapView();
         }
 
         public IProvider getProvider()

@@ -354,7 +354,7 @@ namespace amgui.map {
                         addMapFiles(atlasFile.ToArray(), false, null);
                     }));
                 } catch(Exception e) {
-                    Log.logErrorNoUi("Loading NetMaps failed! " + e);
+                    dradevex.Log.logErrorNoUi("Loading NetMaps failed! " + e);
                 }
             }).Start();
         }
