@@ -3,7 +3,7 @@ using java.util;
 
 namespace javax.microedition.lcdui
 {
-    public abstract class Canvas : Displayable
+    public abstract class Canvas : Displayable, shared.valderen.microedition.lcdui.CanvasEx
     {
         /// <summary>
         /// FIRE, UP and DOWN share values with TOP and BOTTOM, so codes from the two sets must not
@@ -75,6 +75,43 @@ namespace javax.microedition.lcdui
 
         public virtual void keyRepeated(int keyCode)
         {
+        }
+
+        /// <summary>
+        /// Without a surface a canvas holds no native layers and measures no pointer speed.
+        /// </summary>
+        public virtual bool hasBgLayer()
+        {
+            return false;
+        }
+
+        public virtual bool addLayer(object layer)
+        {
+            return false;
+        }
+
+        public virtual bool removeLayer(object layer)
+        {
+            return false;
+        }
+
+        public virtual void setFrameLayout(bool useFrameLayout)
+        {
+        }
+
+        public virtual bool supportsSpeed()
+        {
+            return false;
+        }
+
+        public virtual float pointerXSpeed()
+        {
+            return 0;
+        }
+
+        public virtual float pointerYSpeed()
+        {
+            return 0;
         }
 
         public virtual void pointerPressed(int x, int y)
