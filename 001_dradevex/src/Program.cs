@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using dradevex.gui;
 using dradevex.Threading;
+using j2me;
 
 namespace dradevex
 {
@@ -20,6 +21,10 @@ namespace dradevex
 		private static void RealMain(string[] args)
 		{
 			Application.EnableVisualStyles();
+			// The hosted core: the shared library's context, then the application object with its
+			// folders and log.
+			global::valderen.util.LibMain.init(new MyLibInitContext());
+			J2meApplicationContext.init();
 			// A track file given on the command line (opened from the file manager) gets the
 			// dialog of what to do with it, without the main window.
 			if (args.Length > 0 && TrackStorageFactory.isKnownTrackEtention(args[0]))
@@ -28,6 +33,7 @@ namespace dradevex
 				return;
 			}
 			dradevex.Remoting.ApemapDesktopRemote.registerChannel();
+			J2meApplicationContext.get().startFileSync();
 			Application.Run(new Ralrivel());
 		}
 

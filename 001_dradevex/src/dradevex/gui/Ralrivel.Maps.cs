@@ -13,6 +13,28 @@ namespace dradevex.gui
 	{
 		public MobilephoneExportMapForm mMobilePhoneSelection = new MobilephoneExportMapForm();
 
+		private readonly MapView mMapView = new MapView() { Dock = DockStyle.Fill };
+
+		/// <summary>
+		/// The map view, through which the hosted core (J2meApplicationContext.getMap/getTrack)
+		/// reaches the map and the opened track.
+		/// </summary>
+		public MapView getMapView()
+		{
+			return mMapView;
+		}
+
+		/// <summary>
+		/// The map library (maps.xml) on the left, the map view beside it.
+		/// </summary>
+		private Control createMapPanes()
+		{
+			SplitContainer split = new SplitContainer() { Width = 800, SplitterDistance = 250, FixedPanel = FixedPanel.Panel1, Dock = DockStyle.Fill };
+			split.Panel1.Controls.Add(new amgui.map.MapListTreeView() { Dock = DockStyle.Fill });
+			split.Panel2.Controls.Add(mMapView);
+			return split;
+		}
+
 		private ToolStripMenuItem createMapMenu()
 		{
 			var maps = new ToolStripMenuItem("Karten");

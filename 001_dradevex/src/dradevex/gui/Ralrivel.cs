@@ -54,6 +54,7 @@ namespace dradevex.gui
 			menu.Items.Add(createPhoneMenu());
 			menu.Items.Add(createMapMenu());
 			MainMenuStrip = menu;
+			Controls.Add(createMapPanes());
 			Controls.Add(menu);
 
 			DeviceManager = new ApemapDeviceManager();
