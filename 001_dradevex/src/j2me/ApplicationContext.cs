@@ -200,7 +200,7 @@ namespace j2me {
 
         public bool openMap(MapDescriptorBase map, shared.valderen.location.Coordinate point, IMapLayerImpl.EMapType mapType)
         {
-            throw new NotImplementedException();
+            return openMap(map, MapLayerState.fromLocation(point), mapType);
         }
 
         public void closeMap()
@@ -233,9 +233,13 @@ namespace j2me {
             return Ralrivel.me().getMapView();
         }
 
+        /// <summary>
+        /// The core's location provider; a desktop computer has no position source, so it
+        /// only keeps the listeners and timers the map layer registers.
+        /// </summary>
         public IProvider getProvider()
         {
-            throw new NotImplementedException();
+            return pelvabex.location.LocationProvider.getInstance();
         }
 
         public IPoi getPois()
@@ -311,9 +315,12 @@ namespace j2me {
             throw new NotImplementedException();
         }
 
+        /// <summary>
+        /// The layer over the map of the main window's map view.
+        /// </summary>
         public IGui getGui()
         {
-            throw new NotImplementedException();
+            return Ralrivel.me().getMapView().getGui();
         }
 
         public bool openMap(MapDescriptorBase map, shared.valderen.location.Coordinate point, bool show3d)
@@ -395,9 +402,12 @@ namespace j2me {
             throw new NotImplementedException();
         }
 
+        /// <summary>
+        /// The desktop shows every map in the 2D map view of the main window.
+        /// </summary>
         public bool openMap(MapDescriptorBase map, MapLayerState state, IMapLayerImpl.EMapType map_type)
         {
-            throw new NotImplementedException();
+            return Ralrivel.me().getMapView().openMap(map, state);
         }
 
         /// <summary>

@@ -1,6 +1,11 @@
 using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Windows.Forms;
+using dradevex.map;
 using pelvabex.apps.common;
+using pelvabex.map;
 using pelvabex.map.descriptor;
 
 namespace dradevex.gui
@@ -12,8 +17,9 @@ namespace dradevex.gui
 	/// <summary>
 	/// The map view of the main window, as the hosted core reaches it through
 	/// J2meApplicationContext.getMap() and getTrack(): the view's position, size, reticle, the opened
-	/// track and the destination. The desktop has no GPS, so recording a track is not offered, as
-	/// J2meApplicationContext's GPS members say.
+	/// track and the destination. An opened map is shown by the core's 2D map layer (MapLayer2D),
+	/// which paints into this control; dragging the mouse pans it, the wheel zooms. The desktop has
+	/// no GPS, so recording a track is not offered, as J2meApplicationContext's GPS members say.
 	/// </summary>
 	public class MapView : Panel, IMap, ITrackManagement
 	{
@@ -22,9 +28,210 @@ namespace dradevex.gui
 		private Track mOpenedTrack;
 		private Coordinate mDestination;
 
+		private Layer mLayer;
+		private GuiLayer mGui;
+
 		public MapView()
 		{
 			BackColor = System.Drawing.Color.White;
+			DoubleBuffered = true;
+		}
+
+		/// <summary>
+		/// The core's 2D map layer with this control as its surface: it is as large as the view and
+		/// its repaints repaint the view (the base constructor asks for the size before the view
+		/// is set).
+		/// </summary>
+		private class Layer : MapLayer2D
+		{
+			private readonly MapView mView;
+
+			public Layer(MapView view) : base(view.getGui())
+			{
+				mView = view;
+			}
+
+			public override int getWidth()
+			{
+				return mView != null ? Math.Max(1, mView.getWidth()) : base.getWidth();
+			}
+
+			public override int getHeight()
+			{
+				return mView != null ? Math.Max(1, mView.getHeight()) : base.getHeight();
+			}
+
+			public override void repaint()
+			{
+				if (mView != null)
+					mView.changed();
+			}
+		}
+
+		/// <summary>
+		/// The layer over the map: the core's IGui on the desktop. It shows the map-blocked
+		/// window; its info pane (the phone's status line with logo and satellite level) is not
+		/// shown in the desktop's window.
+		/// </summary>
+		public IGui getGui()
+		{
+			if (mGui == null)
+			{
+				mGui = new GuiLayer();
+				mGui.mInfoPane.setEnabled(false);
+			}
+			return mGui;
+		}
+
+		/// <summary>
+		/// Opens a map file of the library through the core (IApplication.openMap), as the atlas
+		/// of one map the core reads, at the entry's position or the map's centre.
+		/// </summary>
+		public bool openMap(MapEntry map)
+		{
+			string dir = writeCoreMap(map);
+			MapAtlas atlas = new MapAtlas(javax.microedition.io.file.FileSystemRegistry.toUrl(Path.Combine(dir, MapDescriptorBase.ATLAS_MANIFEST)));
+			MapDescriptor desc = new MapDescriptor(javax.microedition.io.file.FileSystemRegistry.toUrl(Path.Combine(dir, MapDescriptorBase.MAP_MANIFEST)), true, atlas);
+			MapAtlas.resolveMapnames(new MapDescriptorBase[] { desc }, new MapDescriptorBase[] { atlas });
+			Coordinate position = map.Position != null ? new Coordinate(map.Position.getLatitude(), map.Position.getLongitude()) : null;
+			return pelvabex.apps.common.Application.getInstance().openMap(atlas, MapLayerState.fromLocation(position), IMapLayerImpl.EMapType.MAP_TYPE_2D);
+		}
+
+		/// <summary>
+		/// Shows the map in the core's map layer; what IApplication.openMap does on the desktop.
+		/// </summary>
+		public bool openMap(MapDescriptorBase map, MapLayerState state)
+		{
+			if (mLayer == null)
+			{
+				mLayer = new Layer(this);
+				mLayer.initSize();
+			}
+			bool opened = mLayer.open(map, state);
+			changed();
+			return opened;
+		}
+
+		/// <summary>
+		/// Writes the map in the core's layout into the folder maps/NAME under the core's root,
+		/// which it returns: the picture the map file names (MapImage) cut into tiles of 256
+		/// pixels (tiles/map_COL_ROW.npg), their manifest (map.mf) and an atlas of this one map
+		/// (atlas.mf).
+		/// </summary>
+		public static string writeCoreMap(MapEntry map)
+		{
+			string image = map.get("MapImage");
+			if (image == null)
+				throw new InvalidDataException("Die Karte " + map.getFullFileName() + " nennt kein Kartenbild (MapImage).");
+			const int size = 256;
+			string dir = Path.Combine(j2me.J2meApplicationContext.getRoot(), "maps", Path.GetFileNameWithoutExtension(map.getFullFileName()));
+			Directory.CreateDirectory(Path.Combine(dir, "tiles"));
+			using (Bitmap src = new Bitmap(Path.Combine(Path.GetDirectoryName(map.getFullFileName()), image)))
+			{
+				int cols = (src.Width + size - 1) / size, rows = (src.Height + size - 1) / size;
+				for (int y = 0; y < rows; y++)
+					for (int x = 0; x < cols; x++)
+						using (Bitmap tile = new Bitmap(size, size))
+						{
+							using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(tile))
+							{
+								g.Clear(Color.White);
+								g.DrawImage(src, new Rectangle(0, 0, size, size), new Rectangle(x * size, y * size, size, size), GraphicsUnit.Pixel);
+							}
+							tile.Save(Path.Combine(dir, "tiles", "map_" + x + "_" + y + ".npg"), ImageFormat.Png);
+						}
+				dradevex.Coordinate tl = map.TopLeft, br = map.BottomRight;
+				File.WriteAllLines(Path.Combine(dir, MapDescriptorBase.MAP_MANIFEST), new string[] {
+					"Version=2",
+					"MapNickName=" + map.Name,
+					"MapName=" + map.Name,
+					"MapPrefix=map",
+					"MapPath=tiles",
+					"MapWidth=" + src.Width,
+					"MapHeight=" + src.Height,
+					"RefPointTopLeftLat=" + Coordinate.convert(tl.getLatitude(), Coordinate.DD_MM),
+					"RefPointTopLeftLon=" + Coordinate.convert(tl.getLongitude(), Coordinate.DD_MM),
+					"RefPointTopRightLat=" + Coordinate.convert(tl.getLatitude(), Coordinate.DD_MM),
+					"RefPointTopRightLon=" + Coordinate.convert(br.getLongitude(), Coordinate.DD_MM),
+					"RefPointBottomRightLat=" + Coordinate.convert(br.getLatitude(), Coordinate.DD_MM),
+					"RefPointBottomRightLon=" + Coordinate.convert(br.getLongitude(), Coordinate.DD_MM),
+					"TiledColumns=" + cols,
+					"TiledRows=" + rows,
+					"TiledWidth=" + size,
+					"TiledHeight=" + size,
+				});
+			}
+			File.WriteAllLines(Path.Combine(dir, MapDescriptorBase.ATLAS_MANIFEST), new string[] {
+				"Version=2",
+				"MapNickName=" + map.Name,
+				"MapName=" + map.Name,
+				"mapType0=" + (map.Scale > 0 ? "1:" + map.Scale : map.Name),
+				"mapName0=" + map.Name,
+			});
+			return dir;
+		}
+
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			base.OnPaint(e);
+			if (mLayer != null)
+			{
+				javax.microedition.lcdui.Graphics g = new javax.microedition.lcdui.Graphics(e.Graphics, getWidth(), getHeight());
+				mLayer.onPaint(g);
+				mGui.paint(g);
+			}
+		}
+
+		protected override void OnResize(EventArgs e)
+		{
+			base.OnResize(e);
+			if (mLayer != null)
+				mLayer.initSize();
+		}
+
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			base.OnMouseDown(e);
+			if (mLayer != null)
+				mLayer.pointerPressed(e.X, e.Y);
+		}
+
+		protected override void OnMouseMove(MouseEventArgs e)
+		{
+			base.OnMouseMove(e);
+			if (mLayer != null && e.Button == MouseButtons.Left)
+				mLayer.pointerDragged(e.X, e.Y);
+		}
+
+		protected override void OnMouseUp(MouseEventArgs e)
+		{
+			base.OnMouseUp(e);
+			if (mLayer != null)
+				mLayer.pointerReleased(e.X, e.Y);
+		}
+
+		/// <summary>
+		/// The wheel zooms: an atlas opens its next map, a single map is shown larger (up to four
+		/// times) or smaller again.
+		/// </summary>
+		protected override void OnMouseWheel(MouseEventArgs e)
+		{
+			base.OnMouseWheel(e);
+			if (mLayer == null || !mLayer.isOpen())
+				return;
+			if (e.Delta < 0)
+				mLayer.zoomOut();
+			else if (mLayer.getOpenedMap() is MapAtlas)
+				mLayer.zoomIn();
+			else if (mLayer.getScaleBase() < 4)
+				mLayer.setScale(mLayer.getScaleBase() * 2);
+			changed();
+		}
+
+		protected override void OnMouseEnter(EventArgs e)
+		{
+			base.OnMouseEnter(e);
+			Focus();
 		}
 
 		private void changed()
@@ -39,22 +246,28 @@ namespace dradevex.gui
 
 		#region IMap
 
+		private bool isOpen()
+		{
+			return mLayer != null && mLayer.isOpen();
+		}
+
 		/// <summary>
-		/// No map of the core is opened in this view yet, so there is none to describe.
+		/// The opened atlas, or the opened map itself when it is no atlas's; null while no map is
+		/// open.
 		/// </summary>
 		public MapDescriptorBase getOpenedMap()
 		{
-			return null;
+			return isOpen() ? mLayer.getOpenedMap() ?? mLayer.getOpenedMapZoom() : null;
 		}
 
 		public MapDescriptor getOpenedMapZoom()
 		{
-			return null;
+			return isOpen() ? mLayer.getOpenedMapZoom() : null;
 		}
 
 		public MapDescriptorBase getOpenedSkinMap()
 		{
-			return null;
+			return getOpenedMap();
 		}
 
 		public void enableReticle(bool f)
@@ -69,16 +282,16 @@ namespace dradevex.gui
 		}
 
 		/// <summary>
-		/// The view's position; null until one is set.
+		/// The view's position: the opened map's, else the one last set (null until one is).
 		/// </summary>
 		public Coordinate getLocation()
 		{
-			return mLocation;
+			return isOpen() ? mLayer.getLocation() : mLocation;
 		}
 
 		public Coordinate getMapLocation()
 		{
-			return mLocation;
+			return isOpen() ? mLayer.getMapLocation() : mLocation;
 		}
 
 		/// <summary>
@@ -89,14 +302,17 @@ namespace dradevex.gui
 			return new int[] { getWidth() / 2, getHeight() / 2 };
 		}
 
+		/// <summary>
+		/// Metres per screen pixel of the opened map; 0 without one.
+		/// </summary>
 		public float getPixe2MeterFactor()
 		{
-			throw new NotImplementedException();
+			return isOpen() ? mLayer.getPixe2MeterFactor() : 0;
 		}
 
 		public bool isDetailScale()
 		{
-			throw new NotImplementedException();
+			return isOpen() && mLayer.isDetailScale();
 		}
 
 		public void repaintApp()
@@ -122,6 +338,8 @@ namespace dradevex.gui
 		public void setLocationWithReason(SetLocationReason reason, Coordinate pos)
 		{
 			mLocation = pos;
+			if (isOpen())
+				mLayer.setLocationWithReason(reason, pos);
 			changed();
 		}
 

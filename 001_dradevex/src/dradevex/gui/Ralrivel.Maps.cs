@@ -30,9 +30,26 @@ namespace dradevex.gui
 		private Control createMapPanes()
 		{
 			SplitContainer split = new SplitContainer() { Width = 800, SplitterDistance = 250, FixedPanel = FixedPanel.Panel1, Dock = DockStyle.Fill };
-			split.Panel1.Controls.Add(new amgui.map.MapListTreeView() { Dock = DockStyle.Fill });
+			var library = new amgui.map.MapListTreeView() { Dock = DockStyle.Fill };
+			library.MapOpened += openMap;
+			split.Panel1.Controls.Add(library);
 			split.Panel2.Controls.Add(mMapView);
 			return split;
+		}
+
+		/// <summary>
+		/// Shows a map of the library in the map view; a map that can't be read is reported.
+		/// </summary>
+		private void openMap(MapEntry map)
+		{
+			try
+			{
+				mMapView.openMap(map);
+			}
+			catch (Exception ex)
+			{
+				Log.logErrorUi("Die Karte kann nicht geöffnet werden: ", ex);
+			}
 		}
 
 		private ToolStripMenuItem createMapMenu()
