@@ -11,7 +11,7 @@ using NUnit.Framework;
 public class MapViewTest
 {
 	/// <summary>
-	/// A map of the library opened in the main window's view goes through the core's open path
+	/// A map of the library (maps.xml) opened in the main window's view goes through the core's open path
 	/// (IApplication.openMap): the core reports it opened and its 2D map layer paints the map's
 	/// picture into the view.
 	/// </summary>
@@ -26,7 +26,11 @@ public class MapViewTest
 				g.Clear(Color.FromArgb(200, 40, 40));
 			picture.Save(Path.Combine(dir, "rot.png"));
 		}
-		MapEntry map = new MapEntry(MapFiles.write(Path.Combine(dir, "rot.am8"), "Rot", "apemap", 0, 48.3, 16.2, 48.1, 16.5, "rot.png"));
+		string file = MapFiles.write(Path.Combine(dir, "rot.am8"), "Rot", "apemap", 0, 48.3, 16.2, 48.1, 16.5, "rot.png");
+		MapList library = new MapList();
+		library.AddMapFile(file, false, null);
+		library.save(Path.Combine(dir, "maps.xml"));
+		MapEntry map = MapList.load(Path.Combine(dir, "maps.xml")).findMapByFile(file);
 		global::valderen.util.LibMain.init(new MyLibInitContext());
 		J2meApplicationContext.init();
 		using (Ralrivel main = new Ralrivel())

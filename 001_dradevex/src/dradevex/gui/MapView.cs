@@ -114,13 +114,15 @@ namespace dradevex.gui
 
 		/// <summary>
 		/// Writes the map in the core's layout into the folder maps/NAME under the core's root,
-		/// which it returns: the picture the map file names (MapImage) cut into tiles of 256
+		/// which it returns: the picture the map file's header names (MapImage; an entry of the
+		/// library keeps no header) cut into tiles of 256
 		/// pixels (tiles/map_COL_ROW.npg), their manifest (map.mf) and an atlas of this one map
 		/// (atlas.mf).
 		/// </summary>
 		public static string writeCoreMap(MapEntry map)
 		{
-			string image = map.get("MapImage");
+			string image;
+			MapEntry.readHeader(map.getFullFileName()).TryGetValue("MapImage", out image);
 			if (image == null)
 				throw new InvalidDataException("Die Karte " + map.getFullFileName() + " nennt kein Kartenbild (MapImage).");
 			const int size = 256;
