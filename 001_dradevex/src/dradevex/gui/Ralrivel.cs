@@ -50,9 +50,9 @@ namespace dradevex.gui
 			help.DropDownItems.Add(new ToolStripMenuItem("Nach Updates suchen", null, (s, e) => dradevex.Update.requestUpdate(true, true)));
 			help.DropDownItems.Add(new ToolStripMenuItem("Im Webshop registrieren", null, (s, e) => ShopAccess.registerApemap()));
 			help.DropDownItems.Add(new ToolStripMenuItem("Fehlerdaten an den Support senden...", null, (s, e) => LogFileSender.sendInfo()));
-			menu.Items.Add(help);
 			menu.Items.Add(createPhoneMenu());
 			menu.Items.Add(createMapMenu());
+			menu.Items.Add(help);
 			MainMenuStrip = menu;
 			Controls.Add(createMapPanes());
 			Controls.Add(menu);
