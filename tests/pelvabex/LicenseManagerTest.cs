@@ -80,9 +80,6 @@ namespace tests.pelvabex
 			int port;
 			Process server = services.StandIns.start("licenseserver.exe", out port);
 			System.Environment.SetEnvironmentVariable("server.licenseprovider", "http://127.0.0.1:" + port + "/");
-			// A computer without Bluetooth has no device id of its own (Platform.getDeviceId gives
-			// none on a PC); the request names this one. It binds, it unlocks nothing.
-			global::pelvabex.apps.common.ApplicationKeyBase.OverrideDeviceId = StringHelper.hex2bytes("0123456789abcdef0123456789abcdef01234567");
 			try
 			{
 				MyHashtable hash = new MyHashtable();
@@ -95,7 +92,6 @@ namespace tests.pelvabex
 			finally
 			{
 				System.Environment.SetEnvironmentVariable("server.licenseprovider", null);
-				global::pelvabex.apps.common.ApplicationKeyBase.OverrideDeviceId = null;
 				server.Kill();
 			}
 			Assert.AreEqual(1, mAnswers);

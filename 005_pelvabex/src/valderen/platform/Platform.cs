@@ -48,6 +48,27 @@ namespace valderen.platform
             return null;
         }
 
+        /// <summary>
+        /// The id of this computer: the one stored before, else derived from the address of its
+        /// first network adapter the way a phone's id is derived from its Bluetooth address.
+        /// </summary>
+        public override string getDeviceId(string existingId)
+        {
+            if (existingId != null)
+            {
+                return existingId;
+            }
+            foreach (var nic in System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces())
+            {
+                string address = nic.GetPhysicalAddress().ToString();
+                if (nic.NetworkInterfaceType != System.Net.NetworkInformation.NetworkInterfaceType.Loopback && address.Trim('0').Length >= 2)
+                {
+                    return shared.valderen.util.StringHelper.bytes2hex(pelvabex.apps.common.ApplicationKeyBase.str2id(address));
+                }
+            }
+            return null;
+        }
+
         public virtual shared.valderen.util.IconStyleSet getIconStyleSet()
         {
             if (mIconStyleSet == null)
