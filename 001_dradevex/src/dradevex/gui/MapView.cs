@@ -365,15 +365,17 @@ namespace dradevex.gui
 		#region ITrackManagement
 
 		/// <summary>
-		/// Opens the track in the view; a reason that asks for it moves the view to the track's
-		/// first point.
+		/// Opens the track in the view: the opened map's track pane (the core's) draws it; a
+		/// reason that asks for it moves the view to the track's first point.
 		/// </summary>
 		public void openTrackApp(Track track, bool withInfo, OpenTrackReason reason)
 		{
 			mOpenedTrack = track;
+			if (isOpen())
+				mLayer.setTrack(track);
 			if (reason != null && reason.shouldCallSetLocation() && track.getPointCount() > 0)
 			{
-				mLocation = track.getFirstTrackPoint();
+				setLocationWithReason(SetLocationReason.OpenTrack, track.getFirstTrackPoint());
 			}
 			changed();
 		}
@@ -401,6 +403,8 @@ namespace dradevex.gui
 		public void closeTrackApp()
 		{
 			mOpenedTrack = null;
+			if (isOpen())
+				mLayer.setTrack(null);
 			changed();
 		}
 

@@ -30,6 +30,7 @@ namespace valderen.gui {
 		internal GraphicsPath mGdiPath = new GraphicsPath();
 		internal int mEffect;
 		private PointF mPosition;
+		private PointF mOrigin;
 		private bool mHasLine;
 
 		public Path() {
@@ -54,10 +55,11 @@ namespace valderen.gui {
 		}
 
 		/// <summary>
-		/// Empties the path and starts it at (x, y).
+		/// Empties the path and starts it at (x, y), its origin when it is drawn at a position.
 		/// </summary>
 		public virtual void initTo(float x, float y) {
 			clean();
+			mOrigin = new PointF(x, y);
 			moveTo(x, y);
 		}
 
@@ -111,10 +113,10 @@ namespace valderen.gui {
 		}
 
 		/// <summary>
-		/// Stroked moved by (x, y).
+		/// Stroked with its origin (the point of initTo, else 0,0) at (x, y).
 		/// </summary>
 		public virtual void draw(Graphics g, int x, int y) {
-			g.drawPath(this, x, y);
+			g.drawPath(this, x - (int)mOrigin.X, y - (int)mOrigin.Y);
 		}
 
 		public virtual void fill(Graphics g) {
@@ -122,7 +124,7 @@ namespace valderen.gui {
 		}
 
 		public virtual void fill(Graphics g, int x, int y) {
-			g.fillPath(this, x, y);
+			g.fillPath(this, x - (int)mOrigin.X, y - (int)mOrigin.Y);
 		}
 
 		/// <summary>
