@@ -108,6 +108,8 @@ namespace dradevex.gui
 				mLayer.initSize();
 			}
 			bool opened = mLayer.open(map, state);
+			if (opened && mOpenedTrack != null)
+				mLayer.setTrack(mOpenedTrack);
 			changed();
 			return opened;
 		}

@@ -40,6 +40,7 @@ namespace dradevex.gui
 			var track = new ToolStripMenuItem("Track");
 			track.DropDownItems.Add(new ToolStripMenuItem("Track öffnen...", null, (s, e) => openTrack()));
 			track.DropDownItems.Add(new ToolStripMenuItem("Trackpunkte anzeigen...", null, (s, e) => showTrackPoints()));
+			track.DropDownItems.Add(new ToolStripMenuItem("Track auf der Karte zeigen...", null, (s, e) => showTrackOnMap()));
 			menu.Items.Add(track);
 			var extras = new ToolStripMenuItem("Extras");
 			extras.DropDownItems.Add(new ToolStripMenuItem("Einstellungen...", null, (s, e) => new SettingsForm().Show(this)));
@@ -94,6 +95,25 @@ namespace dradevex.gui
 		{
 			string file = chooseTrackFile();
 			if (file != null) new ActionDialog().Show(file);
+		}
+
+		/// <summary>
+		/// Opens a track file through the core (ITrackManagement.openTrackApp) in the map view,
+		/// which draws it on the opened map.
+		/// </summary>
+		private static void showTrackOnMap()
+		{
+			string file = chooseTrackFile();
+			if (file == null) return;
+			try
+			{
+				var track = shared.valderen.track.Track.loadTrack(shared.valderen.track.TrackParameterFactory.getInstance().getParameters(), javax.microedition.io.file.FileSystemRegistry.toUrl(file));
+				pelvabex.apps.common.Application.getInstance().getTrack().openTrackApp(track, true, pelvabex.apps.common.OpenTrackReason.ByUserDirectly);
+			}
+			catch (Exception ex)
+			{
+				Log.logErrorUi("Fehler beim laden von \"" + file + "\"!\n\n" + ex.Message);
+			}
 		}
 
 		/// <summary>
