@@ -1,7 +1,10 @@
 // Stand-in for the sync server on the internet that the FileSync plugin keeps a user's tracks
 // in step with (FileSyncServerClient, FileSyncClient). It listens on 127.0.0.1 at the port given
 // and keeps each user's files in <folder>/<user>/, a folder that must exist for the user to be
-// served. Requests are HTTP POSTs to /synchronize?op=... with the user in the request header
+// served. It stands in for the account server's sign-in too (.../authentication/login), which
+// the FileSync plugin needs before it syncs: a user signs in when the user's folder exists.
+// Requests are HTTP POSTs to .../synchronize?op=... (at the root or below a base such as
+// /filesync, as ServerUrlManager names it) with the user in the request header
 // "user": getversion, getfilelist (folder, maxdepth), getfile, putfile (the body, lastmodified or
 // lastmodifiedtime), markasdeleted (the file gets the "--" prefix) and renamefile (newfilename).
 // Replies are "OK;", "ERROR;message;detail", a file list ("filelist", then
@@ -56,7 +59,8 @@ namespace syncserver
 
 		private static string handle(string folder, HttpListenerRequest request, HttpListenerResponse response)
 		{
-			if (request.Url.AbsolutePath != "/synchronize") throw new FileNotFoundException();
+			if (request.Url.AbsolutePath.EndsWith("/authentication/login")) return login(folder, request, response);
+			if (!request.Url.AbsolutePath.EndsWith("/synchronize")) throw new FileNotFoundException();
 			string user = request.Headers["user"] ?? "";
 			string userDir = Path.Combine(folder, user);
 			if (user == "" || user.IndexOfAny(new[] { '/', '\\', '.' }) >= 0 || !Directory.Exists(userDir))
@@ -98,6 +102,18 @@ namespace syncserver
 				default:
 					return "ERROR;Unbekannte Operation;" + query["op"];
 			}
+		}
+
+		/// <summary>
+		/// The sign-in (AuthenticationClient.login, GET .../authentication/login?userName=..): a user
+		/// whose folder exists signs in (an empty JSON object), any other is refused with 403.
+		/// </summary>
+		private static string login(string folder, HttpListenerRequest request, HttpListenerResponse response)
+		{
+			string user = request.QueryString["userName"] ?? "";
+			if (user != "" && user.IndexOfAny(new[] { '/', '\\', '.' }) < 0 && Directory.Exists(Path.Combine(folder, user))) return "{}";
+			response.StatusCode = 403;
+			return "Unbekannter Benutzer \"" + user + "\"";
 		}
 
 		private static string resolve(string dir, string relative)

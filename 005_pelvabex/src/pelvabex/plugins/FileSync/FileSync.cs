@@ -236,6 +236,18 @@ namespace pelvabex.plugins.FileSync
 					base.progressCurrentItem(level, item);
 			}
 
+			/// <summary>
+			/// A synced folder ("tracks", "overlays") is where the application keeps it; on the
+			/// desktop the track folder is the one the user chose, not a folder below "app".
+			/// </summary>
+			public override String CreateFullPath(String folderOrFile)
+			{
+				int slash = folderOrFile.IndexOf('/');
+				if (slash < 0)
+					return mApp.getDirectory(folderOrFile);
+				return pelvabex.io.FileIo.combinePath(mApp.getDirectory(folderOrFile.Substring(0, slash)), folderOrFile.Substring(slash + 1));
+			}
+
 			public override void  moveToRecycleBin(System.String filename)
 			{
 				mApp.recycle(filename);

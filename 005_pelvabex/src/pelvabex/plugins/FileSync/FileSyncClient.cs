@@ -289,7 +289,7 @@ public class FileSyncClient : java.lang.ObjectJava, java.lang.Runnable {
 		parseResult(tl.sendData(""));
 	}
 	public virtual FileList getFileListLocal(String folder, int maxDepth) {
-		String fn = FileIo.combinePath(getBasePath(),folder);
+		String fn = CreateFullPath(folder);
 		FileIo.createDirectoryRecursive(fn);
 		return new FileList(maxDepth, new String[] {fn});
 	}

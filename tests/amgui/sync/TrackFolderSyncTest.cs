@@ -1,0 +1,95 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using dradevex;
+using j2me;
+using NUnit.Framework;
+using pelvabex.authentication.dto;
+using shared.valderen.web;
+
+namespace amgui.sync
+{
+	/// <summary>
+	/// The track-folder sync as the program starts it (J2meApplicationContext.startFileSync) with a
+	/// signed-in account. The server is the stand-in (syncserver.exe), found through the setting
+	/// "server".
+	/// </summary>
+	public class TrackFolderSyncTest
+	{
+		private Process mServer;
+		private string mServed;
+
+		[OneTimeSetUp]
+		public void startProgramSync()
+		{
+			mServed = Path.Combine(AppDirectorySetUp.AppDir, "sync-server");
+			Directory.CreateDirectory(Path.Combine(mServed, "anna"));
+			int port = freePort();
+			string exe = Path.Combine(TestContext.CurrentContext.TestDirectory, "syncserver.exe");
+			mServer = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port + " \"" + mServed + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+			mServer.StandardOutput.ReadLine();
+			Environment.SetEnvironmentVariable("server", "http://127.0.0.1:" + port);
+			J2meApplicationContext.init();
+			AccountSettings account = new AccountSettings();
+			account.setCredentials(new UserCredentials("anna", "geheim"));
+			// Signs in at the server and keeps the account as verified.
+			J2meApplicationContext.get().getAccouterManager().store(account, false);
+			J2meApplicationContext.get().startFileSync();
+		}
+
+		[OneTimeTearDown]
+		public void stopServer()
+		{
+			Environment.SetEnvironmentVariable("server", null);
+			mServer.Kill();
+			mServer.Dispose();
+		}
+
+		[Test]
+		public void aNewTrackReachesTheServerAndADeletedOneIsMarkedDeleted()
+		{
+			string track = Path.Combine(ApemapDirectories.Pc.Working.TrackDir, "sync-test.gpx");
+			File.WriteAllText(track, "<gpx/>");
+			string remote = Path.Combine(mServed, "anna", "tracks", "sync-test.gpx");
+			Assert.IsTrue(waitFor(() => File.Exists(remote), 20000), "the new track is on the server");
+			Assert.AreEqual("<gpx/>", File.ReadAllText(remote));
+
+			File.Delete(track);
+			Assert.IsTrue(waitFor(() => File.Exists(Path.Combine(mServed, "anna", "tracks", "--sync-test.gpx")), 20000), "the server marks the deleted track");
+			Assert.IsFalse(File.Exists(remote));
+		}
+
+		[Test]
+		public void aTrackReplacedWithinTwoSecondsIsNotMarkedDeleted()
+		{
+			string track = Path.Combine(ApemapDirectories.Pc.Working.TrackDir, "replaced.gpx");
+			File.WriteAllText(track, "<gpx/>");
+			string remote = Path.Combine(mServed, "anna", "tracks", "replaced.gpx");
+			Assert.IsTrue(waitFor(() => File.Exists(remote), 20000), "the new track is on the server");
+
+			// As an editor saves: the old file is deleted and the new one written at once.
+			File.Delete(track);
+			File.WriteAllText(track, "<gpx></gpx>");
+			Assert.IsFalse(waitFor(() => File.Exists(Path.Combine(mServed, "anna", "tracks", "--replaced.gpx")), 5000), "the server copy is not marked deleted");
+			Assert.IsTrue(waitFor(() => File.Exists(remote) && File.ReadAllText(remote) == "<gpx></gpx>", 20000), "the new content is on the server");
+		}
+
+		private static bool waitFor(Func<bool> condition, int milliseconds)
+		{
+			for (int waited = 0; waited < milliseconds && !condition(); waited += 100) Thread.Sleep(100);
+			return condition();
+		}
+
+		private static int freePort()
+		{
+			TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+			l.Start();
+			int port = ((IPEndPoint)l.LocalEndpoint).Port;
+			l.Stop();
+			return port;
+		}
+	}
+}
