@@ -2,8 +2,8 @@ namespace shared.valderen.io
 {
     /// <summary>
     /// Line reader over a Reader (or an InputStream read as UTF-8). readLine gives a line without
-    /// its "\n" or "\r\n", null at the end; readProperty reads property and ini files line by
-    /// line.
+    /// its "\n", "\r" or "\r\n" (as Java's readLine), null at the end; readProperty reads property
+    /// and ini files line by line.
     /// </summary>
     public class BufferedReader2 : java.io.Reader
     {
@@ -73,10 +73,14 @@ namespace shared.valderen.io
                 char c = mBuf[mPos++];
                 if (c == '\n')
                     break;
+                if (c == '\r')
+                {
+                    if (fill() && mBuf[mPos] == '\n')
+                        mPos++;
+                    break;
+                }
                 sb.Append(c);
             }
-            if (sb.Length > 0 && sb[sb.Length - 1] == '\r')
-                sb.Length--;
             return sb.ToString();
         }
 
