@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Text;
 using System.Windows.Forms;
 using dradevex.gui;
 using dradevex.Threading;
@@ -14,6 +16,8 @@ namespace dradevex
 		[STAThread]
 		public static void Main(string[] args)
 		{
+			Console.SetOut(TextWriter.Synchronized(new ReaderlessConsoleWriter(Console.Out)));
+			Console.SetError(TextWriter.Synchronized(new ReaderlessConsoleWriter(Console.Error)));
 			ProtectedThread.AddUnhandledExceptionHandler(OnUnhandledException);
 			ProtectedThread.CallMain(RealMain, args);
 		}
@@ -44,6 +48,43 @@ namespace dradevex
 		{
 			Console.Error.WriteLine(e.ExceptionObject);
 			if (e.IsTerminating) Environment.ExitCode = 1;
+		}
+
+		/// <summary>
+		/// Console output that is dropped once nobody reads it, as on Windows: the launcher reads
+		/// the program's output only while it waits for a failed start, and Mono would throw on
+		/// every later log line.
+		/// </summary>
+		private sealed class ReaderlessConsoleWriter : TextWriter
+		{
+			private readonly TextWriter mOut;
+
+			public ReaderlessConsoleWriter(TextWriter output)
+			{
+				mOut = output;
+			}
+
+			public override Encoding Encoding => mOut.Encoding;
+
+			public override void Write(char value)
+			{
+				try { mOut.Write(value); } catch (IOException) { }
+			}
+
+			public override void Write(string value)
+			{
+				try { mOut.Write(value); } catch (IOException) { }
+			}
+
+			public override void Write(char[] buffer, int index, int count)
+			{
+				try { mOut.Write(buffer, index, count); } catch (IOException) { }
+			}
+
+			public override void Flush()
+			{
+				try { mOut.Flush(); } catch (IOException) { }
+			}
 		}
 	}
 }
