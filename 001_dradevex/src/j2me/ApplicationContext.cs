@@ -249,7 +249,7 @@ namespace j2me {
 
         public pelvabex.apps.common.IinfoPane getInfoPane()
         {
-            throw new NotImplementedException();
+            return ((pelvabex.map.GuiLayer)getGui()).mInfoPane;
         }
 
         public void setInfoText(string txt)
