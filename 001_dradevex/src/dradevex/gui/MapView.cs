@@ -410,9 +410,49 @@ namespace dradevex.gui
 			changed();
 		}
 
+		/// <summary>
+		/// Edits the opened track, or a new one, on the opened map through the core's TrackBuilder:
+		/// a click on the map adds the point under the reticle (the layer's own pointer handling), the
+		/// edit window (TrackEditForm) over the main window undoes the edits one by one, routes them
+		/// when routing is checked and finishes the edit, which saves the track.
+		/// </summary>
 		public void editTrackApp()
 		{
-			throw new NotImplementedException();
+			if (!isOpen())
+				return;
+			Track track = mOpenedTrack = mOpenedTrack ?? new Track(shared.valderen.track.TrackParameterFactory.getInstance().getParameters(), (string)null);
+			Editor editor = new Editor(this, track);
+			mLayer.setTrackEditListener(editor, track);
+			amgui.map.Gui.TrackEditForm.ShowEditForm(FindForm(), save => editor.finishTrackEditing(save), null);
+			changed();
+		}
+
+		/// <summary>
+		/// The core's track editing for this view: each edit adds its undo step to the edit window,
+		/// and routes when routing is checked there; a finished edit closes the window.
+		/// </summary>
+		private class Editor : pelvabex.track.TrackBuilder
+		{
+			private readonly MapView mView;
+
+			public Editor(MapView view, Track track) : base(track)
+			{
+				mView = view;
+			}
+
+			public override void notifyEdit(Coordinate point)
+			{
+				setUsedRoutingMode(amgui.map.Gui.TrackEditForm.isRoutingEnabled() ? amgui.map.Gui.TrackEditForm.getRoutingMode() : null);
+				base.notifyEdit(point);
+				amgui.map.Gui.TrackEditUndoManager.Instance.Add(() => undoOneDrawingStep());
+			}
+
+			public override void onEditTrackChanged(TrackPoint tp, bool finish)
+			{
+				mView.mLayer.onEditTrackChanged(tp, finish);
+				if (finish)
+					amgui.map.Gui.TrackEditForm.HideEditForm();
+			}
 		}
 
 		public void pauseRecordTrackApp()

@@ -41,6 +41,7 @@ namespace dradevex.gui
 			track.DropDownItems.Add(new ToolStripMenuItem("Track öffnen...", null, (s, e) => openTrack()));
 			track.DropDownItems.Add(new ToolStripMenuItem("Trackpunkte anzeigen...", null, (s, e) => showTrackPoints()));
 			track.DropDownItems.Add(new ToolStripMenuItem("Track auf der Karte zeigen...", null, (s, e) => showTrackOnMap()));
+			track.DropDownItems.Add(new ToolStripMenuItem("Track auf der Karte bearbeiten", null, (s, e) => pelvabex.apps.common.Application.getInstance().getTrack().editTrackApp()));
 			menu.Items.Add(track);
 			var extras = new ToolStripMenuItem("Extras");
 			extras.DropDownItems.Add(new ToolStripMenuItem("Einstellungen...", null, (s, e) => new SettingsForm().Show(this)));
