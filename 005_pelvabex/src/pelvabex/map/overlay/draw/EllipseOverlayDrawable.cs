@@ -1,54 +1,28 @@
-using valderen.gui;
-using shared.valderen.location;
 using shared.valderen.map;
 using shared.valderen.map.overlay;
 using javax.microedition.lcdui;
-using shared.valderen.draw;
 
 namespace pelvabex.map.overlay.draw
 {
     /// <summary>
     /// Ellipse of the overlay's pixel width and height centred on its first point, filled and/or
-    /// outlined depending on which styles are set; with no points nothing is drawn.
+    /// outlined as the rectangle is.
     /// </summary>
-    public class EllipseOverlayDrawable : AOverlayDrawable
+    public class EllipseOverlayDrawable : RectangleOverlayDrawable
     {
-        public EllipseOverlay mOverlay;
-        public int mX;
-        public int mY;
-        public bool mHasPoint;
-
         public EllipseOverlayDrawable(EllipseOverlay ovl, IMapDescriptor pixelSpaceConverter)
-            : base(pixelSpaceConverter)
+            : base(ovl, ovl.mWidth, ovl.mHeight, pixelSpaceConverter)
         {
-            this.mOverlay = ovl;
-            OverlayCoordinate[] points = ovl.getPoints();
-            if (points == null || points.Length == 0)
-                return;
-
-            int[] pos = pixelSpaceConverter.toXyPoint(points[0].mWorldPos, new int[2]);
-            this.mX = pos[0] - ovl.mWidth / 2;
-            this.mY = pos[1] - ovl.mHeight / 2;
-            this.mHasPoint = true;
         }
 
-        public override void drawToGraphics(IGraphics grE, int x, int y)
+        protected override void fillShape(Graphics gr, int x, int y)
         {
-            if (!mHasPoint)
-                return;
-            Graphics gr = (Graphics)grE;
-            if (mOverlay.mFillStyle != null)
-            {
-                // Half-transparent fill in the style's colour, as for polygons.
-                gr.setColor((mOverlay.mFillStyle.mFillColor & 0xFFFFFF) + unchecked((int)0x80000000));
-                gr.fillArc(mX + x, mY + y, mOverlay.mWidth, mOverlay.mHeight, 0, 360);
-            }
-            if (mOverlay.mLineStyle != null)
-            {
-                GraphicsEx.setPenSize(gr, mOverlay.mLineStyle.mLineWidth);
-                gr.setColor(mOverlay.mLineStyle.mLineColor);
-                gr.drawArc(mX + x, mY + y, mOverlay.mWidth, mOverlay.mHeight, 0, 360);
-            }
+            gr.fillArc(x, y, mWidth, mHeight, 0, 360);
+        }
+
+        protected override void drawShape(Graphics gr, int x, int y)
+        {
+            gr.drawArc(x, y, mWidth, mHeight, 0, 360);
         }
     }
 }
