@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -11,7 +10,7 @@ using NUnit.Framework;
 namespace services
 {
 	/// <summary>
-	/// A file's places, read by a location-provider plug-in, are listed with their coordinate in
+	/// A file's places, read by a location provider, are listed with their coordinate in
 	/// the format chosen: degrees, degrees and minutes, degrees minutes seconds.
 	/// </summary>
 	[Apartment(ApartmentState.STA)]
@@ -20,9 +19,9 @@ namespace services
 		[Test]
 		public void coordinatesAreShownInEachFormat()
 		{
-			string file = Path.Combine(AppDirectorySetUp.AppDir, "places.txt");
-			File.WriteAllLines(file, new[] { "Gipfel;47.2625;-11.5", "Punkt;-0.01;0.5" });
-			var line = typeof(PlacesProvider).Assembly.Location + ";0;" + typeof(PlacesProvider).FullName + ";Orte;txt;dradevex.INamedLocationProvider";
+			string file = Path.Combine(AppDirectorySetUp.AppDir, "places.gpx");
+			File.WriteAllText(file, "<gpx><wpt lat=\"47.2625\" lon=\"-11.5\"><name>Gipfel</name></wpt><wpt lat=\"-0.01\" lon=\"0.5\"><name>Punkt</name></wpt></gpx>");
+			var line = typeof(TrackWaypointProvider).Assembly.Location + ";0;" + typeof(TrackWaypointProvider).FullName + ";Wegpunkte;gpx;dradevex.INamedLocationProvider";
 			using (var form = new NamedLocationsForm(file, new TypeDescription_INamedLocationProvider(new TypeDescription(line))))
 			{
 				form.Show();
@@ -38,51 +37,6 @@ namespace services
 				Assert.AreEqual("Gipfel B: 47°15.7500' L: -11°30.0000' | Punkt B: -00°00.6000' L: 00°30.0000'", shown(1));
 				Assert.AreEqual("Gipfel B: 47.262500° L: -11.500000° | Punkt B: -00.010000° L: 00.500000°", shown(0));
 			}
-		}
-	}
-
-	/// <summary>
-	/// A location-provider plug-in as PluginManagerNet finds them: lines "name;lat;lon".
-	/// </summary>
-	public class PlacesProvider : INamedLocationProvider
-	{
-		private string[] mLines;
-		private int mNext;
-
-		public static string getPluginDescription() { return "Orte"; }
-
-		public static string[] getPluginFileExtentions() { return new[] { "txt" }; }
-
-		public PlacesProvider(string file) { mLines = File.ReadAllLines(file); }
-
-		public INamedLocation moveNext() { return mNext < mLines.Length ? new Place(mLines[mNext++].Split(';')) : null; }
-
-		public void reset() { mNext = 0; }
-
-		public NamedLocationProviderProperties getProperties() { return new NamedLocationProviderProperties(); }
-
-		public void Dispose() { }
-
-		private class Place : INamedLocation
-		{
-			private string[] mFields;
-
-			public Place(string[] fields) { mFields = fields; }
-
-			public Coordinate getCoordinate()
-			{
-				return new Coordinate(double.Parse(mFields[1], CultureInfo.InvariantCulture), double.Parse(mFields[2], CultureInfo.InvariantCulture), 0);
-			}
-
-			public string getName() { return mFields[0]; }
-
-			public string getDescription() { return ""; }
-
-			public string getInfoUrl() { return null; }
-
-			public string getCountryCode() { return null; }
-
-			public LocationType getLocationType() { return LocationType.Undefined; }
 		}
 	}
 }

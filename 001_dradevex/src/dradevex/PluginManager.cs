@@ -108,16 +108,16 @@ namespace dradevex
             string ext = Path.GetExtension(file_name).Substring(1).ToLower();
 
             TypeDescription_INamedLocationProvider[] lArr = getNamedLocationProviders(new string[] { ext });
+            // A single provider claiming the extension is returned without opening the file to check it.
+            if (lArr.Length == 1)
+            {
+                return lArr[0];
+            }
             // When no provider claims the extension, every provider is tried instead.
             if (lArr == null || lArr.Length == 0)
             {
                 // using all possible
                 lArr = getNamedLocationProviders(null);
-            }
-            // A single candidate is returned without opening the file to check it.
-            if (lArr.Length == 1)
-            {
-                return lArr[0];
             }
 
             // if more than one possible, try them all
@@ -126,12 +126,11 @@ namespace dradevex
                 // only return descriptors where the open is succeeded 
                 try
                 {
-                    // A provider counts as matching when it can open the file and read its first
-                    // entry without throwing; the first such one wins.
+                    // A provider counts as matching when it can open the file and read a first
+                    // entry from it without throwing; the first such one wins.
                     using (INamedLocationProvider prov = desc.create(file_name))
                     {
-                        INamedLocation first = prov.moveNext();
-                        return desc;
+                        if (prov.moveNext() != null) return desc;
                     }
                 }
                 catch (Exception) { }
@@ -365,6 +364,14 @@ namespace dradevex
                     }
                 }
             }
+
+            // An assembly that lists no provider is listed with empty type fields, so that the
+            // cache check knows it on the next start.
+            foreach (TypeDescription td in mTypeDescriptions)
+            {
+                if (td.AssemblyName == file) return;
+            }
+            mTypeDescriptions.Add(new TypeDescription() { AssemblyName = file, AssemblyDate = File.GetLastWriteTime(file).Ticks / 10000000 });
         }
 
         /// <summary>
