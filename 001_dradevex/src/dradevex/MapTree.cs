@@ -637,7 +637,7 @@ Falls du deine Karten auf einer CD/DVD verwenden willst, wähle bitte 'CD durchs
 			mLocation = loc;
 			if(mLocation!=null)
 			{
-				mLoc.Text = loc.ToString();
+				mLoc.Text = loc.getName();
 			}
 			else
 			{

@@ -41,6 +41,7 @@ namespace dradevex.gui
 			Label nameLabel = new Label() { Text = "Name:", Location = new Point(8, 42), AutoSize = true };
 			mName.SetBounds(60, 39, 352, 21);
 			mResults.SetBounds(8, 68, 404, 232);
+			mResults.FormattingEnabled = true;
 			Button ok = new Button() { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(250, 308), Size = new Size(78, 24) };
 			Button cancel = new Button() { Text = "Abbrechen", DialogResult = DialogResult.Cancel, Location = new Point(334, 308), Size = new Size(78, 24) };
 			AcceptButton = ok;
