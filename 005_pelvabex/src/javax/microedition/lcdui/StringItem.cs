@@ -31,8 +31,13 @@ namespace javax.microedition.lcdui
         {
         }
 
+        /// <summary>
+        /// A link's look: the button shows its text only, on the background behind it.
+        /// </summary>
         public void enableTransparentButtonStyle()
         {
+            Button b = mButtonControl;
+            Display.runOnUi(b, () => { b.FlatStyle = FlatStyle.Flat; b.FlatAppearance.BorderSize = 0; b.BackColor = System.Drawing.Color.Transparent; });
         }
 
         /// <summary>
