@@ -8,8 +8,8 @@ namespace valderen.microedition.lcdui {
     public static class MinimalInfoHelper {
         /// <summary>
         /// Controls that implement IMinimalInfo supply their own width with a fixed height of 10.
-        /// Other controls get a fixed size by type: buttons 10x10, combo boxes 10x15, anything else
-        /// 10x20.
+        /// Buttons get the width of their text, with a height of 10; other controls a fixed size by
+        /// type: combo boxes 10x15, anything else 10x20.
         /// </summary>
         public static SizeF getMinimalWidth (object obj) {
             IMinimalInfo minimalInfoObject = obj as IMinimalInfo;
@@ -17,7 +17,7 @@ namespace valderen.microedition.lcdui {
                 return new SizeF (minimalInfoObject.getMinimalWidth(), 10);
             } else {
                 if (obj is Button) {
-                    return new SizeF (10, 10);
+                    return new SizeF (((Button)obj).PreferredSize.Width, 10);
                 } else if (obj is ComboBox) {
                     return new SizeF (10, 15);
                 } else {
