@@ -2,7 +2,8 @@
 // in step with (FileSyncServerClient, FileSyncClient). It listens on 127.0.0.1 at the port given
 // and keeps each user's files in <folder>/<user>/, a folder that must exist for the user to be
 // served. It stands in for the account server's sign-in too (.../authentication/login), which
-// the FileSync plugin needs before it syncs: a user signs in when the user's folder exists.
+// the FileSync plugin needs before it syncs: a user signs in when the user's folder exists; others
+// are refused with 403 and the account server's JSON error ("error", "message").
 // Requests are HTTP POSTs to .../synchronize?op=... (at the root or below a base such as
 // /filesync, as ServerUrlManager names it) with the user in the request header
 // "user": getversion, getfilelist (folder, maxdepth), getfile, putfile (the body, lastmodified or
@@ -113,7 +114,7 @@ namespace syncserver
 			string user = request.QueryString["userName"] ?? "";
 			if (user != "" && user.IndexOfAny(new[] { '/', '\\', '.' }) < 0 && Directory.Exists(Path.Combine(folder, user))) return "{}";
 			response.StatusCode = 403;
-			return "Unbekannter Benutzer \"" + user + "\"";
+			return "{\"error\":\"login\",\"message\":" + HttpUtility.JavaScriptStringEncode("Unbekannter Benutzer \"" + user + "\"", true) + "}";
 		}
 
 		private static string resolve(string dir, string relative)
