@@ -73,6 +73,7 @@ namespace dradevex.gui
 			var syncServer = new ToolStripMenuItem("SyncServer");
 			syncServer.Click += (s, e) => syncServer.Checked = switchSyncServer();
 			phone.DropDownItems.Add(syncServer);
+			phone.DropDownItems.Add(new ToolStripMenuItem("Sync-Konto...", null, (s, e) => pelvabex.authentication.gui.AccountView.showAccountView(pelvabex.apps.common.Application.getInstance().getAccouterManager())));
 			return phone;
 		}
 
