@@ -7,15 +7,17 @@ using System.Threading;
 using dradevex;
 using j2me;
 using NUnit.Framework;
-using pelvabex.authentication.dto;
-using shared.valderen.web;
+using javax.microedition.lcdui;
+using pelvabex.authentication;
+using pelvabex.authentication.gui;
+using shared.valderen.microedition.lcdui;
 
 namespace amgui.sync
 {
 	/// <summary>
-	/// The track-folder sync as the program starts it (J2meApplicationContext.startFileSync) with a
-	/// signed-in account. The server is the stand-in (syncserver.exe), found through the setting
-	/// "server".
+	/// The track-folder sync as the program starts it (J2meApplicationContext.startFileSync) with an
+	/// account signed in on the account screen (Handy > Sync-Konto...). The server is the stand-in
+	/// (syncserver.exe), found through the setting "server".
 	/// </summary>
 	public class TrackFolderSyncTest
 	{
@@ -33,10 +35,17 @@ namespace amgui.sync
 			mServer.StandardOutput.ReadLine();
 			Environment.SetEnvironmentVariable("server", "http://127.0.0.1:" + port);
 			J2meApplicationContext.init();
-			AccountSettings account = new AccountSettings();
-			account.setCredentials(new UserCredentials("anna", "geheim"));
-			// Signs in at the server and keeps the account as verified.
-			J2meApplicationContext.get().getAccouterManager().store(account, false);
+			IAccountManager accounts = J2meApplicationContext.get().getAccouterManager();
+			// Signs in on the account screen as a user does: e-mail, "Weiter", password, "Anmelden".
+			AccountView.showAccountView(accounts);
+			AccountView view = (AccountView)Display.getDisplay(null).getCurrent();
+			view.mUsername.setString("anna");
+			click<AccountView.NextButton>(view);
+			PasswordView password = (PasswordView)Display.getDisplay(null).getCurrent();
+			password.mPassword.setString("geheim");
+			click<PasswordView.SignInButton>(password);
+			Assert.IsTrue(waitFor(() => accounts.load().isVerified(), 20000), "the account is kept as verified");
+			Display.getDisplay(null).setCurrent(null);
 			J2meApplicationContext.get().startFileSync();
 		}
 
@@ -75,6 +84,11 @@ namespace amgui.sync
 			File.WriteAllText(track, "<gpx></gpx>");
 			Assert.IsFalse(waitFor(() => File.Exists(Path.Combine(mServed, "anna", "tracks", "--replaced.gpx")), 5000), "the server copy is not marked deleted");
 			Assert.IsTrue(waitFor(() => File.Exists(remote) && File.ReadAllText(remote) == "<gpx></gpx>", 20000), "the new content is on the server");
+		}
+
+		private static void click<T>(Form form) where T : SimpleButton
+		{
+			for (int i = 0; i < form.size(); i++) if (form.get(i) is T) ((T)form.get(i)).onClick();
 		}
 
 		private static bool waitFor(Func<bool> condition, int milliseconds)
