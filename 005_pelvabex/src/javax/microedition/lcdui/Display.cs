@@ -161,11 +161,12 @@ namespace javax.microedition.lcdui {
 		}
 
 		/// <summary>
-		/// The window closing button: a screen that may be cancelled leaves through its Back,
-		/// Cancel or Exit command, or goes back to the screen before it.
+		/// The window closing button: the current screen, when it may be cancelled, leaves through
+		/// its Back, Cancel or Exit command, or goes back to the screen before it. A screen already
+		/// left (the window hidden) is not asked again.
 		/// </summary>
 		internal void closeRequested(Displayable d) {
-			if (d == null || !d.mCancelable) return;
+			if (d == null || d != mCurrent || !d.mCancelable) return;
 			foreach (int type in new int[] { Command.BACK, Command.CANCEL, Command.EXIT }) {
 				foreach (Command c in d.mCommands) {
 					if (c.getCommandType() == type) {
