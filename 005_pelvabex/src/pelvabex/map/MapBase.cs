@@ -993,15 +993,8 @@ namespace pelvabex.map
             this.mPosition = p;
         }
 
-        /// <summary>
-        /// An anchor at (0,0) is treated as no location.
-        /// </summary>
         public override shared.valderen.location.Coordinate getLocation()
         {
-            if (mXAnchor == 0 && mYAnchor == 0)
-            {
-                return null;
-            }
             if (mDesc != null)
             {
                 return mDesc.toCoordinate(this.getXLocation(), this.getYLocation());
