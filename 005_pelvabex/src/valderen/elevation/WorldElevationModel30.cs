@@ -223,6 +223,8 @@ namespace valderen.elevation
 		       {
 			   float origh = c.getAltitude();
 			   int[] h = getElevationAndHeightDiff(c);
+			   // Without elevation data for the point there is no height (null); it keeps its altitude.
+			   if (h == null) continue;
 			   int height = h[0];
 			   int diff = h[1];
 			   // The model height replaces the stored altitude when none is set, or when the local
