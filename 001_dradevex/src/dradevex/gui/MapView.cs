@@ -414,16 +414,23 @@ namespace dradevex.gui
 		/// Edits the opened track, or a new one, on the opened map through the core's TrackBuilder:
 		/// a click on the map adds the point under the reticle (the layer's own pointer handling), the
 		/// edit window (TrackEditForm) over the main window undoes the edits one by one, routes them
-		/// when routing is checked and finishes the edit, which saves the track.
+		/// when routing is checked and finishes the edit, which saves the track. A new track is
+		/// handed to the layer as the core opens one for drawing, a track of one point (the view's
+		/// position), which the track pane clears and draws by hand from the first click.
 		/// </summary>
 		public void editTrackApp()
 		{
 			if (!isOpen())
 				return;
-			Track track = mOpenedTrack = mOpenedTrack ?? new Track(shared.valderen.track.TrackParameterFactory.getInstance().getParameters(), (string)null);
+			Track track = mOpenedTrack;
+			if (track == null)
+			{
+				track = mOpenedTrack = new Track(shared.valderen.track.TrackParameterFactory.getInstance().getParameters(), (string)null);
+				track.addTrackPointNativ(new TrackPoint(getMapLocation(), null, null, 0));
+			}
 			Editor editor = new Editor(this, track);
 			mLayer.setTrackEditListener(editor, track);
-			amgui.map.Gui.TrackEditForm.ShowEditForm(FindForm(), save => editor.finishTrackEditing(save), null);
+			amgui.map.Gui.TrackEditForm.ShowEditForm(FindForm(), save => editor.finish(save), null);
 			changed();
 		}
 
@@ -438,6 +445,23 @@ namespace dradevex.gui
 			public Editor(MapView view, Track track) : base(track)
 			{
 				mView = view;
+			}
+
+			/// <summary>
+			/// Finishes the edit; a new track is named first, as a file in the track folder that the
+			/// user chooses the way the desktop asks for track file names. Without a name the edit
+			/// goes on.
+			/// </summary>
+			public void finish(bool save)
+			{
+				if (mTrack != null && mTrack.getName() == null)
+				{
+					string file = ActionDialog.getSaveFilename(ApemapDirectories.Pc.Working.TrackDir, null, true);
+					if (file == null)
+						return;
+					setTrackNameFullPath(javax.microedition.io.file.FileSystemRegistry.toUrl(file));
+				}
+				finishTrackEditing(save);
 			}
 
 			public override void notifyEdit(Coordinate point)
