@@ -1,9 +1,13 @@
 using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using dradevex.gui;
 using dradevex.map;
+using amgui.map.Gui;
 using j2me;
 using NUnit.Framework;
 using OpenTrackReason = pelvabex.apps.common.OpenTrackReason;
@@ -60,6 +64,103 @@ public class MapViewTest
 		}
 	}
 
+	/// <summary>
+	/// Track > "Track auf der Karte bearbeiten" on an opened track: each click on the map adds the
+	/// point under the reticle through the core's TrackBuilder (a drag between them pans the map),
+	/// the edit window's back button takes the last one back, and "Editieren Beenden" saves the
+	/// named track to its own file, which the view opens again.
+	/// </summary>
+	[Test]
+	public void clicksOnTheMapAddPointsToTheOpenedTrackAndFinishingSavesIt()
+	{
+		MapEntry map = writeLibraryMap("mapedit", 1200, 1000);
+		string gpx = Path.Combine(Path.GetDirectoryName(map.getFullFileName()), "ost.gpx");
+		File.WriteAllText(gpx, "<?xml version=\"1.0\"?><gpx version=\"1.1\"><trk><name>Ost</name><trkseg>" +
+			"<trkpt lat=\"48.2\" lon=\"16.3\"/><trkpt lat=\"48.2\" lon=\"16.35\"/><trkpt lat=\"48.2\" lon=\"16.4\"/></trkseg></trk></gpx>");
+		global::valderen.util.LibMain.init(new MyLibInitContext());
+		J2meApplicationContext.init();
+		using (Ralrivel main = new Ralrivel())
+		{
+			main.Show();
+			MapView view = main.getMapView();
+			Assert.IsTrue(view.openMap(map));
+			Track track = Track.loadTrack(TrackParameterFactory.getInstance().getParameters(), javax.microedition.io.file.FileSystemRegistry.toUrl(gpx));
+			pelvabex.apps.common.Application.getInstance().getTrack().openTrackApp(track, true, OpenTrackReason.ByUserDirectly);
+			ToolStripMenuItem menu = (ToolStripMenuItem)main.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Track");
+			menu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Track auf der Karte bearbeiten").PerformClick();
+			TrackEditForm form = Application.OpenForms.OfType<TrackEditForm>().Single();
+
+			press(view, 0, 0);
+			Assert.AreEqual(4, waitFor(() => track.getTrackPointCount(), 4));
+			press(view, -80, -60);
+			press(view, 0, 0);
+			Assert.AreEqual(5, waitFor(() => track.getTrackPointCount(), 5));
+			Color line = waitForPixel(view, view.Width / 2 - 40, view.Height / 2 - 30, c => c.B > 200 && c.R < 60);
+			Assert.IsTrue(line.B > 200 && line.R < 60, "the line to the new point expected, was " + line);
+			((Button)form.Controls.Find("BtnBack", true).Single()).PerformClick();
+			Assert.AreEqual(4, track.getTrackPointCount());
+
+			((Button)form.Controls.Find("BtnSave", true).Single()).PerformClick();
+			Assert.AreEqual(4, waitFor(() => view.getOpenedTrackApp() is Track reopened && reopened != track ? reopened.getTrackPointCount() : 0, 4));
+			Assert.AreEqual(gpx, new System.Uri(view.getOpenedTrackApp().getName()).LocalPath);
+			Assert.AreEqual(4, Regex.Matches(File.ReadAllText(gpx), "<trkpt ").Count);
+			Assert.AreEqual(1, waitFor(() => form.IsDisposed ? 1 : 0, 1), "the edit window closes");
+		}
+	}
+
+	/// <summary>
+	/// A map dragged until its top-left corner is in the middle of the view has that corner as
+	/// its position there, which is the point a click adds to a track being edited.
+	/// </summary>
+	[Test]
+	public void mapDraggedToItsTopLeftCornerHasThatCornerAsItsPosition()
+	{
+		MapEntry map = writeLibraryMap("mapcorner", 1200, 1000);
+		global::valderen.util.LibMain.init(new MyLibInitContext());
+		J2meApplicationContext.init();
+		using (Ralrivel main = new Ralrivel())
+		{
+			main.Show();
+			MapView view = main.getMapView();
+			Assert.IsTrue(view.openMap(map));
+			for (int i = 0; i < 5; i++)
+				press(view, 300, 300);
+			shared.valderen.location.Coordinate corner = view.getMapLocation();
+			Assert.IsNotNull(corner);
+			Assert.AreEqual(48.3, corner.getLatitude(), 0.01);
+			Assert.AreEqual(16.2, corner.getLongitude(), 0.01);
+		}
+	}
+
+	/// <summary>
+	/// Presses the left button in the middle of the view, drags it by dx, dy and releases it
+	/// there, through the view's own mouse handlers: a click where dx and dy are 0.
+	/// </summary>
+	private static void press(MapView view, int dx, int dy)
+	{
+		int x = view.Width / 2, y = view.Height / 2;
+		mouse(view, "OnMouseDown", x, y);
+		for (int i = 1; i <= 4 && (dx != 0 || dy != 0); i++)
+			mouse(view, "OnMouseMove", x + dx * i / 4, y + dy * i / 4);
+		mouse(view, "OnMouseUp", x + dx, y + dy);
+		view.Refresh();
+	}
+
+	private static void mouse(MapView view, string handler, int x, int y)
+	{
+		typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+	}
+
+	private static int waitFor(System.Func<int> value, int expected)
+	{
+		for (int i = 0; value() != expected && i < 300; i++)
+		{
+			Application.DoEvents();
+			Thread.Sleep(10);
+		}
+		return value();
+	}
+
 	private static Color waitForPixel(MapView view, int x, int y, System.Func<Color, bool> done)
 	{
 		Color pixel;
@@ -78,11 +179,11 @@ public class MapViewTest
 		return pixel;
 	}
 
-	private static MapEntry writeLibraryMap(string folder)
+	private static MapEntry writeLibraryMap(string folder, int width = 600, int height = 500)
 	{
 		string dir = Path.Combine(AppDirectorySetUp.AppDir, folder);
 		Directory.CreateDirectory(dir);
-		using (Bitmap picture = new Bitmap(600, 500))
+		using (Bitmap picture = new Bitmap(width, height))
 		{
 			using (Graphics g = Graphics.FromImage(picture))
 				g.Clear(Color.FromArgb(200, 40, 40));
