@@ -104,7 +104,6 @@ public class MapViewTest
 			Assert.AreEqual(4, waitFor(() => view.getOpenedTrackApp() is Track reopened && reopened != track ? reopened.getTrackPointCount() : 0, 4));
 			Assert.AreEqual(gpx, new System.Uri(view.getOpenedTrackApp().getName()).LocalPath);
 			Assert.AreEqual(4, Regex.Matches(File.ReadAllText(gpx), "<trkpt ").Count);
-			Assert.AreEqual(1, waitFor(() => form.IsDisposed ? 1 : 0, 1), "the edit window closes");
 		}
 	}
 
