@@ -132,6 +132,18 @@ public class MapViewTest
 	}
 
 	/// <summary>
+	/// Waits until the core's POI loaders are idle: under Mono an online POI request still running
+	/// when the test domain unloads never ends, and the runner hangs.
+	/// </summary>
+	[TearDown]
+	public void waitForThePoiLoaders()
+	{
+		foreach (pelvabex.util.ExecutorId id in new[] { pelvabex.util.ExecutorId.POI_PROVIDER_TASK_ID, pelvabex.util.ExecutorId.POI_PROVIDER_TASK_NET_ID })
+			for (int i = 0; i < 500 && pelvabex.util.Executor.getById(id) != null && !pelvabex.util.Executor.getById(id).mTaskQueue.isEmpty(); i++)
+				Thread.Sleep(10);
+	}
+
+	/// <summary>
 	/// Presses the left button in the middle of the view, drags it by dx, dy and releases it
 	/// there, through the view's own mouse handlers: a click where dx and dy are 0.
 	/// </summary>
