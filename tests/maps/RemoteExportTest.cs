@@ -28,7 +28,8 @@ public class RemoteExportTest
 			System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer() { Interval = 50 };
 			closer.Tick += (s, e) => {
 				MobilephoneExportMapForm f = main.mMobilePhoneSelection;
-				if (f.Visible)
+				// Closed once the call has returned: it waits for the form's handle, which closing destroys.
+				if (f.Visible && answer != null)
 				{
 					foreach (Control c in f.Controls)
 						if (c is TextBox) shownName = c.Text;

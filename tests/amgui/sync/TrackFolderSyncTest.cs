@@ -28,7 +28,8 @@ namespace amgui.sync
 		public void startProgramSync()
 		{
 			mServed = Path.Combine(AppDirectorySetUp.AppDir, "sync-server");
-			Directory.CreateDirectory(Path.Combine(mServed, "anna"));
+			Directory.CreateDirectory(Path.Combine(mServed, "anna", "tracks"));
+			File.WriteAllText(Path.Combine(mServed, "anna", "tracks", "on-server.gpx"), "<gpx/>");
 			int port = freePort();
 			string exe = Path.Combine(TestContext.CurrentContext.TestDirectory, "syncserver.exe");
 			mServer = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port + " \"" + mServed + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
@@ -47,6 +48,8 @@ namespace amgui.sync
 			Assert.IsTrue(waitFor(() => accounts.load().isVerified(), 20000), "the account is kept as verified");
 			Display.getDisplay(null).setCurrent(null);
 			J2meApplicationContext.get().startFileSync();
+			// The start-up sync fetches the server's tracks; a track deleted while it runs would come back.
+			Assert.IsTrue(waitFor(() => File.Exists(Path.Combine(ApemapDirectories.Pc.Working.TrackDir, "on-server.gpx")), 20000), "the start-up sync fetches the server's tracks");
 		}
 
 		[OneTimeTearDown]
