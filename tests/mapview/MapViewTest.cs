@@ -46,9 +46,6 @@ public class MapViewTest
 	public void trackOpenedOnAnOpenedMapIsDrawnByTheCoresTrackPane()
 	{
 		MapEntry map = writeLibraryMap("maptrack");
-		string gpx = Path.Combine(Path.GetDirectoryName(map.getFullFileName()), "ost.gpx");
-		File.WriteAllText(gpx, "<?xml version=\"1.0\"?><gpx version=\"1.1\"><trk><name>Ost</name><trkseg>" +
-			"<trkpt lat=\"48.2\" lon=\"16.3\"/><trkpt lat=\"48.2\" lon=\"16.35\"/><trkpt lat=\"48.2\" lon=\"16.4\"/></trkseg></trk></gpx>");
 		global::valderen.util.LibMain.init(new MyLibInitContext());
 		J2meApplicationContext.init();
 		using (Ralrivel main = new Ralrivel())
@@ -56,8 +53,8 @@ public class MapViewTest
 			main.Show();
 			MapView view = main.getMapView();
 			Assert.IsTrue(view.openMap(map));
-			Track track = Track.loadTrack(TrackParameterFactory.getInstance().getParameters(), javax.microedition.io.file.FileSystemRegistry.toUrl(gpx));
-			pelvabex.apps.common.Application.getInstance().getTrack().openTrackApp(track, true, OpenTrackReason.ByUserDirectly);
+			string gpx;
+			Track track = openEastTrack(map, out gpx);
 			Assert.AreSame(track, view.getOpenedTrackApp());
 			Color line = waitForPixel(view, view.Width / 2 + 40, view.Height / 2, c => c.B > 200 && c.R < 60);
 			Assert.IsTrue(line.B > 200 && line.R < 60, "track colour expected, was " + line);
@@ -74,9 +71,6 @@ public class MapViewTest
 	public void clicksOnTheMapAddPointsToTheOpenedTrackAndFinishingSavesIt()
 	{
 		MapEntry map = writeLibraryMap("mapedit", 1200, 1000);
-		string gpx = Path.Combine(Path.GetDirectoryName(map.getFullFileName()), "ost.gpx");
-		File.WriteAllText(gpx, "<?xml version=\"1.0\"?><gpx version=\"1.1\"><trk><name>Ost</name><trkseg>" +
-			"<trkpt lat=\"48.2\" lon=\"16.3\"/><trkpt lat=\"48.2\" lon=\"16.35\"/><trkpt lat=\"48.2\" lon=\"16.4\"/></trkseg></trk></gpx>");
 		global::valderen.util.LibMain.init(new MyLibInitContext());
 		J2meApplicationContext.init();
 		using (Ralrivel main = new Ralrivel())
@@ -84,8 +78,8 @@ public class MapViewTest
 			main.Show();
 			MapView view = main.getMapView();
 			Assert.IsTrue(view.openMap(map));
-			Track track = Track.loadTrack(TrackParameterFactory.getInstance().getParameters(), javax.microedition.io.file.FileSystemRegistry.toUrl(gpx));
-			pelvabex.apps.common.Application.getInstance().getTrack().openTrackApp(track, true, OpenTrackReason.ByUserDirectly);
+			string gpx;
+			Track track = openEastTrack(map, out gpx);
 			ToolStripMenuItem menu = (ToolStripMenuItem)main.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Track");
 			menu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Track auf der Karte bearbeiten").PerformClick();
 			TrackEditForm form = Application.OpenForms.OfType<TrackEditForm>().Single();
@@ -188,6 +182,20 @@ public class MapViewTest
 		}
 		while (!done(pixel) && ++i < 300);
 		return pixel;
+	}
+
+	/// <summary>
+	/// Writes ost.gpx beside the map, three points eastwards from its middle, and opens it through
+	/// the core (ITrackManagement.openTrackApp) as Track > "Track auf der Karte zeigen..." does.
+	/// </summary>
+	private static Track openEastTrack(MapEntry map, out string gpx)
+	{
+		gpx = Path.Combine(Path.GetDirectoryName(map.getFullFileName()), "ost.gpx");
+		File.WriteAllText(gpx, "<?xml version=\"1.0\"?><gpx version=\"1.1\"><trk><name>Ost</name><trkseg>" +
+			"<trkpt lat=\"48.2\" lon=\"16.3\"/><trkpt lat=\"48.2\" lon=\"16.35\"/><trkpt lat=\"48.2\" lon=\"16.4\"/></trkseg></trk></gpx>");
+		Track track = Track.loadTrack(TrackParameterFactory.getInstance().getParameters(), javax.microedition.io.file.FileSystemRegistry.toUrl(gpx));
+		pelvabex.apps.common.Application.getInstance().getTrack().openTrackApp(track, true, OpenTrackReason.ByUserDirectly);
+		return track;
 	}
 
 	private static MapEntry writeLibraryMap(string folder, int width = 600, int height = 500)

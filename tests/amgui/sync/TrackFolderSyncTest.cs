@@ -1,8 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using dradevex;
 using j2me;
@@ -30,10 +28,8 @@ namespace amgui.sync
 			mServed = Path.Combine(AppDirectorySetUp.AppDir, "sync-server");
 			Directory.CreateDirectory(Path.Combine(mServed, "anna", "tracks"));
 			File.WriteAllText(Path.Combine(mServed, "anna", "tracks", "on-server.gpx"), "<gpx/>");
-			int port = freePort();
-			string exe = Path.Combine(TestContext.CurrentContext.TestDirectory, "syncserver.exe");
-			mServer = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port + " \"" + mServed + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
-			mServer.StandardOutput.ReadLine();
+			int port;
+			mServer = global::services.StandIns.start("syncserver.exe", out port, mServed);
 			Environment.SetEnvironmentVariable("server", "http://127.0.0.1:" + port);
 			J2meApplicationContext.init();
 			IAccountManager accounts = J2meApplicationContext.get().getAccouterManager();
@@ -98,15 +94,6 @@ namespace amgui.sync
 		{
 			for (int waited = 0; waited < milliseconds && !condition(); waited += 100) Thread.Sleep(100);
 			return condition();
-		}
-
-		private static int freePort()
-		{
-			TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-			l.Start();
-			int port = ((IPEndPoint)l.LocalEndpoint).Port;
-			l.Stop();
-			return port;
 		}
 	}
 }
