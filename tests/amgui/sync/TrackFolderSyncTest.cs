@@ -62,7 +62,8 @@ namespace amgui.sync
 			string track = Path.Combine(ApemapDirectories.Pc.Working.TrackDir, "sync-test.gpx");
 			File.WriteAllText(track, "<gpx/>");
 			string remote = Path.Combine(mServed, "anna", "tracks", "sync-test.gpx");
-			Assert.IsTrue(waitFor(() => File.Exists(remote), 20000), "the new track is on the server");
+			// The server creates the file before it writes the body.
+			Assert.IsTrue(waitFor(() => File.Exists(remote) && File.ReadAllText(remote) != "", 20000), "the new track is on the server");
 			Assert.AreEqual("<gpx/>", File.ReadAllText(remote));
 
 			File.Delete(track);
