@@ -23,7 +23,7 @@ public class MapTreeTest
 			tree.Show();
 			TreeView view = tree.Controls.OfType<TreeView>().Single();
 			Button searchCancel = tree.Controls.OfType<Button>().Single(b => b.Text == "Suche abbrechen");
-			for (int i = 0; i < 3000 && (countMaps(view) < 3 || searchCancel.Visible); i++)
+			for (int i = 0; i < 300 && (countMaps(view) < 3 || searchCancel.Visible); i++)
 			{
 				Application.DoEvents();
 				System.Threading.Thread.Sleep(10);
