@@ -64,7 +64,7 @@ namespace syncserver
 			if (!request.Url.AbsolutePath.EndsWith("/synchronize")) throw new FileNotFoundException();
 			string user = request.Headers["user"] ?? "";
 			string userDir = Path.Combine(folder, user);
-			if (user == "" || user.IndexOfAny(new[] { '/', '\\', '.' }) >= 0 || !Directory.Exists(userDir))
+			if (!isUser(folder, user))
 				throw new Exception("Unbekannter Benutzer \"" + user + "\"");
 
 			NameValueCollection query = HttpUtility.ParseQueryString(request.Url.Query, Encoding.GetEncoding("ISO-8859-1"));
@@ -112,9 +112,18 @@ namespace syncserver
 		private static string login(string folder, HttpListenerRequest request, HttpListenerResponse response)
 		{
 			string user = request.QueryString["userName"] ?? "";
-			if (user != "" && user.IndexOfAny(new[] { '/', '\\', '.' }) < 0 && Directory.Exists(Path.Combine(folder, user))) return "{}";
+			if (isUser(folder, user)) return "{}";
 			response.StatusCode = 403;
 			return "{\"error\":\"login\",\"message\":" + HttpUtility.JavaScriptStringEncode("Unbekannter Benutzer \"" + user + "\"", true) + "}";
+		}
+
+		/// <summary>
+		/// A user is known when the user's folder exists; a name that would reach outside the folder
+		/// (a path separator, only dots) is refused. E-mail addresses are names like any other.
+		/// </summary>
+		private static bool isUser(string folder, string user)
+		{
+			return user.Trim('.') != "" && user.IndexOfAny(new[] { '/', '\\' }) < 0 && Directory.Exists(Path.Combine(folder, user));
 		}
 
 		private static string resolve(string dir, string relative)

@@ -21,13 +21,14 @@ namespace amgui.sync
 	{
 		private Process mServer;
 		private string mServed;
+		private const string User = "anna@example.org";
 
 		[OneTimeSetUp]
 		public void startProgramSync()
 		{
 			mServed = Path.Combine(AppDirectorySetUp.AppDir, "sync-server");
-			Directory.CreateDirectory(Path.Combine(mServed, "anna", "tracks"));
-			File.WriteAllText(Path.Combine(mServed, "anna", "tracks", "on-server.gpx"), "<gpx/>");
+			Directory.CreateDirectory(Path.Combine(mServed, User, "tracks"));
+			File.WriteAllText(Path.Combine(mServed, User, "tracks", "on-server.gpx"), "<gpx/>");
 			int port;
 			mServer = global::services.StandIns.start("syncserver.exe", out port, mServed);
 			Environment.SetEnvironmentVariable("server", "http://127.0.0.1:" + port);
@@ -36,7 +37,7 @@ namespace amgui.sync
 			// Signs in on the account screen as a user does: e-mail, "Weiter", password, "Anmelden".
 			AccountView.showAccountView(accounts);
 			AccountView view = (AccountView)Display.getDisplay(null).getCurrent();
-			view.mUsername.setString("anna");
+			view.mUsername.setString(User);
 			click<AccountView.NextButton>(view);
 			PasswordView password = (PasswordView)Display.getDisplay(null).getCurrent();
 			password.mPassword.setString("geheim");
@@ -61,13 +62,13 @@ namespace amgui.sync
 		{
 			string track = Path.Combine(ApemapDirectories.Pc.Working.TrackDir, "sync-test.gpx");
 			File.WriteAllText(track, "<gpx/>");
-			string remote = Path.Combine(mServed, "anna", "tracks", "sync-test.gpx");
+			string remote = Path.Combine(mServed, User, "tracks", "sync-test.gpx");
 			// The server creates the file before it writes the body.
 			Assert.IsTrue(waitFor(() => File.Exists(remote) && File.ReadAllText(remote) != "", 20000), "the new track is on the server");
 			Assert.AreEqual("<gpx/>", File.ReadAllText(remote));
 
 			File.Delete(track);
-			Assert.IsTrue(waitFor(() => File.Exists(Path.Combine(mServed, "anna", "tracks", "--sync-test.gpx")), 20000), "the server marks the deleted track");
+			Assert.IsTrue(waitFor(() => File.Exists(Path.Combine(mServed, User, "tracks", "--sync-test.gpx")), 20000), "the server marks the deleted track");
 			Assert.IsFalse(File.Exists(remote));
 		}
 
@@ -76,13 +77,13 @@ namespace amgui.sync
 		{
 			string track = Path.Combine(ApemapDirectories.Pc.Working.TrackDir, "replaced.gpx");
 			File.WriteAllText(track, "<gpx/>");
-			string remote = Path.Combine(mServed, "anna", "tracks", "replaced.gpx");
+			string remote = Path.Combine(mServed, User, "tracks", "replaced.gpx");
 			Assert.IsTrue(waitFor(() => File.Exists(remote), 20000), "the new track is on the server");
 
 			// As an editor saves: the old file is deleted and the new one written at once.
 			File.Delete(track);
 			File.WriteAllText(track, "<gpx></gpx>");
-			Assert.IsFalse(waitFor(() => File.Exists(Path.Combine(mServed, "anna", "tracks", "--replaced.gpx")), 5000), "the server copy is not marked deleted");
+			Assert.IsFalse(waitFor(() => File.Exists(Path.Combine(mServed, User, "tracks", "--replaced.gpx")), 5000), "the server copy is not marked deleted");
 			Assert.IsTrue(waitFor(() => File.Exists(remote) && File.ReadAllText(remote) == "<gpx></gpx>", 20000), "the new content is on the server");
 		}
 

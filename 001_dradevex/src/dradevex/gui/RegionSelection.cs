@@ -77,11 +77,18 @@ namespace dradevex.gui
 				return;
 			}
 			mLocations.Clear();
-			using (INamedLocationProvider locations = provider.create(file))
+			try
 			{
-				INamedLocation location;
-				while ((location = locations.moveNext()) != null)
-					mLocations.Add(location);
+				using (INamedLocationProvider locations = provider.create(file))
+				{
+					INamedLocation location;
+					while ((location = locations.moveNext()) != null)
+						mLocations.Add(location);
+				}
+			}
+			catch (Exception e)
+			{
+				Log.logErrorUi("Lesen der Orte fehlgeschlagen!\n\n", e);
 			}
 			mFile.Text = file;
 			fill();
