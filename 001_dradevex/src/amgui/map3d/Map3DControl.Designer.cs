@@ -225,14 +225,18 @@ namespace amgui.map3d
         {
             Console.WriteLine("called NMRequestResource: " + name);
 
-            return CallContextMethodSafe(context =>
+            int dataLen = 0;
+            IntPtr ptr = CallContextMethodSafe(context =>
             {
                 byte[] data = context.GetIconBytes(name);
 
                 var result = System.Runtime.InteropServices.Marshal.AllocHGlobal(data.Length);
                 System.Runtime.InteropServices.Marshal.Copy(data, 0, result, data.Length);
+                dataLen = data.Length;
                 return result;
             }, IntPtr.Zero);
+            len = dataLen;
+            return ptr;
         }
 
         public static void ReleaseResource(IntPtr pData)
@@ -326,6 +330,10 @@ namespace amgui.map3d
 
         private void OnAtlasChanged(IMapInfo mapInfo)
         {
+            if (mMap3D == null)
+            {
+                return;
+            }
             string cachePath = mapInfo.GetCacheDirectory();
             mMap3D.NBnativeInitAtlas("", mapInfo.GetMapSize().Width, mapInfo.GetMapSize().Height,
                 mapInfo.GetTileSize().Width, mapInfo.GetTileSize().Height, mapInfo.GetPixelFactor(),
