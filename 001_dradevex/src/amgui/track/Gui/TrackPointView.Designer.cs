@@ -59,7 +59,7 @@ namespace amgui.track.Gui
 
         private void dataGridView1_CellClick(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == Delete.Index && dataGridView1.Rows.Count > e.RowIndex && !dataGridView1.Rows[e.RowIndex].IsNewRow)
+            if (e.ColumnIndex == Delete.Index && e.RowIndex >= 0 && dataGridView1.Rows.Count > e.RowIndex && !dataGridView1.Rows[e.RowIndex].IsNewRow)
             {
                 dataGridView1.Rows.RemoveAt(e.RowIndex);
             }
