@@ -45,6 +45,7 @@ namespace dradevex
                     // collectHandyInfo returns null after an error has been logged, so the lines
                     // below must cope with a null path.
                     string zipFile = collectHandyInfo();
+                    if (zipFile == null) return;
                     WinApi.ShellExecute(System.IntPtr.Zero, "open", Path.GetDirectoryName(zipFile), null, null, 1);
                     TopMostMessageBox.Show(
                         "Bitte sende die Datei \"" + Path.GetFileName(zipFile) + "\" an support@mapvendor.example.\n\n" + zipFile,
