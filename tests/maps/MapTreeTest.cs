@@ -39,6 +39,34 @@ public class MapTreeTest
 		}
 	}
 
+	/// <summary>
+	/// A vendor folder selected and "auf's Handy >>" exports its maps: the export form opens.
+	/// </summary>
+	[Test]
+	public void aVendorFolderGoesToTheExportForm()
+	{
+		string dir = Path.Combine(AppDirectorySetUp.AppDir, "folder-maps");
+		MapFiles.write(Path.Combine(dir, "k25.gvg"), "Zillertal", "Kompass", 25000, 47.3, 11.7, 47.0, 12.1);
+		MapFiles.write(Path.Combine(dir, "k50.gvg"), "Tirol", "Kompass", 50000, 47.6, 10.5, 46.8, 12.9);
+		amgui.MapSearchPathes.me().SetDirectories(new[] { dir });
+		using (dradevex.gui.Ralrivel main = new dradevex.gui.Ralrivel())
+		using (MapTree tree = new MapTree(MapTree.MapVendor_t.eMapVendorKompass))
+		{
+			main.Show();
+			tree.Show();
+			TreeView view = tree.Controls.OfType<TreeView>().Single();
+			for (int i = 0; i < 300 && countMaps(view) < 2; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+			view.SelectedNode = view.Nodes[0].Nodes[0];
+			bool shown = false;
+			Timer closer = new Timer() { Interval = 50 };
+			closer.Tick += (s, e) => { if (main.mMobilePhoneSelection.Visible) { shown = true; main.mMobilePhoneSelection.Close(); } };
+			closer.Start();
+			tree.Controls.OfType<Button>().Single(b => b.Text == "auf's Handy >>").PerformClick();
+			closer.Stop();
+			Assert.IsTrue(shown);
+		}
+	}
+
 	private static int countMaps(TreeView view)
 	{
 		return view.Nodes.Count == 0 ? 0 : view.Nodes[0].Nodes.Cast<TreeNode>().Sum(n => n.Nodes.Count);

@@ -714,6 +714,12 @@ Falls du deine Karten auf einer CD/DVD verwenden willst, wähle bitte 'CD durchs
 				{
 					// group of entries
 					List<MapEntry> unFiltered = getMapEntries(node.Parent);
+					if(unFiltered==null)
+					{
+						// siblings are not all grouped maps: use the selected map alone
+						result.Add(entry);
+						return result;
+					}
 					return filterEntries(entry,unFiltered);
 				}
 				else
@@ -772,8 +778,10 @@ Falls du deine Karten auf einer CD/DVD verwenden willst, wähle bitte 'CD durchs
 				}
 			}
 			KoamMapExportEx_t mapinfo		= new KoamMapExportEx_t();			
-			// Needs a map node: for a folder selection whose children are all grouped maps, entry
-			// is null at this point.
+			// Needs a map node: for a folder selection whose children are all grouped maps, the
+			// first map of the folder is used.
+			if(entry==null)
+				entry = entries[0];
 			dradevex.Coordinate pTl		= entry.getTopLeft();
 			dradevex.Coordinate pBr		= entry.getBottomRight();
 			mapinfo.mArea			= new KoamArea_t(	entry.getTopLeft(),
