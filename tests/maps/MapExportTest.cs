@@ -109,7 +109,7 @@ public class MapExportTest
 		Assert.AreEqual("GrossglocknerSued", adapted);
 		Assert.IsTrue(NameValidator.generateMapNameSuggestion("Wien 1:50.000", ref adapted));
 		Assert.AreEqual("Wien 1zu50T", adapted);
-		Assert.IsTrue(NameValidator.validateMapName("Karte der Alpen von West nach Ost", ref adapted));
+		Assert.IsFalse(NameValidator.validateMapName("Karte der Alpen von West nach Ost", ref adapted));
 		Assert.AreEqual("Alpen von West nach Ost", adapted);
 		Assert.IsFalse(NameValidator.validateMapName("Kartenblattbezeichnung_sehr_lang", ref adapted));
 		Assert.AreEqual("tbezeichnung_sehr_lang".Length + 3, adapted.Length);

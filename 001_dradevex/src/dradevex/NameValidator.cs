@@ -140,6 +140,7 @@ namespace dradevex
                 // First tries to shorten by dropping whole leading words, keeping the end of the
                 // name.
                 adapted_map_name = LimitStringLengthOnWord(adapted_map_name);
+                errors++;
             }
             if (adapted_map_name.Length > MaxMapNameLength)
             {
