@@ -28,6 +28,7 @@ public static class Probe {
 			for (dradevex.INamedLocation place; (place = places.moveNext()) != null; )
 				System.Console.WriteLine(picked.getDescription() + "": "" + place.getName() + "" "" + place.getCoordinate());
 		System.Console.WriteLine(plugins.getNamedLocationProvider(args[1]) == null);
+		System.Console.WriteLine(plugins.getNamedLocationProvider(System.IO.Path.ChangeExtension(args[1], null)) == null);
 	}
 }";
 
@@ -63,7 +64,7 @@ public static class Probe {
 				probe.WaitForExit();
 			}
 			// Lines of the program's log start with the time; the rest is what the program printed.
-			CollectionAssert.AreEqual(new[] { "Wegpunkte (*.gpx)|*.gpx|Wegpunkte (*.csv)|*.csv", "Wegpunkte: Großglockner 47.074531,12.694492", "Wegpunkte: Hafelekar 47.2625,11.3941", "True" },
+			CollectionAssert.AreEqual(new[] { "Wegpunkte (*.gpx)|*.gpx|Wegpunkte (*.csv)|*.csv", "Wegpunkte: Großglockner 47.074531,12.694492", "Wegpunkte: Hafelekar 47.2625,11.3941", "True", "True" },
 				output.Split('\n').Where(l => l != "" && !Regex.IsMatch(l, @"^\d{4}-\d\d-\d\d ")), output + errors);
 
 			// Every assembly scanned is listed, those without a provider too, so the next start need not scan.

@@ -101,11 +101,11 @@ namespace dradevex
         
         /// <summary>
         /// The extension is taken without its dot and lowercased; a file name without an extension
-        /// makes Substring throw.
+        /// gives an empty extension.
         /// </summary>
         public TypeDescription_INamedLocationProvider getNamedLocationProvider(string file_name)
         {
-            string ext = Path.GetExtension(file_name).Substring(1).ToLower();
+            string ext = Path.GetExtension(file_name).TrimStart('.').ToLower();
 
             TypeDescription_INamedLocationProvider[] lArr = getNamedLocationProviders(new string[] { ext });
             // A single provider claiming the extension is returned without opening the file to check it.
@@ -269,6 +269,11 @@ namespace dradevex
                         return false;
 
                     }
+                }
+
+                if (mAssemblyHash.Count != lDlls.Length)
+                {
+                    return false;
                 }
 
                 return true;
