@@ -34,8 +34,10 @@ namespace dradevex.map
 
 			ControlCommand deleteGroup = new ControlCommand("Gruppe löschen", null,
 				delegate(ControlCommand cmd) {
+					// A root node has no parent and is not deleted.
+					if (node.Parent == null)
+						return;
 					this.removeFromParent();
-					// Assumes the node has a parent; using this on a root node would throw.
 					node.Parent.Nodes.Remove(node);
 
 					this.DoChanged(this, TreeChangeReaseon.RemovedNode);
