@@ -65,8 +65,7 @@ namespace dradevex.map {
         /// descriptive documents.
         /// </summary>
         public static TreeEntryType convert(TreeEntryType type) {
-            // Online (id 10) is not in AllTypes, so an entry with that Id comes back unchanged
-            // instead of being swapped for the static instance.
+            // An entry whose Id is listed in AllTypes is swapped for the static instance.
             foreach (var l_type in AllTypes) {
                 if (l_type.Id == type.Id)
                     return l_type;
@@ -175,7 +174,7 @@ namespace dradevex.map {
         // Keeps track of all types - may be used 
         // for quick-resolution of type instances.
         static TreeEntryType[] AllTypes = new TreeEntryType[] {
-            Root, Directory, Map, Kompass, Alpenverein, Swissmap, Apemap, Overview, FreeMaps, Kuemmerly
+            Root, Directory, Map, Kompass, Alpenverein, Swissmap, Apemap, Overview, FreeMaps, Kuemmerly, Online
         };
     }
 }
