@@ -162,11 +162,18 @@ namespace valderen.fileaccess
 
                 string localPath = Path.Combine(localTempFolder, Path.GetFileName(sourceEntry.FullPathName));
 
-                source.download(sourceEntry.FullPathName, Path.Combine(localTempFolder, Path.GetFileName(sourceEntry.FullPathName)), null);
+                try
+                {
+                    source.download(sourceEntry.FullPathName, Path.Combine(localTempFolder, Path.GetFileName(sourceEntry.FullPathName)), null);
 
-                // The converter may return a different path, and that path is what gets uploaded.
-                if (fileConverter != null) localPath = fileConverter(localPath);
-                dest.upload(localPath, destFolder.FullPathName, 0, null);
+                    // The converter may return a different path, and that path is what gets uploaded.
+                    if (fileConverter != null) localPath = fileConverter(localPath);
+                    dest.upload(localPath, destFolder.FullPathName, 0, null);
+                }
+                finally
+                {
+                    if (Directory.Exists(localTempFolder)) Directory.Delete(localTempFolder, true);
+                }
             }
         }
 
