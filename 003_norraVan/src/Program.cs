@@ -38,7 +38,13 @@ namespace norraVan
 			using (var proc = new Process())
 			{
 				proc.StartInfo = si;
+				var stdErr = new StringBuilder();
+				var stdOut = new StringBuilder();
+				proc.ErrorDataReceived += (sender, e) => { if (e.Data != null) stdErr.AppendLine(e.Data); };
+				proc.OutputDataReceived += (sender, e) => { if (e.Data != null) stdOut.AppendLine(e.Data); };
 				proc.Start();
+				proc.BeginErrorReadLine();
+				proc.BeginOutputReadLine();
 				
 				// Waits at most 20 seconds (20000 ms); a program still running then is left alone
 				// and no dialog is shown.
@@ -47,7 +53,8 @@ namespace norraVan
 				// running.
 				if (proc.HasExited && proc.ExitCode != 0)
 				{
-					var message = combine(proc.StandardError.ReadToEnd(), proc.StandardOutput.ReadToEnd())
+					proc.WaitForExit();
+					var message = combine(stdErr.ToString(), stdOut.ToString())
 						+ "\nExit Code: " + proc.ExitCode;
 					var res = MessageBox.Show("Starten fehlgeschlagen.\n\n" +
 					                          "Bitte schicke diese Fehlermeldung an \"support@desktop-maps.example\".\n\n" +
