@@ -50,9 +50,15 @@ namespace System
     {
         public static Int32 getRawOffset(this TimeZone zone)
         {
-            // Uses the offset at the current moment, so daylight saving time is included, unlike a
-            // raw offset. For example, UTC+2 gives 7200000.
-            return (int)zone.GetUtcOffset(DateTime.Now).TotalMilliseconds;
+            // Uses the offset at the current moment with any daylight saving shift removed, giving
+            // the raw offset. For example, UTC+2 gives 7200000.
+            DateTime now = DateTime.Now;
+            TimeSpan offset = zone.GetUtcOffset(now);
+            if (zone.IsDaylightSavingTime(now))
+            {
+                offset -= zone.GetDaylightChanges(now.Year).Delta;
+            }
+            return (int)offset.TotalMilliseconds;
         }
     }
 
