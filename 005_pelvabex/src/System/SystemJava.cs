@@ -120,9 +120,9 @@ namespace System {
             stopWatch.Start();
             Action ret = delegate() {
                 stopWatch.Stop();
-                // Stopwatch.ElapsedTicks counts in Stopwatch.Frequency units, not 100 ns ticks,
-                // while toMillis divides by 10000.
-                watch.Duration = stopWatch.ElapsedTicks;
+                // Elapsed.Ticks counts in 100 ns ticks, matching toMillis, which divides by
+                // 10000.
+                watch.Duration = stopWatch.Elapsed.Ticks;
                 CurrentWatch = prevCurrent;
             };
             return ret;
