@@ -28,13 +28,13 @@ namespace java.lang {
 
         public static float MinValue = -3.4028235E+38f;
 		public static float MaxValue = 3.4028235E+38f;
-		public static float POSITIVE_INFINITY = 3.4028235E+38f;
-        public static float NEGATIVE_INFINITY = -3.4028235E+38f;
+		public static float POSITIVE_INFINITY = float.PositiveInfinity;
+        public static float NEGATIVE_INFINITY = float.NegativeInfinity;
 		public static float NaN = float.NaN;
 
 		public static bool isInfinite(float v) {
-			// Only the MinValue and MaxValue field values count as infinite here.
-			return (v == MinValue || v == MaxValue);
+			// Only positive and negative infinity count as infinite here.
+			return float.IsInfinity(v);
 		}
 
 		public static float valueOf(string val) {
