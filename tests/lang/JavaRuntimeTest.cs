@@ -59,5 +59,18 @@ namespace tests.lang
 			Assert.Throws<NumberFormatException>(() => IntegerJava.parseInt("12a"));
 			Assert.AreEqual(-255, IntegerJava.parseInt("-ff", 16));
 		}
+
+		[Test]
+		public void mapsAndNumbersFollowJava()
+		{
+			java.util.HashMap<string, string> map = new java.util.HashMap<string, string>();
+			Assert.IsNull(map.put("a", "1"));
+			Assert.AreEqual("1", map.put("a", "2"));
+			Assert.IsTrue(FloatJava.isInfinite(1f / 0f));
+			Assert.IsFalse(FloatJava.isInfinite(FloatJava.MaxValue));
+			Comparable one = new Short((short)1);
+			Assert.Less(one.compareTo(new Short((short)2)), 0);
+			Assert.Greater(one.compareTo(new Integer(0)), 0);
+		}
 	}
 }

@@ -3,8 +3,8 @@ using System.Runtime.CompilerServices;
 
 namespace java.lang {
 	public class Short : Number, Comparable {
-		public const int MaxValue = 2147483647;
-		public const int MinValue = -2147483648;
+		public const int MaxValue = 32767;
+		public const int MinValue = -32768;
 
 		private short internalInt;
 
@@ -23,13 +23,14 @@ namespace java.lang {
 		}
 
 		public virtual int compareTo(ObjectJava p0) {
-			// Only an Integer argument is accepted; any other type throws ClassCastException.
-			if (p0 is Integer) return compareTo((ObjectJava)(Integer)p0);
+			// A Short or an Integer argument is accepted; any other type throws ClassCastException.
+			if (p0 is Short) return compareTo((Short)p0);
+			if (p0 is Integer) return ((int)this.internalInt).CompareTo(((Number)p0).intValue());
 			throw new ClassCastException(p0.getClass() + " is not compatible to Integer");
 		}
 		public virtual int compareTo(Short val) {
-			// The result is val minus this value.
-			return val.internalInt - this.internalInt;
+			// The result is this value minus val.
+			return this.internalInt - val.internalInt;
 		}
 		public override bool equals(ObjectJava val) {
 			return this.Equals(val);
@@ -44,9 +45,9 @@ namespace java.lang {
 			return this.internalInt;
 		}
 		public override bool Equals(object val) {
-			// An argument that is not a Short throws ClassCastException instead of giving false.
+			// An argument that is not a Short gives false.
 			if (val is Short) return ((Short)val).internalInt == this.internalInt;
-			throw new ClassCastException(val.getClass() + " is not compatible to Integer");
+			return false;
 		}
 		public static string toHexString(int val) {
 			// Hex digits are uppercase.
