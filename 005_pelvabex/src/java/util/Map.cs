@@ -108,13 +108,13 @@ namespace java.util
 		 * Puts an entry into the dictionary
 		 */
         public virtual ValueType put(KeyType key, ValueType val) {
+            ValueType oldVal = get(key);
             // Remove the key if it exists
             if (internalTable.Contains(key))
                 internalTable.Remove(key);
-            // Returns the new value, not the previous mapping, so callers cannot detect
-            // replacement from the result.
+            // Returns the previous mapping, or default(ValueType) if there was none.
             internalTable[key] = val;
-            return val;
+            return oldVal;
         }
 
         public virtual void clear() {
@@ -252,7 +252,7 @@ namespace java.util
 
         object Map.put(object key, object value)
         {
-          // put returns the new value, so Map.put does too.
+          // put returns the previous value, so Map.put does too.
           return this.put((KeyType) key, (ValueType) value);
         }
 
