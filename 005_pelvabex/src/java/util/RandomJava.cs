@@ -30,9 +30,9 @@ namespace java.util
 		
 	    public virtual int next(int p0)
 		{
-            // The mask keeps p0-1 bits, not p0; for example p0 = 4 gives (1 << 3) - 1 = 7, a range
-            // of 0 to 7.
-            return random.Next() & ((1 << p0 - 1) - 1);
+            // The mask keeps p0 bits; for example p0 = 4 gives (1 << 4) - 1 = 15, a range
+            // of 0 to 15.
+            return (int) (random.Next() & ((1L << p0) - 1));
 		}
 
 
