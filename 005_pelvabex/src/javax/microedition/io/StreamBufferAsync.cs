@@ -201,14 +201,22 @@ namespace javax.microedition.io
         public override int Read(byte[] buffer, int offset, int count)
         {
             var returnOffset = this.ReadNoWait(buffer, offset, count);
-            // A short read waits for the pending read, starts one more and waits again, then
-            // copies what arrived; the result can still be below count.
+            // A read that finds nothing buffered waits for the pending read and copies what
+            // arrived; only if still nothing was copied it starts one more and waits again. Bytes
+            // already buffered are returned at once, so the result can be below count.
             if (returnOffset < count)
             {
-                if (!NoAsyncReadPending.WaitOne(ReadTimeout)) throw new System.TimeoutException("1-Timeout: " + ReadTimeout);
-                fillBufferAsync();
-                if (!NoAsyncReadPending.WaitOne(ReadTimeout)) throw new System.TimeoutException("2-Timeout: " + ReadTimeout);
-                returnOffset += this.ReadNoWait(buffer, offset + returnOffset, count - returnOffset);
+                if (returnOffset == 0)
+                {
+                    if (!NoAsyncReadPending.WaitOne(ReadTimeout)) throw new System.TimeoutException("1-Timeout: " + ReadTimeout);
+                    returnOffset = this.ReadNoWait(buffer, offset, count);
+                }
+                if (returnOffset == 0)
+                {
+                    fillBufferAsync();
+                    if (!NoAsyncReadPending.WaitOne(ReadTimeout)) throw new System.TimeoutException("2-Timeout: " + ReadTimeout);
+                    returnOffset += this.ReadNoWait(buffer, offset + returnOffset, count - returnOffset);
+                }
             }
             else
             {
@@ -216,7 +224,7 @@ namespace javax.microedition.io
                 {
                     // After a full read another read-ahead starts only when none is in flight, so
                     // at most one is pending.
-                    if (!NoAsyncReadPendingBool)
+                    if (NoAsyncReadPendingBool)
                     {
                         fillBufferAsync();
                     }
