@@ -113,8 +113,7 @@ namespace valderen.ftp.server
 		}
 
 		/// <summary>
-		/// A listening socket on the port; throws when the port cannot be bound (the socket then
-		/// has no local end point).
+		/// A listening socket on the port; throws when the port cannot be bound.
 		/// </summary>
 		public static ServerSocketConnection createServerSocket(int port)
 		{

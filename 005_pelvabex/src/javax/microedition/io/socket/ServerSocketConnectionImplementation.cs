@@ -13,8 +13,7 @@ namespace javax.microedition.io.socket
 	public class ServerSocketConnectionImplementation : ServerSocketConnection
 	{
 		/// <summary>
-		/// Stays null when the constructor fails, so later calls on it then throw
-		/// NullReferenceException.
+		/// Set by the constructor, which throws when the listener cannot start.
 		/// </summary>
 		TcpListener listener;
 
@@ -43,8 +42,9 @@ namespace javax.microedition.io.socket
 			}
 			catch (Exception ex)
 			{
-				// Any start-up failure is swallowed; the object is still created.
+				// Any start-up failure is passed on to the caller.
 				ex.ToString();
+				throw;
 			}
 		}
 		public string getLocalAddress()
@@ -165,7 +165,7 @@ namespace javax.microedition.io.socket
 		/// <returns>returns the connection to the accepted client.</returns>
 		public StreamConnection acceptAndOpen()
 		{
-			// Blocks until a client connects; throws when the listener failed to start.
+			// Blocks until a client connects.
 			return new SocketConnectionImplementation(listener.AcceptTcpClient());
 		}
 
