@@ -64,5 +64,12 @@ namespace tests.javax
 			RecordStore.deleteRecordStore("open");
 			Assert.IsNull(RecordStore.listRecordStores());
 		}
+
+		[Test]
+		public void storesAreListedByTheirOwnNames()
+		{
+			RecordStore.openRecordStore("tracks", true, RecordStoreMode.DEFAULT).closeRecordStore();
+			CollectionAssert.AreEqual(new[] { "tracks" }, RecordStore.listRecordStores());
+		}
 	}
 }

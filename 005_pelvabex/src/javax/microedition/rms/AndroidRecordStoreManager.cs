@@ -100,6 +100,14 @@ namespace javax.microedition.rms {
             mode == RecordStoreMode.KEEP_DURING_UNINTSTALL_ENCRYPTED;
     }
 
+    private bool storeFileExists(string fileName) {
+        string[] files = activity.fileList();
+        if (files != null)
+            foreach (string f in files)
+                if (f == fileName) return true;
+        return false;
+    }
+
     /**
      * Open a named shared record store, optionally creating it if it does not
      * exist.
@@ -128,6 +136,10 @@ namespace javax.microedition.rms {
             recordStoreImpl = loadFromDisk(recordStoreFileName,keepStore);
         }
         catch (Exception e) {
+
+            // A store file that exists but cannot be read is reported, not replaced
+            if (storeFileExists(recordStoreFileName))
+                throw new RecordStoreException(e.getMessage ());
 
             // If the record store does not exist, see if it should be created
             if (createIfNecessary) {
@@ -170,8 +182,8 @@ namespace javax.microedition.rms {
      * @return    the list
      */
     public virtual  string[] listRecordStores() {
-        // Every file in the activity directory is treated as a store. The suffix length is cut off
-        // the end, so "pkg.a.rs" becomes "pkg.a" and the package prefix stays.
+        // Only files with the package prefix and the store suffix are treated as stores. Both are
+        // cut off, so "pkg.a.rs" becomes "a".
         string[] files = activity.fileList();
 
 
@@ -181,8 +193,13 @@ namespace javax.microedition.rms {
             if (files.Length == 0) {
                 files = null;
             } else {
-                for (int i = 0; i < files.Length; i++)
-                    files[i] = files[i].substring(0,files[i].Length - RECORD_STORE_SUFFIX.Length);
+                string prefix = getSuiteName() + ".";
+                System.Collections.Generic.List<string> names = new System.Collections.Generic.List<string>();
+                foreach (string f in files)
+                    if (f.Length > prefix.Length + RECORD_STORE_SUFFIX.Length &&
+                        f.StartsWith(prefix, StringComparison.Ordinal) && f.EndsWith(RECORD_STORE_SUFFIX, StringComparison.Ordinal))
+                        names.Add(f.Substring(prefix.Length, f.Length - prefix.Length - RECORD_STORE_SUFFIX.Length));
+                files = names.Count == 0 ? null : names.ToArray();
             }
         }
         return files;
@@ -200,8 +217,8 @@ namespace javax.microedition.rms {
     public virtual void  init() {
     }
     /// <summary>
-    /// Calls deleteRecordStore with the names that listRecordStores returns, which still contain
-    /// the package prefix.
+    /// Calls deleteRecordStore with the names that listRecordStores returns, without the
+    /// package prefix.
     /// </summary>
     public virtual  void  deleteStores() {
         string[] stores = listRecordStores();
@@ -279,9 +296,9 @@ namespace javax.microedition.rms {
 
             }
             if (!storeInGlobalVariables) {
-                // The whole file is rewritten on every save. The value 1 is the open mode passed
-                // to openFileOutput.
-                DataOutputStream os = new DataOutputStream(activity.openFileOutput(recordStoreFileName,1));
+                // The whole file is rewritten on every save. The value 0 is the private open mode
+                // passed to openFileOutput.
+                DataOutputStream os = new DataOutputStream(activity.openFileOutput(recordStoreFileName,0));
                 recordStore.write(os);
                 os.close();
             }

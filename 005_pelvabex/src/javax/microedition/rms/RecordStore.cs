@@ -59,8 +59,8 @@ namespace javax.microedition.rms
          */
         public static RecordStore openRecordStore(String recordStoreName, bool createIfNecessary, RecordStoreMode mode)
         {
-            // With createIfNecessary false, a store that cannot be loaded raises
-            // RecordStoreNotFoundException.
+            // With createIfNecessary false, a missing store raises RecordStoreNotFoundException; a
+            // store file that exists but cannot be read raises RecordStoreException.
             return javax.microedition.midlet.MIDlet.mRms.openRecordStore(recordStoreName, createIfNecessary, mode);
         }
         /**
