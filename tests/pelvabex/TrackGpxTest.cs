@@ -50,5 +50,16 @@ namespace tests.pelvabex
 			Assert.That(shared.valderen.track.TrackStatistic.calcAltitude(track.mTrackData.mSimplifyPoints, length), Is.EqualTo(40).Within(1));
 			Assert.That(track.mMaxAltTrackPoint.getAltitude(), Is.EqualTo(645f));
 		}
+
+		[Test]
+		public void waypointNameInCdataIsRead()
+		{
+			Track track = new Track(TrackParameterFactory.getInstance().getParameters(), (string)null);
+			string xml = "<gpx><wpt lat=\"47.261\" lon=\"11.381\"><name><![CDATA[Alm & Hütte]]></name></wpt></gpx>";
+			new TrackLoaderGpx().load(track, new java.io.ByteArrayInputStream(Encoding.UTF8.GetBytes(xml)));
+
+			Assert.That(track.getWayPoints().size(), Is.EqualTo(1));
+			Assert.That(((TrackPoint)track.getWayPoints().elementAt(0)).getMetaInfo().getItem(0), Is.EqualTo("Alm & Hütte"));
+		}
 	}
 }

@@ -36,11 +36,11 @@ namespace javax.xml.parsers {
 
                 def.startDocument ();
                 while (reader.Read ()) {
-                    if (reader.NodeType == XmlNodeType.Text) {
+                    if (reader.NodeType == XmlNodeType.Text || reader.NodeType == XmlNodeType.CDATA) {
                         // Sends each text node whole as a single characters call.
                         var splittedString = StringEx.toCharArray(reader.Value);
                         def.characters (splittedString, 0, splittedString.Length);
-                    } else if (reader.IsStartElement ()) {
+                    } else if (reader.NodeType == XmlNodeType.Element) {
                         var name = reader.Name;
                         var isEmpty = reader.IsEmptyElement;
                         var isStart = reader.NodeType;
@@ -50,9 +50,9 @@ namespace javax.xml.parsers {
                         if (isEmpty) {
                             def.endElement (name, name, name);
                         }
-                    } else {
-                        // Every other node type lands here and is reported as an end element,
-                        // including whitespace, comments and the XML declaration.
+                    } else if (reader.NodeType == XmlNodeType.EndElement) {
+                        // Only end element nodes are reported as end elements; whitespace,
+                        // comments and the XML declaration are skipped.
                         def.endElement (reader.Name, reader.Name, reader.Name);
                     }
                 }
