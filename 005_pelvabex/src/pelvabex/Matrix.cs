@@ -30,27 +30,27 @@ namespace pelvabex
             //$ADD virtual(this, Matrix, postTranslate)
             public void postTranslate(float dx, float dy)
             {
-                // GDI+ prepends by default, so despite the post names this applies before the
-                // existing transform.
-                this.mMatrix.Translate(dx, dy);
+                // GDI+ prepends by default, so the order is given explicitly to apply this
+                // after the existing transform.
+                this.mMatrix.Translate(dx, dy, MatrixOrder.Append);
             }
 
             //$ADD virtual(this, Matrix, postRotate)
             public void postRotate(float angle)
             {
-                this.mMatrix.Rotate(angle);
+                this.mMatrix.Rotate(angle, MatrixOrder.Append);
             }
 
             //$ADD virtual(this, Matrix, postScale)
             public void postScale(float sx, float sy)
             {
-                this.mMatrix.Scale(sx, sy);
+                this.mMatrix.Scale(sx, sy, MatrixOrder.Append);
             }
 
             //$ADD virtual(this, Matrix, postSkew)
             public void postSkew(float x, float y)
             {
-                this.mMatrix.Shear(x, y);
+                this.mMatrix.Shear(x, y, MatrixOrder.Append);
             }
             
             //$ADD virtual(this, Matrix, preConcat)
