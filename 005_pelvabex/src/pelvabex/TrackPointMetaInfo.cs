@@ -57,13 +57,15 @@ public class TrackPointMetaInfo : java.lang.ObjectJava {
 	}
 
 	/// <summary>
-	/// Loop stops one char early so str[i + 1] stays in bounds; the last char is copied afterward.
+	/// Loop stops one char early so str[i + 1] stays in bounds; the last char is copied afterward
+	/// unless an escape already consumed it.
 	/// That char is then never treated as the start of an escape.
 	/// </summary>
 	public static string decodeString(string str) {
 		java.lang.StringBuffer sb = new java.lang.StringBuffer();
 		int l = str.Length - 1;
-		for (int i = 0; i < l; i++) {
+		int i = 0;
+		for (; i < l; i++) {
 			char c = str[i];
 			if (c == '\\') {
 				char c2 = str[i + 1];
@@ -85,7 +87,7 @@ public class TrackPointMetaInfo : java.lang.ObjectJava {
 			}
 		}
 		// l is -1 for an empty string, which then returns "".
-		if (l >= 0) {
+		if (l >= 0 && i == l) {
 			sb.append(str[l]);
 		}
 		return sb.ToString();

@@ -77,7 +77,8 @@ namespace shared.valderen.track
             char c;
             StringBuffer sb = new StringBuffer();
             int max = str.Length - 1;
-            for (int i = 0; i < max; i++)
+            int i = 0;
+            for (; i < max; i++)
             {
                 c = str[i];
                 if (c == '\\')
@@ -103,8 +104,9 @@ namespace shared.valderen.track
                     sb.append(c);
                 }
             }
-            // An empty string gives max -1 and returns "".
-            if (max >= 0)
+            // An empty string gives max -1 and returns ""; a last char that an escape consumed is
+            // not copied again.
+            if (max >= 0 && i == max)
             {
                 sb.append(str[max]);
             }
