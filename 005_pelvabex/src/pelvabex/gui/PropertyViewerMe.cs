@@ -170,20 +170,22 @@ namespace pelvabex.gui {
 		}
 
 		public virtual Object addMenuItem(HelpInfo info, IMenuCallback callback, Object context) {
-			AppCommand cmd = new AppCommand__1(info, AppCommandVisibility.Hidden, callback);
+			AppCommand cmd = new AppCommand__1(info, AppCommandVisibility.Hidden, callback, context);
 			return (addMenuItem((IAppCommand)cmd));
 		}
 
 		public class AppCommand__1 : AppCommand {
 			private shared.valderen.mainmenu.IMenuCallback callback;
-			public AppCommand__1(shared.valderen.util.HelpInfo p0, shared.valderen.appcmd.AppCommandVisibility p1, shared.valderen.mainmenu.IMenuCallback callback)
+			private Object menuContext;
+			public AppCommand__1(shared.valderen.util.HelpInfo p0, shared.valderen.appcmd.AppCommandVisibility p1, shared.valderen.mainmenu.IMenuCallback callback, Object menuContext)
 				: base(p0, p1) {
 				this.callback = callback;
+				this.menuContext = menuContext;
 			}
 
 
 			public override object execute(shared.valderen.appcmd.AppCommandExecutionContext context, shared.valderen.util.IAppCommand cmd) {
-				callback.onMenuItemSelected(context);
+				callback.onMenuItemSelected(menuContext);
 				return null;
 			}
 		}

@@ -63,7 +63,7 @@ public class MenuItems :ObjectJava, ISubMenu{
 				
 					// Wraps a plain callback as a hidden command so it follows the same command
 					// path.
-					AppCommand cmd = new MenuCallbackCommand(info, AppCommandVisibility.Hidden, callback);
+					AppCommand cmd = new MenuCallbackCommand(info, AppCommandVisibility.Hidden, callback, context);
 					return addMenuItem(cmd);
 }
 		
@@ -158,9 +158,16 @@ public class MenuItems :ObjectJava, ISubMenu{
        : base(p0, p1){
                this.callback = callback;
        }
+       private Object menuContext;
+       private bool hasMenuContext;
+       public MenuCallbackCommand(HelpInfo p0, AppCommandVisibility p1, IMenuCallback callback, Object menuContext)
+       : this(p0, p1, callback){
+               this.menuContext = menuContext;
+               this.hasMenuContext = true;
+       }
 public override  Object execute(AppCommandExecutionContext context, IAppCommand cmd){
 
-                  callback.onMenuItemSelected(context);
+                  callback.onMenuItemSelected(hasMenuContext ? menuContext : context);
                   return null;
 
          }
