@@ -33,8 +33,12 @@ namespace pelvabex.apps.common.events {
 		}
 		public virtual void  fireEvent(ApplicationEvent event2, object context) {
 			// A listener that adds or removes listeners while being called directly changes the
-			// set during this loop.
-			foreach (CallbackAndExecutor c in listeners) {
+			// set, so this loop runs over a copy taken before any listener is called.
+			System.Collections.Generic.List<CallbackAndExecutor> snapshot = new System.Collections.Generic.List<CallbackAndExecutor>();
+			foreach (CallbackAndExecutor s in listeners) {
+				snapshot.Add(s);
+			}
+			foreach (CallbackAndExecutor c in snapshot) {
 				IApplicationCallback callback = c.callback;
 				if (c.executorId == null) {
 					executeCallback(event2, context, callback);
