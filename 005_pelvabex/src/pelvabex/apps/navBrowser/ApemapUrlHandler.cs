@@ -213,6 +213,10 @@ namespace pelvabex.apps.navBrowser
         /// </summary>
         public virtual void onDownloadFinished(IDownloadable downloadable)
         {
+            if (downloadable is ElevationDownloadable)
+            {
+                return;
+            }
             hideProgressDialog(false);
             if (downloadable != null)
             {
@@ -220,8 +224,8 @@ namespace pelvabex.apps.navBrowser
                 {
                     downloadable.getReceivedUrl().notifyDownloadFinished();
                 }
-                // isMap checks the field download rather than the parameter, so with an elevation
-                // download finishing, the map's extension decides the branch.
+                // isMap checks the field download rather than the parameter; elevation downloads
+                // return above, so only the outer download reaches this branch.
                 if (this.isMap())
                 {
                     this.openMapByFileName(FileIo.getFileFromPath(downloadable.getDownloadFilepath()));
