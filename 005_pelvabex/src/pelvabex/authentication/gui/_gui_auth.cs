@@ -24,6 +24,7 @@ namespace pelvabex.authentication.gui
         public PasswordView(IAccountManager accountManager, pelvabex.authentication.dto.AccountSettings settings)
             : base(shared.valderen.lang.StringTable.mUserAccount, shared.valderen.microedition.lcdui.VisualisationMode.DisplayAsPopup)
         {
+            this.accountManager = accountManager;
             this.addCommand(pelvabex.gui.GuiMaster.BACK_CMD);
             this.setCommandListener(this);
             // Built masked. mPassword is still null here, so the form starts with an empty
