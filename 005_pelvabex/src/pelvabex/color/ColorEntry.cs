@@ -25,14 +25,15 @@ namespace pelvabex.color
         public virtual void serialize(java.lang.StringBuffer sb)
         {
             // Entries are separated by ";" and each is written as "value,name", so several entries
-            // can share one buffer; the name must not contain those separators.
+            // can share one buffer; a ";" in the name is written as a space (a "," is kept: the
+            // reader splits at the first one only).
             if (sb.Length() > 0)
             {
                 sb.append(";");
             }
             sb.append(java.lang.StringJava.valueOf(mColorValue));
             sb.append(",");
-            sb.append(mColorName);
+            sb.append(mColorName == null ? mColorName : mColorName.Replace(';', ' '));
         }
 
         public virtual string getColorHex()
