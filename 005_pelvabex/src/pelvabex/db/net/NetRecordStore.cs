@@ -165,7 +165,7 @@ namespace pelvabex.db.net
 					throw new System.Exception("NetFileRecord: Invalid Entry \"" + line + "\"");
 				}
 				
-				System.String fullName = (parts.Length >= 3)?java.lang.StringJava.createString(StringHelper.hex2bytes(parts[2])):null;
+				System.String fullName = (parts.Length >= 3)?InputStreamReaderUtf8.getStringUtf8(StringHelper.hex2bytes(parts[2])):null;
 				
 				retVal.mValues.addElement(new FileRecordImpl(InputStreamReaderUtf8.getStringUtf8(StringHelper.hex2bytes(parts[0])), StringHelper.hex2bytes(parts[1]), fullName));
 			}
