@@ -7,7 +7,8 @@ namespace pelvabex.gps
 {
     /// <summary>
     /// Passes a location to the target listener only after it passes the quality and satellite
-    /// filters and has moved far enough from the last position passed on.
+    /// filters and has moved far enough from the last position passed on, or the time interval
+    /// since the last update has elapsed.
     /// </summary>
     public class GpsInformationListenerIntervallAdapter : ObjectJava , ILocationListener
     {
@@ -126,8 +127,7 @@ namespace pelvabex.gps
                     this.mHasInformation = true;
                     bool update_dist = false;
                     long now = SystemJava.currentTimeMillis();
-                    // With a distance interval of 0 or less, update_dist stays false and nothing
-                    // is passed on.
+                    // With a distance interval of 0 or less, update_dist stays false.
                     if (this.mDistanceUpdateIntervall > 0)
                     {
                         if (this.mLastPosition == null)
@@ -153,7 +153,8 @@ namespace pelvabex.gps
                             }
                         }
                     }
-                    bool call_listener = update_dist;
+                    bool update_time = this.mTimeUpdateIntervall > 0 && (now - this.mLastUpdateTime) >= this.mTimeUpdateIntervall;
+                    bool call_listener = update_dist || update_time;
                     if (call_listener)
                     {
                         this.mLastUpdateTime = now;
