@@ -61,6 +61,7 @@ namespace pelvabex.gps
             return mFileName;
         }
         public virtual void fromString(string str) {
+            mFileName = str;
             mInputStream = new myInputStream(str);
         }
 
