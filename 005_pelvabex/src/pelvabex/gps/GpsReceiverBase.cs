@@ -392,6 +392,9 @@ namespace pelvabex.gps
                 }
             }
 			/* shut down */
+            if (mAsyncInformationNotifier != null) {
+                mAsyncInformationNotifier.stopRunning();
+            }
             mState = IGpsState.OFF;
             notifyLocationListeners(this);
             mStopRunning = true;
