@@ -91,10 +91,10 @@ namespace pelvabex.gui
 			g.setColor(0x00ffffff);
 			g.setFont(FONT);
 			
-			// Centres the text vertically; horizontally the string starts at the middle of the
-			// button, because the anchor is LEFT and not HCENTER.
+			// Centres the text vertically; horizontally the string is centred on the middle of the
+			// button, because the anchor is HCENTER.
 			int textRelativeY = (height - FONT.getHeight()) / 2;
-			g.drawString(label, x + width / 2, y + textRelativeY, Graphics.TOP | Graphics.LEFT);
+			g.drawString(label, x + width / 2, y + textRelativeY, Graphics.TOP | Graphics.HCENTER);
 		}
 		
 		/// <summary>
