@@ -155,20 +155,26 @@ namespace pelvabex.gui
 		}
 		
 		/// <summary>
-		/// Layers are painted from the top down to, but not including, mCurLayer. This puts the
+		/// Layers above mCurLayer, not including it, are painted from the bottom up. This puts the
 		/// layers above the animated one over the animation frame.
 		/// </summary>
 		public virtual void  paintFgLayers(Animation a, javax.microedition.lcdui.Graphics g)
 		{
-			for (int k = mLayers.size() - 1; k >= 0; k--)
+			int start = mLayers.size();
+			while (start > 0)
+			{
+				System.Object below = mLayers.elementAt(start - 1);
+				if (below is CanvasLayer && (System.Object) below == (System.Object) mCurLayer)
+					break;
+				start--;
+			}
+			for (int k = start; k < mLayers.size(); k++)
 			{
 				System.Object layer = mLayers.elementAt(k);
 				
 				if (layer is CanvasLayer)
 				{
 					CanvasLayer canvasLayer = (CanvasLayer) layer;
-					if ((System.Object) canvasLayer == (System.Object) mCurLayer)
-						break;
 					canvasLayer.paint(g);
 				}
 			}
