@@ -253,9 +253,9 @@ namespace pelvabex.gui {
 		/// </summary>
 		public virtual void initPropertyType() {
 			// list_items counts rows plus extra commands, while list_ids counts only group rows.
-			// Nine built-in groups are the baseline, and each extra group adds one.
+			// Nine built-in groups are the baseline (eleven off iPhone), and each extra group adds one.
 			int list_items = 10;
-			int list_ids = 9;
+			int list_ids = Platform.Instance.isIphone() ? 9 : 11;
 
 			if (mExCommads != null) {
 				list_items += mExCommads.Length;
