@@ -269,7 +269,7 @@ namespace pelvabex.gui
 					mFont = style.getFont();
 					mWidth -= mTextWidth;
 					// Width is measured with the bold font, so the selected state always fits.
-					mTextWidth = getFont(true).stringWidth(mInitText)+5;
+					mTextWidth = getFont(true).stringWidth(mInitText != null ? mInitText : mText)+5;
 					mWidth += mTextWidth;
 
 					int h = mFont.getHeight();
@@ -363,10 +363,10 @@ namespace pelvabex.gui
 
         public override bool Equals(object o)
         {
-            // Any non-WmImageItem argument throws on the cast; equality is by text alone, matching
-            // the hash code.
-            WmImageItem item = (WmImageItem)o;
-            return mText.Equals(item.mText);
+            // Equality is by text alone, matching the hash code; anything that is not a
+            // WmImageItem is not equal.
+            WmImageItem item = o as WmImageItem;
+            return item != null && string.Equals(mText, item.mText);
         }
         public override int hashCode()
         {
