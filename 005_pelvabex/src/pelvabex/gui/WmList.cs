@@ -556,14 +556,18 @@ namespace pelvabex.gui
 				return true;
 			}
 
-            // SOFT1 always runs command 0. SOFT2 also runs it when it is the only command, and
-            // then falls through to the SOFT2 branch below.
-            if (k==ICanvasLayerImpl.SOFT1 || (mCommands.size()==1 && k==ICanvasLayerImpl.SOFT2)) { executeCommand(0); }
+            // SOFT1 always runs command 0. SOFT2 also runs it when it is the only command and no
+            // select command is set, and then falls through to the SOFT2 branch below.
+            if (k==ICanvasLayerImpl.SOFT1 || (mCommands.size()==1 && mSelectCommand == null && k==ICanvasLayerImpl.SOFT2)) { executeCommand(0); }
             if (k == ICanvasLayerImpl.SOFT2)
             {
                 if (mCommandList != null)
                 {
                     mCommandListActive = true;
+                }
+                else if (mCommands.size()==1 && mSelectCommand != null)
+                {
+                    executeCommand(mSelectCommand);
                 }
                 else
                     if (!executeCommand(1))
