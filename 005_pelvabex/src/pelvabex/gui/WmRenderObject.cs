@@ -383,14 +383,14 @@ namespace pelvabex.gui
 			}
 			if (doClip)
 			{
-				y = y + mY;
+				int clipTop = y + mY;
 				// The clip height is cut at the screen bottom; with screen height 480, y 400 and
 				// height 200 it becomes 80.
-				if (collectionHight + y > mH)
+				if (collectionHight + clipTop > mH)
 				{
-					collectionHight = mH - y;
+					collectionHight = mH - clipTop;
 				}
-				g.setClip(x + mX, y, w, collectionHight);
+				g.setClip(x + mX, clipTop, w, collectionHight);
 			}
 			
 			x = x + mX + mScrollPosX;
