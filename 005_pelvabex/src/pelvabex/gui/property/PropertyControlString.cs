@@ -24,7 +24,7 @@ namespace pelvabex.gui.property {
 
       setItemCommandListener(this);
       if(type_info != null && type_info.mType == PropertyTypeInfo.TYPE_FLOAT) {
-        setConstraints(TextField.DECIMAL);
+        setConstraints(TextField.DECIMAL | (getConstraints() & TextField.UNEDITABLE));
       }
       // false here keeps the built-in reset command available, unlike the other editors.
       mBase.addCommands(this,false);
