@@ -129,6 +129,8 @@ namespace pelvabex.heartrate
                     if (mDeviceName.Equals(choice.getName()))
                     {
                         stopSearch();
+                        mListener.onHeartRateDeviceSelected(mService, choice);
+                        return;
                     }
                 }
                 // continue receiving while the timeout is not reached
@@ -136,7 +138,7 @@ namespace pelvabex.heartrate
                 {
                     long now = new Date().getTime();
                     // A timeout of zero or less keeps receiving with no end.
-                    if (mTimeout <= 0 || (now < (mStartScanTime + mTimeout)))
+                    if (mTimeout <= 0 || (now < mTimeout))
                     {
                         try
                         {
