@@ -262,6 +262,14 @@ namespace pelvabex.history {
                     return;
                 }
                 new FileIo__3(historyFile, 1, self).process();
+                // Reading inserts every entry at the front, so each list is turned back to the
+                // file's newest-first order.
+                reverseChildren(mRoot);
+                foreach (IHistoryEntry entry in mRoot.getChildren()) {
+                    if (entry.isFolder()) {
+                        reverseChildren((FolderEntry)entry);
+                    }
+                }
                 // While reading, mCurrent points at the last folder read, so it is reset to the
                 // root afterwards.
                 mCurrent = mRoot;
@@ -269,6 +277,15 @@ namespace pelvabex.history {
             } catch (Exception e) {
                 Log.logErrorNoUi("load History failed!", e);
                 return;
+            }
+        }
+        private static void reverseChildren(FolderEntry folder) {
+            VectorNS<IHistoryEntry> children = folder.getChildren();
+            int size = children.size();
+            for (int i = 0; i < size - 1; i++) {
+                IHistoryEntry last = (IHistoryEntry)children.elementAt(size - 1);
+                children.removeElementAt(size - 1);
+                children.insertElementAt(last, i);
             }
         }
         public class FileIo__3 : FileIo {
