@@ -163,6 +163,7 @@ namespace pelvabex.io {
 		  java.io.InputStream istream = null;
 			java.io.OutputStream ostream = null;
 			FileConnection fc = null;
+			bool completed = false;
 			
 			try {
 				bool res = StringEx.startsWith(mFilename, "res:");
@@ -230,6 +231,7 @@ namespace pelvabex.io {
 
 
 				process(istream, ostream, mContext);
+				completed = true;
 			} catch (System.Exception e) {
 				System.ExceptionEx.printStackTrace(e);
 				throw e;
@@ -243,22 +245,23 @@ namespace pelvabex.io {
 						ostream.close();
 					}
 				} catch (System.Exception e) {
+					completed = false;
 					throw e;
 				} finally {
 					// Runs even when process or closing the streams failed, so a read-delete file
-					// is deleted and a temp file renamed even after an error.
+					// is deleted even after an error; a temp file is renamed only after success.
 					if (fc != null) {
 						if (mMode == MODE_READ_DELETE) {
 							fc.delete();
 						}
-						if (mWriteToTempAndRenameWhenFinished) {
+						if (mWriteToTempAndRenameWhenFinished && completed) {
 							fc.rename(mFilename);
 						}
 						beforeCloseConnection(fc);
 						fc.close();
 						// The cache key must be lower-cased because exists() looks names up in
 						// lower case.
-						setExists(StringEx.toLowerCase(mFilename), true);
+						setExists(StringEx.toLowerCase(mFilename), mMode != MODE_READ_DELETE && (mMode != MODE_READ || istream != null));
 					}
 				}
 			}
@@ -495,7 +498,7 @@ namespace pelvabex.io {
 					if (enu != null) {
 						while (enu.hasMoreElements()) {
 							System.String fname = StringHelper.ensureSlashAtTheEnd(path) + (System.String) enu.nextElement();
-							bool filterOk = StringEx.indexOf(fname, filter) != -1 || filter == null || filter == "*";
+							bool filterOk = filter == null || StringEx.indexOf(filter, '*') != -1 || StringEx.indexOf(fname, filter) != -1;
 							if (filterOk) {
 									if (exclude != null) {
 										if (StringEx.indexOf(fname, exclude) == -1) {
@@ -1012,10 +1015,16 @@ namespace pelvabex.io {
 
 			public override void process(java.io.InputStream istream, java.io.OutputStream ostream, System.Object context) {
 				java.io.DataInputStream di = new java.io.DataInputStream(istream);
-				// The buffer size comes from the connection's file size, which is 0 for resources
-				// and pk files that have no connection.
-				result[0] = new byte[(int)getFileSize()];
-				di.readFully(result[0]);
+				// The buffer size comes from the connection's file size; resources and pk files
+				// have no connection and are read until the end of the stream.
+				if (getFileConnection() != null) {
+					result[0] = new byte[(int)getFileSize()];
+					di.readFully(result[0]);
+				} else {
+					java.io.ByteArrayOutputStream bos = new java.io.ByteArrayOutputStream();
+					copyStreamContent(di, bos);
+					result[0] = bos.toByteArray();
+				}
 			}
 		}
 
