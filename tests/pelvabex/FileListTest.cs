@@ -1,3 +1,5 @@
+using System.IO;
+using javax.microedition.io.file;
 using NUnit.Framework;
 using pelvabex.io;
 
@@ -16,6 +18,23 @@ namespace tests.pelvabex
 			Assert.AreEqual(2, list.getFileCount());
 			Assert.AreEqual("tour ein.gpx", list.getFile(0).mRealtivFullFileName);
 			Assert.AreEqual(1400000000000L, list.getFile("2012/b.gpx").mLastModified);
+		}
+
+		[Test]
+		public void aFolderEntryIsNamedAfterTheFolder()
+		{
+			string root = Path.Combine(Path.GetTempPath(), "filelist-" + System.Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(Path.Combine(root, "sub"));
+			try
+			{
+				FileList list = new FileList(0, new string[] { FileSystemRegistry.toUrl(root) + "/" }, FileList.OptionIncludeDirectories);
+				Assert.AreEqual(1, list.getFileCount());
+				Assert.AreEqual("sub", list.getFile(0).getFileName());
+			}
+			finally
+			{
+				Directory.Delete(root, true);
+			}
 		}
 	}
 }

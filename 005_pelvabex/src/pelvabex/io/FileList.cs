@@ -265,7 +265,7 @@ using shared.valderen.io;
 				if( !mIsDirectory ) {
 					mFileSize = fc.fileSize(); }
 				mLastModified = fc.lastModified();
-				string path = mIsDirectory ? fc.getPath() : StringHelper.ensureSlashAtTheEnd( fc.getPath() ) + fc.getName();
+				string path = StringHelper.ensureSlashAtTheEnd( fc.getPath() ) + fc.getName();
 				if( !System.StringEx.startsWith( path, "/" ) ) {
 					path = "/" + path; }
 				mFullFileName = "file://" + path;
