@@ -441,7 +441,7 @@ namespace pelvabex.io
 			if (prop == null)
 			{
 				if (fileExistedLocally)
-					FileIo.rename(deleteFn, PropertiesMf);
+					FileIo.rename(deleteFn, getPropertiesPkFileNoPath());
 
 				throw new Exception("Laden fehlgeschlagen, bitte prüfe Deine Internetverbindung! (" + exception
 						+ ")");
