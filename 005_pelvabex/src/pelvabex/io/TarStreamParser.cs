@@ -76,10 +76,12 @@ namespace pelvabex.io {
 					else
 						throw e;
 				}
-				// A zero size ends the loop, so an empty file entry is treated as the end of the
-				// archive, as is the all-zero end block.
-				if (mCurrentFileSize == 0)
+				// A zero size with an empty name is the all-zero end block and ends the loop;
+				// empty files are read like any other entry, directory entries (no data) are skipped.
+				if (mCurrentFileSize == 0 && mCurrentFileName.Length == 0)
 					break;
+				if (mCurrentFileName.EndsWith("/"))
+					continue;
 				
 				readFileData();
 				lastreadFile = mCurrentFileName;
@@ -126,6 +128,9 @@ namespace pelvabex.io {
 			// siehe org.apache.tools.tar.parser.FileHeaderField#OFFSET_LEN	
 			
 			int _endOffset = findByte(data, 124, 12, 0);
+			// A space-ended field without a zero byte ("       1750 ") is read whole.
+			if (_endOffset < 0 && findByte(data, 124, 12, ' ') >= 0)
+				_endOffset = 124 + 12;
 			if (_endOffset < 0)
 				throw new Exception("tarHeaderExtractFileSize failed! 0x0 termination byte not found!");
 			
@@ -135,9 +140,11 @@ namespace pelvabex.io {
 			long _mx = 1;
 			long _bytes = 0;
 			for (; _lenoffset >= 0; _lenoffset--) {
-				// Every character is taken as a digit; spaces or other padding would add wrong
-				// values.
-				int _x = (char) _size.charAt(_lenoffset) - '0';
+				// Spaces used as padding are skipped; every other character is taken as a digit.
+				char _c = (char) _size.charAt(_lenoffset);
+				if (_c == ' ' || _c == 0)
+					continue;
+				int _x = _c - '0';
 				_bytes += _x * _mx;
 				_mx *= 8; // _bytenr je char mit basis 8
 			}
