@@ -19,8 +19,8 @@ public class StringTableImpl_RU : java.lang.ObjectJava
 				"Для 3D-вид является «обезьяна @ карту Pro&quot; требуется.";
 
 			 StringTable.m3D_MapLicenseRequired = "Лицензия на Current карту.";
-			 StringTable.mLanguage = "Делавэр";
-			 StringTable.mLanguageName = "Немецкий";
+			 StringTable.mLanguage = "RU";
+			 StringTable.mLanguageName = "Русский";
 			 StringTable.mLoading = "Загрузка ...";
 			 StringTable.mRepeat = "Повторение";
 			 StringTable.mApeMapInfos = "обезьяна @ карте Информация";

@@ -22,8 +22,8 @@ namespace shared.valderen.lang
             // render entities.
             StringTable.m3D_ApemapProRequired = "Для 3D-вид является «обезьяна @ карту Pro&quot; требуется.";
             StringTable.m3D_MapLicenseRequired = "Лицензия на Current карту.";
-            StringTable.mLanguage = "Делавэр";
-            StringTable.mLanguageName = "Немецкий";
+            StringTable.mLanguage = "RU";
+            StringTable.mLanguageName = "Русский";
             StringTable.mLoading = "Загрузка ...";
             StringTable.mRepeat = "Повторение";
             StringTable.mStorageNameInternal = "Внутренняя память";
