@@ -161,8 +161,8 @@ namespace pelvabex.location
 		}
 
 		/// <summary>
-		/// With the comma flag set, this drops the first dot from strings longer than three
-		/// characters before they are put into a field. For example, "47.3769" becomes "473769".
+		/// With the comma flag set, this replaces the first dot with a comma in strings longer than
+		/// three characters before they are put into a field. For example, "47.3769" becomes "47,3769".
 		/// Shorter strings and strings without a dot are returned unchanged.
 		/// </summary>
 		public virtual String ToString(String s)
@@ -173,7 +173,7 @@ namespace pelvabex.location
 				int index = s.indexOf('.');
 				if (index != -1)
 				{
-					return s.substring(0, index) + s.substring(index + 1);
+					return s.substring(0, index) + "," + s.substring(index + 1);
 				}
 			}
 			return s;
