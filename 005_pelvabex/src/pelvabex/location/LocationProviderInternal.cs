@@ -331,7 +331,7 @@ public class LocationProviderInternal : LocationProvider, Runnable
         }
         // A fix without NMEA data is copied into the previous NMEA sentence, so sentence data
         // stays available to callers of mLastLocation.
-        if (!((object) loc is SentenceBase) && (object) This_xx_LocationProviderInternal_0.mLastLocation is SentenceBase)
+        if (loc != null && !((object) loc is SentenceBase) && (object) This_xx_LocationProviderInternal_0.mLastLocation is SentenceBase)
         {
           loc = This_xx_LocationProviderInternal_0.transferLocation(loc, (SentenceBase) (object) This_xx_LocationProviderInternal_0.mLastLocation);
         }
