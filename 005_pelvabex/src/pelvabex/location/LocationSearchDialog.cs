@@ -577,6 +577,8 @@ namespace pelvabex.location{
 					if (!owner.currentEnumeration.hasNextElement())
 					{
 						owner.mResultsList.deleteAll();
+						owner.mResult.removeAllElements();
+						owner.mOffset = 1;
 						owner.mResultsList.append(StringTable.mLocSearchDlg_NoResults+"'"+key+"'", null);
 						pelvabex.gui.GuiMaster.getDefaultDisplay().setCurrent(owner.mResultsList);
 						return;

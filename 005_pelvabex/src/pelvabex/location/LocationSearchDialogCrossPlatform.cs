@@ -335,6 +335,8 @@ public abstract class LocationSearchDialogCrossPlatform : RichList, CommandListe
 				if (This_xx_LocationSearchDialogCrossPlatform_0.currentEnumeration.hasNextElement() == false)
 					{
 					This_xx_LocationSearchDialogCrossPlatform_0.mResultsList.deleteAll();
+					This_xx_LocationSearchDialogCrossPlatform_0.mResult.removeAllElements();
+					This_xx_LocationSearchDialogCrossPlatform_0.mOffset = 1;
 					This_xx_LocationSearchDialogCrossPlatform_0.mResultsList.append(StringTable.mLocSearchDlg_NoResults + "'" + k + "'", null);
 					GuiMaster.getDefaultDisplay().setCurrent(This_xx_LocationSearchDialogCrossPlatform_0.mResultsList);
 					}
