@@ -307,6 +307,12 @@ namespace pelvabex.location{
 
 			int i = 0;
 
+			// The cursor sits on the last record shown; step back to the first one, so reading
+			// starts before it.
+			for (i = mResult.size(); i > 1 && currentEnumeration.hasPreviousElement(); i--)
+				currentEnumeration.getPreviousRecord();
+			i = 0;
+
 			mOffset = 0;
 			initResultsList ();
 			mResult.removeAllElements();
@@ -335,6 +341,10 @@ namespace pelvabex.location{
 				mResultsList.insert (0, CMD_PREVIOUS.getLabel(), null);	
 				mOffset = 1;
 			}
+			// The cursor sits on the first record shown; move forward to the last one, so Next
+			// continues after it.
+			for (i = 1; i < size; i++)
+				currentEnumeration.getNextRecord();
 
 			if (currentEnumeration.hasNextElement())
 			{

@@ -464,6 +464,11 @@ public abstract class LocationSearchDialogCrossPlatform : RichList, CommandListe
 		{
 		int count = 0;
 
+		// The cursor sits on the last record shown; step back to the first one, so reading
+		// starts before it.
+		for (int i = mResult.size(); i > 1 && currentEnumeration.hasPreviousElement(); i--)
+			currentEnumeration.getPreviousRecord();
+
 		mOffset = 0;
 		initResultsList();
 
@@ -494,6 +499,10 @@ public abstract class LocationSearchDialogCrossPlatform : RichList, CommandListe
 			mResultsList.insert(0, CMD_PREVIOUS.getLabel(), null);
 			mOffset = 1;
 			}
+		// The cursor sits on the first record shown; move forward to the last one, so Next
+		// continues after it.
+		for (count = 1; count < size; count++)
+			currentEnumeration.getNextRecord();
 		if (currentEnumeration.hasNextElement())
 			{
 			mResultsList.addCommand(CMD_NEXT);
