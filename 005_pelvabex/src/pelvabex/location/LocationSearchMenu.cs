@@ -130,8 +130,8 @@ public abstract class LocationSearchMenu : List, CommandListener
 		int index = mDBList.getSelectedIndex();
 
 		// Offline, a selection of the first entry is redirected to the offline source. If none was
-		// loaded, IndexOfflineSource is -1 and elementAt fails.
-		if (!Application.hasNet() && index == 0)
+		// loaded, IndexOfflineSource is -1 and the first entry is used.
+		if (!Application.hasNet() && index == 0 && IndexOfflineSource >= 0)
 			return mDbEntries.elementAt(IndexOfflineSource);
 
 		return mDbEntries.elementAt(index);
