@@ -69,6 +69,18 @@ namespace ralrivel.tests.pelvabex
 		}
 
 		[Test]
+		public void PolynomialMapGivesFloatPixelsOfAPosition()
+		{
+			// Coefficients pixel->lat, pixel->lon, then lat/lon->x = 100 and lat/lon->y = 200.
+			string zeros = ",0,0,0,0,0,0,0,0,0";
+			MapProjectionBase projection = MapProjectionBase.create("POLY" + zeros + zeros + ",100,0,0,0,0,0,0,0,0,200,0,0,0,0,0,0,0,0", null);
+			Assert.IsInstanceOf<PolynomProjection>(projection);
+			float[] xy = projection.toXyPointFloat(new Coordinate(47.2, 11.2, 0));
+			Assert.AreEqual(100f, xy[0]);
+			Assert.AreEqual(200f, xy[1]);
+		}
+
+		[Test]
 		public void UtmAndUtmrefTextsOfAPosition()
 		{
 			// On the central meridian of zone 32 at 45 N: easting 500 km, northing 0.9996 times

@@ -104,7 +104,7 @@ namespace pelvabex.location {
 		{
 			int[] ret;
 			// The float result carries the already rounded pixel values, not sub-pixel positions.
-			ret = toXyPoint(point, null);
+			ret = toXyPoint(point, new int[2]);
 			return new float[]{ret[0], ret[1]};
 		}
 		
