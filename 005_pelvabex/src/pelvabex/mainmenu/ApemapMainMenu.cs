@@ -176,6 +176,7 @@ namespace pelvabex.mainmenu
 
             mSearchItem = addItem(menu, mSearchItemDef);
             mSearchItem.addItem(CMD_DB, false);
+            mSearchItem.addItem(CMD_DB_RESULT, false);
             mSearchItem.rebuild();
 
             mStoreMenuItem = addItem(menu, mStoreMenuItemDef);
