@@ -328,9 +328,9 @@ namespace pelvabex.mainmenu {
 	}
 	
 	public override bool Equals(object o) {
-		// Equality compares only the text; o must be a WmImageItem.
-		WmImageItem item = (WmImageItem) o;
-		return mText.Equals(item.mText);
+		// Equality compares only the text; anything that is not a WmImageItem is not equal.
+		WmImageItem item = o as WmImageItem;
+		return item != null && string.Equals(mText, item.mText);
 	}
 	
 	public override int hashCode() {
