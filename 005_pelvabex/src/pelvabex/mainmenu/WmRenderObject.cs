@@ -359,11 +359,11 @@ namespace pelvabex.mainmenu
 			// The clip is cut at the layer height mH; for example y = 400 with a height of 300 and
 			// mH = 600 gives a clip height of 200.
 			if ( clip_active ) {
-				y += mY;
-				if ( (new_height + y) > mH ) // mH is the height of the Layer here
-					new_height = mH - y;
+				int top_y = y + mY;
+				if ( (new_height + top_y) > mH ) // mH is the height of the Layer here
+					new_height = mH - top_y;
 			
-				g.setClip(x + mX, y, new_width, new_height);
+				g.setClip(x + mX, top_y, new_width, new_height);
 			}
 			
 			x = x + mX + mScrollPosX;
