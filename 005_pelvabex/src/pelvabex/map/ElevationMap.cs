@@ -150,6 +150,10 @@ namespace pelvabex.map
                             Coordinate c = (Coordinate)trkpts.elementAt(j);
                             float orgAlt = c.getAltitude();
                             int[] values = getAltitudeAndHeightDiff(c);
+                            if (values == null)
+                            {
+                                continue;
+                            }
                             int alt = values[0];
                             int hd = values[1];
 
@@ -257,10 +261,10 @@ namespace pelvabex.map
             // same tile reuse it, so track points walked in order read each file once.
             if (mBuf == null || mMapName == null || !fn.Equals(mMapName))
             {
-                // The name is stored before the read. If the file is missing, mBuf keeps the
-                // previous tile's bytes under the new name and later lookups read wrong heights
-                // until the name changes.
+                // The name is stored before the read. If the file is missing, mBuf stays null
+                // and lookups return the "no data" value until the name changes.
                 mMapName = fn;
+                mBuf = null;
                 FileInputStream dis = null;
                 try
                 {
@@ -335,7 +339,7 @@ namespace pelvabex.map
             }
             // The high byte is sign-extended from the signed byte shift, so values decode as
             // signed 16-bit and heights below sea level are allowed.
-            return (mBuf[offs] << 8) | (mBuf[offs + 1] & 0xFF);
+            return (((sbyte)mBuf[offs]) << 8) | (mBuf[offs + 1] & 0xFF);
         }
 
 
