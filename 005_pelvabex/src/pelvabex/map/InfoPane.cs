@@ -341,7 +341,7 @@ h = mIconHeight;
 Font font = mSlotLinesFont[0];
 g.setFont(font);
 if (text != null) {
-g.drawString(text, xoffset, h_off + (h - font.getHeight()) / 2 + offy, javax.microedition.lcdui.Graphics.TOP | javax.microedition.lcdui.Graphics.LEFT);
+g.drawString(text, xoffset, h_off + (h - font.getHeight()) / 2 + offy, javax.microedition.lcdui.Graphics.TOP | javax.microedition.lcdui.Graphics.HCENTER);
 } else if (mLevel == 0) {
 g.drawString(mGpsString, mWidth / 2, h_off + (h - font.getHeight()) / 2 + offy, javax.microedition.lcdui.Graphics.TOP | javax.microedition.lcdui.Graphics.LEFT);
 } else if (mPosInfo && mCoordinate != null) {
@@ -376,12 +376,12 @@ Font font = mSlotLinesFont[i];
 g.setFont(font);
 if (i == 0) {
 if (text != null) {
-g.drawString(StringEx.trim(text), xoffset, h_off * 2 + h + offy, javax.microedition.lcdui.Graphics.TOP | javax.microedition.lcdui.Graphics.LEFT);
+g.drawString(StringEx.trim(text), xoffset, h_off * 2 + h + offy, javax.microedition.lcdui.Graphics.TOP | javax.microedition.lcdui.Graphics.HCENTER);
 }
 h = h + mSlotHeight[i];
 } else {
 // Lines after the top slot are indented by half of the leftover icon slot height, plus margin.
-g.drawString(StringEx.trim(text), h_off * 2 + (mSlotHeight[0] - font.getHeight()) / 2, h_off * 2 + h + offy, javax.microedition.lcdui.Graphics.LEFT | javax.microedition.lcdui.Graphics.HCENTER);
+g.drawString(StringEx.trim(text), h_off * 2 + (mSlotHeight[0] - font.getHeight()) / 2, h_off * 2 + h + offy, javax.microedition.lcdui.Graphics.TOP | javax.microedition.lcdui.Graphics.LEFT);
 h = h + font.getHeight();
 }
 }
@@ -438,8 +438,8 @@ mSlotLinesFont[slot_nr] = FONT_MEDIUM;
 mSlotHeight[slot_nr] = FONT_MEDIUM.getHeight();
 return;
 } else {if (len <= mStrMaxLenS) {
-mSlotLinesFont[slot_nr] = FONT_MEDIUM;
-mSlotHeight[slot_nr] = FONT_MEDIUM.getHeight();
+mSlotLinesFont[slot_nr] = FONT_SMALL;
+mSlotHeight[slot_nr] = FONT_SMALL.getHeight();
 return;
 }}
 // This is reached only when len is not below mStrMaxLenS but at or above it, which the earlier
