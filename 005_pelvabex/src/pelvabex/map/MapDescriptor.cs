@@ -1017,7 +1017,7 @@ namespace pelvabex.map
                     return true;
                 }
             }
-            return this.containsLocation(locations.elementAt(size - 1));
+            return size > 0 && this.containsLocation(locations.elementAt(size - 1));
        }
 
       /// <summary>

@@ -898,7 +898,7 @@ namespace pelvabex.map.descriptor
 					return true;
 				}
 			}
-			return this.containsLocation(locations.elementAt(size-1));
+			return size > 0 && this.containsLocation(locations.elementAt(size-1));
 		}
 
 		/// <summary>
