@@ -1237,9 +1237,9 @@ namespace pelvabex.map
 			close(false, closeTrackE);
 			if (mKeyTask != null)
 			{
-				// Closing cancels the whole timer, not only the task. After that, new key tasks
-				// are created but can no longer be scheduled on it.
-				mKeyTimer.cancel();
+				// Closing cancels only the running task. The timer stays usable, so new key tasks
+				// can still be scheduled on it.
+				mKeyTask.cancel();
 				mKeyTask = null;
 			}
 			mNoLocUpdate = false;
