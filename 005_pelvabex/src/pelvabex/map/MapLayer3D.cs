@@ -642,7 +642,7 @@ namespace pelvabex.map
             {
                 // The texture atlas is reloaded in this branch; otherwise on iPhone the existing
                 // view is only resumed.
-                if (mTexDescBase != null || !texDesc.Equals(mTexDescBase))
+                if (mTexDescBase == null || !texDesc.Equals(mTexDescBase))
                 {
                     mTexDescBase = texDesc;
                     MapAtlas atlas = (MapAtlas)mTexDescBase;
@@ -1279,7 +1279,10 @@ namespace pelvabex.map
                 mGLMap.pause();
                 // Pending texture and elevation requests are dropped; they are requested again
                 // after resume.
-                mTex.breakAll();
+                if (mTex != null)
+                {
+                    mTex.breakAll();
+                }
                 global::valderen.elevation.Elevations.getDefaultModel().breakAllRequestedElevationTiles(false);
             }
             // Sensors are stopped even when no view exists.
@@ -1482,8 +1485,11 @@ namespace pelvabex.map
                     // heading-up when the reticle comes back on.
                     mPreOrientationMode = Compass.mOrientationMode;
                     enableReticle(false);
-                    glMap.nativeSetLocationLatLon((float)mCurrentPoint.getLatitude(),
-                                            (float)mCurrentPoint.getLongitude(), -1, -1, 0, 0);
+                    if (mCurrentPoint != null)
+                    {
+                        glMap.nativeSetLocationLatLon((float)mCurrentPoint.getLatitude(),
+                                                (float)mCurrentPoint.getLongitude(), -1, -1, 0, 0);
+                    }
                 }
             }
             GuiLayer.mPos.clearFlag(2);
