@@ -557,7 +557,7 @@ namespace pelvabex.map
                 int count = points1.size();
                 // never computer more than 10 points per track. typical track length is below that
                 int step = count / 10;
-                if (step == 0) step = count;
+                if (step == 0) step = 1;
                 if (count > 1 && md != null)
                 {
                     int[] coords = new int[2];
@@ -635,7 +635,7 @@ namespace pelvabex.map
                             catch (Exception) { }
                             finally
                             {
-                                fc.close();
+                                if (fc != null) { fc.close(); fc = null; }
                             }
                         }
                     }
