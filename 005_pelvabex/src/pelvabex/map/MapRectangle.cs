@@ -432,6 +432,7 @@ namespace pelvabex.map
 		{
 			this.mSecondCoor = null;
 			this.mFirstCoor = null;
+			this.mState = 0;
 			setText(null);
 			setButtonsEnabled(false);
 		}
