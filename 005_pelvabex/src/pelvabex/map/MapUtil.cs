@@ -32,7 +32,7 @@ namespace pelvabex.map
         public static void initStatic()
         {
             mPrevPoint = null;
-            mT = null;
+            mT = new float[2];
         }
 
         /// <summary>
