@@ -793,7 +793,7 @@ namespace pelvabex.map
                 // since icons are drawn above their point.
                 ro = -1 * this.mPoiImage.getHeight() / 2 / scale;
             }
-            for (int i = 0; i < mViewPoints.size(); i++)
+            for (int i = 0; mViewPoints != null && i < mViewPoints.size(); i++)
             {
                 Poi p = (mViewPoints.elementAt(i));
                 if(p.getType() == MapObject.MetaType.POICLUSTER)
