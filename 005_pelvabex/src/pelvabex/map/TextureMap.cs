@@ -73,8 +73,7 @@ namespace pelvabex.map
 				{
 					mMaps[i] = atlas.getMapDescriptor(i);
 				}
-				// Only index 0 is used; an empty atlas leaves mFileMode and the maps unset, and
-				// the lookup at line 573 still reads descriptor 0.
+				// Only index 0 is used; an empty atlas leaves mFileMode and the maps unset.
 				mMaps[0].getMapPath(MapDescriptor.IncludePkFileInPath);
 				mFileMode = mMaps[0].isPackageMode() ? 2 : 16;
 			}
@@ -108,7 +107,7 @@ namespace pelvabex.map
 			{
 				mTextureSamples = 4;
 			}
-			if (atlas.getMapDescriptor(0).getDetail().mTiledWidth <= 256 && mTextureSamples > 1)
+			if (mMaps.Length != 0 && atlas.getMapDescriptor(0).getDetail().mTiledWidth <= 256 && mTextureSamples > 1)
 			{
 				mTextureSamples = mTextureSamples >> 1;
 			}
