@@ -91,9 +91,9 @@ namespace pelvabex.map
 
         public override void load()
         {
-            // Processes all map references even when the atlas type gave them no rows. Index i
+            // Processes only the map references that the atlas type gave rows. Index i
             // lines up with the reversed row order set up in the constructor.
-            for (int i = 0; i < mMap.Length; i++)
+            for (int i = 0; i < mLength - 1; i++)
             {
                 int num = mMap.Length - i - 1;
                 MapDescriptor map = mMap[num].getMap();
