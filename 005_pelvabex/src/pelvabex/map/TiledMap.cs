@@ -171,7 +171,7 @@ using pelvabex.util;
             mMapPath = path;
          }
          mMapPath = System.StringEx.endsWith(mMapPath, "/")?mMapPath:(mMapPath + "/");
-         mPrefix = System.StringEx.endsWith(path, "_")?mapPrefix:(mapPrefix + "_");
+         mPrefix = System.StringEx.endsWith(mapPrefix, "_")?mapPrefix:(mapPrefix + "_");
          mMapVersion = desc.getDetail().mMapVersion;
          mDefautImage = null;
          mDefautImage2 = null;
