@@ -443,7 +443,7 @@ namespace pelvabex.map
 			int trackPenSize = MapSymbols.TRACK_PEN_SIZE;
 
 			   // empty track path quit
-			if (mPath != null && !mPath.hasLine())
+			if (mPath == null || !mPath.hasLine())
 			{
 				return;
 			}
@@ -881,7 +881,7 @@ namespace pelvabex.map
 				if (mTrack.mEditable)
 				{
 					// editable track: deside close or continue
-					bool closer = MathUtil.checkLowerDis(mMap.getXLocation(), mMap.getYLocation(), lastpos.mPixelPosX, lastpos.mPixelPosY, mDIST);
+					bool closer = lastpos != null && MathUtil.checkLowerDis(mMap.getXLocation(), mMap.getYLocation(), lastpos.mPixelPosX, lastpos.mPixelPosY, mDIST);
 					if (!closer)
 					{
 						// deny close
