@@ -29,7 +29,7 @@ namespace pelvabex.map.command
         }
 
         /// <summary>
-        /// The flag stays on for every later add() call, because nothing resets it.
+        /// The flag applies to the next add() call only.
         /// </summary>
         public virtual MapManagementDialogCommandComposer forAndroidOnly()
         {
@@ -52,6 +52,7 @@ namespace pelvabex.map.command
             {
                 commands.add(new CommandAndUsage(cmd, usage2));
             }
+            nextCommandAndroidOnly = false;
             return this;
         }
 
