@@ -775,6 +775,8 @@ namespace pelvabex.map.descriptor
                     new KeyAndValue(MapAtlas.PropDisableDemoMode, mDisableDemoMode),
                     new KeyAndValue(MapAtlas.PropBlockOverviewMapLevels, mBlockOverviewMapLevels),
                     new KeyAndValue(MapAtlas.PropIs3dAllowed, mIs3dAllowed),
+                    new KeyAndValue(MAP_SIZE_MB, mSizeMB),
+                    new KeyAndValue(MAP_RELATED_NAME, mMapRelatedName),
 
                     new KeyAndValue(MAP_DESCRIPTION, mMapDescription));
             if (mVersion >= 10)
@@ -789,6 +791,12 @@ namespace pelvabex.map.descriptor
                     new KeyAndValue(MAP_VERSION, mMapVersion),
                     new KeyAndValue(REMOTEKEY_NR, mRemotekeynr));
 
+            }
+            else
+            {
+                KeyAndValue.toProperties(ht,
+                    new KeyAndValue(MAP_NAME_NO_SUB, mMapName),
+                    new KeyAndValue(PRODUCT_ID, mProductId));
             }
             if (mMaps != null)
             {
@@ -1411,7 +1419,7 @@ namespace pelvabex.map.descriptor
         public static MapDescriptorBase[] getMapsInternal(int flags, StringBuffer error_string)
         {
             bool force_reload = (flags & FORCE_RELOAD) > 0;
-            bool include_maps = false;
+            bool include_maps = (flags & INCLUDE_MAPS) > 0;
             bool include_atlanten = (flags & INCLUDE_ATLANTEN) > 0;
             bool drop_used_maps = (flags & INCLUDE_USED_MAPS) > 0;
             bool include_online = (flags & INCLUDE_ONLINE) > 0;
