@@ -500,7 +500,7 @@ namespace pelvabex.map.descriptor
         /// </summary>
         public virtual void saveRS()
         {
-            RecordStore rs = RecordStore.openRecordStore(getRecordStoreName(mType), true, RecordStoreMode.DEFAULT);
+            RecordStore rs = RecordStore.openRecordStore(getRecordStoreName(mType & (TYPE_MAP | TYPE_ATLAS)), true, RecordStoreMode.DEFAULT);
             try
             {
                 byte[] b = getBytes(false);
