@@ -51,7 +51,7 @@ namespace pelvabex.map.descriptor
             md.Detail.mMapPrefix = "";
             // Map Projection
             {
-                ReferenceSection[] rs = new ReferenceSection[]{new ReferenceSection(new int[]{0, md.mMapWidth, md.mMapHeight}, new int[]{0, md.mMapWidth, md.mMapHeight}, new Coordinate[]{tl, tr, br})};
+                ReferenceSection[] rs = new ReferenceSection[]{new ReferenceSection(new int[]{0, md.mMapWidth, md.mMapWidth}, new int[]{0, 0, md.mMapHeight}, new Coordinate[]{tl, tr, br})};
 
                 md.Detail.mMapProjection = new OsmProjection((osmZoom), rs, osmHd);
             }
