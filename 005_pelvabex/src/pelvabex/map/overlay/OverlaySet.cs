@@ -109,7 +109,8 @@ namespace pelvabex.map.overlay
 					{
 						visiter.onPointVisited(ovlSet, ovl, j, ovlPts[j], ovlPts[j + 1]);
 					}
-					visiter.onPointVisited(ovlSet, ovl, lastIdx, ovlPts[lastIdx], null); // visit last one
+					if (lastIdx >= 0)
+						visiter.onPointVisited(ovlSet, ovl, lastIdx, ovlPts[lastIdx], null); // visit last one
 				}
 			}
 		}

@@ -84,7 +84,8 @@ namespace shared.valderen.map.overlay
                             return true;
                     }
                     // the last one
-                    visiter.onPointVisited(ovlSet, curOverlay, lenMinusOne, oPts[lenMinusOne], null);
+                    if (lenMinusOne >= 0)
+                        visiter.onPointVisited(ovlSet, curOverlay, lenMinusOne, oPts[lenMinusOne], null);
                 }
             }
             return false;
