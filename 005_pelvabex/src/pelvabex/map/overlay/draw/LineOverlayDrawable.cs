@@ -35,8 +35,9 @@ namespace pelvabex.map.overlay.draw
             // next conversion.
             int[] tmpPos = pixelSpaceConverter.toXyPoint(points[0].mWorldPos, pos);
             this.mPath.moveTo(tmpPos[0], tmpPos[1]);
-            // The first point is not added to the bounding box; only the points after it are.
+            // Every point, the first included, is added to the bounding box.
             this.mBoundingBox = BoundingBox.createMinimalBox();
+            this.mBoundingBox.update(tmpPos[0], tmpPos[1]);
             for (int i = 1; i < points.Length; i++)
             {
                 tmpPos = pixelSpaceConverter.toXyPoint(points[i].mWorldPos, pos);
