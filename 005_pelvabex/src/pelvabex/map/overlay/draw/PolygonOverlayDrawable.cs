@@ -32,6 +32,7 @@ namespace pelvabex.map.overlay.draw
             int[] tmpPos = pixelSpaceConverter.toXyPoint(points[0].mWorldPos, pos);
             this.mPath.moveTo(tmpPos[0], tmpPos[1]);
             this.mBoundingBox = BoundingBox.createMinimalBox();
+            this.mBoundingBox.update(tmpPos[0], tmpPos[1]);
             for (int i = 1; i < points.Length; i++)
             {
                 tmpPos = pixelSpaceConverter.toXyPoint(points[i].mWorldPos, pos);
