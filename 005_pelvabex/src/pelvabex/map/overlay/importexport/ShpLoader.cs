@@ -89,18 +89,19 @@ namespace pelvabex.map.overlay.importexport {
 				
 				pelvabex.map.overlay.importexport.shapefile.ShapefileReader.AContentRecord content = mShapefileReader.readNextContent();
 				
-				if (content != null)
+				while (content != null)
 				{
 					toOverlays(content, mOverlaysOfCurrentShape);
 					
-					// A record that yields no overlays, such as a polyline with no parts, returns
-					// null here as if the file had ended.
+					// A record that yields no overlays, such as a polyline with no parts, is
+					// skipped and the next record is read.
 					if (mOverlaysOfCurrentShape.size() > mOverlaysOfCurrentShapeIndex)
 					{
 						AOverlay ret = (AOverlay) mOverlaysOfCurrentShape.elementAt(mOverlaysOfCurrentShapeIndex);
 						mOverlaysOfCurrentShapeIndex++;
 						return ret;
 					}
+					content = mShapefileReader.readNextContent();
 				}
 				return null;
 			}

@@ -152,7 +152,8 @@ namespace shared.valderen.map.overlay.importexport
 				mOverlaysOfCurrentShapeIndex = 0;
 				mOverlaysOfCurrentShape.clear();
 				ShapefileReader.AContentRecord content = mShapefileReader.readNextContent();
-				if (content != null)
+				// A record that yields no overlays, such as a polyline with no parts, is skipped.
+				while (content != null)
 				{
 					toOverlays(content, mOverlaysOfCurrentShape);
 					if (mOverlaysOfCurrentShape.size() > mOverlaysOfCurrentShapeIndex)
@@ -161,6 +162,7 @@ namespace shared.valderen.map.overlay.importexport
 						mOverlaysOfCurrentShapeIndex++;
 						return overlay;
 					}
+					content = mShapefileReader.readNextContent();
 				}
 				return null;
 			}
