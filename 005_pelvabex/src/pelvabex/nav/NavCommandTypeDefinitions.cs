@@ -39,10 +39,10 @@ namespace pelvabex.nav
           TurnRight = new shared.valderen.nav.NavCommandType("#right", shared.valderen.lang.StringTable.mNavTurnRight, shared.valderen.lang.StringTable.mNavTurnRight_Desc, "arrow_g_rr.svg", SoundManager.me.NavTurnRight, TurnLeft);
           TurnLeft1 = new shared.valderen.nav.NavCommandType("#left1", shared.valderen.lang.StringTable.mNavTurnLeft1, shared.valderen.lang.StringTable.mNavTurnLeft1_Desc, "arrow_ll_l_g.svg", SoundManager.me.NavTurnLeft1, null);
           TurnLeft2 = new shared.valderen.nav.NavCommandType("#left2", shared.valderen.lang.StringTable.mNavTurnLeft2, shared.valderen.lang.StringTable.mNavTurnLeft2_Desc, "arrow_l_ll_g.svg", SoundManager.me.NavTurnLeft2, null);
-          // Pairs TurnRight1 with TurnLeft2, not TurnLeft1; TurnRight2 pairs with TurnLeft1 in the
-          // same crossed way.
-          TurnRight1 = new shared.valderen.nav.NavCommandType("#right1", shared.valderen.lang.StringTable.mNavTurnRight1, shared.valderen.lang.StringTable.mNavTurnRight1_Desc, "arrow_g_r_rr.svg", SoundManager.me.NavTurnRight1, TurnLeft2);
-          TurnRight2 = new shared.valderen.nav.NavCommandType("#right2", shared.valderen.lang.StringTable.mNavTurnRight2, shared.valderen.lang.StringTable.mNavTurnRight2_Desc, "arrow_g_rr_r.svg", SoundManager.me.NavTurnRight2, TurnLeft1);
+          // Pairs TurnRight1 with TurnLeft1; TurnRight2 pairs with TurnLeft2 in the
+          // same way.
+          TurnRight1 = new shared.valderen.nav.NavCommandType("#right1", shared.valderen.lang.StringTable.mNavTurnRight1, shared.valderen.lang.StringTable.mNavTurnRight1_Desc, "arrow_g_r_rr.svg", SoundManager.me.NavTurnRight1, TurnLeft1);
+          TurnRight2 = new shared.valderen.nav.NavCommandType("#right2", shared.valderen.lang.StringTable.mNavTurnRight2, shared.valderen.lang.StringTable.mNavTurnRight2_Desc, "arrow_g_rr_r.svg", SoundManager.me.NavTurnRight2, TurnLeft2);
           // Slight and sharp turns reuse the plain left and right sounds; only their icons and
           // texts differ.
           TurnSlightLeft = new shared.valderen.nav.NavCommandType("#slightleft", shared.valderen.lang.StringTable.mNavTurnSlightLeft, shared.valderen.lang.StringTable.mNavTurnSlightLeft_Desc, "arrow_slight_left.svg", SoundManager.me.NavTurnLeft, null);

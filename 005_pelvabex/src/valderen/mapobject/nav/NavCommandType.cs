@@ -34,11 +34,11 @@ namespace valderen.mapobject.nav
 	public static NavCommandType TurnLeft2 = new NavCommandType("#left2", global::pelvabex.lang.StringTable.mNavTurnLeft2, global::pelvabex.lang.StringTable.mNavTurnLeft2_Desc, "arrow_l_ll_g.svg", SoundManager.me.NavTurnLeft2, null);
 
 	/// <summary>
-	/// TurnRight1 is paired with TurnLeft2 and TurnRight2 with TurnLeft1. Changing these pairs
+	/// TurnRight1 is paired with TurnLeft1 and TurnRight2 with TurnLeft2. Changing these pairs
 	/// changes what getInverted returns on both sides.
 	/// </summary>
-	public static NavCommandType TurnRight1 = new NavCommandType("#right1", global::pelvabex.lang.StringTable.mNavTurnRight1, global::pelvabex.lang.StringTable.mNavTurnRight1_Desc, "arrow_g_r_rr.svg", SoundManager.me.NavTurnRight1, TurnLeft2);
-	public static NavCommandType TurnRight2 = new NavCommandType("#right2", global::pelvabex.lang.StringTable.mNavTurnRight2, global::pelvabex.lang.StringTable.mNavTurnRight2_Desc, "arrow_g_rr_r.svg", SoundManager.me.NavTurnRight2, TurnLeft1);
+	public static NavCommandType TurnRight1 = new NavCommandType("#right1", global::pelvabex.lang.StringTable.mNavTurnRight1, global::pelvabex.lang.StringTable.mNavTurnRight1_Desc, "arrow_g_r_rr.svg", SoundManager.me.NavTurnRight1, TurnLeft1);
+	public static NavCommandType TurnRight2 = new NavCommandType("#right2", global::pelvabex.lang.StringTable.mNavTurnRight2, global::pelvabex.lang.StringTable.mNavTurnRight2_Desc, "arrow_g_rr_r.svg", SoundManager.me.NavTurnRight2, TurnLeft2);
 
 	internal NavCommandType(string id, string name, string description, string navImageName, Sound sound, NavCommandType invertedType)
 	{
