@@ -66,6 +66,7 @@ namespace valderen
                             // MaxValue lets the first close command always win the distance test.
                             double curDistance = double.MaxValue;
                             INavCommand closestNavCommand = null;
+                            double curNavCommandDistance = double.MaxValue;
                             IEnumerator itPois = pois.GetEnumerator();
                             while (itPois.MoveNext())
                             {
@@ -82,20 +83,20 @@ namespace valderen
                                     else if (curPoiNavCommand.Equals(curNavCommand))
                                     {
                                         stillApproachingCurNavCommand = curPoiProx.isApproaching();
-                                        // Overwrites curDistance, so a later close command must
-                                        // beat this distance to be chosen.
-                                        curDistance = curPoiProx.getDistance();
+                                        // Kept apart from the best close distance.
+                                        curNavCommandDistance = curPoiProx.getDistance();
                                     }
                                 }
                             }
-                            // Distance shown is that of the last command to set curDistance; with
-                            // no match it stays MaxValue.
+                            // Distance shown is that of the chosen command; with no match it stays
+                            // MaxValue.
                             double distance = curDistance;
                             if (closestNavCommand == null)
                             {
                                 if (stillApproachingCurNavCommand)
                                 {
                                     closestNavCommand = curNavCommand;
+                                    distance = curNavCommandDistance;
                                 }
                             }
                             if (this.mCurrentlyDisplayedInfoPane != null)

@@ -83,6 +83,7 @@ namespace pelvabex.nav.gui
         INavCommand currentlyDispCmd = this.mCurrentlyDisplayedInfoPane != null ? this.mCurrentlyDisplayedInfoPane.getNavCommand() : null;
         double bestClosestNavPoint = double.MaxValue;
         INavCommand bestNavPoint = null;
+        double currentCmdDistance = double.MaxValue;
         foreach (Poi poi in pois)
         {
           INavCommand cmd = poi.getNavCommand();
@@ -104,9 +105,8 @@ namespace pelvabex.nav.gui
           else if (cmd.Equals(currentlyDispCmd))
           {
             approachingCurrentPane = prox.isApproaching();
-            // This overwrites the best distance even if a closer match was already found, and a
-            // later close match must then beat it.
-            bestClosestNavPoint = prox.getDistance();
+            // The current command's distance is kept apart from the best close distance.
+            currentCmdDistance = prox.getDistance();
           }
         }
 
@@ -114,7 +114,10 @@ namespace pelvabex.nav.gui
         // Keeps the current pane only when no other command is close and the current one is still
         // approaching.
         if (bestNavPoint == null && approachingCurrentPane)
+        {
           bestNavPoint = currentlyDispCmd;
+          distance = currentCmdDistance;
+        }
 
         if (this.mCurrentlyDisplayedInfoPane != null)
         {
