@@ -176,7 +176,7 @@ namespace pelvabex.nms
             {
                 // Only the stored entries are deleted; the reload in showDisplayable rebuilds the
                 // array and rows.
-                for (int i = 0; i < mNmsList.Length; i++)
+                for (int i = 0; mNmsList != null && i < mNmsList.Length; i++)
                 {
                     mNmsList[i].delete ();
                 }
