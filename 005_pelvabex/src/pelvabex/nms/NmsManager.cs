@@ -299,8 +299,8 @@ namespace pelvabex.nms
 					DataOutputStream dos = null;
 					try
 					{
-						address = address.Trim().ToLower();
-						if (!address.StartsWith("http"))
+						address = address.Trim();
+						if (!address.ToLower().StartsWith("http"))
 						{
 							address = "http://" + address;
 						}
