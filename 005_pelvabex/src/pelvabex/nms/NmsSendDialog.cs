@@ -374,6 +374,10 @@ public class MySimpleLink : SimpleLink {
 
 	public override void onClick() {
 		NmsManagementDialog nmd = NmsManagementDialog.getInstance();
+		if(nmd == null) {
+			AlertBox.showInfo(StringTable.mNmsDlg_Title, StringTable.mNmsNotAvailable);
+			return;
+		}
 		nmd.setLocation(owner.mPoint);
 		nmd.show(NMS.TYPE_TEMPLATE, true, sendDialog);
 	}
@@ -499,11 +503,11 @@ public class MyItemStateListener : ItemStateListener {
 		if(owner.mResponsable != null && owner.mResponsable == i) { //sms, txt or url
 			switch(owner.mResponsable.getSelectedIndex()) {
 			case 0:
-				owner.mType &= ~NMS.TYPE_HTTP;
+				owner.mType &= ~(NMS.TYPE_HTTP | NMS.TYPE_SMS);
 				owner.mType |=  NMS.TYPE_TXT;
 				break;
 			case 1:
-				owner.mType &= ~NMS.TYPE_TXT;
+				owner.mType &= ~(NMS.TYPE_TXT | NMS.TYPE_SMS);
 				owner.mType |=  NMS.TYPE_HTTP;
 				break;
 			case 2:
@@ -608,8 +612,8 @@ public class MyUITask : UITask {
 			owner.mPreView.hide();
 		    Log.logError(StringTable.mError_0079, mErr);
 		}
-		// Cleared after every send, so the next use starts with a single address.
-		owner.mAdrList = null;
+		// Cleared when the dialog closes, so the next use starts with a single address.
+		if(mErr != null || l >= 0) owner.mAdrList = null;
 	}
 }
 public class AnonymousUITask : UITask {
