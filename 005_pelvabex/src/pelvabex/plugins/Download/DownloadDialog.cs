@@ -123,8 +123,7 @@ namespace pelvabex.plugins.Download
 
 				deleteButton.setItemBackgroundColor(ColorAppleRed);
 
-				// Grouping changes the row's item type from ChoiceGroup, which the cast in
-				// commandAction expects.
+				// The grouped row is no ChoiceGroup, so commandAction skips it when downloading.
 				return new HorizontalGrouper(new GrouperItem[] {new GrouperItem(raw, 200), new GrouperItem(deleteButton, 1)});
 			}
 			else
@@ -197,7 +196,7 @@ namespace pelvabex.plugins.Download
 					int cnt = 0;
 					for (int i = 0; i < size(); i++)
 					{
-						cnt += ((ChoiceGroup)get(i)).isSelected(0) ? 1 : 0;
+						cnt += (get(i) is ChoiceGroup && ((ChoiceGroup)get(i)).isSelected(0)) ? 1 : 0;
 					}
 					// Shared counter: index 0 counts finished tasks, index 1 holds the total; all
 					// tasks get the same array.
@@ -212,7 +211,7 @@ namespace pelvabex.plugins.Download
 
 					for (int i = 0; i < size(); i++)
 					{
-						if (((ChoiceGroup)get(i)).isSelected(0))
+						if (get(i) is ChoiceGroup && ((ChoiceGroup)get(i)).isSelected(0))
 						{
 							IDownloadableItem item = mItems[i];
 
