@@ -393,7 +393,14 @@ public class FileSyncClient : java.lang.ObjectJava, java.lang.Runnable {
 	bytesRead[0]+=512; //header size!
 	FileIo t2 = new FileIo__1(localfn,3,fileSize, is2,
 		bytesTotal, bytesRead, This_xx_FileSyncClient_0);
-	t2.process();
+	try {
+		t2.process();
+	} catch (Exception e) {
+		if (FileIo.existsDirect(localfn)) {
+			FileIo.delete(localfn);
+		}
+		throw e;
+	}
 	/*
 	How many bytes do we have to read to get to the next 512 byte block?
 	 */
@@ -462,7 +469,7 @@ public override void process(InputStream istream, OutputStream ostream, Object c
 				 * the eof-packet is not yet arrived!*/
 				if (len <= 0) {
 					System.SystemJava.out2.println("WARNING: We should not reach that point i guess.");
-					break;
+					throw new Exception("Datei unvollständig: "+offset+" von "+fileSize+" Bytes gelesen!");
 				} else {
 					bytesRead[0]+= len;
 				}
