@@ -201,7 +201,7 @@ namespace pelvabex.plugins.FileSync
 						setTicker(null);
 					}
 				}
-				else if (c == CmdLogin)
+				else if (c == CmdLogin && mCurrentFileSync == null)
 				{
 					startSyncWithLogin();
 				}
