@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using NUnit.Framework;
 using pelvabex.plugins.FileSync;
 using shared.valderen.io;
@@ -38,6 +40,18 @@ namespace tests.pelvabex
 
 			Folders windows = new Folders("file:///C:/Users/u/Tracks/");
 			Assert.AreEqual("tracks/a/b.gpx", tracks.getRemoteFile(windows, "C:\\Users\\u\\Tracks\\a\\b.gpx"));
+		}
+
+		[Test]
+		public void localEndpointGivesAFileItGetsTheSyncedTime()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "localsync-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			// 2012-06-01 08:00:00 UTC, as FileList entries carry it.
+			new LocalFileSyncEndpoint("file:///" + dir.Replace('\\', '/').TrimStart('/')).putFile(
+				new java.io.ByteArrayInputStream(new byte[5000]), "tour.gpx", 1338537600000L);
+			Assert.AreEqual(new DateTime(2012, 6, 1, 8, 0, 0, DateTimeKind.Utc), File.GetLastWriteTimeUtc(Path.Combine(dir, "tour.gpx")));
+			Directory.Delete(dir, true);
 		}
 	}
 }

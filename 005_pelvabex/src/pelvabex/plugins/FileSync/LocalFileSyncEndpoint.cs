@@ -125,11 +125,15 @@ namespace pelvabex.plugins.FileSync
 
 			public override void process(InputStream istr, OutputStream ostream, object context)
 			{
-				// A time of 0 or less keeps the time the write gives the file.
-				if (mLastModifiedTime > 0L)
-					setLastModified(mLastModifiedTime);
-
 				FileIo.copyStreamContent(mSource, ostream);
+			}
+
+			public override void beforeCloseConnection(javax.microedition.io.file.FileConnection fc)
+			{
+				// Set after the content is written and the stream closed; a time of 0 or less
+				// keeps the time the write gives the file.
+				if (mLastModifiedTime > 0L)
+					fc.setLastModified(mLastModifiedTime);
 			}
 		}
     }
