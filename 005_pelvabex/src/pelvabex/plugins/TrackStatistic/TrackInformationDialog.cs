@@ -177,6 +177,7 @@ namespace pelvabex.plugins.TrackStatistic
         public virtual void updateFields(Track opened_track, Track recording_track)
         {
             removeAll();
+            mDuration = null;
 
             if (opened_track != null)
             {
@@ -332,9 +333,8 @@ namespace pelvabex.plugins.TrackStatistic
                             //now calculate speed;
                             int diff_in_ms = (int)(ms - mPrevLocationTimeStamp);
                             double diff_in_km = mPrevLocation.getLocation().distance(location.getLocation());
-                            // The km distance times 1000 over milliseconds gives m/ms, while later
-                            // code treats spd as m/s.
-                            spd = (diff_in_km * 1000) / diff_in_ms;
+                            // The km distance times 1000 over the elapsed seconds gives m/s.
+                            spd = (diff_in_km * 1000) / (diff_in_ms / 1000.0);
                         }
                     }
 
