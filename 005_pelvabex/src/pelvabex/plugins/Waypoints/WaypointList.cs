@@ -99,6 +99,7 @@ namespace pelvabex.plugins.Waypoints
 						// The list row is removed only after the point was removed; on failure
 						// both stay and the error is logged.
 						this.remove(i);
+						mWaypoints.removeElementAt(i);
 					}
 					catch (System.Exception e)
 					{ 
