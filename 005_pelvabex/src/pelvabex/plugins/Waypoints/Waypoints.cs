@@ -143,7 +143,8 @@ namespace pelvabex.plugins.Waypoints
 			// With no application instance, nothing happens and nothing is counted.
 			if (pelvabex.apps.common.Application.getInstance () != null)
 			{
-				pelvabex.map.descriptor.MapDescriptorBase map = pelvabex.apps.common.Application.getInstance ().getMap ().getOpenedMap ();
+				pelvabex.map.descriptor.MapDescriptorBase map = pelvabex.apps.common.Application.getInstance ().getMap () != null
+					? pelvabex.apps.common.Application.getInstance ().getMap ().getOpenedMap () : null;
 
 				if (map != null && (map.is3dMap ()))
 				{
