@@ -147,7 +147,7 @@ namespace pelvabex.poi
 			}
 			if (mCategories == null)
 			{
-				mCategories = new VectorNS<Integer>();
+				mCategories = getCategories();
 			}
 
 			if (!mPoisEnabled.isEnabled())
@@ -376,7 +376,7 @@ namespace pelvabex.poi
 		{
 			mDirty = true;
 			mDirtyLocalOnly = localOnly;
-			getPois(localOnly, updatedCb);
+			getPois(!localOnly, updatedCb);
 		}
 		public virtual void removePoi(Poi poi, Runnable guiCallback)
 		{
