@@ -63,7 +63,7 @@ namespace pelvabex.poi
 				const double latDivider = 0.009259259258;
 				// Longitude degrees per kilometre grow with 1/cos(latitude); at 60° latitude the
 				// divider doubles to about 0.0185.
-				double lonDivider = latDivider / MathJava.cos(MathJava.max(0.001, centerLocation.getLatitude() * Math.PI / 180.0));
+				double lonDivider = latDivider / MathJava.cos(MathJava.max(0.001, Math.Abs(centerLocation.getLatitude()) * Math.PI / 180.0));
 				
 				IApplication app = Application.getInstance();
 				if (app != null)
