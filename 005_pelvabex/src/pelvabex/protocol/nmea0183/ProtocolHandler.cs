@@ -193,7 +193,7 @@ namespace pelvabex.protocol.nmea0183
 		  }
 		  // A line with no '*' is accepted without a check; otherwise the two characters after '*'
 		  // must equal the XOR as hex, compared case-insensitively, e.g. 0x4A matches "4a".
-		  if (i == chars.Length || string.Equals(java.lang.IntegerJava.toHexString(checksum).PadLeft(2, '0'), line.Substring(i + 1, 2), StringComparison.OrdinalIgnoreCase))
+		  if (i == chars.Length || (i + 2 < chars.Length && string.Equals(java.lang.IntegerJava.toHexString(checksum).PadLeft(2, '0'), line.Substring(i + 1, 2), StringComparison.OrdinalIgnoreCase)))
 		  {
 			// checksum ok
 			if (mLastSentence != null)
