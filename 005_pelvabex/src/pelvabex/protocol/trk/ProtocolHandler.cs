@@ -45,22 +45,26 @@ namespace pelvabex.protocol.trk
 	  {
 		try
 		{
-		  // On failure the error is only logged and mTrack keeps its previous value, which may
-		  // still be null.
+		  // On failure the error is logged and mTrack is cleared, so no stale track is replayed.
 		  mTrack = new Track(TrackParameterFactory.getInstance().getParameters(), @is);
 		}
 		catch (Exception e)
 		{
 		  Log.logError("trk.ProtocolHandler.setInputStream" + e);
+		  mTrack = null;
 		}
 	  }
 
 	  /// <summary>
-	  /// Wraps to the first point after the last one; returns null only when the track has no
-	  /// points.
+	  /// Wraps to the first point after the last one; returns null only when no track is loaded
+	  /// or the track has no points.
 	  /// </summary>
 	  public virtual IGpsInformation readGpsInformation()
 	  {
+		if (mTrack == null)
+		{
+		  return null;
+		}
 		int count = mTrack.getTrackPointCount();
 		if (mCurrentPos >= count)
 		{
