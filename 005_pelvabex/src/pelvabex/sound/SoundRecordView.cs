@@ -283,9 +283,10 @@ namespace pelvabex.sound
 			{
 				// Stop recording
 				mRecorder.stop();
-				// mRecorder is not cleared, so a second stop calls stop and dispose again and
-				// reports the same file again.
+				// mRecorder is cleared after dispose, so a second stop neither disposes it again
+				// nor reports the same file again.
 				mRecorder.dispose();
+				mRecorder = null;
 				// Notify our subclass that a new file is available
 				onFileRecorded(mRecorderFile);
 			}
