@@ -387,8 +387,8 @@ namespace pelvabex.statistic
             {
                 Log.logErrorNoUi("ERROR: No key value was assigned to the StatisticValue! : " + _name);
             }
-            // Any failure here leaves mInits null, so the later calls to get, set or store
-            // settings would fail on it.
+            // Any failure here falls back to the default settings, so the later calls to get,
+            // set or store settings still have a settings object to work on.
             try
             {
                 string props = PropertyManagerMe.getInstance().getProperty(propertyKey());
@@ -408,6 +408,8 @@ namespace pelvabex.statistic
             }
             catch (Exception)
             {
+                mInits = new ParameterHash((string)null);
+                applyDefaultValues(mInits);
             }
         }
 
