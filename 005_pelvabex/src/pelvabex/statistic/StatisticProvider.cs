@@ -494,7 +494,7 @@ namespace pelvabex.statistic
 		/// <returns> the number of available statistic values </returns>
 		public virtual int getNumberOfValue()
 		{
-			return STATISTICVALUES;
+			return mStatisticValuePool.size();
 		}
 
 		public virtual IMovementType getMovementTypeInstance()
