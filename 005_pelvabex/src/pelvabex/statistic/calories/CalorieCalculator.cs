@@ -22,15 +22,15 @@ namespace pelvabex.statistic.calories
 		public virtual double getPartTrackTime(long timeStampStartPoint, long timeStampEndPoint)
 		{
 			// Returns the minutes between two millisecond timestamps, with seconds as a fraction:
-			// 95000 ms gives 1 + 35/60 ≈ 1.583. The whole minutes wrap at 60 (% 60), so a gap of
-			// 61 minutes gives 1.
+			// 95000 ms gives 1 + 35/60 ≈ 1.583. The whole minutes do not wrap at 60, so a gap of
+			// 61 minutes gives 61.
 			long cTime = (timeStampEndPoint - timeStampStartPoint);
 
 			long someSeconds = cTime / 1000;
 			long seconds = someSeconds % 60;
 
 			// 60000 = ms pro Minute
-			double dminutes = (cTime/ (1000L * 60L)) % 60L;
+			double dminutes = (cTime/ (1000L * 60L));
 
 			return dminutes + (seconds / 60.0);
 		}

@@ -22,7 +22,7 @@ namespace shared.valderen.calories.calc
         {
             long num = timeStampEndPoint - timeStampStartPoint;
             double num2 = (double)(num / 1000L % 60L);
-            return (double)(num / 60000L % 60L) + num2 / 60.0;
+            return (double)(num / 60000L) + num2 / 60.0;
         }
     }
 }
