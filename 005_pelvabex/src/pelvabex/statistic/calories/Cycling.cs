@@ -158,9 +158,9 @@ namespace pelvabex.statistic.calories
 				verlustRaederPower = speedMs * mountainBikeFaktor;
 
 				// Work is power times time, divided by 4186.8 (J per kcal) and by 0.23
-				// (efficiency). Time is in minutes, not seconds, so the result is not scaled per
-				// second.
-				double tmpCalory = MathJava.abs((powerPotential + verlustRaederPower + luftPower) * time / 4186.8 / 0.23);
+				// (efficiency). Time is in minutes, so the loss powers in watts are scaled by 60
+				// seconds per minute.
+				double tmpCalory = MathJava.abs((powerPotential * time + (verlustRaederPower + luftPower) * time * 60) / 4186.8 / 0.23);
 
 				mCurrentCalories += tmpCalory;
 			}

@@ -136,8 +136,9 @@ namespace shared.valderen.calories.calc
                     num3 = 0.006 * mConfig.mWeight * 9.81;
                 }
                 double num5 = num * num3;
-                // abs keeps each step from lowering the total.
-                num4 = MathJava.abs(((num1 + num5) + num2) * time / 4186.8 / 0.23);
+                // abs keeps each step from lowering the total. Time is in minutes, so the rolling
+                // and drag powers in watts are scaled by 60 seconds per minute.
+                num4 = MathJava.abs((num1 * time + (num5 + num2) * time * 60.0) / 4186.8 / 0.23);
             }
             else
             {
