@@ -20,6 +20,7 @@ namespace pelvabex.statistic.calories
 
 		public int totalDistance;
 		public Coordinate prevPoint;
+		private double distanceRemainder;
 		public long prevTimestamp;
 
 		public SlidingLinearRegression slidingRegression;
@@ -41,6 +42,7 @@ namespace pelvabex.statistic.calories
 			neededEntrys = 10;
 			totalDistance = 0;
 			prevPoint = null;
+			distanceRemainder = 0;
 			prevTimestamp = 0;
 			slidingRegression = new SlidingLinearRegression(WindowLength);
 		}
@@ -87,7 +89,9 @@ namespace pelvabex.statistic.calories
 
 			if (prevPoint != null)
 			{
-				d = (int)pos.distanceWithoutAltitude(prevPoint);
+				double exactDistance = pos.distanceWithoutAltitude(prevPoint) + distanceRemainder;
+				d = (int)exactDistance;
+				distanceRemainder = exactDistance - d;
 				totalDistance += d;
 			}
 

@@ -19,6 +19,7 @@ namespace pelvabex.statistic.calories
         public double mSpeedMetersPerSecond;
         public int totalDistance;
         public Coordinate prevPoint;
+        private double distanceRemainder;
         public long prevTimestamp;
         public SlidingLinearRegression slidingRegression;
 
@@ -34,6 +35,7 @@ namespace pelvabex.statistic.calories
 			neededEntrys = 10;
 			totalDistance = 0;
 			prevPoint = null;
+			distanceRemainder = 0;
 			prevTimestamp = 0;
 			slidingRegression = new SlidingLinearRegression(WindowLength);
 		}
@@ -75,7 +77,9 @@ namespace pelvabex.statistic.calories
 
 			if (prevPoint != null)
 			{
-				d = (int)pos.distanceWithoutAltitude(prevPoint);
+				double exactDistance = pos.distanceWithoutAltitude(prevPoint) + distanceRemainder;
+				d = (int)exactDistance;
+				distanceRemainder = exactDistance - d;
 				totalDistance += d;
 			}
 

@@ -25,6 +25,9 @@ namespace shared.valderen.calories.calc
 
         public Coordinate prevPoint;
 
+        // Fractional metres not yet counted in totalDistance.
+        private double distanceRemainder;
+
         public long prevTimestamp;
 
         public SlidingLinearRegression slidingRegression;
@@ -76,7 +79,9 @@ namespace shared.valderen.calories.calc
             int num = 0;
             if (this.prevPoint != null)
             {
-                num = (int)pos.distanceWithoutAltitude(this.prevPoint);
+                double exactDistance = pos.distanceWithoutAltitude(this.prevPoint) + this.distanceRemainder;
+                num = (int)exactDistance;
+                this.distanceRemainder = exactDistance - num;
                 localCycling.totalDistance += num;
             }
             // The regression takes the running horizontal distance as x and the whole-metre

@@ -25,6 +25,9 @@ namespace shared.valderen.calories.calc
 
         public Coordinate prevPoint;
 
+        // Fractional metres not yet counted in totalDistance.
+        private double distanceRemainder;
+
         public long prevTimestamp;
 
         public SlidingLinearRegression slidingRegression;
@@ -71,7 +74,9 @@ namespace shared.valderen.calories.calc
             this.entrys += 1;
             if (this.prevPoint != null)
             {
-                int num = (int)pos.distanceWithoutAltitude(this.prevPoint);
+                double exactDistance = pos.distanceWithoutAltitude(this.prevPoint) + this.distanceRemainder;
+                int num = (int)exactDistance;
+                this.distanceRemainder = exactDistance - num;
                 localHiking.totalDistance += num;
             }
             // Distance and altitude are truncated to whole metres before they enter the
