@@ -21,6 +21,9 @@ namespace pelvabex.statistic.calories
 		/** for the current width of the sliding window we save the total distance */
 		public int totalDistance;
 
+		/** fractional meters not yet counted in totalDistance */
+		private double distanceRemainder;
+
 		public Coordinate prevPoint;
 		public long prevTimestamp;
 		public SlidingLinearRegression slidingRegression;
@@ -37,6 +40,7 @@ namespace pelvabex.statistic.calories
 			neededEntrys = WindowLength;
 
 			totalDistance = 0;
+			distanceRemainder = 0;
 
 			prevPoint = null;
 			prevTimestamp = 0;
@@ -75,7 +79,9 @@ namespace pelvabex.statistic.calories
           // altitude to the regression at distance 0.
           if(null != prevPoint)
           {
-              distance = (int) pos.distanceWithoutAltitude(prevPoint);
+              double exactDistance = pos.distanceWithoutAltitude(prevPoint) + distanceRemainder;
+              distance = (int) exactDistance;
+              distanceRemainder = exactDistance - distance;
               totalDistance += distance;
           }
 

@@ -24,6 +24,9 @@ namespace shared.valderen.calories.calc
 
         public Coordinate prevPoint;
 
+        // Fractional metres not yet counted in totalDistance.
+        private double distanceRemainder;
+
         public long prevTimestamp;
 
         public SlidingLinearRegression slidingRegression;
@@ -64,7 +67,9 @@ namespace shared.valderen.calories.calc
             this.entrys += 1;
             if (this.prevPoint != null)
             {
-                num = (int)pos.distanceWithoutAltitude(this.prevPoint);
+                double exactDistance = pos.distanceWithoutAltitude(this.prevPoint) + this.distanceRemainder;
+                num = (int)exactDistance;
+                this.distanceRemainder = exactDistance - num;
                 localRunning.totalDistance += num;
             }
             localRunning.slidingRegression.add((double)localRunning.totalDistance, (double)((int)pos.getAltitude()));
