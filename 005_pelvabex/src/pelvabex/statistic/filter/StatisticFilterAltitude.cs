@@ -127,9 +127,8 @@ namespace pelvabex.statistic.filter
             // The window scales values by 100 internally, but calcMeanInt returns whole meters.
             int standardmean = mWindow.calcMeanInt();
 
-            // A mean of 0 is treated as "no data yet", so a true altitude mean of 0 m restarts the
-            // seeding step every time.
-            if (mMean == UNDEFINED || standardmean == 0)
+            // Seeding happens until a good value has been inserted into the empty window.
+            if (mMean == UNDEFINED || mWindow.isEmpty())
             {
                 mMean = _value;
                 mOldTime = mNewTime;
