@@ -333,7 +333,8 @@ namespace pelvabex.statistic.gui
 					mMenuOffset = 80;
 				setViewMode();
 				
-				setGraph();
+				if (mViewMode == 1)
+					setGraph();
 				
 				setTables();
 			}
