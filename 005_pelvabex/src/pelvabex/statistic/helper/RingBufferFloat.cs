@@ -96,8 +96,9 @@ namespace pelvabex.statistic.helper
                 float sX = mSumX;
                 float sXX = mSumXX;
                 // Sample deviation (n-1). When all values are equal, rounding can make the
-                // radicand slightly negative, and sqrt then gives NaN.
-                double newStd = MathJava.sqrt((sXX - pow2(sX) / c) / (c - 1));
+                // radicand slightly negative, so it is clamped to zero before sqrt.
+                float radicand = (sXX - pow2(sX) / c) / (c - 1);
+                double newStd = MathJava.sqrt(radicand < 0 ? 0 : radicand);
                 return (float)newStd;
             }
             return 0;
