@@ -73,8 +73,8 @@ namespace pelvabex.statistic.values
 			if(mDeltaAltitude == -3e+06 || mDeltaDistance == -3e+06)
 				return;
 			
-			// Zero altitude change gives zero slope without notifying listeners.
-			if(mDeltaAltitude == 0)
+			// Zero altitude or distance change gives zero slope without notifying listeners.
+			if(mDeltaAltitude == 0 || mDeltaDistance == 0)
 			{
 				mSlope = 0;
 				return;
