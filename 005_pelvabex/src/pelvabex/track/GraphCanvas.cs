@@ -109,7 +109,7 @@ namespace pelvabex.track
         public virtual void initGraph(int width, int height)
         {
             // Without points, altitude data and an altitude range no graph is built, and mGraph
-            // keeps its old value.
+            // is cleared.
             if (mTrack != null && mTrack.getTrackPointCount() > 0 && mTrack.containsAltitudeInfo() && mTrack.hasAltRange())
             {
                 // update parameters
@@ -125,6 +125,10 @@ namespace pelvabex.track
                            mH - GuiMaster.FONT_SMALL.getHeight(),
                            0, null);
                 mGraph.setPosMax(mTrack);
+            }
+            else
+            {
+                mGraph = null;
             }
         }
         
