@@ -259,6 +259,7 @@ namespace pelvabex.track {
                 {                
                     FileIo.delete(this.mTrackName);                    
                     this.mTrackName = new_name;
+                    this.mHasMirror = false;
                     
                 }
             }

@@ -369,6 +369,7 @@ namespace shared.valderen.track
 				{
 					FileIo.delete(mTrackName);
 					mTrackName = filteredTrack;
+					mHasMirror = false;
 				}
 			}
 		}
