@@ -179,10 +179,11 @@ public abstract class TrackBuilder : java.lang.ObjectJava, ITrackDrawingSettings
                     if (newTur != null && newTur.getTrackPointIndex() < 0.01f) {
                         mTrack.insertTrackPointNativ(tp, 0);
                     } else {
-                        // A tap beyond the last point is appended and returns early, so no undo
-                        // command is pushed for it.
+                        // A tap beyond the last point is appended and returns early, after its
+                        // undo command is pushed.
                         if (startPointIndex == (trackPointCount - 1)) {
                             mTrack.addTrackPointNativ(tp);
+                            mUndoStack.pushCommand(new UndoAddPointCommand(mTrack, tp));
                             return tp;
                         }
 
@@ -250,12 +251,15 @@ public abstract class TrackBuilder : java.lang.ObjectJava, ITrackDrawingSettings
                     // add the point after the route was routed!
                     int locIndex = mTrack.indexOfTrackPointFromLast(((shared.valderen.track.TrackPoint) pointsToRoute[1]));
 
-                    // When the endpoint is in the track at an index above 0, it is moved to the
+                    // Unless the endpoint is the first point of the track, it is added to the
                     // end of the route as a TrackPointWithRoute that links back to the route, so
-                    // deleting that point later removes the whole route.
-                    if (locIndex > 0) {
+                    // deleting that point later removes the whole route. When it is already in
+                    // the track at an index above 0, it is removed from there.
+                    if (locIndex != 0) {
                         route.addTrackPointNativ(new TrackPointWithRoute(route, ((shared.valderen.track.TrackPoint) pointsToRoute[1])));
-                        mTrack.mTrackData.mPoints.removeElementAt(locIndex); // Delete old last track point.
+                        if (locIndex > 0) {
+                            mTrack.mTrackData.mPoints.removeElementAt(locIndex); // Delete old last track point.
+                        }
                     }
 
                     shared.valderen.track.TrackPointWithRoute.addRouteToTrack(mTrack, route, async, mAddWaypointsAsWell);
