@@ -162,9 +162,6 @@ public class TrackClipping : java.lang.ObjectJava {
         } else {
             for (int i = 1; i < noTrackPoints; i++) {
                 shared.valderen.track.TrackPoint cur = points.elementAt(i);
-                // Every point is added here, and drawn segments add prev and cur again, so a point
-                // can appear more than once in the result.
-                result.addElement(cur);
                 byte cur_code = region_code(cur, xmin, xmax, ymin, ymax);
 
                 // if either cur or prev is in the clip range OR if they both aren't and the region spans
@@ -178,6 +175,7 @@ public class TrackClipping : java.lang.ObjectJava {
                         }
 
                         result.addElement(prev);
+                        mLastTrackPointNr = i - 1;
                     }
 
                     if (firstDataPoint < 0) {
