@@ -113,14 +113,14 @@ namespace pelvabex.track
                 }
                 // The +1 adds a spare cell so the route end fits inside the grid.
                 int s = (int)(track.mTrackStatistic.mTrackLength / i) + 1;
-                if (s >= this.mXStep)
+                if ((s >= this.mXStep) || ((i / 2) < 25))
                 {
                     this.mXDiv = i;
                     this.mXStep = s;
                     break;
                 }
             }
-            // If no spacing qualifies, mXDiv stays 0 and this divides by zero.
+            // If no spacing gives enough cells, the smallest spacing is taken, so mXDiv is never 0.
             float ascale = ((float)(this.mW - this.mXOff)) / ((float)(this.mXStep * this.mXDiv));
             this.mMul = ascale;
             this.mYDiv = 0;

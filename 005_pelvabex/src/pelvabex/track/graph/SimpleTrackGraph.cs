@@ -89,8 +89,8 @@ namespace pelvabex.track.graph
                 // wie wird es eingeteilt Intervalle bestimmen
                 mXDiv = 0;
                 // The distance interval halves from 40 km but skips 1250 and 125, jumping to 2000
-                // and 200 to keep round km labels. If no interval fits, mXDiv stays 0 and the
-                // divisions that follow fail.
+                // and 200 to keep round km labels. If no interval fits, the smallest one is taken,
+                // so mXDiv is never 0.
                 for (int pick = 40000; pick >= 25; pick /= 2)
                 {
                     if (pick == 1250) pick = 2000;
@@ -99,7 +99,7 @@ namespace pelvabex.track.graph
                     // For example, a 12 km track with pick 2000 gives a step of 7, so there are 7
                     // columns of 2 km.
                     int step = (int)(track.mTrackStatistic.mTrackLength / pick) + 1;
-                    if (step >= mXStep)
+                    if (step >= mXStep || pick / 2 < 25)
                     {
                         mXDiv = pick;
                         mXStep = step;
