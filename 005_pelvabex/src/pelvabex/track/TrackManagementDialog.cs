@@ -121,14 +121,19 @@ namespace pelvabex.track
 					// reaches the map selection.
 					if (mErr == null)
 					{
-						// Only the open index goes on to pick a map. The append index stops here
-						// once the track is loaded, and this show() shows nothing further for it.
+						// Only the open index goes on to pick a map. The append index starts
+						// recording into the loaded track.
 						if (idx == This_xx_TrackManagementDialog_0.mOpenTrackIdx)
 						{
 							// The dialog is hidden before the map list is built, so the list does
 							// not appear on top of this menu.
 							This_xx_TrackManagementDialog_0.This.hideInternal();
 							Executor.exec(new UITask__3(new MapList__1(This_xx_TrackManagementDialog_0, this), This_xx_TrackManagementDialog_0, this));
+						}
+						else if (idx == This_xx_TrackManagementDialog_0.mAppendTrackIdx)
+						{
+							This_xx_TrackManagementDialog_0.This.hideInternal();
+							This_xx_TrackManagementDialog_0.This.startTrack(file_name, track);
 						}
 					}
 					else
