@@ -411,7 +411,8 @@ namespace pelvabex.track {
 					} else {
 						if (diff_y > 0) {
 							sim_summ += diff_y;
-						} else if (i1 == size - 1) {
+						}
+						if (i1 == size - 1) {
 							sum = sim_summ;
 						}
 					}

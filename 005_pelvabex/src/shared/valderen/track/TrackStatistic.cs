@@ -531,14 +531,11 @@ namespace shared.valderen.track
 					{
 						currAlt += altDif;
 					}
-					else
+					// If the profile ends before Length, the ascent collected so far is the
+					// result.
+					if (j == len - 1)
 					{
-						// If the profile ends before Length, the ascent collected so far is the
-						// result.
-						if (j == len - 1)
-						{
-							result = currAlt;
-						}
+						result = currAlt;
 					}
 					p_1 = p_2;
 				}
