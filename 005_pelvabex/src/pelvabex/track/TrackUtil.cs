@@ -274,7 +274,7 @@ namespace pelvabex.track
                 {
                     // Only one or two characters between '#' and the dot are read as a number;
                     // longer suffixes such as length details are left unchanged.
-                    if (dot > open_bracket && (dot - open_bracket) < 3)
+                    if (dot > open_bracket && (dot - open_bracket) < 4)
                     {
                         try
                         {
@@ -588,9 +588,10 @@ namespace pelvabex.track
                         }
 
                         track.mTrackData.mSimplifyPoints = SGImplify.simplify(maxE, simpPoints);
+                        simpPoints = track.mTrackData.mSimplifyPoints;
                     }
                     // Anchors the profile at distance 0 and at full length; these go into the
-                    // pre-thinning list, which after thinning is no longer the stored one.
+                    // stored list.
                     simpPoints.insertElementAt(new Tuple2f(0, first.y), 0);
                     simpPoints.addElement(new Tuple2f((float)track.mTrackStatistic.mTrackLength, last.y));
                     track.mTrackStatistic.mAltitudeGain = 0;
