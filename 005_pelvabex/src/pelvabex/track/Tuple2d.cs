@@ -89,7 +89,7 @@ namespace pelvabex.track
         {
             Tuple2d closest = getClosestPoint(a, b);
 
-            return distanceSquared(closest);
+            return Length(closest);
         }
 
 
