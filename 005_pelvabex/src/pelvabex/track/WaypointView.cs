@@ -31,11 +31,12 @@ namespace pelvabex.track
         
         public Image mImage;
         /// <summary>
-        /// The thumbnail goes in or out at index 3 and the image buttons sit at index 2. Both
-        /// depend on how many items are appended before them. POI operation buttons, a URL, a phone
-        /// number or an address add items in front and move these slots.
+        /// The thumbnail goes in or out at index 3 by default. Once the image buttons are appended,
+        /// it goes right after them, wherever POI operation buttons, a URL, a phone number or an
+        /// address have placed them.
         /// </summary>
         public int mImagePosition = 3;
+        private int mImageButtonsPosition = -1;
         public ComboBoxItem mTypeSelection = null;
         public  int mFormWidth =0;
         public bool mHasImage =false;
@@ -158,8 +159,7 @@ namespace pelvabex.track
                 if (!readOnly)
                 {
                     // The first call creates the image buttons and appends them. Later calls pass
-                    // toAppend=false and replace form item 2 instead, so that slot must hold these
-                    // buttons.
+                    // toAppend=false and replace the buttons at the position recorded then.
                     if (mPoi.getImagePath() == "" || mPoi.getImagePath() == null)
                         updateImageButtons(false, true);    
                     else
@@ -226,9 +226,13 @@ namespace pelvabex.track
                       });
 
                 if (toAppend)
+                {
+                    mImageButtonsPosition = this.size();
+                    mImagePosition = mImageButtonsPosition + 1;
                     this.append(hgrp);
-                else
-                    this.set(2, hgrp);
+                }
+                else if (mImageButtonsPosition >= 0)
+                    this.set(mImageButtonsPosition, hgrp);
             }
             else
             {
@@ -236,9 +240,13 @@ namespace pelvabex.track
 
             
                 if (toAppend)
+                {
+                    mImageButtonsPosition = this.size();
+                    mImagePosition = mImageButtonsPosition + 1;
                     this.append(hgrp);
-                else
-                    this.set(2, hgrp);
+                }
+                else if (mImageButtonsPosition >= 0)
+                    this.set(mImageButtonsPosition, hgrp);
             }
 
             return hgrp;
