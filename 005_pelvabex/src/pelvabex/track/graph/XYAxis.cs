@@ -116,6 +116,9 @@ namespace pelvabex.track.graph
 
     public virtual void update (int divider)
     {
+      // keep the current values for restore
+      mDivider[RESTORE] = mDivider[CUR];
+      mMatch[RESTORE] = mMatch[CUR];
       // Rounds the per-division value up to a 1-2-5 style step; e.g. mDiv 137 over 5 divisions
       // gives 27.4, which becomes 30.
       mDivider[CUR] = getDivider(mDiv / divider);

@@ -151,7 +151,15 @@ namespace pelvabex.track.graph {
     {
       gra.setFont(GuiMaster.FONT_SMALL);
 
+      if (mYStep == 0)
+      {
+        return;
+      }
       int div_y_base = mH / mYStep;
+      if (div_y_base == 0)
+      {
+        return;
+      }
       int yStart = 0; // where to start the vertical labels
       int yEnd = mH; // where the vertical labels should end, not at the bottom, because there might be 2 X-Axis (speed+ altitude)
 
@@ -277,9 +285,10 @@ namespace pelvabex.track.graph {
     {
       for (int div = START_DIV; div < END_DIV; div++)
       {
-        // Keeps a Y division count only if the average match does not drop; otherwise the series
-        // revert to their stored values.
-        if (updateMatch(div) < getMatch())
+        // The first count is always taken; a later one is kept only if the average match does not
+        // drop, otherwise the series revert to the values of the count kept before.
+        double previous = div == START_DIV ? 0 : getMatch();
+        if (updateMatch(div) < previous)
         {
           restore();
         }
