@@ -219,13 +219,13 @@ public class TourDescriptionModifierIPhone:java.lang.ObjectJava, ITourUnpackerFi
 		
 		if (tagname.Equals("img"))
 		{
-			// Throws if an img tag has no src while ImgWidth is null.
+			// An img tag may have no src.
 			string imgSrc = (string) tag.get("src");
 			if (ImgWidth != null)
 			{
 				tag.put("width", ImgWidth);
 			}
-			else if (imgSrc.Equals("#profil"))
+			else if ("#profil".Equals(imgSrc))
 			{
 				tag.put("width", "100%");
 			}

@@ -315,7 +315,7 @@ namespace shared.valderen.tour
 				else
 				{
 					// The profile image is stretched to full width unless ImgWidth overrides it.
-					if (src.Equals("#profil"))
+					if ("#profil".Equals(src))
 					{
 						tag.put("width", "100%");
 					}
