@@ -38,10 +38,11 @@ namespace pelvabex.track.tour {
                 if (showDocument) {
                     requestShowDocument(trackSearchContent.mTrack);
                 }
-                // The progress ticker is stopped only on success; after an exception it is not
-                // stopped here.
+                // The progress ticker is stopped here on success; after an exception it is
+                // stopped in the catch block.
                 GuiMaster.startProgressAnimationTicker(false, null);
             } catch (System.Exception e) {
+                GuiMaster.startProgressAnimationTicker(false, null);
                 shared.valderen.util.Log.logErrorNoUi("downloadTour " + ExceptionEx.getMessage(e), e);
             }
         }
