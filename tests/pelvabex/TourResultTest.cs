@@ -46,6 +46,29 @@ namespace tests.pelvabex
 			Assert.AreEqual(18 + 13 / 60.0 + 5 / 3600.0, weg.mLocation.getLongitude(), 1e-5);
 		}
 
+		/// <summary>
+		/// A link in a folder with a dot in its name and none in the tour's own name: the id is
+		/// the part after the last slash.
+		/// </summary>
+		[Test]
+		public void aDotInTheFolderIsNotTheExtension()
+		{
+			TrackItem item = new TrackItem("tours.v2/Hohe+bWarte_3_2_5_850_12000_300_471530112233");
+			Assert.AreEqual("Hohe+bWarte_3_2_5_850_12000_300_471530112233", item.mId);
+			Assert.AreEqual("Hohe Warte", item.mName);
+		}
+
+		/// <summary>
+		/// An img tag without src in a tour description passes the filter unchanged.
+		/// </summary>
+		[Test]
+		public void anImageWithoutSourcePassesTheDescriptionFilter()
+		{
+			java.util.Hashtable tag = new java.util.Hashtable();
+			Assert.IsTrue(new shared.valderen.tour.TourDescriptionModifierIPhone().filterStartTagBefore("img", tag, null));
+			Assert.IsNull(tag.get("width"));
+		}
+
 		[Test]
 		public void linkNamesKeepEveryCharacterOfATourName()
 		{

@@ -147,9 +147,13 @@ namespace pelvabex.track.tour
             int p2 = mUrl.lastIndexOf('.');
 
             string id = url;
-            if (p != -1 && p2 != -1)
+            if (p != -1 && p2 > p)
             {
                 id = mUrl.substring(p + 1, p2);
+            }
+            else if (p != -1 && p2 != -1)
+            {
+                id = mUrl.substring(p + 1);
             }
             else if (p == -1 && p2 != -1)
             {
