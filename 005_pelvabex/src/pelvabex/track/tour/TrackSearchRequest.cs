@@ -113,11 +113,11 @@ namespace pelvabex.track.tour {
         }
 
         /// <summary>
-        /// Copies only the filter settings; the types list is shared with this request, not copied.
+        /// Copies only the filter settings; the types list is copied, not shared with this request.
         /// </summary>
         public virtual TrackSearchRequest cloneSettings() {
             return new TrackSearchRequest() {
-                mSearchSource = this.mSearchSource.cloneSearchSource(), mSearchMode = this.mSearchMode, mSearchDuration = this.mSearchDuration, mSearchSort = this.mSearchSort, mSearchTypes = this.mSearchTypes, mSearchDifficulty = this.mSearchDifficulty, mSearchDistance = this.mSearchDistance
+                mSearchSource = this.mSearchSource.cloneSearchSource(), mSearchMode = this.mSearchMode, mSearchDuration = this.mSearchDuration, mSearchSort = this.mSearchSort, mSearchTypes = TourType.fromInt(TourType.toInt(this.mSearchTypes)), mSearchDifficulty = this.mSearchDifficulty, mSearchDistance = this.mSearchDistance
             };
         }
 
