@@ -34,7 +34,9 @@ namespace pelvabex.track.tour.ui {
         public virtual void setSelectedSearchSources(SearchSource searchSource) {
             // The given object is used as is, not copied, so check box changes write into it.
             this.searchSource = searchSource;
+            this.duringFill = true;
             this.updateCheckboxStates();
+            this.duringFill = false;
         }
 
         public virtual void updateCheckboxStates() {
