@@ -37,7 +37,8 @@ namespace pelvabex.track.tour.variableresolver {
 
         public override InputStream getImageStream(string variableName) {
             if (this.track != null && ProfileStartPattern.Equals(variableName)) {
-                return new ByteArrayInputStream(getProfilRawImage(this.track));
+                byte[] rawImage = getProfilRawImage(this.track);
+                return rawImage != null ? new ByteArrayInputStream(rawImage) : null;
             }
             InputStream imageStream = base.getImageStream(variableName);
 			// When the first image is missing, falls back to the tour's title picture.
