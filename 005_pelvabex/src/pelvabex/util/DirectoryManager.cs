@@ -306,6 +306,7 @@ namespace pelvabex.util
 							{
 								break; // found something good
 							}
+							continue; // try next root
 						} // now we know the full path to  'App'
 						// The first root that gives a path ends the loop. A root that throws is
 						// skipped, with app_path reset.
