@@ -335,7 +335,17 @@ namespace pelvabex.util
             }
             // Reset once the worker leaves, so the next execute counts from zero and starts a new
             // thread.
-            this.mCountCommands = 0;
+            lock (this)
+            {
+                if (!this.mTaskQueue.isEmpty())
+                {
+                    this.mWorker = new Thread(this, "Executor:" + this.mId);
+                    this.mWorker.start();
+                    return;
+                }
+                this.mCountCommands = 0;
+                this.mWorker = null;
+            }
         }
 
         public virtual bool execute(Runnable command, int delay, bool singeTask)
