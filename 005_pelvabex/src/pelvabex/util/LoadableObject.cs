@@ -107,7 +107,7 @@ namespace pelvabex.util
 			// added.
 			String new_map_path = (fc.getPath().IndexOf('.') >= 0 ? fc.getPath() : fc.getPath() + fc.getName());
 
-			if (mMapPath[0] == '/')
+			if (new_map_path.Length > 0 && new_map_path[0] == '/')
 				new_map_path = "file://" + new_map_path;
 			else
 				new_map_path = "file:///" + new_map_path;
