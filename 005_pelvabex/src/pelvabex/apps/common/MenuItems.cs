@@ -154,20 +154,15 @@ public class MenuItems :ObjectJava, ISubMenu{
 	
 		public class MenuCallbackCommand : AppCommand{
 		       private IMenuCallback callback;
-       public MenuCallbackCommand(HelpInfo p0, AppCommandVisibility p1, IMenuCallback callback)
+       private Object menuContext;
+       public MenuCallbackCommand(HelpInfo p0, AppCommandVisibility p1, IMenuCallback callback, Object menuContext)
        : base(p0, p1){
                this.callback = callback;
-       }
-       private Object menuContext;
-       private bool hasMenuContext;
-       public MenuCallbackCommand(HelpInfo p0, AppCommandVisibility p1, IMenuCallback callback, Object menuContext)
-       : this(p0, p1, callback){
                this.menuContext = menuContext;
-               this.hasMenuContext = true;
        }
 public override  Object execute(AppCommandExecutionContext context, IAppCommand cmd){
 
-                  callback.onMenuItemSelected(hasMenuContext ? menuContext : context);
+                  callback.onMenuItemSelected(menuContext);
                   return null;
 
          }

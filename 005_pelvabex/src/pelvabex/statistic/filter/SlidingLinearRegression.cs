@@ -17,7 +17,6 @@ public class SlidingLinearRegression : java.lang.ObjectJava
     public double mA;
     public double mB;
     public bool mUpToDate;
-    private int mCount;
     public SlidingLinearRegression(int windowLength)
     {
         mWindowLength = windowLength;
@@ -28,10 +27,6 @@ public class SlidingLinearRegression : java.lang.ObjectJava
         // The four values go to slots 0..3 in the order SUM_X, SUM_Y, SUM_XX, SUM_XY, which the
         // getSum indices rely on.
         mSlidingSum.add(x, y, x * x, x * y);
-        if (mCount < mWindowLength)
-        {
-            mCount++;
-        }
         mUpToDate = false;
     }
     public virtual double getA()
@@ -53,7 +48,7 @@ public class SlidingLinearRegression : java.lang.ObjectJava
             int sumXX = mSlidingSum.getSum(2);
             int sumXY = mSlidingSum.getSum(3);
             // Uses the number of points currently in the window as n.
-            int n = mCount;
+            int n = mSlidingSum.mCount;
             // Zero when all x are equal; A and B then keep their previous values.
             if ((((n * sumXX) - (sumX * sumX))) != 0)
             {
