@@ -29,7 +29,7 @@ namespace pelvabex.util
             }
             // A capacity of zero is allowed; the first add then grows the array to exactly the
             // needed size.
-            this.mData.elementData = new ElementType[initialCapacity];
+            this.mData.elementData = new System.Object[initialCapacity];
             // Zero or less makes the array double on growth; a positive value grows it by that
             // many slots.
             this.mData.capacityIncrement = capacityIncrement;
@@ -168,7 +168,7 @@ namespace pelvabex.util
         }
         
         /// <summary>
-        /// Growing only reserves room. Shrinking nulls the dropped slots so they no longer hold
+        /// Growing reserves room and nulls the added slots. Shrinking nulls the dropped slots so they no longer hold
         /// references.
         /// </summary>
         public virtual void  setSize(int newSize)
@@ -178,6 +178,10 @@ namespace pelvabex.util
                 if (newSize > mData.elementData.Length)
                 {
                     ensureCapacityHelper(newSize);
+                }
+                for (int i = mData.elementCount; i < newSize; i++)
+                {
+                    mData.elementData[i] = null;
                 }
             }
             else
