@@ -24,8 +24,8 @@ namespace shared.valderen.lang
             StringTable.m3D_MapLicenseRequired = "현재 카드에 대한 라이센스가 필요합니다.";
             // The language code and display name are assigned like any other entry. Whatever is
             // written here is what the shared code will read back as the current language.
-            StringTable.mLanguage = "DE";
-            StringTable.mLanguageName = "독일의";
+            StringTable.mLanguage = "KO";
+            StringTable.mLanguageName = "한국어";
             StringTable.mLoading = "로드 중 ...";
             StringTable.mRepeat = "반복";
             StringTable.mStorageNameInternal = "내부 메모리";
