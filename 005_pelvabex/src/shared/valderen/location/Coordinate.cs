@@ -373,10 +373,10 @@ namespace shared.valderen.location
 			
 			int latdiff = (int) ((this.getLatitude() - to.getLatitude()) * 1000000);
 			int londiff = (int) ((this.getLongitude() - to.getLongitude()) * 1000000);
-			int latsq = latdiff * latdiff;
-			int lonsq = londiff * londiff;
-			int retv = latsq + lonsq;
-			return (retv <= 0)?0:retv;
+			long latsq = (long) latdiff * latdiff;
+			long lonsq = (long) londiff * londiff;
+			long retv = latsq + lonsq;
+			return (retv <= 0)?0:((retv > int.MaxValue)?int.MaxValue:(int) retv);
 		}
 		
 		/// <summary> Calculates the twodimensional div between two coordinates
@@ -638,7 +638,7 @@ namespace shared.valderen.location
             float sign = 1f;
             String[] parts = StringHelper.split(coordinate_str, ':', 3);
             float f1 = FloatEx.floatValue(FloatJava.valueOf(parts[0]));
-            if (f1 < 0)
+            if (f1 < 0 || StringEx.startsWith(StringEx.trim(parts[0]), "-"))
             {
                 f1 *= -1;
                 sign = -1;
