@@ -25,8 +25,8 @@ namespace shared.valderen.location
 					// Any letter other than S or N marks the value as a longitude.
 					latitude = "SN".IndexOf(dir) >= 0;
 					longitude = !latitude;
-					// S, E and O make the value negative; N and W leave it positive.
-					if ("SEO".IndexOf(dir) >= 0)
+					// S and W make the value negative; N, E and O (Ost, east) leave it positive.
+					if ("SW".IndexOf(dir) >= 0)
 					{
 						value *= -1;
 					}
