@@ -84,8 +84,8 @@ namespace shared.valderen.map.overlay
                             return true;
                     }
                     // the last one
-                    if (lenMinusOne >= 0)
-                        visiter.onPointVisited(ovlSet, curOverlay, lenMinusOne, oPts[lenMinusOne], null);
+                    if (lenMinusOne >= 0 && visiter.onPointVisited(ovlSet, curOverlay, lenMinusOne, oPts[lenMinusOne], null))
+                        return true;
                 }
             }
             return false;
