@@ -53,10 +53,13 @@ namespace shared.valderen.map.overlay.importexport.shapefile
 		{
 			public const byte StartRecordMarker = 0x20;
 			/// <summary>
-			/// A record starts with 0x20 for a live row; 0x1A marks the end of the data. Any other
-			/// first byte, such as a deleted-row marker, throws.
+			/// A record starts with 0x20 for a live row; 0x1A marks the end of the data. A row with the
+			/// deleted-row marker is read like a live one, so each row stays with its shape record; any
+			/// other first byte throws.
 			/// </summary>
 			public const byte EndOfFileMarker = 0x1A;
+
+			public const byte DeletedRecordMarker = 0x2A;
 
 			public Header mHeader;
 
@@ -157,7 +160,7 @@ namespace shared.valderen.map.overlay.importexport.shapefile
 					mIsEndOfFile = true;
 					return;
 				}
-				if (startMarker != StartRecordMarker)
+				if (startMarker != StartRecordMarker && startMarker != DeletedRecordMarker)
 					throw new java.lang.RuntimeException("Start record byte not found 0x20, current: " + startMarker);
 				for (int i=0; i<mHeader.mFieldDefinitions.Length; i++)
 				{
@@ -286,7 +289,7 @@ namespace shared.valderen.map.overlay.importexport.shapefile
 					Console.Out.WriteLine("WARNING: readNumeric(\"" + mFieldName + "\") val: \"" + numberStr + "\" - " + e.Message);
 					if (mFieldDecimalCount > 0)
 						return (double)0.0;
-					return 0;
+					return new java.lang.Integer(0);
 				}
 			}
 
