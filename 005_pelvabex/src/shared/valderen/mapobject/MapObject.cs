@@ -132,10 +132,10 @@ namespace shared.valderen.mapobject {
         public MapObject(MapObject mapObject) : base(mapObject) {
             initMembers();
 
-            // This shares the cluster index array and child id set with the source object, so
-            // writes through one object show in the other. The array allocated by initMembers is
-            // discarded.
-            mClusterIndices = mapObject.mClusterIndices;
+            // The cluster index array is copied, but the child id set is shared with the source
+            // object, so set writes through one object show in the other. The array allocated by
+            // initMembers is discarded.
+            mClusterIndices = (long[]) mapObject.mClusterIndices?.Clone();
             mType = mapObject.mType;
             mCategory = mapObject.mCategory;
             mName = mapObject.mName;
@@ -148,6 +148,7 @@ namespace shared.valderen.mapobject {
             mDirectChildIds = mapObject.mDirectChildIds;
             mParentId = mapObject.mParentId;
             mIsParentIdDirty = mapObject.mIsParentIdDirty;
+            mIsClusterIndexDirty = mapObject.mIsClusterIndexDirty;
             mDataSource = mapObject.mDataSource;
             mDataSourceId = mapObject.mDataSourceId;
             mIsDataSourceDirty = mapObject.mIsDataSourceDirty;
