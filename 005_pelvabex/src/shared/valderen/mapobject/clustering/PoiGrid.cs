@@ -519,10 +519,11 @@ namespace shared.valderen.mapobject.clustering
 				// the iterator then walks towards higher latitude and longitude indexes.
 				range.upperLeft = getGridPositionForLocation(upperLeftLat, upperLeftLon);
 				// Width is taken from the normalized edges, capped at 360 and 180 degrees, and
-				// rounded up to whole cells. Example: spacing 0.5, lon 10.2 to 11.0 gives
-				// ceil(0.8/0.5) = 2 columns, counted from the cell of 10.2.
-				range.lonRange = (int) MathJava.ceil(MathJava.min(360.0, (lowerRightLon - upperLeftLon))/mGridSpacing);
-				range.latRange = (int) MathJava.ceil(MathJava.min(180.0, (lowerRightLat - upperLeftLat))/mGridSpacing);
+				// rounded up to whole cells, plus one cell for edges that fall partway inside cells.
+				// Example: spacing 0.5, lon 10.4 to 11.2 gives ceil(0.8/0.5)+1 = 3 columns, counted
+				// from the cell of 10.4.
+				range.lonRange = (int) MathJava.ceil(MathJava.min(360.0, (lowerRightLon - upperLeftLon))/mGridSpacing) + 1;
+				range.latRange = (int) MathJava.ceil(MathJava.min(180.0, (lowerRightLat - upperLeftLat))/mGridSpacing) + 1;
 			}
 
 			return range;
