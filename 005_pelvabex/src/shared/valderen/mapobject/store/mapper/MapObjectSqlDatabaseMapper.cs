@@ -58,13 +58,16 @@ namespace shared.valderen.mapobject.store.mapper {
 				// The old mapper reads with the stored layout, while this instance writes with its
 				// own. A version other than 1 or 2 gives null here.
 				MapObjectSqlDatabaseMapper oldMapper = getDatabaseMapper(getSchemeVersion());
+				if (oldMapper == null) {
+					System.SystemJava.@out2.println(mDatabase.getDbFilename() + " unknown scheme version, not upgrading");
+					return;
+				}
 				// read all points of old database
 				// insert points into the store of the new database mapper
 				System.SystemJava.@out2.println(mDatabase.getDbFilename() + " upgrading scheme...");
 				try {
 					// The read, the table rebuild and every write share one transaction. If an
-					// exception occurs, endTransaction is skipped and the transaction is never
-					// committed.
+					// exception occurs, the transaction is ended without being committed.
 					this.beginTransaction();
 					System.SystemJava.@out2.println(mDatabase.getDbFilename() + " reading pois...");
 					// All rows are read into memory before initDataStructure runs, because the
@@ -100,6 +103,10 @@ namespace shared.valderen.mapobject.store.mapper {
 					endTransaction();
 				} catch (System.Exception e) {
 					System.ExceptionEx.printStackTrace(e);
+					try {
+						mDatabase.endTransaction(false);
+					} catch (System.Exception) {
+					}
 				}
 			}
 		}
