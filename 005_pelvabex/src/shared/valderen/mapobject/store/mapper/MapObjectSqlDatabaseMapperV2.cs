@@ -422,7 +422,7 @@ namespace shared.valderen.mapobject.store.mapper
 				}
 				else
 				{
-					@out.writeByte(Zero);
+					@out.writeShort(Zero);
 				}
 			}
 			catch (IOException e)
@@ -935,7 +935,7 @@ namespace shared.valderen.mapobject.store.mapper
 					try
 					{
 						mDatabase.executeSql(SqlHelper.dropTableStatement(DbScheme.tDbSchemeMetaInfo.tableName, true));
-						mDatabase.executeSql(SqlHelper.dropIndexStatement(DbScheme.tPointIndexPhonemes.tableName, true));
+						mDatabase.executeSql(SqlHelper.dropTableStatement(DbScheme.tPointIndexPhonemes.tableName, true));
 						mDatabase.executeSql(SqlHelper.dropTableStatement(DbScheme.tPointIndex.tableName, true));
 
 						dropIndices();
@@ -1091,6 +1091,13 @@ namespace shared.valderen.mapobject.store.mapper
 			catch (Exception e)
 			{
 				ExceptionEx.printStackTrace(e);
+				try
+				{
+					mDatabase.endTransaction(false);
+				}
+				catch (Exception)
+				{
+				}
 			}
 			finally
 			{
@@ -1559,7 +1566,7 @@ namespace shared.valderen.mapobject.store.mapper
 				}
 				mapObject.setParentId(parentId);
 
-				var clusterIndices = new long[ClusterAddressCalculator.getMaxClusterLevel()];
+				var clusterIndices = new long[ClusterAddressCalculator.getMaxClusterLevel() + 1];
 				for (var i = Zero; i < clusterIndices.Length; i++)
 				{
 					clusterIndices[i] = resultSet.getLong(1 + i + mDatabase.getTableIndexOffset());
