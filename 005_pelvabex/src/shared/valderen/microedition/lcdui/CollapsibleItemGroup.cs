@@ -183,10 +183,11 @@ namespace shared.valderen.microedition.lcdui
                 int itemIdx = getItemIndex(mForm, mCollapseControlItem);
                 if (itemIdx >= 0)
                 {
-                    // Only the form row is removed here, and mItems keeps the entry.
+                    // The form row is removed here, and the entry is dropped from mItems below.
                     mForm.delete(itemIdx + 1 + itemNr);
                 }
             }
+            mItems.removeElementAt(itemNr);
         }
         
         public virtual void onCollapsedChanged(bool collapsed)
