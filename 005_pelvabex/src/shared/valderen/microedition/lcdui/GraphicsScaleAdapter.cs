@@ -46,10 +46,11 @@ namespace shared.valderen.microedition.lcdui
 
         public override void drawArc(int x, int y, int w, int h, int startAngle, int arcAngle)
         {
-            // Arcs zoom around their box centre and keep their size, and only the position moves.
+            // Arcs zoom around the set scaling centre, or their box centre if none is set, and keep
+            // their size, and only the position moves.
             int arcCenterX = x + w / 2;
             int arcCenterY = y + h / 2;
-            calcCoordinatesOffset(arcCenterX, arcCenterY);
+            calcCoordinatesOffsetChecked(arcCenterX, arcCenterY);
             // Width and height are not scaled, so only the arc's position follows the zoom.
             mGraphics.drawArc((x + mShiftDeltaX), (y + mShiftDeltaY), w, h, startAngle, arcAngle);
         }
