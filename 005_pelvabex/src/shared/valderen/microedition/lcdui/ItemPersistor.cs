@@ -58,15 +58,15 @@ namespace shared.valderen.microedition.lcdui
 
         /// <summary>
         /// The parts follow the order of the controls array, and that order must match the one used
-        /// when restoring. An empty first value adds no separator, so {"", "x"} gives "x", which
-        /// then restores onto the first control.
+        /// when restoring. Every part after the first is preceded by a separator, so {"", "x"}
+        /// gives "@x".
         /// </summary>
         public static string extractState(object[] controls)
         {
             java.lang.StringBuffer stringBuffer = new java.lang.StringBuffer();
             for (int num = 0; num < controls.Length; num++)
             {
-                if (stringBuffer.Length() > 0)
+                if (num > 0)
                 {
                     stringBuffer.append('@');
                 }
