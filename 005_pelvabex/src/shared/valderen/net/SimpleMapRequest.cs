@@ -89,6 +89,11 @@ public class SimpleMapRequest : java.lang.Thread
 					{
 						br.close();
 					}
+
+					if (socket != null)
+					{
+						socket.close();
+					}
 				}
 				catch (System.Exception)
 				{
