@@ -146,7 +146,7 @@ public class AxisDefinition : java.lang.ObjectJava
 		{
 			var exp = System.MathJava.pow(10, digits);
 
-			return StringJava.valueOf((value * exp) / (int)exp);
+			return StringJava.valueOf(System.Math.Round(value * exp) / exp);
 		}
 	}
 
