@@ -78,7 +78,8 @@ public class DividerInfo : java.lang.ObjectJava
 
 	public static int maxPow10(double value)
 	{
-		return (int)System.MathJava.pow(10, (int)(System.MathJava.log10(value) + 0.5));
+		int pow = (int)System.MathJava.pow(10, (int)(System.MathJava.log10(value) + 0.5));
+		return pow < 1 ? 1 : pow;
 	}
 
 	public static int calcNiceDivider(double value)
