@@ -145,9 +145,9 @@ namespace shared.valderen.services
         public virtual void reverseSearch(Coordinate location, NamedLocationVector ret_namedLocations)
         {
             GoogleGeocoding geocoding = this;
-            // The coordinates are joined with their default string form. The handler is given no
+            // The coordinates are joined in invariant-culture form. The handler is given no
             // country filter.
-            new FileIo__1(GOOGLE_URL_INVERSE_1 + location.getLatitude() + "," + location.getLongitude() + GOOGLE_URL_INVERSE_2, ret_namedLocations, geocoding).process();
+            new FileIo__1(GOOGLE_URL_INVERSE_1 + location.getLatitude().ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + location.getLongitude().ToString(System.Globalization.CultureInfo.InvariantCulture) + GOOGLE_URL_INVERSE_2, ret_namedLocations, geocoding).process();
         }
 
         public virtual void search(string name_to_search, NamedLocationVector ret_namedLocations)
@@ -160,9 +160,8 @@ namespace shared.valderen.services
             GoogleGeocoding geocoding = this;
             // A "*" is appended to every query before it is encoded.
             name_to_search = name_to_search + "*";
-            // FileIo__3 passes null country codes to the parser, so the country_codes argument has
-            // no effect on this path.
-            new FileIo__3(GOOGLE_URL + encodeString(name_to_search), ret_namedLocations, geocoding).process();
+            // FileIo__3 passes the country codes on to the parser.
+            new FileIo__3(GOOGLE_URL + encodeString(name_to_search), country_codes, ret_namedLocations, geocoding).process();
         }
 
 		/// <exception cref="java.io.IOException"/>
@@ -294,6 +293,14 @@ namespace shared.valderen.services
 		{
 			private readonly GoogleGeocoding.NamedLocationVector ret_namedLocations;
 			private readonly GoogleGeocoding geocoding;
+			private readonly string[] country_codes;
+
+			public FileIo__3(string p0, string[] country_codes, GoogleGeocoding.NamedLocationVector ret_namedLocations, GoogleGeocoding geocoding) : base(p0)
+			{
+				this.country_codes = country_codes;
+				this.ret_namedLocations = ret_namedLocations;
+				this.geocoding = geocoding;
+			}
 
 			public FileIo__3(string p0, GoogleGeocoding.NamedLocationVector ret_namedLocations, GoogleGeocoding geocoding) : base(p0)
 			{
@@ -321,7 +328,7 @@ namespace shared.valderen.services
 
 			public override void process(global::java.io.InputStream istream, global::java.io.OutputStream ostream, object context)
 			{
-				geocoding.parseGoogleResult(istream, null, ret_namedLocations);
+				geocoding.parseGoogleResult(istream, country_codes, ret_namedLocations);
 			}
 		}
 
