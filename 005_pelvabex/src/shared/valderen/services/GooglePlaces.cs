@@ -137,8 +137,8 @@ namespace shared.valderen.services
 
         public static string encode(string text)
         {
-            // Only spaces are escaped. Other reserved characters go into the URL as they are.
-            text = System.StringEx.replace(text, " ", "%20");
+            // Spaces and other reserved characters are percent-escaped.
+            text = System.Uri.EscapeDataString(text);
             return text;
         }
 
