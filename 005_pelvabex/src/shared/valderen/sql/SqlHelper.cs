@@ -622,7 +622,7 @@ public class SqlHelper : ObjectJava
        if(whereClause != null)
       {
          // Each '?' is replaced in order by the next argument, which is inserted verbatim. The
-         // search resumes at p, so a '?' inside an inserted argument is substituted next. Extra
+         // search resumes after the inserted argument, so a '?' inside it is left as it is. Extra
          // '?' or extra arguments are left as they are.
          int p = sb.indexOf("?", 0);
          int i = 0;
@@ -630,7 +630,7 @@ public class SqlHelper : ObjectJava
          {
          	sb.replace(p, p + 1, whereArgs[i]);
          	i++;
-		 	p = sb.indexOf("?", p);         	
+		 	p = sb.indexOf("?", p + StringEx.Length(whereArgs[i - 1]));         	
          }
       }
       return sb.ToString();
