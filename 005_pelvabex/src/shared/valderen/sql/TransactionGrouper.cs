@@ -29,6 +29,7 @@ public class TransactionGrouper : java.lang.ObjectJava
 				this.database.endTransaction(true);
 			}
 			this.inTransaction = false;
+			this.count = 0;
 		}
 	}
 	public virtual void endGroup()
@@ -37,6 +38,7 @@ public class TransactionGrouper : java.lang.ObjectJava
 		{
 			this.database.endTransaction(true);
 		}
+		this.inTransaction = false;
 	}
 }
 }
