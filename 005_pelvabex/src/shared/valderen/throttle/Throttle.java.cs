@@ -53,6 +53,7 @@ namespace shared.valderen.throttle
 					inTimeoutStartTime = SystemJava.currentTimeMillis();
 					if (throttleMode.isLeading())
 					{
+						nextCommand = null;
 						directExecute = runnable;
 					}
 					else
