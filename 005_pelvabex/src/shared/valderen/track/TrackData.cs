@@ -525,9 +525,9 @@ using Tuple2f = pelvabex.track.Tuple2f;
 			{
 				int anz = points.size();
 				object[] pts = points.getAllElements();
-				// Swaps meta info and timestamps pairwise while walking forward, which carries the
-				// first entry's labels toward the end.
-				for (int i = 0; i < anz - 1; i++)
+				// Swaps meta info and timestamps within each start/end pair, so every segment
+				// keeps its own labels.
+				for (int i = 0; i < anz - 1; i += 2)
 				{
 					TrackPoint tp1 = (TrackPoint) pts[i];
 					TrackPoint tp2 = (TrackPoint) pts[i + 1];
