@@ -200,8 +200,9 @@ namespace shared.valderen.track
                 mMetaInfo = TrackPointMetaInfo.create(dis);
                 lat_flg &= MSB_NOT_MASK;
             }
-            setLatitude((double)lat_flg / (double)FIX_COMMA_DIVIDER);
-            setLongitude((double)lon_flg / (double)FIX_COMMA_DIVIDER);
+            // The remaining 31 bits hold a signed value; bit 30 is extended into the top bit.
+            setLatitude((double)((lat_flg << 1) >> 1) / (double)FIX_COMMA_DIVIDER);
+            setLongitude((double)((lon_flg << 1) >> 1) / (double)FIX_COMMA_DIVIDER);
             setAltitude((float)alt);
         }
 
