@@ -324,7 +324,7 @@ namespace shared.valderen.track
 					}
 				}
 			}
-			return (length / time) * 36; //Remove 1000 (of km), 3600 (of seconds)
+			return time > 0 ? (length / time) * 36 : 0f; //Remove 1000 (of km), 3600 (of seconds)
 		}
 
 		public virtual float getGainAltitudeWithOffset()
@@ -446,7 +446,7 @@ namespace shared.valderen.track
 					}
 					prev_pointGain = null;
 				}
-				if (prev_pointLoss != null)
+				if (prev_pointLoss != null && cur_point != null)
 				{
 					if (ReferenceEquals(mCalcPointRef, prev_pointLoss))
 					{
