@@ -106,6 +106,8 @@ using System;
                 // no link: the description ends at the profile image
                 firstHtml = "<img src=#profil align=center>";
                 firstHtmlIdx = StringEx.indexOf(str, firstHtml, desIdx);
+                if (firstHtmlIdx < 0)
+                    firstHtmlIdx = StringEx.Length(str);
             }
             String beschreibung = "</font><br>";
             // The description skips the lead plus the length of "</font><br>", on the assumption
@@ -178,7 +180,7 @@ using System;
             // Counts the "on.png" images before "Schwierigkeit"; the rating counts those between
             // "Schwierigkeit" and "Erlebnis".
             tmpIdx2 = StringEx.indexOf(str, lead);
-            beVal = StringEx.substring(str, 0, tmpIdx2);
+            beVal = tmpIdx2 < 0 ? "" : StringEx.substring(str, 0, tmpIdx2);
             int nr = decodeOnOff(beVal);
             if (nr != -1)
             {
