@@ -272,7 +272,7 @@ namespace shared.valderen.util
             for (int i = 0; i < pngData.Length; i++)
             {
                 // Costs width * height * mAlphaCounter comparisons.
-                for (int j = 0; j < this.mAlphaCounter; j++)
+                for (int j = 0; j < System.Math.Min(this.mAlphaCounter, this.mAlphaMapping.Length); j++)
                 {
                     if ((pngData[i] & unchecked((int)0x00FFFFFF)) == (this.mAlphaMapping[j] & ~unchecked((int)0xFF000000)))
                     {
@@ -293,7 +293,7 @@ namespace shared.valderen.util
         public virtual void addAlphaMapping(int rgb)
         {
             // avoid duplications
-            for (int i = 0; i < this.mAlphaCounter; i++)
+            for (int i = 0; i < System.Math.Min(this.mAlphaCounter, this.mAlphaMapping.Length); i++)
             {
                 if ((rgb & unchecked((int)0x00FFFFFF)) == (this.mAlphaMapping[i] & unchecked((int)0x00FFFFFF)))
                 {
