@@ -175,11 +175,11 @@ namespace shared.valderen.util
 	  }
 
 	  /// <summary>
-	  /// When the largest value appears twice, neither strict test passes and v3 is returned.
+	  /// When the largest value appears more than once, the earliest of those arguments is returned.
 	  /// </summary>
 	  public static int max(int v1, int v2, int v3)
 	  {
-	    if ((v1 > v2) && (v1 > v3)) {
+	    if ((v1 >= v2) && (v1 >= v3)) {
 	      return v1;
 	    }
 	    if ((v2 > v1) && (v2 > v3)) {
@@ -469,9 +469,8 @@ namespace shared.valderen.util
 
 	  public static bool equalsRelative(double d1, double d2, double relativeEpsilon)
 	  {
-	    // The tolerance scales with the smaller value. When that value is zero or negative, the
-	    // tolerance is not positive and this never returns true.
-	    return Equals(d1, d2, MathJava.min(d1, d2) * relativeEpsilon);
+	    // The tolerance scales with the smaller magnitude. Identical values are always equal.
+	    return d1 == d2 || Equals(d1, d2, MathJava.min(absDouble(d1), absDouble(d2)) * relativeEpsilon);
 	  }
 	  
 	  public static bool Equals(double d1, double d2, double epsilon) {
