@@ -214,9 +214,8 @@ namespace shared.valderen.util
 				int matching_all = pf + matching_suffix_l;
 				double max_l = (double) MathJava.max(StringEx.Length(n1), StringEx.Length(n2));
 				double nonmatching_l = max_l - (double) matching_all;
-				// When both keys are empty, max_l is 0 and the result is NaN rather than a number
-				// between 0 and 1.
-				similiarity = 1.0 - (nonmatching_l / max_l);
+				// When both keys are empty, max_l is 0 and the names count as equal.
+				similiarity = (max_l == 0) ? 1.0 : 1.0 - (nonmatching_l / max_l);
 			} // if ("{o" NOT contained in both (names)..
 			return similiarity;
 		}
