@@ -15,7 +15,7 @@ namespace shared.valderen.util
 
 		/// <summary>
 		/// Replaces each %d, %f, %s, with any digits or dots in between, by numbered placeholders
-		/// {0}, {1} and so on in order. "%%" becomes "%" and still advances the counter. The number
+		/// {0}, {1} and so on in order. "%%" becomes "%" and does not advance the counter. The number
 		/// pattern is discarded.
 		/// </summary>
 		public static String toCsharpFormat(String javaFormat)
@@ -23,7 +23,7 @@ namespace shared.valderen.util
 			Matcher m = pattern.matcher(javaFormat);
 			java.lang.StringBuilder csFormat = new java.lang.StringBuilder();
 			int i = 0; // nr
-			int end = -1;
+			int end = 0;
 			while (m.find())
 			{
 				String prolog = m.group(1);
@@ -32,9 +32,10 @@ namespace shared.valderen.util
 				csFormat.append(prolog);
 				csFormat.append(toCShapFormatOne(i, numberPattern, StringEx.charAt(formatChar, 0)));
 				end = m.end();
-				i++;
+				if (StringEx.charAt(formatChar, 0) != '%')
+					i++;
 			}
-			// If nothing matched, end stays -1 and the result is empty instead of the input.
+			// If nothing matched, end stays 0 and the whole input is appended.
 			if (end >= 0)
 				csFormat.append(StringEx.substring(javaFormat,end));
 			return csFormat.ToString();
