@@ -861,7 +861,7 @@ namespace shared.valderen.util
 				i0 = i + 1;
 			}
 			// Without an occurrence of ch, the input instance itself is returned.
-			if (res.Length() == 0)
+			if (i0 == 0)
 			{
 				return str;
 			}
