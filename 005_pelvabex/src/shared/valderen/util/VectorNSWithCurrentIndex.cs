@@ -5,6 +5,7 @@ public class VectorNSWithCurrentIndex<T> : VectorNS<T> where T : class
     public int currentIndex;
     public override void clear()
     {
+        base.clear();
         currentIndex = 0;
     }
 
