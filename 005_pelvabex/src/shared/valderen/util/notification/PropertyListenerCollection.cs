@@ -23,7 +23,9 @@ public class PropertyListenerCollection : ObjectJava {
     }
     // Each id holds at most one listener per property; registering the same id again replaces the
     // earlier listener.
-    this.getOrCreate(propertyName).setListener(id, new IChangedListener__1(propertyName, propertyListener));
+    lock(lock2) {
+      this.getOrCreate(propertyName).setListener(id, new IChangedListener__1(propertyName, propertyListener));
+    }
   }
   /// <summary>
   /// Adapts an IPropertyListener to the change-listener interface and reports the property name
