@@ -229,7 +229,16 @@ namespace shared.valderen.web
 			public virtual void run()
 			{
 				this.owner.downloadElevationTiles();
+				bool cancelled = !this.owner.running;
 				this.owner.running = false;
+				if (cancelled)
+				{
+					this.owner.notifyCancelled();
+				}
+				else
+				{
+					this.owner.notifyFinished();
+				}
 			}
 		}
 	}
