@@ -150,7 +150,7 @@ namespace shared.valderen.web
 					this.curDownloader = hfd;
 					hfd.process();
 					// An unfinished block, such as after a cancel from onProgress, stops later
-					// blocks, but notifyFinished is still called.
+					// blocks; a cancel is then reported as cancelled, not finished.
 					if (!hfd.isFinished())
 					{
 						break;
@@ -162,6 +162,11 @@ namespace shared.valderen.web
 				}
 			}
 			props.free();
+			if (this.canceled)
+			{
+				notifyCancelled();
+				return;
+			}
 			notifyFinished();
 		}
 
