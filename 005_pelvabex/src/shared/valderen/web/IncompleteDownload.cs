@@ -124,7 +124,7 @@ namespace shared.valderen.web {
 			if (containsUnderScoreWithNumber != null) {
 				ret.add(getFileName("", baseFilePart[0], ext, 0));
 				for (int i = 2; i < (int)containsUnderScoreWithNumber; i++) {
-					ret.add(getFileName(path, baseFilePart[0], ext, i));
+					ret.add(getFileName("", baseFilePart[0], ext, i));
 				}
 			}
 			return ret;
