@@ -188,7 +188,7 @@ namespace valderen.elevation
 	       int r1 = (iy + 1) / RASTER_SIZE;
 	       // Neighbour cells are read only on this condition. Otherwise all four corners equal e,
 	       // which gives h = e and hd = 0.
-	       if (c1 == c || r1 == r)
+	       if (c1 == c && r1 == r)
 	       {
 		   e1 = getValue(mData, ix + 1, iy, RASTER_SIZE + 1);
 		   e2 = getValue(mData, ix, iy + 1, RASTER_SIZE + 1);
