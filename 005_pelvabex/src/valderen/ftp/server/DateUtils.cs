@@ -73,7 +73,7 @@ namespace valderen.ftp.server
      java.util.Calendar cal = Calendar.getInstance();
      cal.setTime(date);
      int year = cal.@get(1);
-     int month = cal.@get(2);
+     int month = cal.@get(2) + 1;
      int day = cal.@get(3);
      int hr = cal.@get(4);
      int min = cal.@get(5);
