@@ -33,12 +33,12 @@ namespace valderen.location
 				double deltaLat = bb.getLatEnd() - bb.getLatStart();
 				if (deltaLat < 0)
 				{
-					deltaLat += 360.0f;
+					deltaLat += 180.0f;
 				}
 				double deltaLon = bb.getLonEnd() - bb.getLonStart();
 				if (deltaLon < 0)
 				{
-					deltaLon += 180.0f;
+					deltaLon += 360.0f;
 				}
 				double delta = System.Math.Max(deltaLat, deltaLon);
 				while (level < ClusterAddressDeltaGradFactors.Length && delta > ClusterAddressDeltaGradFactors[level])
