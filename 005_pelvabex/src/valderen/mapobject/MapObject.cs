@@ -165,9 +165,9 @@ namespace valderen.mapobject
         {
             initMembers();
 
-            // The cluster array and child id set are shared with the source rather than copied, so
-            // changes through either object show in both. Only the properties are deep-copied.
-            mClusterIndices = mapObject.mClusterIndices;
+            // The cluster array, child id set and properties are copied, so changes through either
+            // object do not show in the other.
+            mClusterIndices = mapObject.mClusterIndices != null ? (long[])mapObject.mClusterIndices.Clone() : null;
             mType = mapObject.mType;
             mCategory = mapObject.mCategory;
             mName = mapObject.mName;
@@ -177,7 +177,7 @@ namespace valderen.mapobject
             // original unchanged.
             mProperties = mapObject.mProperties != null ? new JSONObject(mapObject.mProperties.ToString()) : null; // Copy properties.
             mOverallChildCount = mapObject.mOverallChildCount;
-            mDirectChildIds = mapObject.mDirectChildIds;
+            mDirectChildIds = mapObject.mDirectChildIds != null ? new HashSet<UUID>(mapObject.mDirectChildIds.toArray()) : null;
             mParentId = mapObject.mParentId;
             mIsParentIdDirty = mapObject.mIsParentIdDirty;
             mDataSource = mapObject.mDataSource;
