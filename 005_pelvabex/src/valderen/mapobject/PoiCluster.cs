@@ -140,9 +140,9 @@ public class PoiCluster : Poi
 
       mChildPois.put(poi.getUuid(), poi);
       addDirectChildId(poi.getUuid());
-      // While the cluster holds at most one member it takes that child's category and position;
+      // While the cluster holds no member yet it takes that child's category and position;
       // once children differ in category, the category falls back to 0.
-      if (getOverallChildCount() <= 1)
+      if (getOverallChildCount() < 1)
       {
         setCategory(poi.getCategory());
         setPosition(poi.getPosition());
@@ -354,6 +354,10 @@ public class PoiCluster : Poi
           if (!tempList.containsKey(directChildId))
           {
             Poi child = (Poi)getSourceMapObjectStore().getMapObjectReader().getMapObject(directChildId);
+            if (child == null)
+            {
+              continue;
+            }
             tempList.put(child.getUuid(), child);
             ++num;
             if (num > 3)
@@ -366,10 +370,12 @@ public class PoiCluster : Poi
 
       foreach (MapObject child in tempList.values())
       {
-        // A nested cluster gets its own name built first so its name can be appended here.
-        if (child.getType() == MapObject.MetaType.POICLUSTER)
+        // A nested cluster without a name gets its own name built first so its name can be appended here.
+        if (child.getType() == MapObject.MetaType.POICLUSTER && child.getName() == null && cnt < MAX_RECURSION_COUNT)
         {
-          ((PoiCluster)child).updateName(false);
+          StringBuilder childName = new StringBuilder();
+          ((PoiCluster)child).buildName(origin, childName, cnt + 1);
+          ((PoiCluster)child).setName(childName.ToString());
         }
         if (name.Length() > 0)
         {
