@@ -516,10 +516,10 @@ public virtual bool isTrackingChanges() {
             foreach (var lazyPoi in lazyCatPois) {
               var keepPoi = true;
               if (lazyPoi.getPriority() <= 0) {
-                  // The loop stops at the first non-positive priority. Those points and the rest
-                  // after them are neither kept nor clustered, and they are lost when the map is
-                  // cleared.
-                  break;
+                  // Points with a non-positive priority are never kept separate; they are
+                  // clustered normally.
+                  addPoiWithClusterCheck(lazyPoi, mClusterSameCategoryOnly, mUpdateParentIds, false);
+                  continue;
               }
               var clusteredPoi =
                    (Poi)poiGrid.getNearestPoiWithinRange(
