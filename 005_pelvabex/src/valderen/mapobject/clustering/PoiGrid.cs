@@ -307,9 +307,10 @@ public class PoiGrid : ObjectJava {
       gridRange.upperLeft = getGridPositionForLocation(minLat, minLon);
 
       // Spans are capped at a full 360 by 180 so huge distances cannot request more cells than the
-      // world has. For example, a span of 1.0 with a spacing of 0.5 gives 2 cells.
-      gridRange.lonRange = (int)MathJava.ceil(MathJava.min(360d, maxLon - minLon) / mGridSpacing);
-      gridRange.latRange = (int)MathJava.ceil(MathJava.min(180d, maxLat - minLat) / mGridSpacing);
+      // world has. One extra cell covers edges that fall partway inside cells. For example, a span
+      // of 1.0 with a spacing of 0.5 gives 3 cells.
+      gridRange.lonRange = (int)MathJava.ceil(MathJava.min(360d, maxLon - minLon) / mGridSpacing) + 1;
+      gridRange.latRange = (int)MathJava.ceil(MathJava.min(180d, maxLat - minLat) / mGridSpacing) + 1;
     }
     return gridRange;
   }
