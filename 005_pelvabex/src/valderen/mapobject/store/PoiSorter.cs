@@ -102,10 +102,10 @@ namespace valderen.mapobject.store
 					// already be lowercase and non-null.
 					bool nameMatches = poi.getName() != null && poi.getName().ToLower().IndexOf(searchTerm) > -1;
 					// Score tiers: a name match with boost adds 100000, a match adds 10000, and
-					// each priority step below 100 adds 100. Distance adds 10 per Earth radius, so
-					// closer POIs score lower when the rest is equal. Priority 1 gives 9900; the
+					// each priority step below 100 adds 100. Distance takes 10 per Earth radius off
+					// 10 * pi, so closer POIs score higher when the rest is equal. Priority 1 gives 9900; the
 					// default 99 gives 100.
-					double score = distance / 6371000d * 10d;
+					double score = (Math.PI - distance / 6371000d) * 10d;
 					score += (100 - criteria.getPriority()) * 100d;
 					score += nameMatches ? 10000d : 0d;
 					score += nameMatches && criteria.isPriorityBoost() ? 100000d : 0d;
