@@ -317,10 +317,12 @@ namespace valderen.mapobject.store
 	                        else {
 	                            mDatabaseMapper.addMapObjectsFromPointIndex(mapObjects, clusterLevel, hilbertClusterAddressRangesHor, categories, loadPartially, this);
 	                            if (cacheResultForQuery) {
-	                                // The caller's own vector is stored as the cached result, so
-	                                // later changes to it also change what a repeated query
+	                                // A copy of the result is cached, so later changes to the
+	                                // caller's vector do not change what a repeated query
 	                                // returns.
-	                                cacheMapObjectQuery(sqlQuery, mapObjects);
+	                                VectorNS<Poi> cached = new VectorNS<Poi>();
+	                                cached.addAll(mapObjects);
+	                                cacheMapObjectQuery(sqlQuery, cached);
 	                            }
 	                        }
 	                    }
@@ -335,7 +337,9 @@ namespace valderen.mapobject.store
 	                        else {
 	                            mDatabaseMapper.addMapObjectsFromPointIndex(mapObjects, clusterLevel, boundingBox, categories, loadPartially, this);
 	                            if (cacheResultForQuery) {
-	                                cacheMapObjectQuery(sqlQuery, mapObjects);
+	                                VectorNS<Poi> cached = new VectorNS<Poi>();
+	                                cached.addAll(mapObjects);
+	                                cacheMapObjectQuery(sqlQuery, cached);
 	                            }
 	                        }
 	                    }
@@ -860,15 +864,15 @@ namespace valderen.mapobject.store
 	                }
 	            }
 	            VectorNS<Poi> directChildPois = new VectorNS<Poi>();
+	            foreach (UUID directChildId in poiCluster.getDirectChildIds()) {
+	                directChildPois.addElement((Poi) getMapObject(directChildId));
+	            }
 	            foreach (MapObject directChild in directChildPois) {
 	                if (!directChild.getParentId().Equals(poiCluster.getUuid())) {
 	                    log("\ninvalid child parent relationship between \n   child: " + directChild + "\n   parent: " + poiCluster);
 	                    valid = false;
 	                    break;
 	                }
-	            }
-	            foreach (UUID directChildId in poiCluster.getDirectChildIds()) {
-	                childPois.addElement((Poi) getMapObject(directChildId));
 	            }
 	            if (poiCluster.getParentId() is  not null) {
 	                MapObject parent = getMapObject(poiCluster.getParentId());
