@@ -128,13 +128,23 @@ namespace valderen.mapobject.store.mapper
                         }
                     }
 
-                    // An exception skips this call, so the transaction is left without an end
-                    // call, and the error is only printed.
+                    // An exception skips this call; the catch below then ends the transaction
+                    // without committing, and the error is only printed.
                     this.endTransaction();
                 }
                 catch (Exception e)
                 {
                     ExceptionEx.printStackTrace(e);
+                    if (mDatabase != null)
+                    {
+                        try
+                        {
+                            mDatabase.endTransaction(false);
+                        }
+                        catch (Exception)
+                        {
+                        }
+                    }
                 }
             }
         }
