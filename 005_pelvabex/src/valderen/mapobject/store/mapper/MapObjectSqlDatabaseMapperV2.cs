@@ -499,6 +499,7 @@ namespace valderen.mapobject.store.mapper
 			try
 			{
 				rs = mDatabase.executeQuery(sql);
+				rs.moveNext();
 				mapObjects = SqlHelper.bytesToUuidHashset(rs.getBytes(1 + Database.TABLE_INDEX_OFFSET));
 			}
 			catch (Exception)
@@ -768,11 +769,11 @@ namespace valderen.mapobject.store.mapper
 				}
 				else
 				{
-					// A zero byte is written in place of the name so readPoi can still call
+					// A zero length is written in place of the name so readPoi can still call
 					// readUTF; writeUTF prefixes the text with a two-byte length, so a null name
-					// and an empty name are not encoded alike.
-					out2.writeByte(0); // dummy, because UTF string always starts
-					// with a length byte
+					// is encoded like an empty name.
+					out2.writeShort(0); // dummy, because UTF string always starts
+					// with a two-byte length
 				}
 			}
 			catch (IOException err)
@@ -1251,7 +1252,7 @@ namespace valderen.mapobject.store.mapper
 					try
 					{
 						mDatabase.executeSql(SqlHelper.dropTableStatement(tDbSchemeMetaInfo.tableName, true));
-						mDatabase.executeSql(SqlHelper.dropIndexStatement(tPointIndexPhonemes.tableName, true));
+						mDatabase.executeSql(SqlHelper.dropTableStatement(tPointIndexPhonemes.tableName, true));
 						mDatabase.executeSql(SqlHelper.dropTableStatement(tPointIndex.tableName, true));
 						dropIndices();
 					}
@@ -1380,6 +1381,8 @@ namespace valderen.mapobject.store.mapper
 			catch (Exception err)
 			{
 				err.printStackTrace();
+				try { mDatabase.endTransaction(false); }
+				catch (Exception) { }
 			}
 			finally
 			{
@@ -1406,6 +1409,8 @@ namespace valderen.mapobject.store.mapper
 			catch (Exception err)
 			{
 				err.printStackTrace();
+				try { mDatabase.endTransaction(false); }
+				catch (Exception) { }
 			}
 		}
 		
