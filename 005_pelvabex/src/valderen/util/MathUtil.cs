@@ -195,9 +195,9 @@ public class MathUtil : java.lang.ObjectJava {
 	}
 
 	public static int max(int v1, int v2, int v3) {
-		if (v1 > v2 && v1 > v3)
+		if (v1 >= v2 && v1 >= v3)
 			return v1;
-		else if (v2 > v1 && v2 > v3)
+		else if (v2 >= v1 && v2 >= v3)
 			return v2;
 		return v3;
 	}
@@ -234,7 +234,7 @@ public class MathUtil : java.lang.ObjectJava {
 
 		int point = StringEx.indexOf(d, '.');
 		if (point < 0)
-			return java.lang.IntegerJava.parseInt(d);
+			return signum * java.lang.IntegerJava.parseInt(d);
 
 		  // This is the fraction length + 1, counting the dot. The else branch subtracts the dot;
 		  // the > 9 branch sets the count to 9 directly.
@@ -272,7 +272,7 @@ public class MathUtil : java.lang.ObjectJava {
 
 		int point = StringEx.indexOf(d, '.');
 		if (point < 0)
-			return java.lang.IntegerJava.parseInt(d);
+			return signum * java.lang.IntegerJava.parseInt(d);
 
 		int lenAfterDot = StringEx.Length(d) - point;
 		string strDigits = StringEx.substring(d, 0, point);
