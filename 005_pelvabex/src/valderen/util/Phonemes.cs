@@ -228,7 +228,7 @@ namespace valderen.util
 
          // Example: the keys "apc" and "axc" give head 1, tail 1 and max 3, so the score is 1 -
          // 2/3 ≈ 0.33.
-         result = (1 - diff/maxLength);
+         result = (maxLength > 0) ? (1 - diff/maxLength) : 1.0;
        }
      }
 
