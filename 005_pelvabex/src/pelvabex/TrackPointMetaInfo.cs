@@ -207,16 +207,16 @@ public class TrackPointMetaInfo : java.lang.ObjectJava {
 	}
 
 	public static TrackPointMetaInfo create(string[] parts, int part_offset) {
-		// Returns null instead of letting the constructor fail on a null array or an offset past
+		// Returns null instead of letting the constructor fail on a null array or an offset at or past
 		// the end.
-		if (parts == null || parts.Length - part_offset < 0) {
+		if (parts == null || parts.Length - part_offset <= 0) {
 			return null;
 		}
 		return new TrackPointMetaInfo(parts, part_offset);
 	}
 
 	public static TrackPointMetaInfo create(string[] parts, int Length, int part_offset) {
-		if (parts == null || Length - part_offset < 0) {
+		if (parts == null || Length - part_offset <= 0) {
 			return null;
 		}
 		return new TrackPointMetaInfo(parts, Length, part_offset);

@@ -28,8 +28,8 @@ namespace shared.valderen.track
         public static string composeMetaInfo(string docUrl, string name, OsmCategories.OsmCategory category)
         {
             StringBuilder sb = new StringBuilder();
-            sb.append(notNull(docUrl)).append(";");
-            sb.append(notNull(name)).append(";");
+            sb.append(encodeString(notNull(docUrl))).append(";");
+            sb.append(encodeString(notNull(name))).append(";");
             sb.append(category.getCategory());
             return sb.ToString();
         }
@@ -254,8 +254,8 @@ namespace shared.valderen.track
 
         public static TrackPointMetaInfo create(string[] parts, int part_offset)
         {
-            // Null only for null parts or an offset past the end.
-            if (parts == null || (parts.Length - part_offset) < 0)
+            // Null only for null parts or an offset at or past the end.
+            if (parts == null || (parts.Length - part_offset) <= 0)
             {
                 return null;
             }
@@ -267,7 +267,7 @@ namespace shared.valderen.track
 
         public static TrackPointMetaInfo create(string[] parts, int Length, int part_offset)
         {
-            if (parts == null || (Length - part_offset) < 0)
+            if (parts == null || (Length - part_offset) <= 0)
             {
                 return null;
             }
