@@ -80,7 +80,7 @@ namespace valderen
                                         curDistance = curPoiProx.getDistance();
                                         closestNavCommand = curPoiNavCommand;
                                     }
-                                    else if (curPoiNavCommand.Equals(curNavCommand))
+                                    else if (curPoiProx != null && curPoiNavCommand.Equals(curNavCommand))
                                     {
                                         stillApproachingCurNavCommand = curPoiProx.isApproaching();
                                         // Kept apart from the best close distance.
