@@ -215,8 +215,12 @@ public class VectorNS<ElementType> : ObjectJava, IVectorNsRead<ElementType>, Ite
         }
         else
         {
-            // Shrinking nulls the dropped slots so they hold no references.
+            // Shrinking nulls the dropped slots so they hold no references; growing nulls the added ones.
             for (int i = newSize; i < mData.elementCount; i ++)
+            {
+                mData.elementData[i] = null;
+            }
+            for (int i = mData.elementCount; i < newSize; i ++)
             {
                 mData.elementData[i] = null;
             }
