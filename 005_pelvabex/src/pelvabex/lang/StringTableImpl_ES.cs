@@ -1630,7 +1630,7 @@ new string[] {
 			pelvabex.lang.StringTable.mNavTurnLeft1_Desc =
 "Gire a la izquierda en la primera de las 2 maneras.";
 			pelvabex.lang.StringTable.mNavTurnLeft2 =
-"Gire a la izquierda (el primero)";
+"Gire a la izquierda (el segundo)";
 			pelvabex.lang.StringTable.mNavTurnLeft2_Desc =
 "Gire a la izquierda en el segundo de 2 maneras.";
 			pelvabex.lang.StringTable.mNavTurnRight1 =

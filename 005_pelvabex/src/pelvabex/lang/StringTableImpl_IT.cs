@@ -875,7 +875,7 @@ namespace pelvabex.lang
 			StringTable.mNavTurnRight_Desc = "Girare a destra";
 			StringTable.mNavTurnLeft1 = "Girare a sinistra (prima)";
 			StringTable.mNavTurnLeft1_Desc = "Svoltare a sinistra il primo di 2 modi.";
-			StringTable.mNavTurnLeft2 = "Girare a sinistra (prima)";
+			StringTable.mNavTurnLeft2 = "Girare a sinistra (secondo)";
 			StringTable.mNavTurnLeft2_Desc = "Svoltare a sinistra il secondo di 2 modi.";
 			StringTable.mNavTurnRight1 = "Girare a destra (prima)";
 			StringTable.mNavTurnRight1_Desc = "Girare a destra dalle prime 2 opzioni.";

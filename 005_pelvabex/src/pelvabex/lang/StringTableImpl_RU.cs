@@ -1336,7 +1336,7 @@ public class StringTableImpl_RU : java.lang.ObjectJava
 			 StringTable.mNavTurnLeft1_Desc =
 				"Поверните налево на первую 2 способами.";
 
-			 StringTable.mNavTurnLeft2 = "Поверните налево (первый)";
+			 StringTable.mNavTurnLeft2 = "Поверните налево (второй)";
 			 StringTable.mNavTurnLeft2_Desc =
 				"Поверните налево на секунду 2 способами.";
 

@@ -880,7 +880,7 @@ namespace shared.valderen.lang
             StringTable.mNavTurnRight_Desc = "Поверните направо";
             StringTable.mNavTurnLeft1 = "Поверните налево (первый)";
             StringTable.mNavTurnLeft1_Desc = "Поверните налево на первую 2 способами.";
-            StringTable.mNavTurnLeft2 = "Поверните налево (первый)";
+            StringTable.mNavTurnLeft2 = "Поверните налево (второй)";
             StringTable.mNavTurnLeft2_Desc = "Поверните налево на секунду 2 способами.";
             StringTable.mNavTurnRight1 = "Поверните направо (первый)";
             StringTable.mNavTurnRight1_Desc = "Поверните направо из первых 2 вариантов.";
