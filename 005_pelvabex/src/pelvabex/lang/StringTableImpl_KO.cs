@@ -19,10 +19,9 @@ public class StringTableImpl_KO : ObjectJava
         // for a runtime value. Code that fills slots by searching for '@' cannot tell these apart.
         StringTable.m3D_ApemapProRequired = "3D 뷰에 필요한 '프로 원숭이 @ 맵'입니다.";
         StringTable.m3D_MapLicenseRequired = "현재 카드에 대한 라이센스가 필요합니다.";
-        // mLanguage and mLanguageName are plain strings like the rest. This table does not check
-        // that they match the Korean texts around them.
-        StringTable.mLanguage = "DE";
-        StringTable.mLanguageName = "독일의";
+        // mLanguage and mLanguageName are plain strings like the rest.
+        StringTable.mLanguage = "KO";
+        StringTable.mLanguageName = "한국어";
         StringTable.mLoading = "로드 중 ...";
         StringTable.mRepeat = "반복";
         StringTable.mApeMapInfos = "원숭이 @지도 정보";
