@@ -1947,6 +1947,8 @@ namespace valderen.mapobject.store.mapper
 			catch (Exception err)
 			{
 				err.printStackTrace();
+				try { mDatabase.endTransaction(false); }
+				catch (Exception) { }
 			}
 		}
 		#endregion

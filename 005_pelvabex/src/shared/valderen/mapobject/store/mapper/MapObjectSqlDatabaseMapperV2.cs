@@ -1133,6 +1133,13 @@ namespace shared.valderen.mapobject.store.mapper
 			catch (Exception e)
 			{
 				ExceptionEx.printStackTrace(e);
+				try
+				{
+					mDatabase.endTransaction(false);
+				}
+				catch (Exception)
+				{
+				}
 			}
 		}
 
@@ -2017,6 +2024,13 @@ namespace shared.valderen.mapobject.store.mapper
 			catch (Exception e)
 			{
 				ExceptionEx.printStackTrace(e);
+				try
+				{
+					mDatabase.endTransaction(false);
+				}
+				catch (Exception)
+				{
+				}
 			}
 		}
 	}
