@@ -132,9 +132,8 @@ namespace shared.valderen.mapobject {
         public MapObject(MapObject mapObject) : base(mapObject) {
             initMembers();
 
-            // The cluster index array is copied, but the child id set is shared with the source
-            // object, so set writes through one object show in the other. The array allocated by
-            // initMembers is discarded.
+            // The cluster index array and child id set are copied, so writes through one object do
+            // not show in the other. The array allocated by initMembers is discarded.
             mClusterIndices = (long[]) mapObject.mClusterIndices?.Clone();
             mType = mapObject.mType;
             mCategory = mapObject.mCategory;
@@ -145,7 +144,7 @@ namespace shared.valderen.mapobject {
             // touch the source.
             mProperties = mapObject.mProperties != null ? new org.json.JSONObject(mapObject.mProperties.ToString()) : null;
             mOverallChildCount = mapObject.mOverallChildCount;
-            mDirectChildIds = mapObject.mDirectChildIds;
+            mDirectChildIds = mapObject.mDirectChildIds != null ? new HashSet<UUID>(mapObject.mDirectChildIds.toArray()) : null;
             mParentId = mapObject.mParentId;
             mIsParentIdDirty = mapObject.mIsParentIdDirty;
             mIsClusterIndexDirty = mapObject.mIsClusterIndexDirty;
