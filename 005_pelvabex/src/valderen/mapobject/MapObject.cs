@@ -180,6 +180,7 @@ namespace valderen.mapobject
             mDirectChildIds = mapObject.mDirectChildIds != null ? new HashSet<UUID>(mapObject.mDirectChildIds.toArray()) : null;
             mParentId = mapObject.mParentId;
             mIsParentIdDirty = mapObject.mIsParentIdDirty;
+            mIsClusterIndexDirty = mapObject.mIsClusterIndexDirty;
             mDataSource = mapObject.mDataSource;
             mDataSourceId = mapObject.mDataSourceId;
             mIsDataSourceDirty = mapObject.mIsDataSourceDirty;
