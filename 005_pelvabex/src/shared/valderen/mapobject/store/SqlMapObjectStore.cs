@@ -395,9 +395,11 @@ namespace shared.valderen.mapobject.store
                 mDatabaseMapper.addMapObjectsFromPointIndex(mapObjects, clusterLevel, clusterSets, categories, loadPartially, (IMapObjectStore)this);
                 if (allowPoICaching)
                 {
-                  // The cached vector is the caller's own list object. Later changes the caller
-                  // makes to it show up in cached results.
-                  cacheMapObjectQuery(sqlQueryString, mapObjects);
+                  // A copy is cached, so later changes the caller makes to its own list do not
+                  // show up in cached results.
+                  VectorNS<Poi> cached = new VectorNS<Poi>();
+                  cached.addAll(mapObjects);
+                  cacheMapObjectQuery(sqlQueryString, cached);
                 }
               }
             }
@@ -416,7 +418,9 @@ namespace shared.valderen.mapobject.store
                 mDatabaseMapper.addMapObjectsFromPointIndex(mapObjects, clusterLevel, boundingBox, categories, loadPartially, (IMapObjectStore)this);
                 if (allowPoICaching)
                 {
-                  cacheMapObjectQuery(sqlQueryString, mapObjects);
+                  VectorNS<Poi> cached = new VectorNS<Poi>();
+                  cached.addAll(mapObjects);
+                  cacheMapObjectQuery(sqlQueryString, cached);
                 }
               }
             }
@@ -1150,8 +1154,11 @@ namespace shared.valderen.mapobject.store
           }
         }
 
-        // This list is empty, so the parent check and the recursion below never run.
         VectorNS<Poi> childPoiClusters = new VectorNS<Poi>();
+        foreach (UUID uuid in poiCluster.getDirectChildIds())
+        {
+          childPoiClusters.addElement((Poi)getMapObject(uuid));
+        }
 
         foreach (MapObject description in childPoiClusters)
         {
@@ -1161,11 +1168,6 @@ namespace shared.valderen.mapobject.store
             valid = false;
             break;
           }
-        }
-
-        foreach (UUID uuid in poiCluster.getDirectChildIds())
-        {
-          childPois.addElement((Poi)getMapObject(uuid));
         }
 
         if (poiCluster.getParentId() != null)
