@@ -54,5 +54,19 @@ namespace tests.sharedlib
 			Assert.AreEqual(summit.getUuid(), found.elementAt(0).getUuid());
 			reopened.close();
 		}
+
+		[Test]
+		public void poiFoundByNameKeepsItsTopClusterLevel()
+		{
+			SqlMapObjectStore store = new SqlMapObjectStore(Database.openOrCreate(mFile, true));
+			store.setClusteringEnabled(false);
+			Poi summit = new Poi("Gipfelkreuz Hohe Munde", 7, new Coordinate(47.3477, 11.0765, 2662));
+			store.saveOrUpdateMapObject(summit);
+			int top = ClusterAddressCalculator.getMaxClusterLevel();
+			VectorNS<MapObject> found = store.getMapObjects("hohe", new Coordinate(47.3, 11.0, 0), 0);
+			Assert.AreEqual(1, found.size());
+			Assert.AreEqual(summit.getClusterIndexForLevel(top), found.elementAt(0).getClusterIndexForLevel(top));
+			store.close();
+		}
 	}
 }
