@@ -68,5 +68,20 @@ namespace tests.sharedlib
 			Assert.AreEqual(summit.getClusterIndexForLevel(top), found.elementAt(0).getClusterIndexForLevel(top));
 			store.close();
 		}
+
+		[Test]
+		public void searchListsTheNearerOfTwoEqualPoisFirst()
+		{
+			SqlMapObjectStore store = new SqlMapObjectStore(Database.openOrCreate(mFile, true));
+			store.setClusteringEnabled(false);
+			Poi far = new Poi("Kapelle", 7, new Coordinate(48.2, 11.0, 600));
+			Poi near = new Poi("Kapelle", 7, new Coordinate(47.31, 11.0, 600));
+			store.saveOrUpdateMapObject(far);
+			store.saveOrUpdateMapObject(near);
+			VectorNS<MapObject> found = store.getMapObjects("kapelle", new Coordinate(47.3, 11.0, 0), 0);
+			Assert.AreEqual(2, found.size());
+			Assert.AreEqual(near.getUuid(), found.elementAt(0).getUuid());
+			store.close();
+		}
 	}
 }
