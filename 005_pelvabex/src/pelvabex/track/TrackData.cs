@@ -659,7 +659,7 @@ namespace pelvabex.track
             int l_size = points.size();
             var l_objs = points.getAllElements();
 
-            for (int i = 0; i < l_size - 1; i++)
+            for (int i = 0; i < l_size - 1; i += 2)
             {
                 TrackPoint tp1 = (TrackPoint)l_objs[i];
                 TrackPoint tp2 = (TrackPoint)l_objs[i + 1];
