@@ -181,8 +181,9 @@ namespace pelvabex.track {
 				// negative.
 				coord&=TrackPoint.MSB_NOT_MASK;
 			}
-			setLatitude((double)coord/TrackPoint.FIX_COMMA_DIVIDER);
-			setLongitude((double)coord_long/TrackPoint.FIX_COMMA_DIVIDER);
+			// The remaining 31 bits hold a signed value; bit 30 is extended into the top bit.
+			setLatitude((double)((coord<<1)>>1)/TrackPoint.FIX_COMMA_DIVIDER);
+			setLongitude((double)((coord_long<<1)>>1)/TrackPoint.FIX_COMMA_DIVIDER);
 			setAltitude((int)_alt);
 		}
 
@@ -190,8 +191,7 @@ namespace pelvabex.track {
 			int coord=(int)(getLatitude()*FIX_COMMA_DIVIDER);
 			int coord_long=(int)(getLongitude()*FIX_COMMA_DIVIDER);
 			short _alt=(short)getAltitude();
-			// Masking drops the sign bit, so negative coordinates do not round-trip through this
-			// format.
+			// Masking drops the sign bit; fromStream extends bit 30 back into it.
 			coord&=TrackPoint.MSB_NOT_MASK;
 			coord_long&=TrackPoint.MSB_NOT_MASK;
 			if (mMetaInfo!=null) coord|=TrackPoint.MSB_MASK;
