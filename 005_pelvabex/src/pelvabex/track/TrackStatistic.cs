@@ -293,8 +293,7 @@ namespace pelvabex.track {
 					}
 				}
 			}
-			// With no usable pair this is 0/0 and yields NaN.
-			return ((length_sum) / duration_sum_sec) * 36f;
+			return duration_sum_sec > 0 ? ((length_sum) / duration_sum_sec) * 36f : 0f;
 		}
 
 		public virtual float getGainAltitudeWithOffset() {
