@@ -320,10 +320,14 @@ namespace valderen.sql
 							break;
 						}
 						string[] val = StringHelper.split(str, separator, maxc);
+						for (int i = 0; i < val.Length; i++)
+						{
+							val[i] = ImportExport.unescape(val[i]);
+						}
 						string sqlstr = SqlHelper.createSqlInsertString(tableName, columnNames, val);
 						This_xx_ImportExport_0.mDatabase.executeSql(sqlstr);
-						transactionSuccessful = true;
 					}
+					transactionSuccessful = true;
 				}
 				finally
 				{
