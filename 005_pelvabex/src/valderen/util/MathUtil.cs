@@ -478,9 +478,8 @@ public class MathUtil : java.lang.ObjectJava {
 /// <code>false</code> due to the floating-point arithmetic +inaccuracy.
 /// </summary>
 	public static bool equalsRelative(double d1, double d2, double relativeEpsilon) {
-		// The tolerance scales with the smaller value. When that value is 0 or negative, the
-		// tolerance is 0 or negative, so the method returns false.
-		return MathUtil.Equals(d1, d2, System.MathJava.min(d1, d2) * relativeEpsilon);
+		// The tolerance scales with the smaller magnitude. Identical values are always equal.
+		return d1 == d2 || MathUtil.Equals(d1, d2, System.MathJava.min(absDouble(d1), absDouble(d2)) * relativeEpsilon);
 	}
 
 
