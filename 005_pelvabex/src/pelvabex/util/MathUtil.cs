@@ -199,7 +199,7 @@ namespace pelvabex.util {
 
             int pos = StringEx.indexOf(d, '.');
             if (pos < 0) {
-                return IntegerJava.parseInt(d);
+                return sign * IntegerJava.parseInt(d);
             } else {
                 int cnt = StringEx.Length(d) - pos;
                 string iStr = StringEx.substring(d, 0, pos);
@@ -235,7 +235,7 @@ namespace pelvabex.util {
             int pos = StringEx.indexOf(d, '.');
             if (pos < 0) {
                 // Same steps as parseDouble, but the arithmetic is done in float.
-                return IntegerJava.parseInt(d);
+                return sign * IntegerJava.parseInt(d);
             } else {
                 int cnt = StringEx.Length(d) - pos;
                 string iStr = StringEx.substring(d, 0, pos);
