@@ -2,6 +2,7 @@ using System.IO;
 using NUnit.Framework;
 using shared.valderen.location;
 using shared.valderen.mapobject;
+using shared.valderen.mapobject.importer;
 using shared.valderen.mapobject.store;
 using shared.valderen.util;
 using valderen.sql;
@@ -81,6 +82,20 @@ namespace tests.sharedlib
 			VectorNS<MapObject> found = store.getMapObjects("kapelle", new Coordinate(47.3, 11.0, 0), 0);
 			Assert.AreEqual(2, found.size());
 			Assert.AreEqual(near.getUuid(), found.elementAt(0).getUuid());
+			store.close();
+		}
+
+		[Test]
+		public void peakWithoutAltitudeStaysVisibleAfterClustering()
+		{
+			SqlMapObjectStore store = new SqlMapObjectStore(Database.openOrCreate(mFile, true));
+			store.setClusteringEnabled(false);
+			int peak = OsmCategories.getInstance().NATURAL_PEAK.getCategory();
+			store.saveOrUpdateMapObject(new Poi("Hohe Munde", peak, new Coordinate(47.3477, 11.0765, 2662)));
+			store.saveOrUpdateMapObject(new Poi("Rauher Kopf", peak, new Coordinate(47.5, 11.5, 0)));
+			store.performClustering();
+			VectorNS<MapObject> shown = store.getMapObjects(1, new BoundingBox(new Coordinate(47.4, 11.3, 0), 1.0), false);
+			Assert.AreEqual(2, shown.size());
 			store.close();
 		}
 	}
