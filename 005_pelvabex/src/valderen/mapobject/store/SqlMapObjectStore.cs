@@ -133,9 +133,13 @@ namespace valderen.mapobject.store
 	    }
 	    
 	    public virtual void cacheMapObjectQuery(string sql, VectorNS<Poi> mapObjects) {
-	        // Only one query result is ever kept: caching a new one discards the previous.
+	        // Only one query result is ever kept: caching a new one discards the previous. A copy
+	        // is cached, so later changes to the caller's vector do not change what a repeated
+	        // query returns.
 	        clearMapObjectQueryCache();
-	        mMapObjectQueryCache.put(sql, mapObjects);
+	        VectorNS<Poi> cached = new VectorNS<Poi>();
+	        cached.addAll(mapObjects);
+	        mMapObjectQueryCache.put(sql, cached);
 	    }
 	    
 	    public virtual void clearMapObjectCache() {
@@ -317,12 +321,7 @@ namespace valderen.mapobject.store
 	                        else {
 	                            mDatabaseMapper.addMapObjectsFromPointIndex(mapObjects, clusterLevel, hilbertClusterAddressRangesHor, categories, loadPartially, this);
 	                            if (cacheResultForQuery) {
-	                                // A copy of the result is cached, so later changes to the
-	                                // caller's vector do not change what a repeated query
-	                                // returns.
-	                                VectorNS<Poi> cached = new VectorNS<Poi>();
-	                                cached.addAll(mapObjects);
-	                                cacheMapObjectQuery(sqlQuery, cached);
+	                                cacheMapObjectQuery(sqlQuery, mapObjects);
 	                            }
 	                        }
 	                    }
@@ -337,9 +336,7 @@ namespace valderen.mapobject.store
 	                        else {
 	                            mDatabaseMapper.addMapObjectsFromPointIndex(mapObjects, clusterLevel, boundingBox, categories, loadPartially, this);
 	                            if (cacheResultForQuery) {
-	                                VectorNS<Poi> cached = new VectorNS<Poi>();
-	                                cached.addAll(mapObjects);
-	                                cacheMapObjectQuery(sqlQuery, cached);
+	                                cacheMapObjectQuery(sqlQuery, mapObjects);
 	                            }
 	                        }
 	                    }

@@ -154,8 +154,12 @@ namespace shared.valderen.mapobject.store
     public virtual void cacheMapObjectQuery(string sql, VectorNS<Poi> mapObjects)
     {
       // Replaces any previous entry, so the cache only answers a repeat of the most recent query.
+      // A copy is cached, so later changes the caller makes to its own list do not show up in
+      // cached results.
       clearMapObjectQueryCache();
-      mMapObjectQueryCache.put(sql, mapObjects);
+      VectorNS<Poi> cached = new VectorNS<Poi>();
+      cached.addAll(mapObjects);
+      mMapObjectQueryCache.put(sql, cached);
     }
 
     /// <summary>
@@ -395,11 +399,7 @@ namespace shared.valderen.mapobject.store
                 mDatabaseMapper.addMapObjectsFromPointIndex(mapObjects, clusterLevel, clusterSets, categories, loadPartially, (IMapObjectStore)this);
                 if (allowPoICaching)
                 {
-                  // A copy is cached, so later changes the caller makes to its own list do not
-                  // show up in cached results.
-                  VectorNS<Poi> cached = new VectorNS<Poi>();
-                  cached.addAll(mapObjects);
-                  cacheMapObjectQuery(sqlQueryString, cached);
+                  cacheMapObjectQuery(sqlQueryString, mapObjects);
                 }
               }
             }
@@ -418,9 +418,7 @@ namespace shared.valderen.mapobject.store
                 mDatabaseMapper.addMapObjectsFromPointIndex(mapObjects, clusterLevel, boundingBox, categories, loadPartially, (IMapObjectStore)this);
                 if (allowPoICaching)
                 {
-                  VectorNS<Poi> cached = new VectorNS<Poi>();
-                  cached.addAll(mapObjects);
-                  cacheMapObjectQuery(sqlQueryString, cached);
+                  cacheMapObjectQuery(sqlQueryString, mapObjects);
                 }
               }
             }
