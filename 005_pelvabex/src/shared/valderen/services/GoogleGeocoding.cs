@@ -145,9 +145,9 @@ namespace shared.valderen.services
         public virtual void reverseSearch(Coordinate location, NamedLocationVector ret_namedLocations)
         {
             GoogleGeocoding geocoding = this;
-            // The coordinates are joined in invariant-culture form. The handler is given no
-            // country filter.
-            new FileIo__1(GOOGLE_URL_INVERSE_1 + location.getLatitude().ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + location.getLongitude().ToString(System.Globalization.CultureInfo.InvariantCulture) + GOOGLE_URL_INVERSE_2, ret_namedLocations, geocoding).process();
+            // The coordinates are joined in Java's number form, with a decimal point on every
+            // culture. The handler is given no country filter.
+            new FileIo__1(GOOGLE_URL_INVERSE_1 + java.lang.StringJava.valueOf(location.getLatitude()) + "," + java.lang.StringJava.valueOf(location.getLongitude()) + GOOGLE_URL_INVERSE_2, ret_namedLocations, geocoding).process();
         }
 
         public virtual void search(string name_to_search, NamedLocationVector ret_namedLocations)
