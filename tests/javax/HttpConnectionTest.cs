@@ -1,6 +1,5 @@
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using javax.microedition.io;
@@ -16,10 +15,7 @@ namespace tests.javax
 		[Test]
 		public void postSendsBodyAndReadsAnswer()
 		{
-			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-			probe.Stop();
+			int port = services.StandIns.freePort();
 			string prefix = "http://127.0.0.1:" + port + "/";
 			HttpListener listener = new HttpListener();
 			listener.Prefixes.Add(prefix);

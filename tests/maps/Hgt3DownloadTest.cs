@@ -2,8 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
-using System.Net;
-using System.Net.Sockets;
 using dradevex;
 using dradevex.CheckedTasks;
 using NUnit.Framework;
@@ -22,7 +20,7 @@ public class Hgt3DownloadTest
 			using (StreamWriter w = new StreamWriter(zip.CreateEntry(tile).Open()))
 				w.Write("heights of " + tile);
 		}
-		int port = freePort();
+		int port = services.StandIns.freePort();
 		string exe = Path.Combine(TestContext.CurrentContext.TestDirectory, "fileserver.exe");
 		using (Process server = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port + " \"" + served + "\"") { UseShellExecute = false, RedirectStandardOutput = true }))
 		{
@@ -59,14 +57,5 @@ public class Hgt3DownloadTest
 		Assert.AreEqual(121, files.Count);
 		Assert.AreEqual("S06W006.hgt", files[0]);
 		Assert.AreEqual("N04E004.hgt", files[120]);
-	}
-
-	private static int freePort()
-	{
-		TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-		l.Start();
-		int port = ((IPEndPoint)l.LocalEndpoint).Port;
-		l.Stop();
-		return port;
 	}
 }

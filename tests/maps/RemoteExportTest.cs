@@ -14,10 +14,7 @@ public class RemoteExportTest
 	public void openMapFileOverRemotingOpensTheExportFormForThatMap()
 	{
 		string map = MapFiles.write(Path.Combine(AppDirectorySetUp.AppDir, "remote", "k25.gvg"), "Zillertal Süd", "Kompass", 25000, 47.3, 11.7, 47.0, 12.1);
-		System.Net.Sockets.TcpListener free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-		free.Start();
-		int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
-		free.Stop();
+		int port = services.StandIns.freePort();
 		Properties.inst().setString("remoting", "port", port.ToString());
 		ApemapDesktopRemote.registerChannel();
 		using (Ralrivel main = new Ralrivel())

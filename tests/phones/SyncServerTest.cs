@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
@@ -16,15 +15,6 @@ namespace phones
 {
 	public class SyncServerTest
 	{
-		private static int freePort()
-		{
-			var l = new TcpListener(IPAddress.Loopback, 0);
-			l.Start();
-			int port = ((IPEndPoint)l.LocalEndpoint).Port;
-			l.Stop();
-			return port;
-		}
-
 		/// <summary>
 		/// A request as the phone's sync client sends it: POST, its navbr.info in a header.
 		/// </summary>
@@ -82,7 +72,7 @@ namespace phones
 		{
 			var host = new Form();
 			host.Show();
-			int port = freePort();
+			int port = services.StandIns.freePort();
 			var server = new FileSyncServer(port);
 			new FileSyncServerProgressWindow(host, null, server);
 			server.start();

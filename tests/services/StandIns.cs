@@ -20,14 +20,23 @@ namespace services
 		public static string Bin = Path.GetDirectoryName(typeof(StandIns).Assembly.Location);
 
 		/// <summary>
+		/// A port of this machine that nothing listens on now.
+		/// </summary>
+		public static int freePort()
+		{
+			var free = new TcpListener(IPAddress.Loopback, 0);
+			free.Start();
+			int port = ((IPEndPoint)free.LocalEndpoint).Port;
+			free.Stop();
+			return port;
+		}
+
+		/// <summary>
 		/// Starts bin/exe with the port (and more arguments) and waits until it takes connections.
 		/// </summary>
 		public static Process start(string exe, out int port, params string[] args)
 		{
-			var free = new TcpListener(IPAddress.Loopback, 0);
-			free.Start();
-			port = ((IPEndPoint)free.LocalEndpoint).Port;
-			free.Stop();
+			port = freePort();
 			string arguments = "\"" + Path.Combine(Bin, exe) + "\" " + port + string.Concat(args.Select(a => " \"" + a + "\""));
 			var server = Process.Start(new ProcessStartInfo("mono", arguments) { UseShellExecute = false, RedirectStandardOutput = true });
 			for (int i = 0; i < 100; i++)

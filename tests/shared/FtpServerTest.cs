@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using NUnit.Framework;
 using valderen.fileaccess;
@@ -48,10 +46,7 @@ namespace tests.sharedlib
 			File.WriteAllText(Path.Combine(mRoot, "maps", "alps.txt"), "alpine map");
 			File.WriteAllText(Path.Combine(mTracks, "walk.gpx"), "<gpx/>");
 
-			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-			probe.Stop();
+			int port = services.StandIns.freePort();
 
 			FtpConfig config = new FtpConfig(port, mRoot, "");
 			config.addRedirect("tracks", mTracks);

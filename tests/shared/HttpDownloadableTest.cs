@@ -1,6 +1,5 @@
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using javax.microedition.io.file;
 using NUnit.Framework;
@@ -27,10 +26,7 @@ namespace tests.sharedlib
 		[Test]
 		public void aCancelledDownloadIsReportedAsCancelledNotFinished()
 		{
-			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-			probe.Stop();
+			int port = services.StandIns.freePort();
 			HttpListener listener = new HttpListener();
 			listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
 			listener.Start();
