@@ -40,52 +40,52 @@ namespace dradevex {
 		/// Fixed byte offsets such as 180 must match the native MapInfoEx_t layout; changing that
 		/// layout breaks every getter here.
 		/// </summary>
-		public unsafe int getMapVersion(){ return (int)*(int *)((IntPtr)mNative + 180); }
+		public unsafe int getMapVersion(){ return *(int *)((IntPtr)mNative + 180); }
 		
 		/// <summary>
 		/// The top-left corner is the CCoordinate at offset 64, and the bottom-right corner is at
 		/// 80, 16 bytes further on.
 		/// </summary>
-		public unsafe double getTopLeftLatitude(){ return (double)(Module.bez((CCoordinate *)((IntPtr)mNative + 64))); }
+		public unsafe double getTopLeftLatitude(){ return Module.bez((CCoordinate *)((IntPtr)mNative + 64)); }
 		
-		public unsafe double getTopLeftLongitude(){ return (double)(Module.bfa((CCoordinate *)((IntPtr)mNative + 64))); }
+		public unsafe double getTopLeftLongitude(){ return Module.bfa((CCoordinate *)((IntPtr)mNative + 64)); }
 		
-		public unsafe double getBottomRightLatitude(){ return (double)(Module.bez((CCoordinate *)((IntPtr)mNative + 80))); }
+		public unsafe double getBottomRightLatitude(){ return Module.bez((CCoordinate *)((IntPtr)mNative + 80)); }
 		
-		public unsafe double getBottomRightLongitude(){ return (double)(Module.bfa((CCoordinate *)((IntPtr)mNative + 80))); }
+		public unsafe double getBottomRightLongitude(){ return Module.bfa((CCoordinate *)((IntPtr)mNative + 80)); }
 		
 		/// <summary>
 		/// The bottom-right pixel position is two ints at offsets 120 and 124.
 		/// </summary>
-		public unsafe int getBottomRightX(){ return (int)*(int *)((IntPtr)mNative + 120); }
+		public unsafe int getBottomRightX(){ return *(int *)((IntPtr)mNative + 120); }
 		
-		public unsafe int getBottomRightY(){ return (int)*(int *)((IntPtr)mNative + 124); }
+		public unsafe int getBottomRightY(){ return *(int *)((IntPtr)mNative + 124); }
 		
-		public unsafe double getWidthMeters(){ return (double)(Module.bfb(mNative)); }
+		public unsafe double getWidthMeters(){ return Module.bfb(mNative); }
 		
-		public unsafe double getHeightMeters(){ return (double)(Module.bfc(mNative)); }
+		public unsafe double getHeightMeters(){ return Module.bfc(mNative); }
 		
-		public unsafe int getScale(){ return (int)(Module.bfd(mNative)); }
+		public unsafe int getScale(){ return Module.bfd(mNative); }
 		
 		/// <summary>
 		/// Read straight from the int at offset 156, with no limit applied here.
 		/// </summary>
-		public unsafe int getMaxAllowedZoomLevels(){ return (int)*(int *)((IntPtr)mNative + 156); }
+		public unsafe int getMaxAllowedZoomLevels(){ return *(int *)((IntPtr)mNative + 156); }
 		
 		/// <summary>
 		/// Byte 160 is read as a flag, where any nonzero value is true. It is marshalled back as a
 		/// single byte.
 		/// </summary>
 		[return: MarshalAs(UnmanagedType.U1)]
-		public unsafe bool isNet(){ return (bool)(*((byte *)mNative + 160) != 0); }
+		public unsafe bool isNet(){ return *((byte *)mNative + 160) != 0; }
 		
 		/// <summary>
 		/// Byte 161 follows the same rule.
 		/// </summary>
 		[return: MarshalAs(UnmanagedType.U1)]
-		public unsafe bool isExportAllowed(){ return (bool)(*((byte *)mNative + 161) != 0); }
+		public unsafe bool isExportAllowed(){ return *((byte *)mNative + 161) != 0; }
 		
-		public unsafe double getPixel2MeterFactor(){ return (double)(Module.bfe(mNative)); }
+		public unsafe double getPixel2MeterFactor(){ return Module.bfe(mNative); }
 		
 		//--------------- standard ---------------------
 		public void __dtor() { GC.SuppressFinalize(this); } // destructor
