@@ -7,7 +7,7 @@ namespace amgui.sync
     public class FileSyncConnectorTest
     {
         [Test, Explicit("manual: watches the track folder for five minutes")]
-        public void test()
+        public void watchesTheTrackFolderForFiveMinutes()
         {
             J2meApplicationContext.init();
             FileSyncConnector connector = new FileSyncConnector(J2meApplicationContext.get());
