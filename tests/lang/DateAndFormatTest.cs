@@ -4,7 +4,7 @@ using NUnit.Framework;
 namespace tests.lang
 {
 	/// <summary>
-	/// First-commit code that rests on the runtime's Calendar and regex.
+	/// Code of the map core that rests on the runtime's Calendar and regex.
 	/// </summary>
 	public class DateAndFormatTest
 	{
