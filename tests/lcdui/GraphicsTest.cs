@@ -44,10 +44,10 @@ namespace tests.lcdui
 			Assert.AreEqual(White, pixel(img, 44, 44));
 			g.clearScalingCenter();
 
-			// An image anchored at its centre (HCENTER|VCENTER = 48), scaling switched off once.
+			// An image anchored at its centre, scaling switched off once.
 			Image dot = Image.createRGBImage(new int[] { Blue, Blue, Blue, Blue }, 2, 2, true);
 			g.disableScalingOnce();
-			g.drawImage(dot, 50, 10, 48);
+			g.drawImage(dot, 50, 10, Graphics.HCENTER | Graphics.VCENTER);
 			Assert.AreEqual(Blue, pixel(img, 49, 9));
 			Assert.AreEqual(Blue, pixel(img, 50, 10));
 			Assert.AreEqual(White, pixel(img, 51, 11));
