@@ -18,7 +18,7 @@ namespace AxLoaderNet
             System.Runtime.InteropServices.ComTypes.IConnectionPoint tempConnectionPoint = null;
             Guid tempGUID = new Guid(new byte[] {0x0b, 0xde, 0x88, 0x47, 0x52, 0x35, 0xea, 0x49, 0xac, 0x8c, 0x23, 0x3d, 0xa5, 0x25, 0x23, 0xb9});
             m_ConnectionPointContainer.FindConnectionPoint(ref tempGUID, out tempConnectionPoint);
-            m_ConnectionPoint = (IConnectionPoint)tempConnectionPoint;
+            m_ConnectionPoint = tempConnectionPoint;
             // The list is created together with the connection point, so both fields are either
             // set or null.
             m_aEventSinkHelpers = new System.Collections.ArrayList();
@@ -118,7 +118,7 @@ namespace AxLoaderNet
             System.Runtime.InteropServices.ComTypes.IConnectionPoint tempConnectionPoint = null;
             Guid tempGUID = new Guid(new byte[] {0x06, 0xde, 0x88, 0x47, 0x52, 0x35, 0xea, 0x49, 0xac, 0x8c, 0x23, 0x3d, 0xa5, 0x25, 0x23, 0xb9});
             m_ConnectionPointContainer.FindConnectionPoint(ref tempGUID, out tempConnectionPoint);
-            m_ConnectionPoint = (IConnectionPoint)tempConnectionPoint;
+            m_ConnectionPoint = tempConnectionPoint;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
