@@ -170,7 +170,7 @@ namespace dradevex
 
         private static string getAppDirectoryDirect()
         {
-            object o = Registry.GetValue("HKEY_CURRENT_USER\\Software\\valderen", "folder", null);
+            Registry.GetValue("HKEY_CURRENT_USER\\Software\\valderen", "folder", null);
             return "";
         }
 

@@ -618,7 +618,6 @@ Falls du deine Karten auf einer CD/DVD verwenden willst, wähle bitte 'CD durchs
 
 		private void treeView1_AfterSelect(object sender, TreeViewEventArgs e)
 		{
-			TreeNode node = e.Node;
 			List<MapEntry> entries = getMapEntries(e.Node);
 			// Start is only usable when the selection resolves to at least one map.
 			mStart.Enabled = (entries!=null && entries.Count>0);
@@ -782,7 +781,6 @@ Falls du deine Karten auf einer CD/DVD verwenden willst, wähle bitte 'CD durchs
 			// first map of the folder is used.
 			if(entry==null)
 				entry = entries[0];
-			dradevex.Coordinate pTl		= entry.getTopLeft();
 			dradevex.Coordinate pBr		= entry.getBottomRight();
 			mapinfo.mArea			= new KoamArea_t(	entry.getTopLeft(),
 														pBr);

@@ -40,7 +40,7 @@ namespace valderen.fileaccess
                 throw new Exception("FtpFileAcccess: Invalid Url \"" + url + "\"!");
 
             client = new FtpClient(url.Substring(6), "anonymous", "", 10, 1521);
-            var tar = client.HasTempTarSupport();
+            client.HasTempTarSupport();
         }
 
         /// <summary>
