@@ -160,7 +160,6 @@ namespace dradevex
 		{
 			// Version etc.info
 			const string defFormat =	 "scalestep{0}";
-			String tileParameter = defFormat;
 			ParameterHash scale_msg = new ParameterHash();
 			scale_msg.SetString( "version", "1" );
 
@@ -182,7 +181,7 @@ namespace dradevex
 					+ ";desc=" + removeSepChars(scale.mMap.mMapName)
 					+ ";logicalscale=" + ConvertEx.ToString(1.0/zoomfactor)
 					;
-				scale_msg.SetString( String.Format(tileParameter,i), tempvalue );
+				scale_msg.SetString( String.Format(defFormat,i), tempvalue );
 
 			// mapfile is the first step's map file.
 			if( mapfilename == null )

@@ -173,8 +173,7 @@ namespace dradevex
                     break;
                 result = word + " " + result;
             }
-            adapted_map_name = result;
-            return adapted_map_name;
+            return result;
         }
 
     }

@@ -176,9 +176,7 @@ namespace dradevex
         private static string getPluginPath()
         {
             string path = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
-            string pluginPath = Path.Combine(path, "plugins\\net");
-
-            return pluginPath;
+            return Path.Combine(path, "plugins\\net");
         }
 
         /// <summary>
@@ -251,9 +249,8 @@ namespace dradevex
 
                 string[] lDlls = getAssembliesToInvestigate();
 
-                foreach (string dll0 in lDlls)
+                foreach (string dll in lDlls)
                 {
-                    string dll = dll0;
                     // Write times are compared in whole seconds (ticks / 10,000,000), matching
                     // what getTypeDescription stores.
                     long last = File.GetLastWriteTime(dll).Ticks/10000000;
@@ -442,8 +439,7 @@ namespace dradevex
                 }
             }
 
-            string ret = AssemblyName + ";" + AssemblyDate.ToString() + ";" + TypeName + ";" + Description + ";" + ext + ";" + InterfaceName;
-            return ret;
+            return AssemblyName + ";" + AssemblyDate.ToString() + ";" + TypeName + ";" + Description + ";" + ext + ";" + InterfaceName;
         }
 
         public void FromString(string str)

@@ -93,8 +93,7 @@ namespace dradevex.Analysis
 			using (RegistryKey key = Registry.CurrentUser.OpenSubKey(SubKey)) {
 				if (key != null) {
 
-					string apemapFolder = (string)key.GetValue("folder");
-					return apemapFolder;
+					return (string)key.GetValue("folder");
 				}
 			}
 			return null;
