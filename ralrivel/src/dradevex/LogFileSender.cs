@@ -46,7 +46,7 @@ namespace dradevex
                     // below must cope with a null path.
                     string zipFile = collectHandyInfo();
                     if (zipFile == null) return;
-                    WinApi.ShellExecute(System.IntPtr.Zero, "open", Path.GetDirectoryName(zipFile), null, null, 1);
+                    WinApi.ShellExecute(System.IntPtr.Zero, "open", Path.GetDirectoryName(zipFile), null, null, WinApi.SW_SHOWNORMAL);
                     TopMostMessageBox.Show(
                         "Bitte sende die Datei \"" + Path.GetFileName(zipFile) + "\" an support@mapvendor.example.\n\n" + zipFile,
                         "Information",MessageBoxButtons.OK);

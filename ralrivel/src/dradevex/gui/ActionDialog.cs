@@ -246,7 +246,7 @@ namespace dradevex.gui {
         public static void showTrackInGoogleEarth(Track track, string file) {
             var new_file = getTempFile(file, ".kml");
             track.save(new_file, false, false);
-            var result = WinApi.ShellExecute(IntPtr.Zero, "open", new_file, null, null, 1);
+            var result = WinApi.ShellExecute(IntPtr.Zero, "open", new_file, null, null, WinApi.SW_SHOWNORMAL);
             // ShellExecute returns a value of 32 or less on failure, for example when no program
             // is registered for .kml.
             if ((int)result <= 32) {
