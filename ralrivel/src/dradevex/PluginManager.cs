@@ -253,7 +253,7 @@ namespace dradevex
                 {
                     // Write times are compared in whole seconds (ticks / 10,000,000), matching
                     // what getTypeDescription stores.
-                    long last = File.GetLastWriteTime(dll).Ticks/10000000;
+                    long last = File.GetLastWriteTime(dll).Ticks/TimeSpan.TicksPerSecond;
                     object o = mAssemblyHash[dll];
                     if (o == null)
                     {
@@ -310,7 +310,7 @@ namespace dradevex
         {
             TypeDescription ret = new TypeDescription();
             ret.AssemblyName = type.Assembly.Location;
-            ret.AssemblyDate = File.GetLastWriteTime(ret.AssemblyName).Ticks / 10000000;
+            ret.AssemblyDate = File.GetLastWriteTime(ret.AssemblyName).Ticks / TimeSpan.TicksPerSecond;
             ret.TypeName = type.FullName;
 
             // Both lookups expect public static methods; a missing one leaves the field null.
@@ -373,7 +373,7 @@ namespace dradevex
             {
                 if (td.AssemblyName == file) return;
             }
-            mTypeDescriptions.Add(new TypeDescription() { AssemblyName = file, AssemblyDate = File.GetLastWriteTime(file).Ticks / 10000000 });
+            mTypeDescriptions.Add(new TypeDescription() { AssemblyName = file, AssemblyDate = File.GetLastWriteTime(file).Ticks / TimeSpan.TicksPerSecond });
         }
 
         /// <summary>
