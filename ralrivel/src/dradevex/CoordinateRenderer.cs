@@ -78,29 +78,29 @@ namespace dradevex
 
 				case DestinationFormat.DD_MM_MMMM:
 				{
-					int idx = (int)value;
-					double minus = (value - idx) * 60;
-					return String.Format("{0:00}°{1:00.0000}'",idx,minus);
+					int degrees = (int)value;
+					double minutes = (value - degrees) * 60;
+					return String.Format("{0:00}°{1:00.0000}'",degrees,minutes);
 				}
 
 				case DestinationFormat.DD_MM_SS:
 				{
-					int idx = (int)value;
-					double minus = (value - idx) * 60;
-					int idx2 = (int)minus;
+					int degrees = (int)value;
+					double minutes = (value - degrees) * 60;
+					int wholeMinutes = (int)minutes;
 					// Example: 47.2625 gives 47°, 15.75' and 45 seconds, shown as 47°15'45''.
-					double sminus = (minus - idx2) * 60;
+					double seconds = (minutes - wholeMinutes) * 60;
 					// Seconds are truncated, not rounded.
-					return String.Format("{0:00}°{1:00}'{2:00}''",idx,idx2,(int)sminus);
+					return String.Format("{0:00}°{1:00}'{2:00}''",degrees,wholeMinutes,(int)seconds);
 				}
 
 				case DestinationFormat.DD_MM_SS_SS:
 				{
-					int idx = (int)value;
-					double minus = (value - idx) * 60;
-					int idx2 = (int)minus;
-					double sminus = (minus - idx2) * 60;
-					return String.Format("{0:00}°{1:00}'{2:00.00}''", idx, idx2, sminus);
+					int degrees = (int)value;
+					double minutes = (value - degrees) * 60;
+					int wholeMinutes = (int)minutes;
+					double seconds = (minutes - wholeMinutes) * 60;
+					return String.Format("{0:00}°{1:00}'{2:00.00}''", degrees, wholeMinutes, seconds);
 				}
 			}
 
