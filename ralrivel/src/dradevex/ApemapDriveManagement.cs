@@ -88,8 +88,8 @@ namespace dradevex
         /// </summary>
         private static bool isApemapDrive(string basepath)
         {
-            string aa = Path.Combine(basepath, getApeMapDirectoryName());
-            string info = Path.Combine(aa, "navbr.info");
+            string navbrDir = Path.Combine(basepath, getApeMapDirectoryName());
+            string info = Path.Combine(navbrDir, "navbr.info");
             if (File.Exists(info))
             {
                 return true;
@@ -128,12 +128,12 @@ namespace dradevex
         private static void getDestinationDrives(ArrayList apemap_dirs)
         {
             //Real drives
-            ArrayList fl = HandyDrive.getDrives();
-            if (fl != null)
+            ArrayList drives = HandyDrive.getDrives();
+            if (drives != null)
             {
-                foreach (HandyDrive hal in fl)
+                foreach (HandyDrive drive in drives)
                 {
-                    if (hal.getDriveType() == HandyDrive.DriveType.Removable || hal.getDriveType() == HandyDrive.DriveType.WindowsMobile)
+                    if (drive.getDriveType() == HandyDrive.DriveType.Removable || drive.getDriveType() == HandyDrive.DriveType.WindowsMobile)
                     {
                         bool isThere = false;
                         foreach (ApemapDrive apedir in apemap_dirs)
@@ -142,7 +142,7 @@ namespace dradevex
                             // so a removable drive already holding a navbr folder is not listed
                             // twice. Both paths must be at least three characters long or
                             // Substring throws.
-                            if (apedir.getMapDir().Substring(0, 3) == hal.getDrive().Substring(0, 3))
+                            if (apedir.getMapDir().Substring(0, 3) == drive.getDrive().Substring(0, 3))
                             {
                                 isThere = true;
                                 break;
@@ -152,7 +152,7 @@ namespace dradevex
                         // The drive path is passed without navbr, and the ApemapDrive constructor
                         // appends it.
                         if (!isThere)
-                            apemap_dirs.Add(new ApemapDrive(hal.getDrive(), hal.getDesc()));
+                            apemap_dirs.Add(new ApemapDrive(drive.getDrive(), drive.getDesc()));
                     }
                 }
             }
@@ -208,14 +208,14 @@ namespace dradevex
                         List<FileEntry> candidates = getRelevantFileCandidates(wpd, cur);
 
                         // Only the first navbr.info per location is taken.
-                        FileEntry navbr_dir = candidates.Where((f) => f.FullPathName.EndsWith("navbr.info")).FirstOrDefault();
-                        if (navbr_dir != null)
-                            navbrFiles.Add(navbr_dir);  //we find this at yourdevice/Android/data/pelvabex.apps.navBrowser/files/
+                        FileEntry navbrInfo = candidates.Where((f) => f.FullPathName.EndsWith("navbr.info")).FirstOrDefault();
+                        if (navbrInfo != null)
+                            navbrFiles.Add(navbrInfo);  //we find this at yourdevice/Android/data/pelvabex.apps.navBrowser/files/
 
                         candidates = wpd.getFiles(cur.FullPathName + "/navbr");
-                        navbr_dir = candidates.Where((f) => f.FullPathName.EndsWith("navbr.info")).FirstOrDefault();
-                        if (navbr_dir != null)
-                            navbrFiles.Add(navbr_dir);  //we find this at yourdevice/navbr/
+                        navbrInfo = candidates.Where((f) => f.FullPathName.EndsWith("navbr.info")).FirstOrDefault();
+                        if (navbrInfo != null)
+                            navbrFiles.Add(navbrInfo);  //we find this at yourdevice/navbr/
                     }
 
                     // An empty result is logged but not thrown, so later roots are still searched.
@@ -287,8 +287,8 @@ namespace dradevex
                         {
                             if (isApemapDrive(sub_dir))
                             {
-                                string aa = Path.Combine(sub_dir, getApeMapDirectoryName());
-                                apemap_dirs.Add(new ApemapDrive(aa));
+                                string navbrDir = Path.Combine(sub_dir, getApeMapDirectoryName());
+                                apemap_dirs.Add(new ApemapDrive(navbrDir));
                             }
                         }
                     }
