@@ -101,18 +101,18 @@ namespace dradevex
         /// </summary>
         private static bool isUpdateRequired(RalrivelServerAccess server, string component_name, out string version_info_str)
         {
-            Hashtable localInfo = server.getComponentInfo(component_name);
-            if (localInfo == null) throw new Exception("(1) No online version available for component \"" + component_name + "\"!");
+            Hashtable serverInfo = server.getComponentInfo(component_name);
+            if (serverInfo == null) throw new Exception("(1) No online version available for component \"" + component_name + "\"!");
 
-            string actVersion = (string)localInfo["version"];
-            if (actVersion == null) throw new Exception("(2) No online version available for component \"" + component_name + "\"!");
+            string serverVersion = (string)serverInfo["version"];
+            if (serverVersion == null) throw new Exception("(2) No online version available for component \"" + component_name + "\"!");
 
             string curVersion = getCurrentComponentVersion(component_name);
             if (curVersion == null) throw new Exception("No current version available for component \"" + component_name + "\"!");
 
-            version_info_str = "Aktuelle Version: " + curVersion + "\nNeueste Version: " + actVersion;
+            version_info_str = "Aktuelle Version: " + curVersion + "\nNeueste Version: " + serverVersion;
 
-            return Update.isUpateRequired(curVersion, actVersion);
+            return Update.isUpateRequired(curVersion, serverVersion);
         }
 
         private static bool isUpateRequired(string act_version, string server_version)
