@@ -36,7 +36,7 @@ namespace valderen.fileaccess
             return entries.OrderByDescending(f => f.LastChangeTimeStamp);
         }
 
-        public static void uploadFolder(this IFileAccess This, string localFolder, string remoteFolder,
+        public static void uploadFolder(this IFileAccess fileAccess, string localFolder, string remoteFolder,
                                         Func<string, bool> filterFunc, Action<string, long, long> progress)
         {
             DiskFileAccess dfa = new DiskFileAccess();
@@ -48,12 +48,12 @@ namespace valderen.fileaccess
             getFilesCountAndSizeRecursive(dfa, localFolder, filterFunc, ref fileCount, ref totalSize, progress);
 
             long totalBytesTransfered = 0;
-            uploadFolderInternal(This, dfa, localFolder, remoteFolder, filterFunc, progress, ref totalBytesTransfered, totalSize);
+            uploadFolderInternal(fileAccess, dfa, localFolder, remoteFolder, filterFunc, progress, ref totalBytesTransfered, totalSize);
         }
 
-        public static List<FileEntry> getFilesSorted(this IFileAccess This, string path, Func<IEnumerable<FileEntry>, IEnumerable<FileEntry>> orderBy)
+        public static List<FileEntry> getFilesSorted(this IFileAccess fileAccess, string path, Func<IEnumerable<FileEntry>, IEnumerable<FileEntry>> orderBy)
         {
-            List<FileEntry> files = This.getFiles(path);
+            List<FileEntry> files = fileAccess.getFiles(path);
 
             List<FileEntry> dirs = new List<FileEntry>();
             List<FileEntry> _files = new List<FileEntry>();
@@ -68,7 +68,7 @@ namespace valderen.fileaccess
             return sortedDirs.Concat(sortedFiles).ToList();
         }
 
-        public static void uploadFolderOrFileMulti(this IFileAccess This, string[] localFolders, string[] remoteFolders,
+        public static void uploadFolderOrFileMulti(this IFileAccess fileAccess, string[] localFolders, string[] remoteFolders,
                                                 Func<string, bool> filterFunc, Action<string, long, long> progress)
         {
             DiskFileAccess dfa = new DiskFileAccess();
@@ -101,7 +101,7 @@ namespace valderen.fileaccess
                     // items, so the progress value is overall. For example, 5 MB done before plus
                     // 2 MB into this folder reports 7 MB.
                     long folderBytesTransfered = 0;
-                    uploadFolderInternal(This, dfa, localFolders[i], remoteFolders[i], filterFunc, (file, cur, total) =>
+                    uploadFolderInternal(fileAccess, dfa, localFolders[i], remoteFolders[i], filterFunc, (file, cur, total) =>
                     {
                                progress(file, totalBytesTransfered + cur, totalSize);
                     }, ref folderBytesTransfered, totalSize);
@@ -115,7 +115,7 @@ namespace valderen.fileaccess
                     {
                         // A failing listing, for example a missing remote folder, is swallowed and
                         // treated as "no remote copy", so the file is sent from offset 0.
-                        fileToCheck = This.getFiles(remoteFolderToSend).Where(entry => entry.Name == Path.GetFileName(localFolders[i])).ElementAtOrDefault(0);
+                        fileToCheck = fileAccess.getFiles(remoteFolderToSend).Where(entry => entry.Name == Path.GetFileName(localFolders[i])).ElementAtOrDefault(0);
                     }
                     catch (Exception)
                     {
@@ -130,7 +130,7 @@ namespace valderen.fileaccess
                     // local file length.
                     long localtotal = totalBytesTransfered;
 
-                    This.upload(localFolders[i], remoteFolderToSend, remotefilesize, (file, cur, total) =>
+                    fileAccess.upload(localFolders[i], remoteFolderToSend, remotefilesize, (file, cur, total) =>
                     {
                         localtotal = totalBytesTransfered + cur;
                         progress(file, localtotal, totalSize);
@@ -177,25 +177,25 @@ namespace valderen.fileaccess
             }
         }
 
-        public static string downloadFileToTempfile(this IFileAccess This, string remoteFile)
+        public static string downloadFileToTempfile(this IFileAccess fileAccess, string remoteFile)
         {
             string localTempFolder = Path.GetTempFileName();
             // The temp file itself is the download target, and its path is returned. The caller
             // owns the file afterwards.
-            This.download(remoteFile, localTempFolder, null);
+            fileAccess.download(remoteFile, localTempFolder, null);
 
             return localTempFolder;
         }
 
-        public static void downloadFolder(this IFileAccess This, string remoteFolder, string localFolder, Action<string, long, long> progress)
+        public static void downloadFolder(this IFileAccess fileAccess, string remoteFolder, string localFolder, Action<string, long, long> progress)
         {
             int fileCount = 0;
             long totalSize = 0;
             // The same counting helper is run on the remote side, with no filter.
-            getFilesCountAndSizeRecursive(This, remoteFolder, null, ref fileCount, ref totalSize, progress);
+            getFilesCountAndSizeRecursive(fileAccess, remoteFolder, null, ref fileCount, ref totalSize, progress);
 
             long totalBytesRead = 0;
-            downloadFolderInternal(This, remoteFolder, localFolder, (filename, bytesread, total) =>
+            downloadFolderInternal(fileAccess, remoteFolder, localFolder, (filename, bytesread, total) =>
             {
                 // This reports the running total of finished files only. The per-file bytesread is
                 // not added, so progress moves once per file.
@@ -203,19 +203,19 @@ namespace valderen.fileaccess
             }, ref totalBytesRead, totalSize);
         }
 
-        public static List<FileEntry> getFileListRecursive(this IFileAccess This, string remoteFolder,
+        public static List<FileEntry> getFileListRecursive(this IFileAccess fileAccess, string remoteFolder,
                                                Func<bool, string, bool> filterFunc,
                                                int maxNestingLevel,
                                                Action<string, long, long> progress)
         {
             List<FileEntry> ret_files = new List<FileEntry>();
 
-            getFileListRecursiveInternal(This, remoteFolder, filterFunc, 0, maxNestingLevel, progress, ret_files);
+            getFileListRecursiveInternal(fileAccess, remoteFolder, filterFunc, 0, maxNestingLevel, progress, ret_files);
 
             return ret_files;
         }
 
-        private static void getFileListRecursiveInternal(IFileAccess This, string remoteFolder,
+        private static void getFileListRecursiveInternal(IFileAccess fileAccess, string remoteFolder,
                                                Func<bool, string, bool> filterFunc, int nestingLevel, int maxNestingLevel,
                                                Action<string, long, long> progress,
                                                List<FileEntry> ret_files)
@@ -233,12 +233,12 @@ namespace valderen.fileaccess
                 return;
             }
 
-            List<FileEntry> remoteEntries = This.getFiles(remoteFolder);
+            List<FileEntry> remoteEntries = fileAccess.getFiles(remoteFolder);
             foreach (FileEntry entry in remoteEntries)
             {
                 if (entry.IsDirectory)
                 {
-                    getFileListRecursiveInternal(This, Path.Combine(remoteFolder, entry.Name),
+                    getFileListRecursiveInternal(fileAccess, Path.Combine(remoteFolder, entry.Name),
                                                       filterFunc,
                                                       nestingLevel+1, maxNestingLevel,
                                                       progress,
@@ -258,7 +258,7 @@ namespace valderen.fileaccess
             }
         }
 
-        private static void getFilesCountAndSizeRecursive(this IFileAccess This, string remoteFolder,
+        private static void getFilesCountAndSizeRecursive(this IFileAccess fileAccess, string remoteFolder,
                                                           Func<string, bool> filterFunc,
                                                           ref int fileCount, ref long totalSize,
                                                           Action<string, long, long> progress)
@@ -268,12 +268,12 @@ namespace valderen.fileaccess
                 return;
             }
 
-            List<FileEntry> remoteEntries = This.getFiles(remoteFolder);
+            List<FileEntry> remoteEntries = fileAccess.getFiles(remoteFolder);
             foreach (FileEntry entry in remoteEntries)
             {
                 if (entry.IsDirectory)
                 {
-                    getFilesCountAndSizeRecursive(This, Path.Combine(remoteFolder, entry.Name), filterFunc, ref fileCount, ref totalSize, progress);
+                    getFilesCountAndSizeRecursive(fileAccess, Path.Combine(remoteFolder, entry.Name), filterFunc, ref fileCount, ref totalSize, progress);
                 }
                 else
                 {
@@ -290,7 +290,7 @@ namespace valderen.fileaccess
             }
         }
 
-        private static void uploadFolderInternal(this IFileAccess This, DiskFileAccess dfa, string localFolder, string remoteFolder,
+        private static void uploadFolderInternal(this IFileAccess fileAccess, DiskFileAccess dfa, string localFolder, string remoteFolder,
                                                  Func<string, bool> filterFunc,
                                                  Action<string, long, long> progress,
                                                  ref long totalBytesTransfered, long totalBytes)
@@ -306,7 +306,7 @@ namespace valderen.fileaccess
             {
                 // An empty list is kept when the remote folder cannot be listed, so every file
                 // there uploads from the start.
-                remoteEntries = This.getFiles(remoteFolder);
+                remoteEntries = fileAccess.getFiles(remoteFolder);
             }
             catch (Exception)
             {
@@ -321,7 +321,7 @@ namespace valderen.fileaccess
                 long tmp = totalBytesTransfered;
                 if (fe.IsDirectory)
                 {
-                    uploadFolderInternal(This, dfa, Path.Combine(localFolder, fe.Name), Path.Combine(remoteFolder, fe.Name), filterFunc,
+                    uploadFolderInternal(fileAccess, dfa, Path.Combine(localFolder, fe.Name), Path.Combine(remoteFolder, fe.Name), filterFunc,
                                          progress, ref totalBytesTransfered, totalBytes); //subfolder
                 }
                 else
@@ -334,7 +334,7 @@ namespace valderen.fileaccess
                     FileEntry fceResume = remoteEntries.Where(entry => entry.Name == fe.Name).ElementAtOrDefault(0);
                     long fileSizeToTransfer = fceResume != null ? fceResume.FileSize : 0;
 
-                    This.upload(localPath, remoteFolder, fileSizeToTransfer, (filename, dataread, totalsize) =>
+                    fileAccess.upload(localPath, remoteFolder, fileSizeToTransfer, (filename, dataread, totalsize) =>
                     {
                         long totalRead = tmp + dataread;
                         // Progress is reported only after more than 100000 bytes since the last
@@ -353,25 +353,25 @@ namespace valderen.fileaccess
             }
         }
 
-        private static void downloadFolderInternal(this IFileAccess This, string remoteFolder, string localFolder, Action<string, long, long> progress,
+        private static void downloadFolderInternal(this IFileAccess fileAccess, string remoteFolder, string localFolder, Action<string, long, long> progress,
                                                    ref long totalBytesRead, long totalBytes)
         {
             long lastProgress = 0;
             Directory.CreateDirectory(localFolder);
 
-            List<FileEntry> remoteEntries = This.getFiles(remoteFolder);
+            List<FileEntry> remoteEntries = fileAccess.getFiles(remoteFolder);
             foreach (FileEntry fe in remoteEntries)
             {
                 // A snapshot of the ref total for the lambda, as in the upload path.
                 long tmp = totalBytesRead;
                 if (fe.IsDirectory)
                 {
-                    downloadFolderInternal(This, Path.Combine(remoteFolder, fe.Name), Path.Combine(localFolder, fe.Name),
+                    downloadFolderInternal(fileAccess, Path.Combine(remoteFolder, fe.Name), Path.Combine(localFolder, fe.Name),
                                                  progress, ref totalBytesRead, totalBytes); //subfolder recursive
                 }
                 else
                 {
-                    This.download(Path.Combine(remoteFolder, fe.Name), Path.Combine(localFolder, fe.Name), (filename, dataread, totalsize) =>
+                    fileAccess.download(Path.Combine(remoteFolder, fe.Name), Path.Combine(localFolder, fe.Name), (filename, dataread, totalsize) =>
                     {
                         long totalRead = tmp + dataread;
                         if (totalRead - lastProgress > 100000)
