@@ -56,14 +56,14 @@ namespace valderen.fileaccess
             List<FileEntry> files = fileAccess.getFiles(path);
 
             List<FileEntry> dirs = new List<FileEntry>();
-            List<FileEntry> _files = new List<FileEntry>();
+            List<FileEntry> plainFiles = new List<FileEntry>();
             // Directories are split from files so that the result always lists directories first,
             // each group sorted separately.
-            files.ForEach(fe => { if(fe.IsDirectory) dirs.Add(fe); else _files.Add(fe); });
+            files.ForEach(fe => { if(fe.IsDirectory) dirs.Add(fe); else plainFiles.Add(fe); });
 
             // A null orderBy keeps the listing order.
             IEnumerable<FileEntry> sortedDirs = orderBy == null ? dirs : orderBy(dirs);
-            IEnumerable<FileEntry> sortedFiles = orderBy == null ? _files : orderBy(_files);
+            IEnumerable<FileEntry> sortedFiles = orderBy == null ? plainFiles : orderBy(plainFiles);
 
             return sortedDirs.Concat(sortedFiles).ToList();
         }
@@ -318,7 +318,7 @@ namespace valderen.fileaccess
             {
                 // A ref parameter cannot be captured by a lambda, so the total before this file is
                 // copied for the progress callback.
-                long tmp = totalBytesTransfered;
+                long bytesBefore = totalBytesTransfered;
                 if (fe.IsDirectory)
                 {
                     uploadFolderInternal(fileAccess, dfa, Path.Combine(localFolder, fe.Name), Path.Combine(remoteFolder, fe.Name), filterFunc,
@@ -336,7 +336,7 @@ namespace valderen.fileaccess
 
                     fileAccess.upload(localPath, remoteFolder, fileSizeToTransfer, (filename, dataread, totalsize) =>
                     {
-                        long totalRead = tmp + dataread;
+                        long totalRead = bytesBefore + dataread;
                         // Progress is reported only after more than 100000 bytes since the last
                         // report. With 64 KB chunks, that is about every second chunk.
                         if(totalRead- lastProgress > 100000)
@@ -363,7 +363,7 @@ namespace valderen.fileaccess
             foreach (FileEntry fe in remoteEntries)
             {
                 // A snapshot of the ref total for the lambda, as in the upload path.
-                long tmp = totalBytesRead;
+                long bytesBefore = totalBytesRead;
                 if (fe.IsDirectory)
                 {
                     downloadFolderInternal(fileAccess, Path.Combine(remoteFolder, fe.Name), Path.Combine(localFolder, fe.Name),
@@ -373,7 +373,7 @@ namespace valderen.fileaccess
                 {
                     fileAccess.download(Path.Combine(remoteFolder, fe.Name), Path.Combine(localFolder, fe.Name), (filename, dataread, totalsize) =>
                     {
-                        long totalRead = tmp + dataread;
+                        long totalRead = bytesBefore + dataread;
                         if (totalRead - lastProgress > 100000)
                         {
                             lastProgress = totalRead;
