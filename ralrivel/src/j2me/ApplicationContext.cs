@@ -339,7 +339,7 @@ namespace j2me {
         }
 
 
-        public override void destroyApp(bool p0)
+        public override void destroyApp(bool unconditional)
         {
             throw new NotImplementedException();
         }
@@ -683,9 +683,9 @@ namespace j2me {
         /// </summary>
         public ISubMenuItem addItem(shared.valderen.mainmenu.MenuItemDef item, bool rebuild)
         {
-            J2MeSubMenuItem j2meSubMenu = new J2MeSubMenuItem(item);
-            items.add(j2meSubMenu);
-            return j2meSubMenu;
+            J2MeSubMenuItem subMenuItem = new J2MeSubMenuItem(item);
+            items.add(subMenuItem);
+            return subMenuItem;
         }
 
         public void removeAll()
@@ -720,9 +720,9 @@ namespace j2me {
     {
         private shared.valderen.mainmenu.MenuItemDef menuItemDef;
 
-        public J2MeSubMenuItem(shared.valderen.mainmenu.MenuItemDef enuItemDef)
+        public J2MeSubMenuItem(shared.valderen.mainmenu.MenuItemDef menuItemDef)
         {
-            this.menuItemDef = enuItemDef;
+            this.menuItemDef = menuItemDef;
         }
 
         public void setHidden(bool f)
