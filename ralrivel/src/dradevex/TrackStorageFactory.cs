@@ -6,8 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 using FileFormat = dradevex.FileFormat;
 
-using FileExtInfoFX = dradevex.FileExtentionMetainfo;
-
 namespace dradevex
 {
 
@@ -90,7 +88,7 @@ namespace dradevex
 		{
 			FileExtentionMetainfo[] trackExtensions = getTrackExtentions();
 
-			List<FileExtInfoFX> lstExtensions = new List<FileExtInfoFX>();
+			List<FileExtentionMetainfo> lstExtensions = new List<FileExtentionMetainfo>();
 
 			// With gpxFirst, GPX comes first so the dialog starts on it; "All files" then follows
 			// it, ahead of the remaining types.
@@ -104,14 +102,14 @@ namespace dradevex
 
 			if (includeAll)
 			{
-				lstExtensions.Add(new FileExtInfoFX("*", "Alle Dateien(*.*)"));
+				lstExtensions.Add(new FileExtentionMetainfo("*", "Alle Dateien(*.*)"));
 			}
 
 			lstExtensions.AddRange(trackExtensions);
 			
 
 			StringBuilder sb = new StringBuilder();
-			foreach (FileExtInfoFX curInfo in lstExtensions)
+			foreach (FileExtentionMetainfo curInfo in lstExtensions)
 			{
 				if (sb.Length > 0) sb.Append("|");
 				sb.Append(curInfo.Description + " (*." + curInfo.Extention + ")|*." + curInfo.Extention);
