@@ -16,7 +16,7 @@ namespace amgui.map.Gui
 	{
 		private readonly int mMinFrameDurationMs;
 		private readonly int mAnimationDurationMs;
-		private DateTime mStarTime;
+		private DateTime mStartTime;
 		private DateTime mLastFrameTime;
 		private Timer mTimer;
 		private readonly double[] mStartValue;
@@ -43,8 +43,8 @@ namespace amgui.map.Gui
 			
 			mFrameAction = animateFrameAction;
 			
-			mStarTime = DateTime.UtcNow;
-			mLastFrameTime = mStarTime;
+			mStartTime = DateTime.UtcNow;
+			mLastFrameTime = mStartTime;
 			
 			if (mStartValue.Length != mEndValue.Length) {
 				throw new System.Exception(string.Format("mStartValue.Length({0})!=mEndValue.Length({1})",mStartValue.Length, mEndValue.Length));
@@ -56,8 +56,8 @@ namespace amgui.map.Gui
 		public void start()
 		{
 			stop();
-			mStarTime = DateTime.UtcNow;
-			mLastFrameTime = mStarTime;
+			mStartTime = DateTime.UtcNow;
+			mLastFrameTime = mStartTime;
 			// Timer callbacks run on thread-pool threads, so the frame action is not called on the
 			// UI thread.
 			mTimer = new Timer(state => {
@@ -71,7 +71,7 @@ namespace amgui.map.Gui
 		{
 			// Pushing the start time two durations back makes getProgress report the end, so a
 			// callback still running finishes immediately.
-			mStarTime -= TimeSpan.FromMilliseconds(2 * mAnimationDurationMs);
+			mStartTime -= TimeSpan.FromMilliseconds(2 * mAnimationDurationMs);
 			var currentTimer = mTimer;
 			if (currentTimer != null) {
 				currentTimer.Dispose();
@@ -86,11 +86,11 @@ namespace amgui.map.Gui
 		public static void limitValues(double[] values, double[] limits) {
 			double smallestRatio = 1;
 			for (int i=0; i<values.Length; ++i) {
-				double cv = Math.Abs(values[i]);
-				if (cv > limits[i]) {
-					double cr = limits[i]/cv;
-					if (cr < smallestRatio) {
-						smallestRatio = cr;
+				double absValue = Math.Abs(values[i]);
+				if (absValue > limits[i]) {
+					double ratio = limits[i]/absValue;
+					if (ratio < smallestRatio) {
+						smallestRatio = ratio;
 					}
 				}
 			}
@@ -120,7 +120,7 @@ namespace amgui.map.Gui
 		
 		private double getProgress()
 		{
-			double time = (DateTime.UtcNow - mStarTime).TotalMilliseconds;
+			double time = (DateTime.UtcNow - mStartTime).TotalMilliseconds;
 			double progress = time / mAnimationDurationMs;
 			if (progress > 1 || progress < 0) {
 				// Negative progress, e.g. after a clock step backwards, is also treated as
