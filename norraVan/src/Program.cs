@@ -108,8 +108,8 @@ namespace norraVan
 		
 		static string getDefaultApp()
 		{
-			var f = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-			return Path.Combine(f, "ralrivel.exe");
+			var dir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+			return Path.Combine(dir, "ralrivel.exe");
 		}
 	}
 }

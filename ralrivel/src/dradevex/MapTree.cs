@@ -341,11 +341,11 @@ Falls du deine Karten auf einer CD/DVD verwenden willst, wähle bitte 'CD durchs
 					else
 					{
 						MapEntry entry = (MapEntry)child.Tag;
-						Coordinate l = loc.getCoordinate();
-						bool r = l.contains(
+						Coordinate position = loc.getCoordinate();
+						bool inside = position.contains(
 							entry.TopLeft,
 							entry.BottomRight);
-						child.ForeColor = r ? Color.Green : Color.Red;
+						child.ForeColor = inside ? Color.Green : Color.Red;
 					}
 				}
 				updateLocation(child,loc);

@@ -305,11 +305,11 @@ namespace amgui.map {
         public void searchNetMapsAsync () {
             new dradevex.Threading.ProtectedThread(delegate() {
                 try {
-                    NetContentLoader rl = NetContentLoader.getInstance();
-                    rl.updatePropertiesOnline();
-                    string dstPathFile = rl.getPropertiesPkFileFullPath(NetContentLoader.DoNotExtractFromResource);
-                    MyHashtable propertiesPk = rl.getProperties(true);
-                    java.util.Hashtable<string, string> map2GroupHash = MapGroupTool.fillMap2GroupHash(rl.getMapGroups(true), null);
+                    NetContentLoader loader = NetContentLoader.getInstance();
+                    loader.updatePropertiesOnline();
+                    string dstPathFile = loader.getPropertiesPkFileFullPath(NetContentLoader.DoNotExtractFromResource);
+                    MyHashtable propertiesPk = loader.getProperties(true);
+                    java.util.Hashtable<string, string> map2GroupHash = MapGroupTool.fillMap2GroupHash(loader.getMapGroups(true), null);
 
                     System.String localFolderPath = FileIo.getDirectoryFromPath(dstPathFile);
                     // Lines of the "@files" listing; the loop below skips the first one and starts

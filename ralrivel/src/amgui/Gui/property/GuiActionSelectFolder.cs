@@ -12,15 +12,15 @@ namespace amgui.Gui.property
         [GuiAction]
         public static void SelectFolder(MetaPropertyInfo prop, Control ctrl)
         {
-            FolderSelectDialog d = new FolderSelectDialog();
+            FolderSelectDialog dialog = new FolderSelectDialog();
             // ShowDialog returns a bool here, mapped onto DialogResult.
-            DialogResult r = d.ShowDialog() ? DialogResult.OK : DialogResult.Cancel;
-            if (r.Equals(DialogResult.OK))
+            DialogResult result = dialog.ShowDialog() ? DialogResult.OK : DialogResult.Cancel;
+            if (result.Equals(DialogResult.OK))
             {
                 // Assumes the control is the TextBox passed from the DirectoryInfo factory;
                 // setting Text triggers its TextChanged write-back.
-                var b = (TextBox)ctrl;
-                b.Text = b.Text = d.FileName;
+                var textBox = (TextBox)ctrl;
+                textBox.Text = textBox.Text = dialog.FileName;
             }
         }
     }
