@@ -52,13 +52,13 @@ namespace dradevex
             // 20; tile (250, 45) goes to "2_0\12_2\map250_45.png".
             int delim1 = TiledDelimiter2;
             int delim2 = TiledDelimiter2 * 5;
-            string tmpPath = string.Format("{0}_{1}\\{2}_{3}\\", x / delim2, y / delim2, x / delim1, y / delim1);
-            string tmpFilename = string.Format("map{0:G}_{1:G}.png", x, y);
+            string subPath = string.Format("{0}_{1}\\{2}_{3}\\", x / delim2, y / delim2, x / delim1, y / delim1);
+            string tileFileName = string.Format("map{0:G}_{1:G}.png", x, y);
 
-            string dir = System.IO.Path.Combine(basedir, tmpPath);
+            string dir = System.IO.Path.Combine(basedir, subPath);
             if (!System.IO.Directory.Exists(dir)) System.IO.Directory.CreateDirectory(dir);
 
-            XZipTileContainer.memStream2File(dataStream, System.IO.Path.Combine(dir, tmpFilename));
+            XZipTileContainer.memStream2File(dataStream, System.IO.Path.Combine(dir, tileFileName));
         }
 
 
