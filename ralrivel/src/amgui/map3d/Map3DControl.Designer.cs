@@ -393,7 +393,7 @@ namespace amgui.map3d
 
                 mMap3D.NBinitGame3D();
                 mMap3D.NBnativeInitMap("", 18000, 12000, 256, 256, 0.0, 55.0, 5.0, 45.0, 20.0);
-                mMap3D.NBnativeInitAtlas("", (int)(uint)0x100000 << 1, (int)(uint)0x100000 << 1, 256, 256, 1.0, 85.0,
+                mMap3D.NBnativeInitAtlas("", 0x100000 << 1, 0x100000 << 1, 256, 256, 1.0, 85.0,
                     -180.0, -85.0, 180.0, 1, 0, true,
                     "C:\\pelvabex\\java\\android\\jni\\map3d\\Land3D\\data");
 
