@@ -249,7 +249,7 @@ namespace amgui.map3d
         public static IntPtr RequestTile(int x, int y)
         {
             CallContextMethodSafe(context => {
-                string tilePath = context.RequestTile(x, y);
+                context.RequestTile(x, y);
                 return IntPtr.Zero;
             }, IntPtr.Zero);
 
