@@ -392,8 +392,8 @@ namespace amgui.map3d
                 mMap3D.NBinitGame(width, height, 16, false, false, 0, windowId.ToInt32(), "C:\\pelvabex\\java\\android\\jni\\map3d\\Land3D\\data");
 
                 mMap3D.NBinitGame3D();
-                mMap3D.NBnativeInitMap("", 18000, 12000, 256, 256, 0.0, 55.0, 5.0, 45.0, 20.0);
-                mMap3D.NBnativeInitAtlas("", 0x100000 << 1, 0x100000 << 1, 256, 256, 1.0, 85.0,
+                mMap3D.NBnativeInitMap("", 18000, 12000, Map3DMapContext.TileSize, Map3DMapContext.TileSize, 0.0, 55.0, 5.0, 45.0, 20.0);
+                mMap3D.NBnativeInitAtlas("", 0x100000 << 1, 0x100000 << 1, Map3DMapContext.TileSize, Map3DMapContext.TileSize, 1.0, 85.0,
                     -180.0, -85.0, 180.0, 1, 0, true,
                     "C:\\pelvabex\\java\\android\\jni\\map3d\\Land3D\\data");
 
