@@ -18,8 +18,8 @@ namespace amgui.track.Gui
 
         private void fill(dradevex.Track track)
         {
-            int num = track.getTrackPointCount();
-            for (int i = 0; i < num; i++)
+            int count = track.getTrackPointCount();
+            for (int i = 0; i < count; i++)
             {
                 var tp = track.getTrackPoint(i);
                 add(tp);
