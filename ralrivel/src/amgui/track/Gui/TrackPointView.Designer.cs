@@ -54,7 +54,7 @@ namespace amgui.track.Gui
             
             var rowNr = new ValueWithTag<int, dradevex.TrackPoint>(dataGridView1.Rows.Count);
             
-            int idx = dataGridView1.Rows.Add(new Object[] { rowNr, tp.getLatitude(), tp.getLongitude(), tp.getAltitude(), tp.Name, "X" });
+            dataGridView1.Rows.Add(new Object[] { rowNr, tp.getLatitude(), tp.getLongitude(), tp.getAltitude(), tp.Name, "X" });
         }
 
         private void dataGridView1_CellClick(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
