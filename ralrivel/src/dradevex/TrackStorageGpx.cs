@@ -121,13 +121,13 @@ namespace dradevex
 			
 				// Waypoint lists keep their names; unnamed ones get a running number, e.g.
 				// "Wegpunkt 0", "Wegpunkt 1".
-				bool no_text = curTrack.Type == "wpt";
+				bool isWaypointList = curTrack.Type == "wpt";
 				bool isNewSegment = cntTrack > 0;
 				foreach (GpxTrackPointRawNew curPoint in curTrack.Points)
 				{
-					TrackPoint trkPoint = gpxRaw2TrackPoint(curPoint, !no_text);
+					TrackPoint trkPoint = gpxRaw2TrackPoint(curPoint, !isWaypointList);
 
-					if (no_text)
+					if (isWaypointList)
 					{
 						if (trkPoint.Name == null || trkPoint.Name.Length == 0)
 						{
@@ -166,8 +166,8 @@ namespace dradevex
 		}
 
 		/// <summary>
-		/// Despite its name, no_text true means the name is read, since the caller passes the
-		/// negated flag.
+		/// With no_text the point's name is not read; readTrack asks so for every list but the
+		/// waypoints.
 		/// </summary>
 		static TrackPoint gpxRaw2TrackPoint(GpxTrackPointRawNew point_raw, bool no_text)
 		{
