@@ -177,10 +177,10 @@ namespace dradevex
 				try
 				{
 					String timeStr = point_raw.TimeStr;
-					int punindex = timeStr.IndexOf('.');
+					int dotIndex = timeStr.IndexOf('.');
 					// Fractional seconds are cut, e.g. "2010-05-01T10:00:00.123Z" becomes
 					// "2010-05-01T10:00:00Z", to match the exact parse format.
-					if (punindex >= 0) timeStr = timeStr.Substring(0, punindex) + "Z";
+					if (dotIndex >= 0) timeStr = timeStr.Substring(0, dotIndex) + "Z";
 					if (!timeStr.EndsWith("Z")) timeStr += "Z";
 					result.TimeStamp = DateTime.ParseExact(timeStr, "yyyy-MM-ddTHH:mm:ssZ", null).ToUniversalTime();
 					// Stamps before early 1971 are treated as a missing time and set to Ticks 0.
