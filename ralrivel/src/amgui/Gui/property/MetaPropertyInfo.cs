@@ -69,9 +69,9 @@ namespace amgui.Gui.property
 			{
 				foreach (PropertyInfo p in type.GetProperties(BindingFlags.Public | BindingFlags.Instance))
 				{
-					var c = (ConfigurableAttribute)Attribute.GetCustomAttribute(p, typeof(ConfigurableAttribute));
-					if (c != null && p.GetIndexParameters().Length == 0)
-						Childs.Add(new MetaPropertyInfo(this, p, c, p.Name, p.GetValue(instance, null)));
+					var propertyConfigurable = (ConfigurableAttribute)Attribute.GetCustomAttribute(p, typeof(ConfigurableAttribute));
+					if (propertyConfigurable != null && p.GetIndexParameters().Length == 0)
+						Childs.Add(new MetaPropertyInfo(this, p, propertyConfigurable, p.Name, p.GetValue(instance, null)));
 				}
 			}
 		}
