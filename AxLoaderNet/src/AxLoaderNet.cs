@@ -40,13 +40,13 @@ namespace AxLoaderNet
                 if (m_ConnectionPoint == null)
                     Init();
                 _IAxLoaderPasswordEvents_SinkHelper newSink = new _IAxLoaderPasswordEvents_SinkHelper();
-                int tempInt = 0;
+                int cookie = 0;
                 // Each handler gets its own sink and its own Advise cookie. Adding the same
                 // delegate twice creates two sinks, and each remove detaches only one of them.
-                m_ConnectionPoint.Advise(newSink, out tempInt);
+                m_ConnectionPoint.Advise(newSink, out cookie);
                 // The cookie is kept on the sink so that Unadvise can detach exactly this sink
                 // later.
-                newSink.m_dwCookie = tempInt;
+                newSink.m_dwCookie = cookie;
                 newSink.m_onEnterDelegate = handler;
                 m_aEventSinkHelpers.Add(newSink);
             }
@@ -138,9 +138,9 @@ namespace AxLoaderNet
                 if (m_ConnectionPoint == null)
                     Init();
                 _IAxLoaderEvents_SinkHelper newSink = new _IAxLoaderEvents_SinkHelper();
-                int tempInt = 0;
-                m_ConnectionPoint.Advise(newSink, out tempInt);
-                newSink.m_dwCookie = tempInt;
+                int cookie = 0;
+                m_ConnectionPoint.Advise(newSink, out cookie);
+                newSink.m_dwCookie = cookie;
                 newSink.m_stateChangedDelegate = handler;
                 m_aEventSinkHelpers.Add(newSink);
             }
@@ -193,9 +193,9 @@ namespace AxLoaderNet
                 if (m_ConnectionPoint == null)
                     Init();
                 _IAxLoaderEvents_SinkHelper newSink = new _IAxLoaderEvents_SinkHelper();
-                int tempInt = 0;
-                m_ConnectionPoint.Advise(newSink, out tempInt);
-                newSink.m_dwCookie = tempInt;
+                int cookie = 0;
+                m_ConnectionPoint.Advise(newSink, out cookie);
+                newSink.m_dwCookie = cookie;
                 newSink.m_progressUpdateDelegate = handler;
                 m_aEventSinkHelpers.Add(newSink);
             }
