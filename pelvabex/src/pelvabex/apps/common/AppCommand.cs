@@ -91,10 +91,10 @@ namespace pelvabex.apps.common
         /// A single shared handler serves every menu item; the item's context object must be the
         /// command itself.
         /// </summary>
-        public static IMenuCallback MenuCallbackToCommand = new IMenuCallback__1();
-        public class IMenuCallback__1 : IMenuCallback
+        public static IMenuCallback MenuCallbackToCommand = new ExecuteCommandMenuCallback();
+        public class ExecuteCommandMenuCallback : IMenuCallback
         {
-            public IMenuCallback__1()
+            public ExecuteCommandMenuCallback()
             {
             }
             public virtual void onMenuItemSelected(object context)

@@ -71,7 +71,7 @@ namespace pelvabex.apps.navBrowser
             }
             // The listener is attached and start is called inside this runnable, after the dialog
             // exists, so early progress events have a dialog to update.
-            javax.microedition.lcdui.Display.getDisplay(null).callSerially((Runnable)new Runnable__1(receivedUrl, self, self));
+            javax.microedition.lcdui.Display.getDisplay(null).callSerially((Runnable)new StartDownloadRunnable(receivedUrl, self, self));
         }
         /// <summary>
         /// Runs from beforeFinishedSuccess, so it blocks before the finish callback. Failures are
@@ -88,7 +88,7 @@ namespace pelvabex.apps.navBrowser
                 }
                 // Switches the dialog to the height-data caption; queued on the UI thread because
                 // this runs on the download path.
-                javax.microedition.lcdui.Display.getDisplay(null).callSerially((Runnable)new Runnable__2(self));
+                javax.microedition.lcdui.Display.getDisplay(null).callSerially((Runnable)new ShowHeightDataCaptionRunnable(self));
                 ElevationDownloadable downloadable = new ElevationDownloadable(this.downloadable.getDownloadFilepath());
                 downloadable.addListener(this);
                 // Synchronous start keeps the outer download from reporting finished until
@@ -107,7 +107,7 @@ namespace pelvabex.apps.navBrowser
         /// </summary>
         public virtual INiceProgressDialog createProgressDialog(ReceivedUrl receivedUrl, IDownloadable currentDownloadable)
         {
-            object dlg = (INiceProgressDialog)((object)new NiceProgressDialog__1("Downloading", receivedUrl.getFileName(), currentDownloadable.supportsCancel(), currentDownloadable));
+            object dlg = (INiceProgressDialog)((object)new CancelDownloadProgressDialog("Downloading", receivedUrl.getFileName(), currentDownloadable.supportsCancel(), currentDownloadable));
             ((INiceProgressDialog)dlg).showDisplayable();
             ((INiceProgressDialog)dlg).setUnit("MB");
             return (INiceProgressDialog)dlg;
@@ -182,11 +182,11 @@ namespace pelvabex.apps.navBrowser
         /// </summary>
         public virtual void hideProgressDialog(bool direct)
         {
-            Runnable r = (Runnable)new Runnable__3(this);
+            Runnable r = (Runnable)new HideProgressDialogRunnable(this);
             if (direct)
             {
                 // Runs inline so the old dialog is gone before a new one is assigned in
-                // Runnable__1.
+                // StartDownloadRunnable.
                 r.run();
             }
             else
@@ -198,14 +198,14 @@ namespace pelvabex.apps.navBrowser
         public virtual void updateAdditionalInfoInProgressDialog(string text, Image image, string url)
         {
             ApemapUrlHandler self = this;
-            javax.microedition.lcdui.Display.getDisplay(null).callSerially((Runnable)new Runnable__4(url, image, text, self));
+            javax.microedition.lcdui.Display.getDisplay(null).callSerially((Runnable)new UpdateProgressInfoRunnable(url, image, text, self));
         }
 
         // IDownloadableListener members
         public virtual void onDownloadProgress(int progressMb, IDownloadable downloadable)
         {
             ApemapUrlHandler self = this;
-            javax.microedition.lcdui.Display.getDisplay(null).callSerially((Runnable)new Runnable__5(downloadable, progressMb, self));
+            javax.microedition.lcdui.Display.getDisplay(null).callSerially((Runnable)new UpdateProgressRunnable(downloadable, progressMb, self));
         }
         /// <summary>
         /// The dialog hide is queued while the open or forward below runs at once, so the dialog
@@ -369,14 +369,14 @@ namespace pelvabex.apps.navBrowser
             }
 
         }
-        public class Runnable__1: java.lang.Runnable
+        public class StartDownloadRunnable: java.lang.Runnable
         {
             // Fields
             ReceivedUrl receivedUrl;
             ApemapUrlHandler This;
             ApemapUrlHandler This_xx_ApemapUrlHandler_0;
 
-            public Runnable__1(ReceivedUrl receivedUrl, ApemapUrlHandler This, ApemapUrlHandler This_xx_ApemapUrlHandler_0)
+            public StartDownloadRunnable(ReceivedUrl receivedUrl, ApemapUrlHandler This, ApemapUrlHandler This_xx_ApemapUrlHandler_0)
             {
                 this.receivedUrl = receivedUrl;
                 this.This = This;
@@ -394,12 +394,12 @@ namespace pelvabex.apps.navBrowser
                 This_xx_ApemapUrlHandler_0.downloadable.start();
             }
         }
-        public class Runnable__2: java.lang.Runnable
+        public class ShowHeightDataCaptionRunnable: java.lang.Runnable
         {
             // Fields
             ApemapUrlHandler This_xx_ApemapUrlHandler_0;
 
-            public Runnable__2(ApemapUrlHandler This_xx_ApemapUrlHandler_0)
+            public ShowHeightDataCaptionRunnable(ApemapUrlHandler This_xx_ApemapUrlHandler_0)
             {
                 this.This_xx_ApemapUrlHandler_0 = This_xx_ApemapUrlHandler_0;
             }
@@ -411,11 +411,11 @@ namespace pelvabex.apps.navBrowser
             }
         }
 
-        public class NiceProgressDialog__1: NiceProgressDialog
+        public class CancelDownloadProgressDialog: NiceProgressDialog
         {
             // Fields
             readonly IDownloadable currentDownloadable;
-            public NiceProgressDialog__1(string p0, string p1, bool p2, IDownloadable currentDownloadable): base(p0, p1, p2)
+            public CancelDownloadProgressDialog(string p0, string p1, bool p2, IDownloadable currentDownloadable): base(p0, p1, p2)
             {
                 this.currentDownloadable = currentDownloadable;
             }
@@ -425,12 +425,12 @@ namespace pelvabex.apps.navBrowser
                 currentDownloadable.cancelDownload();
             }
         }
-        public class Runnable__3: java.lang.Runnable
+        public class HideProgressDialogRunnable: java.lang.Runnable
         {
             // Fields
             ApemapUrlHandler This_xx_ApemapUrlHandler_0;
 
-            public Runnable__3(ApemapUrlHandler This_xx_ApemapUrlHandler_0)
+            public HideProgressDialogRunnable(ApemapUrlHandler This_xx_ApemapUrlHandler_0)
             {
                 this.This_xx_ApemapUrlHandler_0 = This_xx_ApemapUrlHandler_0;
             }
@@ -446,7 +446,7 @@ namespace pelvabex.apps.navBrowser
                 }
             }
         }
-        public class Runnable__4: java.lang.Runnable
+        public class UpdateProgressInfoRunnable: java.lang.Runnable
         {
             // Fields
             readonly string url;
@@ -454,7 +454,7 @@ namespace pelvabex.apps.navBrowser
             readonly string text;
             ApemapUrlHandler This_xx_ApemapUrlHandler_0;
 
-            public Runnable__4(string url, Image image, string text, ApemapUrlHandler This_xx_ApemapUrlHandler_0)
+            public UpdateProgressInfoRunnable(string url, Image image, string text, ApemapUrlHandler This_xx_ApemapUrlHandler_0)
             {
                 this.url = url;
                 this.image = image;
@@ -482,14 +482,14 @@ namespace pelvabex.apps.navBrowser
                 }
             }
         }
-        public class Runnable__5: java.lang.Runnable
+        public class UpdateProgressRunnable: java.lang.Runnable
         {
             // Fields
             readonly IDownloadable downloadable;
             readonly int progressMb;
             ApemapUrlHandler This_xx_ApemapUrlHandler_0;
 
-            public Runnable__5(IDownloadable downloadable, int progressMb, ApemapUrlHandler This_xx_ApemapUrlHandler_0)
+            public UpdateProgressRunnable(IDownloadable downloadable, int progressMb, ApemapUrlHandler This_xx_ApemapUrlHandler_0)
             {
                 this.downloadable = downloadable;
                 this.progressMb = progressMb;

@@ -68,20 +68,20 @@ namespace pelvabex.apps.navBrowser
                 // The lookup id is "GT" plus the id padded by padTourId; the raw id is kept only
                 // for the log message.
                 string gtTourId = "GT" + StringHelper.padTourId(tourId);
-                Executor.exec((java.lang.Runnable)new Runnable__1(gtTourId, errorHandler, tourId, self), ExecutorId.TASK_ID);
+                Executor.exec((java.lang.Runnable)new LoadAndOpenTourRunnable(gtTourId, errorHandler, tourId, self), ExecutorId.TASK_ID);
                 return;
             }
             Log.logError("ApemapUrlHandlerGpsTours no ID given!");
         }
 
-        public class Runnable__1: java.lang.Runnable
+        public class LoadAndOpenTourRunnable: java.lang.Runnable
         {
             string gtTourId;
             IAction1<string> errorHandler;
             string tourId;
             ApemapUrlHandlerGpsTours This_xx_ApemapUrlHandlerGpsTours_0;
 
-            public Runnable__1(string gtTourId, IAction1<string> errorHandler, string tourId, ApemapUrlHandlerGpsTours This_xx_ApemapUrlHandlerGpsTours_0)
+            public LoadAndOpenTourRunnable(string gtTourId, IAction1<string> errorHandler, string tourId, ApemapUrlHandlerGpsTours This_xx_ApemapUrlHandlerGpsTours_0)
             {
                 this.gtTourId = gtTourId;
                 this.errorHandler = errorHandler;

@@ -30,7 +30,7 @@ namespace pelvabex.apps.navBrowser
         public virtual void handleUrl(IReceivedUrlHandlerContext context, ReceivedUrl receivedUrl, IAction1<string> errorHandler)
         {
             ApemapUrlHandlerLegacyDownloads self = this;
-            javax.microedition.lcdui.Display.getDisplay(null).callSerially((Runnable)new Runnable__1(errorHandler, receivedUrl, self));
+            javax.microedition.lcdui.Display.getDisplay(null).callSerially((Runnable)new ShowDownloadMapsRunnable(errorHandler, receivedUrl, self));
         }
 
         /** Converts the exception to a string. If the exception has a message, the message is returned. */
@@ -57,14 +57,14 @@ namespace pelvabex.apps.navBrowser
             return id;
         }
 
-        public class Runnable__1: java.lang.Runnable
+        public class ShowDownloadMapsRunnable: java.lang.Runnable
         {
             // Fields
             readonly IAction1<string> errorHandler;
             readonly shared.valderen.web.ReceivedUrl receivedUrl;
             private ApemapUrlHandlerLegacyDownloads This_xx_ApemapUrlHandlerLegacyDownloads_0;
 
-            public Runnable__1(IAction1<string> errorHandler, shared.valderen.web.ReceivedUrl receivedUrl, ApemapUrlHandlerLegacyDownloads This_xx_ApemapUrlHandlerLegacyDownloads_0)
+            public ShowDownloadMapsRunnable(IAction1<string> errorHandler, shared.valderen.web.ReceivedUrl receivedUrl, ApemapUrlHandlerLegacyDownloads This_xx_ApemapUrlHandlerLegacyDownloads_0)
             {
                 this.errorHandler = errorHandler;
                 this.receivedUrl = receivedUrl;

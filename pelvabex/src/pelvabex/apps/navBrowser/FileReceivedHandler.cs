@@ -69,17 +69,17 @@ namespace pelvabex.apps.navBrowser
         public static string guessExtension(string file)
         {
             string[] ext = new string[] { ".trk" };
-            new FileReceivedHandler.FileIo__1(file, ext).process();
+            new FileReceivedHandler.DetectTrackFormatIo(file, ext).process();
             return ext[0];
         }
 
-        public class FileIo__1: FileIo
+        public class DetectTrackFormatIo: FileIo
         {
             string[] ext;
-            public FileIo__1(string p0, string[] ext): base(p0) { this.ext = ext; }
-            public FileIo__1(string p0, int p1, string[] ext): base(p0, p1) { this.ext = ext; }
-            public FileIo__1(string p0, int p1, int p2, string[] ext): base(p0, p1, p2) { this.ext = ext; }
-            public FileIo__1(string p0, int p1, object p2, string[] ext): base(p0, p1, p2) { this.ext = ext; }
+            public DetectTrackFormatIo(string p0, string[] ext): base(p0) { this.ext = ext; }
+            public DetectTrackFormatIo(string p0, int p1, string[] ext): base(p0, p1) { this.ext = ext; }
+            public DetectTrackFormatIo(string p0, int p1, int p2, string[] ext): base(p0, p1, p2) { this.ext = ext; }
+            public DetectTrackFormatIo(string p0, int p1, object p2, string[] ext): base(p0, p1, p2) { this.ext = ext; }
             public override void process(java.io.InputStream istream, java.io.OutputStream ostream, object context)
             {
                 BufferedReader2 reader = new BufferedReader2(istream);

@@ -76,10 +76,10 @@ namespace pelvabex.apps.navBrowser
 
 			var mapFile = pelvabex.io.FileIo.getFileFromPath(mapFileFullPath);
 			
-			// The int argument 3 selects the FileIo__1 overload that passes (destFile, 3) to the
+			// The int argument 3 selects the WriteMapInfoIo overload that passes (destFile, 3) to the
 			// FileIo base; process then writes the descriptor through the overridden stream
 			// callback.
-			new FileIo__1(destFile, 3, fileSizeMB, mapFile)
+			new WriteMapInfoIo(destFile, 3, fileSizeMB, mapFile)
 			.process();
 		}
 
@@ -97,30 +97,30 @@ namespace pelvabex.apps.navBrowser
 			return pelvabex.io.FileIo.removeExt(mapFile);
 		}
 
-		public class FileIo__1 : pelvabex.io.FileIo
+		public class WriteMapInfoIo : pelvabex.io.FileIo
 		{
 			private long fileSizeMB;
 			private string mapFile;
 
-			public FileIo__1(string p0, long fileSizeMB, string mapFile) 
+			public WriteMapInfoIo(string p0, long fileSizeMB, string mapFile) 
 			: base(p0)
 			{
 				this.fileSizeMB = fileSizeMB;
 				this.mapFile = mapFile;
 			}
-			public FileIo__1(string p0, int p1, long fileSizeMB, string mapFile) 
+			public WriteMapInfoIo(string p0, int p1, long fileSizeMB, string mapFile) 
 			: base(p0, p1)
 			{
 				this.fileSizeMB = fileSizeMB;
 				this.mapFile = mapFile;
 			}
-			public FileIo__1(string p0, int p1, int p2, long fileSizeMB, string mapFile) 
+			public WriteMapInfoIo(string p0, int p1, int p2, long fileSizeMB, string mapFile) 
 			: base(p0, p1, p2)
 			{
 				this.fileSizeMB = fileSizeMB;
 				this.mapFile = mapFile;
 			}
-			public FileIo__1(string p0, int p1, object p2, long fileSizeMB, string mapFile) 
+			public WriteMapInfoIo(string p0, int p1, object p2, long fileSizeMB, string mapFile) 
 			: base(p0, p1, p2)
 			{
 				this.fileSizeMB = fileSizeMB;

@@ -194,7 +194,7 @@ namespace pelvabex.apps.navBrowser
             var this_ = this;
             // 3 is the access mode handed to the FileIo base; process below receives the output
             // stream to write into.
-            new FileIo__1(FileIo.combinePath(destinationFolder, "navbr.info"), 3, writeProperty, this_).process();
+            new SaveNavBrowserInfoIo(FileIo.combinePath(destinationFolder, "navbr.info"), 3, writeProperty, this_).process();
         }
 
         // ---- ---- ---- ----
@@ -208,27 +208,27 @@ namespace pelvabex.apps.navBrowser
         /// Writes the info with newline separators into the opened file and, if asked, records the
         /// format version afterwards.
         /// </summary>
-        public class FileIo__1 : FileIo
+        public class SaveNavBrowserInfoIo : FileIo
         {
-            public FileIo__1(string p0, bool writeProperty, NavBrowserInfoPublisher This_xx_NavBrowserInfoPublisher_0) : base(p0)
+            public SaveNavBrowserInfoIo(string p0, bool writeProperty, NavBrowserInfoPublisher This_xx_NavBrowserInfoPublisher_0) : base(p0)
             {
                 this.writeProperty = writeProperty;
                 this.This_xx_NavBrowserInfoPublisher_0 = This_xx_NavBrowserInfoPublisher_0;
             }
 
-            public FileIo__1(string p0, int p1, bool writeProperty, NavBrowserInfoPublisher This_xx_NavBrowserInfoPublisher_0) : base(p0, p1)
+            public SaveNavBrowserInfoIo(string p0, int p1, bool writeProperty, NavBrowserInfoPublisher This_xx_NavBrowserInfoPublisher_0) : base(p0, p1)
             {
                 this.writeProperty = writeProperty;
                 this.This_xx_NavBrowserInfoPublisher_0 = This_xx_NavBrowserInfoPublisher_0;
             }
 
-            public FileIo__1(string p0, int p1, int p2, bool writeProperty, NavBrowserInfoPublisher This_xx_NavBrowserInfoPublisher_0) : base(p0, p1, p2)
+            public SaveNavBrowserInfoIo(string p0, int p1, int p2, bool writeProperty, NavBrowserInfoPublisher This_xx_NavBrowserInfoPublisher_0) : base(p0, p1, p2)
             {
                 this.writeProperty = writeProperty;
                 this.This_xx_NavBrowserInfoPublisher_0 = This_xx_NavBrowserInfoPublisher_0;
             }
 
-            public FileIo__1(string p0, int p1, object p2, bool writeProperty, NavBrowserInfoPublisher This_xx_NavBrowserInfoPublisher_0) : base(p0, p1, p2)
+            public SaveNavBrowserInfoIo(string p0, int p1, object p2, bool writeProperty, NavBrowserInfoPublisher This_xx_NavBrowserInfoPublisher_0) : base(p0, p1, p2)
             {
                 this.writeProperty = writeProperty;
                 this.This_xx_NavBrowserInfoPublisher_0 = This_xx_NavBrowserInfoPublisher_0;

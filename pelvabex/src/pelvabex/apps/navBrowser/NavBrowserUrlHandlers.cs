@@ -88,12 +88,12 @@ namespace pelvabex.apps.navBrowser
         public virtual Runnable getRunnable(IReceivedUrlHandlerContext context, ReceivedUrl url, IAction1<string> errorHandler)
         {
             var this_ = this;
-            return new Runnable__1(errorHandler, url, context, this_);
+            return new HandleUrlRunnable(errorHandler, url, context, this_);
         }
 
-        public class Runnable__1 : Runnable
+        public class HandleUrlRunnable : Runnable
         {
-            public Runnable__1(IAction1<string> errorHandler, ReceivedUrl url, IReceivedUrlHandlerContext context, NavBrowserUrlHandlers This_xx_NavBrowserUrlHandlers_0)
+            public HandleUrlRunnable(IAction1<string> errorHandler, ReceivedUrl url, IReceivedUrlHandlerContext context, NavBrowserUrlHandlers This_xx_NavBrowserUrlHandlers_0)
             {
                 this.errorHandler = errorHandler;
                 this.url = url;

@@ -91,7 +91,7 @@ namespace pelvabex.apps.navBrowser
 
                 // Reading from the source url, before the copy, so the check does not depend on
                 // the destination.
-                new OmapFileReceivedHandler.FileIo__1(url, definition, srcFile).process();
+                new OmapFileReceivedHandler.FillLayerDefinitionIo(url, definition, srcFile).process();
                 return definition.isNetFolder();
             }
             catch (Exception e)
@@ -101,29 +101,29 @@ namespace pelvabex.apps.navBrowser
             }
         }
 
-        public class FileIo__1 : FileIo
+        public class FillLayerDefinitionIo : FileIo
         {
             private OpenTiledLayerDefinition definition;
             private string srcFile;
-            public FileIo__1(string p0, OpenTiledLayerDefinition definition, string srcFile) : base(p0)
+            public FillLayerDefinitionIo(string p0, OpenTiledLayerDefinition definition, string srcFile) : base(p0)
             {
                 this.definition = definition;
                 this.srcFile = srcFile;
             }
 
-            public FileIo__1(string p0, int p1, OpenTiledLayerDefinition definition, string srcFile) : base(p0, p1)
+            public FillLayerDefinitionIo(string p0, int p1, OpenTiledLayerDefinition definition, string srcFile) : base(p0, p1)
             {
                 this.definition = definition;
                 this.srcFile = srcFile;
             }
 
-            public FileIo__1(string p0, int p1, int p2, OpenTiledLayerDefinition definition, string srcFile) : base(p0, p1, p2)
+            public FillLayerDefinitionIo(string p0, int p1, int p2, OpenTiledLayerDefinition definition, string srcFile) : base(p0, p1, p2)
             {
                 this.definition = definition;
                 this.srcFile = srcFile;
             }
 
-            public FileIo__1(string p0, int p1, object p2, OpenTiledLayerDefinition definition, string srcFile) : base(p0, p1, p2)
+            public FillLayerDefinitionIo(string p0, int p1, object p2, OpenTiledLayerDefinition definition, string srcFile) : base(p0, p1, p2)
             {
                 this.definition = definition;
                 this.srcFile = srcFile;

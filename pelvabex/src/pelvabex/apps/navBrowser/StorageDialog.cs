@@ -35,7 +35,7 @@ namespace pelvabex.apps.navBrowser
             VectorNS<DirectoryItem> list = writeableRoots(roots);
 
             // commCmd -------------------------------
-            this.list.setCommandListener(new StorageDialog.CommandListener__1(chosenCb, this_));
+            this.list.setCommandListener(new StorageDialog.StorageListCommandListener(chosenCb, this_));
 
             // --fill dialog
             fill(list, currentDir);
@@ -120,11 +120,11 @@ namespace pelvabex.apps.navBrowser
             return fav;
         }
 
-        public class CommandListener__1 : CommandListener
+        public class StorageListCommandListener : CommandListener
         {
             private IAction1<DirectoryItem> chosenCb;
             private StorageDialog This_xx_StorageDialog_0;
-            public CommandListener__1(IAction1<DirectoryItem> chosenCb, StorageDialog This_xx_StorageDialog_0)
+            public StorageListCommandListener(IAction1<DirectoryItem> chosenCb, StorageDialog This_xx_StorageDialog_0)
             {
                 this.chosenCb = chosenCb;
                 this.This_xx_StorageDialog_0 = This_xx_StorageDialog_0;

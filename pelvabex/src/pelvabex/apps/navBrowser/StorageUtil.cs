@@ -18,13 +18,13 @@ namespace pelvabex.apps.navBrowser {
         }
 
 	    public virtual PropertyExernalReset getStorageResetAction(NavBrowserDirectoryManager directoryManager) {
-            return new PropertyExernalReset("...", new IAction0__1(directoryManager, this));
+            return new PropertyExernalReset("...", new ChooseAndSetStorageAction(directoryManager, this));
 	    }
 
-        public class IAction0__1 : IAction0 {
+        public class ChooseAndSetStorageAction : IAction0 {
             private NavBrowserDirectoryManager directoryManager;
             private StorageUtil This_xx_StorageUtil_0;
-            public IAction0__1(NavBrowserDirectoryManager directoryManager, StorageUtil This_xx_StorageUtil_0) {
+            public ChooseAndSetStorageAction(NavBrowserDirectoryManager directoryManager, StorageUtil This_xx_StorageUtil_0) {
                 this.directoryManager = directoryManager;
                 this.This_xx_StorageUtil_0 = This_xx_StorageUtil_0;
             }
@@ -41,16 +41,16 @@ namespace pelvabex.apps.navBrowser {
         public virtual void chooseAndSetStorage(NavBrowserDirectoryManager directoryManager) {
             try {
                 string message = StringTable.mPropertyResetExitInfo + "\n\n" + StringTable.mPropertyReset;
-                chooseStorageYesNo(directoryManager, false, message, new IStorageChosen__1(directoryManager, this));
+                chooseStorageYesNo(directoryManager, false, message, new SetStorageOnChosen(directoryManager, this));
             } catch (System.Exception e) {
                 AlertBox.showInfoExit(StringTable.mError, " - " + ExceptionEx.getMessage(e));
             }
         }
 
-        public class IStorageChosen__1 : IStorageChosen {
+        public class SetStorageOnChosen : IStorageChosen {
             private NavBrowserDirectoryManager directoryManager;
             private StorageUtil This_xx_StorageUtil_0;
-            public IStorageChosen__1(NavBrowserDirectoryManager directoryManager, StorageUtil This_xx_StorageUtil_0) {
+            public SetStorageOnChosen(NavBrowserDirectoryManager directoryManager, StorageUtil This_xx_StorageUtil_0) {
                 this.directoryManager = directoryManager;
                 this.This_xx_StorageUtil_0 = This_xx_StorageUtil_0;
             }
@@ -89,12 +89,12 @@ namespace pelvabex.apps.navBrowser {
             Command cancel = new Command(StringTable.mStorageChooseNew, Command.OK, 1);
             
             javax.microedition.lcdui.AlertManager.getInstance().showAlert(StringTable.mInformation, StringTable.mStorageGoneMessage, null, new Command[] {cancel, AlertBox.EXIT},
-	                     new CommandListener__1(proceedAnyway));
+	                     new StorageGoneCommandListener(proceedAnyway));
         }
 
-        public class CommandListener__1 : CommandListener {
+        public class StorageGoneCommandListener : CommandListener {
             private IAction0 proceedAnyway;
-            public CommandListener__1(IAction0 proceedAnyway) {
+            public StorageGoneCommandListener(IAction0 proceedAnyway) {
                 this.proceedAnyway = proceedAnyway;
             }
             public virtual void commandAction(Command c, Displayable d) {
@@ -111,14 +111,14 @@ namespace pelvabex.apps.navBrowser {
         /// current app directory, and gets the real pair only after the user answers yes.
         /// </summary>
         public virtual void chooseStorageYesNo(NavBrowserDirectoryManager directoryManager, bool dontShowIfOnlyOne, string messafeToShow, IStorageChosen selectedCb) {
-            chooseStorage(directoryManager, dontShowIfOnlyOne, new IStorageChosen__2(messafeToShow, selectedCb, directoryManager));
+            chooseStorage(directoryManager, dontShowIfOnlyOne, new ConfirmStorageChosen(messafeToShow, selectedCb, directoryManager));
         }
 
-        public class IStorageChosen__2 : IStorageChosen {
+        public class ConfirmStorageChosen : IStorageChosen {
             private string messafeToShow;
             private IStorageChosen selectedCb;
             private NavBrowserDirectoryManager directoryManager;
-            public IStorageChosen__2(string messafeToShow, IStorageChosen selectedCb, NavBrowserDirectoryManager directoryManager) {
+            public ConfirmStorageChosen(string messafeToShow, IStorageChosen selectedCb, NavBrowserDirectoryManager directoryManager) {
                 this.messafeToShow = messafeToShow;
                 this.selectedCb = selectedCb;
                 this.directoryManager = directoryManager;
@@ -137,13 +137,13 @@ namespace pelvabex.apps.navBrowser {
                 } catch (System.Exception e) {
                     Log.logErrorNoUi("chooseStorageYesNo" + System.ExceptionEx.getMessage(e), e);
                 }
-                AlertBox.showYesNo_AndExecuteIfYes(StringTable.mQuestion, messafeToShow, new Runnable__1(selectedCb, oldDir, newDir));
+                AlertBox.showYesNo_AndExecuteIfYes(StringTable.mQuestion, messafeToShow, new ReportChosenRunnable(selectedCb, oldDir, newDir));
             }
-            public class Runnable__1 : java.lang.Runnable {
+            public class ReportChosenRunnable : java.lang.Runnable {
                 private IStorageChosen selectedCb;
                 private DirectoryItem oldDir;
                 private DirectoryItem newDir;
-                public Runnable__1(IStorageChosen selectedCb, DirectoryItem oldDir, DirectoryItem newDir) {
+                public ReportChosenRunnable(IStorageChosen selectedCb, DirectoryItem oldDir, DirectoryItem newDir) {
                     this.selectedCb = selectedCb;
                     this.oldDir = oldDir;
                     this.newDir = newDir;
@@ -169,16 +169,16 @@ namespace pelvabex.apps.navBrowser {
                 resetMapsHash();
                 selectedCb.onStorageChosen(findOldAppDir(roots, roots[0], appDir), roots[0]);
             } else {
-                new StorageDialog(roots, appDir, new IAction1__1(roots, selectedCb, appDir, this)).show();
+                new StorageDialog(roots, appDir, new ReportChosenRootAction(roots, selectedCb, appDir, this)).show();
 	        }
 	    }
 
-        public class IAction1__1 : IAction1<DirectoryItem> {
+        public class ReportChosenRootAction : IAction1<DirectoryItem> {
             private DirectoryItem[] roots;
             private IStorageChosen selectedCb;
             private string appDir;
             private StorageUtil This_xx_StorageUtil_0;
-            public IAction1__1(DirectoryItem[] roots, IStorageChosen selectedCb, string appDir, StorageUtil This_xx_StorageUtil_0) {
+            public ReportChosenRootAction(DirectoryItem[] roots, IStorageChosen selectedCb, string appDir, StorageUtil This_xx_StorageUtil_0) {
                 this.roots = roots;
                 this.selectedCb = selectedCb;
                 this.appDir = appDir;
@@ -230,7 +230,7 @@ namespace pelvabex.apps.navBrowser {
 	        ch.setSelectedIndex(0,true);
 	        ch.setSelectedIndex(1,true);
 	
-	        CommandListener commandListener = new CommandListener__2(ch, directoryManager, oldAppDir, newAppDir);
+	        CommandListener commandListener = new CopyOptionsCommandListener(ch, directoryManager, oldAppDir, newAppDir);
 	
 	        Item item1 = new StringItem(StringTable.mChoiceApemapDir[0],oldAppDir + " " + StringTable.mChoiceApemapDir[1] + " " + newAppDir + " " + StringTable.mChoiceApemapDir[2]);
 	        Item item2 = new StringItem(StringTable.mAttention, StringTable.mWarnCopyWillLastLong);
@@ -238,12 +238,12 @@ namespace pelvabex.apps.navBrowser {
 	        AlertBox.showChoice(StringTable.mChoiceApemapDir[0] + " " + StringTable.mChoiceApemapDir[2],items, null, commandListener, null, new Command[]{AlertBox.CONTINUING});
 	    }
 
-        public class CommandListener__2 : CommandListener {
+        public class CopyOptionsCommandListener : CommandListener {
             private ChoiceGroup ch;
             private NavBrowserDirectoryManager directoryManager;
             private string oldAppDir;
             private string newAppDir;
-            public CommandListener__2(ChoiceGroup ch, NavBrowserDirectoryManager directoryManager, string oldAppDir, string newAppDir) {
+            public CopyOptionsCommandListener(ChoiceGroup ch, NavBrowserDirectoryManager directoryManager, string oldAppDir, string newAppDir) {
                 this.ch = ch;
                 this.directoryManager = directoryManager;
                 this.oldAppDir = oldAppDir;
@@ -251,11 +251,11 @@ namespace pelvabex.apps.navBrowser {
             }
             /// <summary>
             /// Any command other than CONTINUING keeps the old directory and then exits through
-            /// UITask__2.
+            /// KeepOldDirectoryTask.
             /// </summary>
             public virtual void commandAction(Command c, Displayable d) {
                 if (c == AlertBox.CONTINUING) {
-                    Executor.exec(new UITask__1(ch, directoryManager, oldAppDir, newAppDir));
+                    Executor.exec(new MoveStorageTask(ch, directoryManager, oldAppDir, newAppDir));
                 } else {
                     if (directoryManager != null) {
                         try {
@@ -264,24 +264,24 @@ namespace pelvabex.apps.navBrowser {
                             System.ExceptionEx.printStackTrace(e);
                         }
                     }
-                    Executor.exec(new UITask__2());
+                    Executor.exec(new KeepOldDirectoryTask());
                 }
             }
 
-            public class UITask__1 : UITask {
+            public class MoveStorageTask : UITask {
                 private ChoiceGroup ch;
                 private NavBrowserDirectoryManager directoryManager;
                 private string oldAppDir;
                 private string newAppDir;
 
-                public UITask__1(ChoiceGroup ch, NavBrowserDirectoryManager directoryManager, string oldAppDir, string newAppDir) : base(){
+                public MoveStorageTask(ChoiceGroup ch, NavBrowserDirectoryManager directoryManager, string oldAppDir, string newAppDir) : base(){
                     this.ch = ch;
                     this.directoryManager = directoryManager;
                     this.oldAppDir = oldAppDir;
                     this.newAppDir = newAppDir;
                 }
 
-                public UITask__1(bool p0, ChoiceGroup ch, NavBrowserDirectoryManager directoryManager, string oldAppDir, string newAppDir) : base(p0) {
+                public MoveStorageTask(bool p0, ChoiceGroup ch, NavBrowserDirectoryManager directoryManager, string oldAppDir, string newAppDir) : base(p0) {
                     this.ch = ch;
                     this.directoryManager = directoryManager;
                     this.oldAppDir = oldAppDir;
@@ -319,11 +319,11 @@ namespace pelvabex.apps.navBrowser {
                 }
 
                 public override void show() {
-                    AlertBox.showOK(StringTable.mExit, StringTable.mPropertyExit, new CommandListener__3());
+                    AlertBox.showOK(StringTable.mExit, StringTable.mPropertyExit, new ExitOnOkListener());
                 }
 
-                public class CommandListener__3 : CommandListener {
-                    public CommandListener__3() {
+                public class ExitOnOkListener : CommandListener {
+                    public ExitOnOkListener() {
                     }
                     public virtual void commandAction(Command c, Displayable d) {
                         Application.getInstance().exitApplication(false);
@@ -331,22 +331,22 @@ namespace pelvabex.apps.navBrowser {
                 }
             }
 
-            public class UITask__2 : UITask {
-                public UITask__2() : base() {
+            public class KeepOldDirectoryTask : UITask {
+                public KeepOldDirectoryTask() : base() {
                 }
 
-                public UITask__2(bool p0) : base(p0) {
+                public KeepOldDirectoryTask(bool p0) : base(p0) {
                 }
 
                 public override void init() {
                 }
 
                 public override void show() {
-                    AlertBox.showOK(StringTable.mExit, "Das alte Verzeichnis wird beibehalten!\n" + StringTable.mPropertyExit, new CommandListener__4());
+                    AlertBox.showOK(StringTable.mExit, "Das alte Verzeichnis wird beibehalten!\n" + StringTable.mPropertyExit, new ExitOnOkListener());
                 }
 
-                public class CommandListener__4 : CommandListener {
-                    public CommandListener__4() {
+                public class ExitOnOkListener : CommandListener {
+                    public ExitOnOkListener() {
                     }
                     public virtual void commandAction(Command c, Displayable d) {
                         Application.getInstance().exitApplication(false);

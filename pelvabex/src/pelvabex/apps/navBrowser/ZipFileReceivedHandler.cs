@@ -47,10 +47,10 @@ namespace pelvabex.apps.navBrowser {
 	            var tempDir = application.getDirectory("temp");
 	            progressDialogCaller.createProgressDialogUi("Unzip", receivedUrl.getFileName(), "");
 	            progressDialogCaller.showProgress(true);
-	            // Only UnzipTemporarilyUtil__1 and ProgressListener__1 are used here; the __2 and
-	            // __3 variants below have the same bodies.
-	            new UnzipTemporarilyUtil__1(zipService, tempDir, fullUrl, errorHandler, context, current)
-                    .setProgressListener(new ProgressListener__1(progressDialogCaller))
+	            // Only HandleUnzippedFilesUtil and UnzipProgressListener are used here; the
+	            // numbered variants below have the same bodies.
+	            new HandleUnzippedFilesUtil(zipService, tempDir, fullUrl, errorHandler, context, current)
+                    .setProgressListener(new UnzipProgressListener(progressDialogCaller))
                     .process();
         	} catch (System.Exception e) {
         	    Log.logErrorNoUi("#fileReceived", e);
@@ -59,11 +59,11 @@ namespace pelvabex.apps.navBrowser {
 	        }
 	    }
 
-        public class UnzipTemporarilyUtil__1 : UnzipTemporarilyUtil {
+        public class HandleUnzippedFilesUtil : UnzipTemporarilyUtil {
             private IAction1<string> errorHandler;
             private IReceivedUrlHandlerContext context;
             private ZipFileReceivedHandler This_xx_ZipFileReceivedHandler_0;
-            public UnzipTemporarilyUtil__1(IZipService p0, string p1, string p2, IAction1<string> errorHandler, IReceivedUrlHandlerContext context, ZipFileReceivedHandler This_xx_ZipFileReceivedHandler_0) : base(p0, p1, p2) {
+            public HandleUnzippedFilesUtil(IZipService p0, string p1, string p2, IAction1<string> errorHandler, IReceivedUrlHandlerContext context, ZipFileReceivedHandler This_xx_ZipFileReceivedHandler_0) : base(p0, p1, p2) {
                 this.errorHandler = errorHandler;
                 this.context = context;
                 this.This_xx_ZipFileReceivedHandler_0 = This_xx_ZipFileReceivedHandler_0;
@@ -72,9 +72,9 @@ namespace pelvabex.apps.navBrowser {
                 This_xx_ZipFileReceivedHandler_0.handleUnzippedFiles(context, url, fileListProvider.getValue(), errorHandler);
             }
         }
-        public class ProgressListener__1 : ProgressListener {
+        public class UnzipProgressListener : ProgressListener {
             private NiceProgressDialogCaller progressDialogCaller;
-            public ProgressListener__1(NiceProgressDialogCaller progressDialogCaller) {
+            public UnzipProgressListener(NiceProgressDialogCaller progressDialogCaller) {
                 this.progressDialogCaller = progressDialogCaller;
             }
             public virtual bool onStatusChanged(int percent, AdditionalProgressData additionalProgressInfo) {

@@ -43,7 +43,7 @@ namespace pelvabex.apps.common.events {
 				if (c.executorId == null) {
 					executeCallback(event2, context, callback);
 				} else {
-					Executor.exec(new Runnable__1(callback, event2, context, this), c.executorId);
+					Executor.exec(new ExecuteCallbackRunnable(callback, event2, context, this), c.executorId);
 				}
 			}
 		}
@@ -90,12 +90,12 @@ namespace pelvabex.apps.common.events {
 				return "Callback"+callback+"/"+executorId;
 			}
 		}
-		public class Runnable__1 : java.lang.Runnable {
+		public class ExecuteCallbackRunnable : java.lang.Runnable {
 			private IApplicationCallback cb;
 			private ApplicationEvent event2;
 			private object context;
 			private ApplicationEventManager _this;
-			public Runnable__1(IApplicationCallback cb, ApplicationEvent event2, object context,ApplicationEventManager _this) {
+			public ExecuteCallbackRunnable(IApplicationCallback cb, ApplicationEvent event2, object context,ApplicationEventManager _this) {
 				this.cb = cb;
 				this.event2 = event2;
 				this.context = context;

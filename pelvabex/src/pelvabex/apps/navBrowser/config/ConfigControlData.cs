@@ -28,18 +28,18 @@ namespace pelvabex.apps.navBrowser.config {
 		public virtual shared.valderen.util.IVectorNsRead<ConfigControlDataStep> getSteps() {
 			return steps;
 		}
-		public class FileIo1 : FileIo {
+		public class LoadPropsIo : FileIo {
 			private MyHashtable props;
-			public FileIo1(string url, MyHashtable props) : base(url){
+			public LoadPropsIo(string url, MyHashtable props) : base(url){
 				this.props = props;
 			}
-			public FileIo1(string p0, int p1, MyHashtable props) : base(p0, p1){
+			public LoadPropsIo(string p0, int p1, MyHashtable props) : base(p0, p1){
 				this.props = props;
 			}
-			public FileIo1(string p0, int p1, int p2, MyHashtable props) : base(p0, p1, p2){
+			public LoadPropsIo(string p0, int p1, int p2, MyHashtable props) : base(p0, p1, p2){
 				this.props = props;
 			}
-			public FileIo1(string p0, int p1, object p2, MyHashtable props) : base(p0, p1, p2){
+			public LoadPropsIo(string p0, int p1, object p2, MyHashtable props) : base(p0, p1, p2){
 				this.props = props;
 			}
 			public override void process(InputStream istream, OutputStream ostream, object context) {
@@ -49,7 +49,7 @@ namespace pelvabex.apps.navBrowser.config {
 		public virtual MyHashtable loadProps(string url) {
 			try {
 				MyHashtable props = new MyHashtable();
-				new FileIo1(url, props).process();
+				new LoadPropsIo(url, props).process();
 				return props;
 			} catch (Exception exc) {
 				string message = "Loading config from '" + url + "' failed!, " + exc.Message;

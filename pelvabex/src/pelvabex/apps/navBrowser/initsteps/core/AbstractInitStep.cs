@@ -24,13 +24,13 @@ namespace pelvabex.apps.navBrowser.initsteps.core {
 		/// Hands the step to its StepExecutor, which decides on which thread and when it runs.
 		/// </summary>
 		public virtual void startStep(StepExecutionContext context) {
-			stepExecutor.execute(context, new Runnable__1(context, this));
+			stepExecutor.execute(context, new RunStepRunnable(context, this));
 		}
 
-        public class Runnable__1 : java.lang.Runnable {
+        public class RunStepRunnable : java.lang.Runnable {
             private StepExecutionContext context;
             private AbstractInitStep This_xx_AbstractInitStep_0;
-            public Runnable__1(StepExecutionContext context, AbstractInitStep This_xx_AbstractInitStep_0) {
+            public RunStepRunnable(StepExecutionContext context, AbstractInitStep This_xx_AbstractInitStep_0) {
                 this.context = context;
                 this.This_xx_AbstractInitStep_0 = This_xx_AbstractInitStep_0;
             }
