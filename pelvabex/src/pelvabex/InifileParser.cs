@@ -16,7 +16,7 @@ namespace pelvabex
 
             public InifileParser(string fileName)
             {
-                new FileIo__1(fileName, this).process();
+                new FillFromFileIo(fileName, this).process();
             }
 
             //$ADD virtual(this, InifileParser, getSection)
@@ -106,28 +106,28 @@ namespace pelvabex
             /// <summary>
             /// Feeds the opened file stream into fill.
             /// </summary>
-            public class FileIo__1 : pelvabex.io.FileIo
+            public class FillFromFileIo : pelvabex.io.FileIo
             {
                 private InifileParser This_xx_InifileParser_0;
-                public FileIo__1(string p0, InifileParser This_xx_InifileParser_0)
+                public FillFromFileIo(string p0, InifileParser This_xx_InifileParser_0)
                     : base(p0)
                 {
                     this.This_xx_InifileParser_0 = This_xx_InifileParser_0;
                 }
 
-                public FileIo__1(string p0, int p1, InifileParser This_xx_InifileParser_0)
+                public FillFromFileIo(string p0, int p1, InifileParser This_xx_InifileParser_0)
                     : base(p0, p1)
                 {
                     this.This_xx_InifileParser_0 = This_xx_InifileParser_0;
                 }
 
-                public FileIo__1(string p0, int p1, int p2, InifileParser This_xx_InifileParser_0)
+                public FillFromFileIo(string p0, int p1, int p2, InifileParser This_xx_InifileParser_0)
                     : base(p0, p1, p2)
                 {
                     this.This_xx_InifileParser_0 = This_xx_InifileParser_0;
                 }
 
-                public FileIo__1(string p0, int p1, object p2, InifileParser This_xx_InifileParser_0)
+                public FillFromFileIo(string p0, int p1, object p2, InifileParser This_xx_InifileParser_0)
                     : base(p0, p1, p2)
                 {
                     this.This_xx_InifileParser_0 = This_xx_InifileParser_0;

@@ -67,31 +67,31 @@ namespace shared.valderen.util
 		public InifileParser(string fileName)
 		{
 			// The file is read through FileIo, which calls fill with the file's stream.
-			new FileIo__1(fileName, this).process();
+			new FillFromFileIo(fileName, this).process();
 		}
 
-		public class FileIo__1 : FileIo
+		public class FillFromFileIo : FileIo
 		{
 			private InifileParser This_xx_InifileParser_0;
-			public FileIo__1(System.String p0, InifileParser This_xx_InifileParser_0)
+			public FillFromFileIo(System.String p0, InifileParser This_xx_InifileParser_0)
 				: base(p0)
 			{
 				this.This_xx_InifileParser_0 = This_xx_InifileParser_0;
 			}
 
-			public FileIo__1(System.String p0, int p1, int p2, InifileParser This_xx_InifileParser_0)
+			public FillFromFileIo(System.String p0, int p1, int p2, InifileParser This_xx_InifileParser_0)
 				: base(p0, p1, p2)
 			{
 				this.This_xx_InifileParser_0 = This_xx_InifileParser_0;
 			}
 
-			public FileIo__1(System.String p0, int p1, InifileParser This_xx_InifileParser_0)
+			public FillFromFileIo(System.String p0, int p1, InifileParser This_xx_InifileParser_0)
 				: base(p0, p1)
 			{
 				this.This_xx_InifileParser_0 = This_xx_InifileParser_0;
 			}
 
-			public FileIo__1(System.String p0, int p1, object p2, InifileParser This_xx_InifileParser_0)
+			public FillFromFileIo(System.String p0, int p1, object p2, InifileParser This_xx_InifileParser_0)
 				: base(p0, p1, p2)
 			{
 				this.This_xx_InifileParser_0 = This_xx_InifileParser_0;
