@@ -13,7 +13,7 @@ namespace pelvabex.authentication
 
     private void initMembers()
     {
-      mAuthenticationEndpoint = new RestEndPoint<object>(new AuthenticationClient.IFunction0__1(), typeof(object), false);
+      mAuthenticationEndpoint = new RestEndPoint<object>(new AuthenticationClient.AuthenticationUrlProvider(), typeof(object), false);
     }
 
     public virtual void login(UserCredentials credentials)
@@ -65,9 +65,9 @@ namespace pelvabex.authentication
         );
     }
 
-    public class IFunction0__1 : shared.valderen.util.IFunction0<string>
+    public class AuthenticationUrlProvider : shared.valderen.util.IFunction0<string>
     {
-      public IFunction0__1()
+      public AuthenticationUrlProvider()
       {
       }
       public virtual string getValue()

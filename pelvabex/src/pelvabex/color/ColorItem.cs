@@ -30,7 +30,7 @@ namespace pelvabex.color
 
     public override void onClick()
     {
-      ColorSelectionView view = new ColorItem.ColorSelectionView__1(this);
+      ColorSelectionView view = new ColorItem.SetColorSelectionView(this);
       view.showDisplayable();
     }
 
@@ -48,10 +48,10 @@ namespace pelvabex.color
         ix.setItemTextColor((rest < 50) ? unchecked((int)0xff000000) : unchecked((int)0xffffffff));
       }
     }
-    public class ColorSelectionView__1 : ColorSelectionView
+    public class SetColorSelectionView : ColorSelectionView
     {
       private ColorItem This_xx_ColorItem_0;
-      public ColorSelectionView__1(ColorItem This_xx_ColorItem_0)
+      public SetColorSelectionView(ColorItem This_xx_ColorItem_0)
       {
         this.This_xx_ColorItem_0 = This_xx_ColorItem_0;
       }

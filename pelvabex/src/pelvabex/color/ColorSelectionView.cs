@@ -46,7 +46,7 @@ namespace pelvabex.color
     {
       ColorSelectionView _this = this;
 
-      shared.valderen.microedition.lcdui.ButtonItem item = new ColorSelectionView.ButtonItem__1(colorEntry.mColorName, colorEntry, _this);
+      shared.valderen.microedition.lcdui.ButtonItem item = new ColorSelectionView.ColorButtonItem(colorEntry.mColorName, colorEntry, _this);
 
       ColorItem.applyColor(item, colorEntry.mColorValue);
 
@@ -68,22 +68,22 @@ namespace pelvabex.color
       }
       else if (c == ColorSelectionView.CmdNewColor)
       {
-        ColorComposeView view = new ColorSelectionView.ColorComposeView__1(_this);
+        ColorComposeView view = new ColorSelectionView.RegisterColorComposeView(_this);
         view.showDisplayable();
       }
     }
 
-    public class ButtonItem__1 : shared.valderen.microedition.lcdui.ButtonItem
+    public class ColorButtonItem : shared.valderen.microedition.lcdui.ButtonItem
     {
       private ColorEntry colorEntry;
       private ColorSelectionView This_xx_ColorSelectionView_0;
-      public ButtonItem__1(string p0, ColorEntry colorEntry, ColorSelectionView This_xx_ColorSelectionView_0)
+      public ColorButtonItem(string p0, ColorEntry colorEntry, ColorSelectionView This_xx_ColorSelectionView_0)
               : base(p0)
       {
         this.colorEntry = colorEntry;
         this.This_xx_ColorSelectionView_0 = This_xx_ColorSelectionView_0;
       }
-      public ButtonItem__1(string p0, string p1, ColorEntry colorEntry, ColorSelectionView This_xx_ColorSelectionView_0)
+      public ColorButtonItem(string p0, string p1, ColorEntry colorEntry, ColorSelectionView This_xx_ColorSelectionView_0)
               : base(p0, p1)
       {
         this.colorEntry = colorEntry;
@@ -103,10 +103,10 @@ namespace pelvabex.color
         }
       }
     }
-    public class ColorComposeView__1 : ColorComposeView
+    public class RegisterColorComposeView : ColorComposeView
     {
       private ColorSelectionView This_xx_ColorSelectionView_0;
-      public ColorComposeView__1(ColorSelectionView This_xx_ColorSelectionView_0)
+      public RegisterColorComposeView(ColorSelectionView This_xx_ColorSelectionView_0)
       {
         this.This_xx_ColorSelectionView_0 = This_xx_ColorSelectionView_0;
       }

@@ -33,7 +33,7 @@ namespace pelvabex.download {
             this.application = application;
             this.addCommand(GuiMaster.BACK_CMD);
             this.setCommandListener(
-                new CommandListener__1(this));
+                new CloseCommandListener(this));
             // Loading is asked for last, after the fields are set, because the data source calls
             // back into fill() on this view.
             datasource.refresh(this);
@@ -61,9 +61,9 @@ namespace pelvabex.download {
             StringItem nameItem = new StringItem("", incompleteDownload.getName());
 
 
-            SimpleButton deleteBtn = new SimpleButton__1("X", incompleteDownload, This);
+            SimpleButton deleteBtn = new DeleteButton("X", incompleteDownload, This);
             deleteBtn.setItemBackgroundColor(IncompleteDownloadView.ColorAppleRed);
-            SimpleButton resumeBtn = new SimpleButton__2(">>", incompleteDownload, This);
+            SimpleButton resumeBtn = new ResumeButton(">>", incompleteDownload, This);
 
             // Name takes 99 parts of the row width, each button 1; the resume slot is null when
             // the download has no properties, so only the delete button is shown.
@@ -75,7 +75,7 @@ namespace pelvabex.download {
 
         /// <summary>
         /// Only one delete runs at a time: while the ticker is set, further clicks are ignored
-        /// until UITask__1.show clears it.
+        /// until DeleteDownloadTask.show clears it.
         /// </summary>
         public virtual void deleteDownloadAsync(IncompleteDownload incompleteDownload) {
             IncompleteDownloadView This = this;
@@ -84,7 +84,7 @@ namespace pelvabex.download {
             }
             this.setTicker(new Ticker(StringTable.mDelete + "..."));
             pelvabex.util.Executor.exec(
-                new UITask__1(incompleteDownload, This));
+                new DeleteDownloadTask(incompleteDownload, This));
         }
 
         /// <summary>
@@ -96,26 +96,26 @@ namespace pelvabex.download {
             IncompleteDownloadView This_xx_IncompleteDownloadView_0 = this;
 
             receivedUrl.setUrlProcessed(
-                new IAction0__1(This_xx_IncompleteDownloadView_0, This));
+                new RefreshAfterResumeAction(This_xx_IncompleteDownloadView_0, This));
             this.application.simulateIncomingUrl(receivedUrl);
         }
 
-        #region Nested type: SimpleButton__1
+        #region Nested type: DeleteButton
 
         /// <summary>
         /// Delete button for one row; the click starts the asynchronous delete.
         /// </summary>
-        public class SimpleButton__1:SimpleButton {
+        public class DeleteButton:SimpleButton {
             private IncompleteDownload incompleteDownload;
             private IncompleteDownloadView This_xx_IncompleteDownloadView_0;
 
-            public SimpleButton__1(string p0, IncompleteDownload incompleteDownload, IncompleteDownloadView This_xx_IncompleteDownloadView_0)
+            public DeleteButton(string p0, IncompleteDownload incompleteDownload, IncompleteDownloadView This_xx_IncompleteDownloadView_0)
                 : base(p0) {
                 this.incompleteDownload = incompleteDownload;
                 this.This_xx_IncompleteDownloadView_0 = This_xx_IncompleteDownloadView_0;
             }
 
-            public SimpleButton__1(string p0, string p1, IncompleteDownload incompleteDownload, IncompleteDownloadView This_xx_IncompleteDownloadView_0)
+            public DeleteButton(string p0, string p1, IncompleteDownload incompleteDownload, IncompleteDownloadView This_xx_IncompleteDownloadView_0)
                 : base(p0, p1) {
                 this.incompleteDownload = incompleteDownload;
                 this.This_xx_IncompleteDownloadView_0 = This_xx_IncompleteDownloadView_0;
@@ -128,23 +128,23 @@ namespace pelvabex.download {
 
         #endregion
 
-        #region Nested type: SimpleButton__2
+        #region Nested type: ResumeButton
 
         /// <summary>
         /// Resume button; it does nothing if the download has lost its properties since the row was
         /// built.
         /// </summary>
-        public class SimpleButton__2:SimpleButton {
+        public class ResumeButton:SimpleButton {
             private IncompleteDownload incompleteDownload;
             private IncompleteDownloadView This_xx_IncompleteDownloadView_0;
 
-            public SimpleButton__2(string p0, IncompleteDownload incompleteDownload, IncompleteDownloadView This_xx_IncompleteDownloadView_0)
+            public ResumeButton(string p0, IncompleteDownload incompleteDownload, IncompleteDownloadView This_xx_IncompleteDownloadView_0)
                 : base(p0) {
                 this.incompleteDownload = incompleteDownload;
                 this.This_xx_IncompleteDownloadView_0 = This_xx_IncompleteDownloadView_0;
             }
 
-            public SimpleButton__2(string p0, string p1, IncompleteDownload incompleteDownload, IncompleteDownloadView This_xx_IncompleteDownloadView_0)
+            public ResumeButton(string p0, string p1, IncompleteDownload incompleteDownload, IncompleteDownloadView This_xx_IncompleteDownloadView_0)
                 : base(p0, p1) {
                 this.incompleteDownload = incompleteDownload;
                 this.This_xx_IncompleteDownloadView_0 = This_xx_IncompleteDownloadView_0;
@@ -159,21 +159,21 @@ namespace pelvabex.download {
 
         #endregion
 
-        #region Nested type: UITask__1
+        #region Nested type: DeleteDownloadTask
 
         /// <summary>
         /// Background delete: init runs off the UI thread, show runs afterwards to update the view.
         /// </summary>
-        public class UITask__1:UITask {
+        public class DeleteDownloadTask:UITask {
             private IncompleteDownload incompleteDownload;
             private IncompleteDownloadView This_xx_IncompleteDownloadView_0;
 
-            public UITask__1(IncompleteDownload incompleteDownload, IncompleteDownloadView This_xx_IncompleteDownloadView_0) {
+            public DeleteDownloadTask(IncompleteDownload incompleteDownload, IncompleteDownloadView This_xx_IncompleteDownloadView_0) {
                 this.incompleteDownload = incompleteDownload;
                 this.This_xx_IncompleteDownloadView_0 = This_xx_IncompleteDownloadView_0;
             }
 
-            public UITask__1(bool p0, IncompleteDownload incompleteDownload, IncompleteDownloadView This_xx_IncompleteDownloadView_0)
+            public DeleteDownloadTask(bool p0, IncompleteDownload incompleteDownload, IncompleteDownloadView This_xx_IncompleteDownloadView_0)
                 : base(p0) {
                 this.incompleteDownload = incompleteDownload;
                 this.This_xx_IncompleteDownloadView_0 = This_xx_IncompleteDownloadView_0;
@@ -204,15 +204,15 @@ namespace pelvabex.download {
 
         #endregion
 
-        #region Nested type: CommandListener__1
+        #region Nested type: CloseCommandListener
 
         /// <summary>
         /// Any command, here only Back, closes the popup.
         /// </summary>
-        public class CommandListener__1:CommandListener {
+        public class CloseCommandListener:CommandListener {
             private IncompleteDownloadView This_xx_IncompleteDownloadView_0;
 
-            public CommandListener__1(IncompleteDownloadView This_xx_IncompleteDownloadView_0) {
+            public CloseCommandListener(IncompleteDownloadView This_xx_IncompleteDownloadView_0) {
                 this.This_xx_IncompleteDownloadView_0 = This_xx_IncompleteDownloadView_0;
             }
 
@@ -223,16 +223,16 @@ namespace pelvabex.download {
 
         #endregion
 
-        #region Nested type: IAction0__1
+        #region Nested type: RefreshAfterResumeAction
 
         /// <summary>
         /// Callback run once a resumed URL has been processed; it reloads the list into the view.
         /// </summary>
-        public class IAction0__1:IAction0 {
+        public class RefreshAfterResumeAction:IAction0 {
             private IncompleteDownloadView This;
             private IncompleteDownloadView This_xx_IncompleteDownloadView_0;
 
-            public IAction0__1(IncompleteDownloadView This, IncompleteDownloadView This_xx_IncompleteDownloadView_0) {
+            public RefreshAfterResumeAction(IncompleteDownloadView This, IncompleteDownloadView This_xx_IncompleteDownloadView_0) {
                 this.This = This;
                 this.This_xx_IncompleteDownloadView_0 = This_xx_IncompleteDownloadView_0;
             }
