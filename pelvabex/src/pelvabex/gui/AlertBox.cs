@@ -85,7 +85,7 @@ namespace pelvabex.gui
                 AlertManager.getInstance().showAlert(title, msg,
                     null,
                     new Command[] { urlCommand, NOT_SHOW_ANYMORE, OK },
-                    new CommandListener__1(url, urlCommand, title));
+                    new UrlOrNoShowCommandListener(url, urlCommand, title));
             }
         }
 
@@ -95,7 +95,7 @@ namespace pelvabex.gui
             AlertManager.getInstance().showAlert(title, msg,
                 null,
                 new Command[] { OK, urlCommand },
-                new CommandListener__2(url, urlCommand));
+                new UrlCommandListener(url, urlCommand));
         }
 
         public static  void  showInfo2(string info, string msg) {
@@ -106,7 +106,7 @@ namespace pelvabex.gui
             // Without a default display the message is dropped silently; otherwise it is queued on
             // the UI thread.
             if (GuiMaster.getDefaultDisplay() != null) {
-                GuiMaster.callSerially(new Runnable__1(info, msg, verylongDuration));
+                GuiMaster.callSerially(new ShowToastRunnable(info, msg, verylongDuration));
             }
         }
         
@@ -154,7 +154,7 @@ namespace pelvabex.gui
             AlertManager.getInstance().showAlert(info, msg,
                 null,
                 new Command[] { OK, EXIT },
-                new CommandListener__3(store));
+                new ExitCommandListener(store));
         }
 
      public static  void  showOK(string info, string msg, CommandListener l) {
@@ -171,7 +171,7 @@ namespace pelvabex.gui
      /// The runnable runs only on YES; NO or any other command just closes the dialog.
      /// </summary>
      public static  void  showYesNo_AndExecuteIfYes(string info, string msg, Runnable yesRunnable) {
-         showYesNo(info, msg, new CommandListener__4(yesRunnable));
+         showYesNo(info, msg, new YesCommandListener(yesRunnable));
      }
 
         /// <summary>
@@ -206,21 +206,21 @@ namespace pelvabex.gui
                                                Command[] cmd) {
             
         
-            GuiMaster.callSerially(new Runnable__2(cl, il, items, img, cmd, title));
+            GuiMaster.callSerially(new ShowChoiceRunnable(cl, il, items, img, cmd, title));
         }
 
         public static  void  showProgress(string title, string ticker, AlertInfo info) {
-            showProgress(title, ticker, new CommandListener__5(info), info);
+            showProgress(title, ticker, new CancelProgressCommandListener(info), info);
         }
 
         public static  void  showProgress(string title, string ticker,
                                                      CommandListener cl, AlertInfo info) {
-            GuiMaster.callSerially(new Runnable__3(cl, info, title, ticker));
+            GuiMaster.callSerially(new ShowProgressRunnable(cl, info, title, ticker));
         }
 
         public static  void  showList(string title, VectorNS<string> items,
                                            CommandListener l, Image img) {
-           GuiMaster.callSerially(new Runnable__4(l, img, items, title));
+           GuiMaster.callSerially(new ShowListRunnable(l, img, items, title));
         }
         
         public static void showIntent(string url){
@@ -326,12 +326,12 @@ namespace pelvabex.gui
             }
         }
 
-        public class CommandListener__1 : CommandListener {
+        public class UrlOrNoShowCommandListener : CommandListener {
             private string url;
             private Command urlCommand;
             private string title;
 
-            public CommandListener__1(string url, Command urlCommand, string title) {
+            public UrlOrNoShowCommandListener(string url, Command urlCommand, string title) {
                 this.url = url;
                 this.urlCommand = urlCommand;
                 this.title = title;
@@ -361,11 +361,11 @@ namespace pelvabex.gui
 
         }
 
-        public class CommandListener__2 : CommandListener {
+        public class UrlCommandListener : CommandListener {
             private string url;
             private Command urlCommand;
 
-            public CommandListener__2(string url, Command urlCommand) {
+            public UrlCommandListener(string url, Command urlCommand) {
                 this.url = url;
                 this.urlCommand = urlCommand;
             }
@@ -384,12 +384,12 @@ namespace pelvabex.gui
         }
 
 
-        public class Runnable__1 : java.lang.Runnable {
+        public class ShowToastRunnable : java.lang.Runnable {
             private string info;
             private string msg;
             private bool verylongDuration;
 
-            public Runnable__1(string info, string msg, bool verylongDuration) {
+            public ShowToastRunnable(string info, string msg, bool verylongDuration) {
                 this.info = info;
                 this.msg = msg;
                 this.verylongDuration = verylongDuration;
@@ -406,10 +406,10 @@ namespace pelvabex.gui
         }
 
 
-        public class CommandListener__3 : CommandListener {
+        public class ExitCommandListener : CommandListener {
             private bool store;
 
-            public CommandListener__3(bool store) {
+            public ExitCommandListener(bool store) {
                 this.store = store;
             }
 
@@ -428,10 +428,10 @@ namespace pelvabex.gui
         }
 
 
-        public class CommandListener__4 : CommandListener {
+        public class YesCommandListener : CommandListener {
             private Runnable yesRunnable;
 
-            public CommandListener__4(Runnable yesRunnable) {
+            public YesCommandListener(Runnable yesRunnable) {
                 this.yesRunnable = yesRunnable;
             }
 
@@ -445,7 +445,7 @@ namespace pelvabex.gui
         }
 
 
-        public class Runnable__2 : java.lang.Runnable {
+        public class ShowChoiceRunnable : java.lang.Runnable {
             private CommandListener cl;
             private ItemStateListener il;
             private Item[] items;
@@ -453,7 +453,7 @@ namespace pelvabex.gui
             private Command[] cmd;
             private string title;
 
-            public Runnable__2(CommandListener cl, ItemStateListener il, Item[] items, Image img,
+            public ShowChoiceRunnable(CommandListener cl, ItemStateListener il, Item[] items, Image img,
                                 Command[] cmd, string title) {
                 this.cl = cl;
                 this.il = il;
@@ -492,10 +492,10 @@ namespace pelvabex.gui
         }
 
 
-        public class CommandListener__5 : CommandListener {
+        public class CancelProgressCommandListener : CommandListener {
             private AlertInfo info;
 
-            public CommandListener__5(AlertInfo info) {
+            public CancelProgressCommandListener(AlertInfo info) {
                 this.info = info;
             }
 
@@ -510,13 +510,13 @@ namespace pelvabex.gui
         }
 
 
-        public class Runnable__3 : java.lang.Runnable {
+        public class ShowProgressRunnable : java.lang.Runnable {
             private CommandListener cl;
             private AlertInfo info;
             private string title;
             private string ticker;
 
-            public Runnable__3(CommandListener cl, AlertInfo info, string title,
+            public ShowProgressRunnable(CommandListener cl, AlertInfo info, string title,
                                 string ticker) {
                 this.cl = cl;
                 this.info = info;
@@ -543,13 +543,13 @@ namespace pelvabex.gui
         }
 
 
-        public class Runnable__4 : java.lang.Runnable {
+        public class ShowListRunnable : java.lang.Runnable {
             private CommandListener l;
             private Image img;
             private VectorNS<string> items;
             private string title;
 
-            public Runnable__4(CommandListener l, Image img, VectorNS<string> items, string title) {
+            public ShowListRunnable(CommandListener l, Image img, VectorNS<string> items, string title) {
                 this.l = l;
                 this.img = img;
                 this.items = items;

@@ -349,7 +349,7 @@ namespace pelvabex.gui {
                                 this.mList.setSelectCommand(FileDialog.mSelCommand);
                                 this.mList.setCommandListener(This);
 
-				Executor.exec(new UITask__1(i, This));
+				Executor.exec(new LoadDirTask(i, This));
 			} else {
                                 if (this.mList != null)
                                         GuiMaster.getDefaultDisplay().setCurrent(this.mList);
@@ -395,7 +395,7 @@ namespace pelvabex.gui {
                                 return;
                         }
                         if (c == CMD_ADD_ROOT) {
-                                (new MyGetValueDialog__1("Root hinzufügen", "Pfad", "", 255, 0, This)).showDisplayable();
+                                (new AddRootDialog("Root hinzufügen", "Pfad", "", 255, 0, This)).showDisplayable();
                                 return;
                         }
                         if (c == FileDialog.CMD_CREATE_DIR) {
@@ -450,7 +450,7 @@ namespace pelvabex.gui {
                         FileDialog This = this;
                         String name = mDetailView != null ? mDetailView.getName(fc.mFileNameNoPath) : fc.mFileNameNoPath;
                         if ((fc.mType == FileContext.DIRECTORY) || (fc.mType == FileContext.FILE))  {
-                                AlertBox.showYesNo(StringTable.mQuestion, StringHelper.replaceVariables(StringTable.mDeleteFileQuestion, new String[]{name}), new CommandListener__1(fc, This));
+                                AlertBox.showYesNo(StringTable.mQuestion, StringHelper.replaceVariables(StringTable.mDeleteFileQuestion, new String[]{name}), new DeleteFileCommandListener(fc, This));
                         }
                 }
 
@@ -472,7 +472,7 @@ namespace pelvabex.gui {
                                 return;
                         }
 
-                        CommandListener action = new CommandListener__2(dst_file, This);
+                        CommandListener action = new PasteFileCommandListener(dst_file, This);
 
                         // The confirmation prompt appears only when the target already exists;
                         // otherwise the same listener runs straight away as if the user had
@@ -491,12 +491,12 @@ namespace pelvabex.gui {
                         String fileName = mDetailView != null ? mDetailView.getName(fc.mFileNameNoPath) : fc.mFileNameNoPath;
                         String ext = pelvabex.io.FileIo.getExt(fileName);
                         String filewoext = pelvabex.io.FileIo.removeExt(fileName);
-                        (new MyGetValueDialog__2(StringTable.mRenameTitle, StringTable.mRenameName, filewoext, ext, fc, This)).showDisplayable();
+                        (new RenameFileDialog(StringTable.mRenameTitle, StringTable.mRenameName, filewoext, ext, fc, This)).showDisplayable();
                 }
 
                 public virtual void createDirectoryUi()  {
                         FileDialog This = this;
-                        (new MyGetValueDialog__3(StringTable.mDirectoryCreationTitel, StringTable.mDirectoryCreationName, "", This)).showDisplayable();
+                        (new CreateDirectoryDialog(StringTable.mDirectoryCreationTitel, StringTable.mDirectoryCreationName, "", This)).showDisplayable();
                 }
 
                 public virtual void selectItem(FileContext fc)	{
@@ -567,7 +567,7 @@ namespace pelvabex.gui {
                                 mStopLoad = false;
                         }
 
-                        mThread = new ThreadLight__1("loadDirAsync: " + mCurrentPath, true, This);
+                        mThread = new LoadDirThread("loadDirAsync: " + mCurrentPath, true, This);
                         mThread.start();
                 }
 
@@ -724,24 +724,24 @@ namespace pelvabex.gui {
                         }
                 }
 
-		public class ThreadLight__1 : pelvabex.util.ThreadLight
+		public class LoadDirThread : pelvabex.util.ThreadLight
 		{
-			public ThreadLight__1(FileDialog This)
+			public LoadDirThread(FileDialog This)
 			:base()
 			{
 				this.This = This;
 			}
-				public ThreadLight__1(bool p0, FileDialog This)
+				public LoadDirThread(bool p0, FileDialog This)
 					:base(p0)
 				{
 					this.This = This;
 				}
-				public ThreadLight__1(string p0, FileDialog This)
+				public LoadDirThread(string p0, FileDialog This)
 					:base(p0)
 				{
 					this.This = This;
 				}
-				public ThreadLight__1(string p0, bool p1, FileDialog This)
+				public LoadDirThread(string p0, bool p1, FileDialog This)
 				: base(p0, p1)
 				{
 					this.This = This;
@@ -752,15 +752,15 @@ namespace pelvabex.gui {
 			private FileDialog This;
 		}
 
-		public class UITask__1 : shared.valderen.util.UITask
+		public class LoadDirTask : shared.valderen.util.UITask
 		{
-			public UITask__1(int index, FileDialog This)
+			public LoadDirTask(int index, FileDialog This)
 			:base()
 			{
 				this.index = index;
 				this.This = This;
 			}
-				public UITask__1(bool p0, int index, FileDialog This)
+				public LoadDirTask(bool p0, int index, FileDialog This)
 					:base(p0)
 				{
 					this.index = index;
@@ -786,24 +786,24 @@ namespace pelvabex.gui {
 			private FileDialog This;
 		}
 
-		public class MyGetValueDialog__1 : pelvabex.gui.MyGetValueDialog
+		public class AddRootDialog : pelvabex.gui.MyGetValueDialog
 		{
-			public MyGetValueDialog__1(string p0, string p1, FileDialog This)
+			public AddRootDialog(string p0, string p1, FileDialog This)
 				:base(p0, p1)
 			{
 				this.This = This;
 			}
-				public MyGetValueDialog__1(string p0, string p1, string p2, FileDialog This)
+				public AddRootDialog(string p0, string p1, string p2, FileDialog This)
 					:base(p0, p1, p2)
 				{
 					this.This = This;
 				}
-				public MyGetValueDialog__1(string p0, string p1, string p2, int p3, int p4, FileDialog This)
+				public AddRootDialog(string p0, string p1, string p2, int p3, int p4, FileDialog This)
 					:base(p0, p1, p2, p3, p4)
 				{
 					this.This = This;
 				}
-				public MyGetValueDialog__1(string p0, string p1, string p2, string p3, int p4, int p5, FileDialog This)
+				public AddRootDialog(string p0, string p1, string p2, string p3, int p4, int p5, FileDialog This)
 				: base(p0, p1, p2, p3, p4, p5)
 				{
 					this.This = This;
@@ -827,30 +827,30 @@ namespace pelvabex.gui {
 			private FileDialog This;
 		}
 
-		public class CommandListener__1 : CommandListener
+		public class DeleteFileCommandListener : CommandListener
 		{
-			public CommandListener__1(FileContext fc, FileDialog This)
+			public DeleteFileCommandListener(FileContext fc, FileDialog This)
 			{
 				this.fc = fc;
 				this.This = This;
 			}
 			public virtual void commandAction(Command c, Displayable d)  {
                                 if (c == AlertBox.YES) {
-                                        Executor.exec(new FileDialog.CommandListener__1.UITask__2(fc, This));
+                                        Executor.exec(new FileDialog.DeleteFileCommandListener.DeleteFileTask(fc, This));
                                 } else {
                                         This.mThis.show(true);
 				}
 			}
 
-			public class UITask__2 : shared.valderen.util.UITask
+			public class DeleteFileTask : shared.valderen.util.UITask
 			{
-				public UITask__2(FileContext fc, FileDialog This)
+				public DeleteFileTask(FileContext fc, FileDialog This)
 				:base()
 				{
 					this.fc = fc;
 					this.This = This;
 				}
-					public UITask__2(bool p0, FileContext fc, FileDialog This)
+					public DeleteFileTask(bool p0, FileContext fc, FileDialog This)
 						:base(p0)
 					{
 						this.fc = fc;
@@ -864,7 +864,7 @@ namespace pelvabex.gui {
 					if (mErr == null) {
 						if (This.mList != null) {
 							// Reselects the row above the deleted one. A value of -1 or 0 leaves
-							// the selection alone, as UITask__1 only applies an index greater than
+							// the selection alone, as LoadDirTask only applies an index greater than
 							// zero.
 							This.mThis.show(true, (This.mList.getSelectedIndex() - 1));
 						} else {
@@ -881,30 +881,30 @@ namespace pelvabex.gui {
 			private FileDialog This;
 		}
 
-		public class CommandListener__2 : CommandListener
+		public class PasteFileCommandListener : CommandListener
 		{
-			public CommandListener__2(string dst_file, FileDialog This)
+			public PasteFileCommandListener(string dst_file, FileDialog This)
 			{
 				this.dst_file = dst_file;
 				this.This = This;
 			}
 			public virtual void commandAction(Command c, Displayable d)  {
                                 if (c == AlertBox.YES) {
-                                        Executor.exec(new FileDialog.CommandListener__2.UITask__3(dst_file, This));
+                                        Executor.exec(new FileDialog.PasteFileCommandListener.PasteFileTask(dst_file, This));
                                 } else {
                                         This.mThis.show(true);
 				}
 			}
 
-			public class UITask__3 : shared.valderen.util.UITask
+			public class PasteFileTask : shared.valderen.util.UITask
 			{
-				public UITask__3(string dst_file, FileDialog This)
+				public PasteFileTask(string dst_file, FileDialog This)
 				:base()
 				{
 					this.dst_file = dst_file;
 					this.This = This;
 				}
-					public UITask__3(bool p0, string dst_file, FileDialog This)
+					public PasteFileTask(bool p0, string dst_file, FileDialog This)
 						:base(p0)
 					{
 						this.dst_file = dst_file;
@@ -936,30 +936,30 @@ namespace pelvabex.gui {
 			private FileDialog This;
 		}
 
-		public class MyGetValueDialog__2 : MyGetValueDialog
+		public class RenameFileDialog : MyGetValueDialog
 		{
-			public MyGetValueDialog__2(string p0, string p1, string fileExt, FileContext fc, FileDialog This)
+			public RenameFileDialog(string p0, string p1, string fileExt, FileContext fc, FileDialog This)
 				:base(p0, p1)
 			{
                                 this.fileExt = fileExt;
 				this.fc = fc;
 				this.This = This;
 			}
-				public MyGetValueDialog__2(string p0, string p1, string p2, string fileExt, FileContext fc, FileDialog This)
+				public RenameFileDialog(string p0, string p1, string p2, string fileExt, FileContext fc, FileDialog This)
 					:base(p0, p1, p2)
 				{
                                         this.fileExt = fileExt;
 					this.fc = fc;
 					this.This = This;
 				}
-				public MyGetValueDialog__2(string p0, string p1, string p2, int p3, int p4, string fileExt, FileContext fc, FileDialog This)
+				public RenameFileDialog(string p0, string p1, string p2, int p3, int p4, string fileExt, FileContext fc, FileDialog This)
 					:base(p0, p1, p2, p3, p4)
 				{
                                         this.fileExt = fileExt;
 					this.fc = fc;
 					this.This = This;
 				}
-				public MyGetValueDialog__2(string p0, string p1, string p2, string p3, int p4, int p5, string fileExt, FileContext fc, FileDialog This)
+				public RenameFileDialog(string p0, string p1, string p2, string p3, int p4, int p5, string fileExt, FileContext fc, FileDialog This)
 				: base(p0, p1, p2, p3, p4, p5)
 				{
                                         this.fileExt = fileExt;
@@ -971,13 +971,13 @@ namespace pelvabex.gui {
 				if (c == GuiMaster.BACK_CMD) {
                                         This.mThis.show(false);
                                 } else {
-					Executor.exec(new FileDialog.MyGetValueDialog__2.UITask__4(fileExt, fc, dlg, This));
+					Executor.exec(new FileDialog.RenameFileDialog.RenameFileTask(fileExt, fc, dlg, This));
                                 }
 			}
 
-			public class UITask__4 : shared.valderen.util.UITask
+			public class RenameFileTask : shared.valderen.util.UITask
 			{
-				public UITask__4(string fileExt, FileContext fc, MyGetValueDialog dlg, FileDialog This)
+				public RenameFileTask(string fileExt, FileContext fc, MyGetValueDialog dlg, FileDialog This)
 				:base()
 				{
                                         this.fileExt = fileExt;
@@ -985,7 +985,7 @@ namespace pelvabex.gui {
 					this.dlg = dlg;
 					this.This = This;
 				}
-					public UITask__4(bool p0, string fileExt, FileContext fc, MyGetValueDialog dlg, FileDialog This)
+					public RenameFileTask(bool p0, string fileExt, FileContext fc, MyGetValueDialog dlg, FileDialog This)
 						:base(p0)
 					{
                                         this.fileExt = fileExt;
@@ -1026,24 +1026,24 @@ namespace pelvabex.gui {
 			private FileDialog This;
 		}
 
-		public class MyGetValueDialog__3 : MyGetValueDialog
+		public class CreateDirectoryDialog : MyGetValueDialog
 		{
-			public MyGetValueDialog__3(string p0, string p1, FileDialog This)
+			public CreateDirectoryDialog(string p0, string p1, FileDialog This)
 				:base(p0, p1)
 			{
 				this.This = This;
 			}
-				public MyGetValueDialog__3(string p0, string p1, string p2, FileDialog This)
+				public CreateDirectoryDialog(string p0, string p1, string p2, FileDialog This)
 					:base(p0, p1, p2)
 				{
 					this.This = This;
 				}
-				public MyGetValueDialog__3(string p0, string p1, string p2, int p3, int p4, FileDialog This)
+				public CreateDirectoryDialog(string p0, string p1, string p2, int p3, int p4, FileDialog This)
 					:base(p0, p1, p2, p3, p4)
 				{
 					this.This = This;
 				}
-				public MyGetValueDialog__3(string p0, string p1, string p2, string p3, int p4, int p5, FileDialog This)
+				public CreateDirectoryDialog(string p0, string p1, string p2, string p3, int p4, int p5, FileDialog This)
 				: base(p0, p1, p2, p3, p4, p5)
 				{
 					this.This = This;
@@ -1053,19 +1053,19 @@ namespace pelvabex.gui {
 				if (c == GuiMaster.BACK_CMD) {
                                         This.mThis.show(false);
                                 } else {
-					Executor.exec(new FileDialog.MyGetValueDialog__3.UITask__5(dlg, This));
+					Executor.exec(new FileDialog.CreateDirectoryDialog.CreateDirectoryTask(dlg, This));
                                 }
 			}
 
-			public class UITask__5 : shared.valderen.util.UITask
+			public class CreateDirectoryTask : shared.valderen.util.UITask
 			{
-				public UITask__5(MyGetValueDialog dlg, FileDialog This)
+				public CreateDirectoryTask(MyGetValueDialog dlg, FileDialog This)
 				:base()
 				{
 					this.dlg = dlg;
 					this.This = This;
 				}
-					public UITask__5(bool p0, MyGetValueDialog dlg, FileDialog This)
+					public CreateDirectoryTask(bool p0, MyGetValueDialog dlg, FileDialog This)
 						:base(p0)
 					{
 						this.dlg = dlg;

@@ -23,15 +23,15 @@ namespace pelvabex.gui
 			object context, bool options, FileDetailView view, Command[] commands)
 		{
 			ListWithContext This = this;
-			GuiMaster.callSerially(new Runnable__1(commands, view, options, context, imagePart, stringPart, This));
+			GuiMaster.callSerially(new AppendRunnable(commands, view, options, context, imagePart, stringPart, This));
 		}
 
 		/// <summary>
 		/// Carries the arguments of appendAsync until the GUI thread runs the append.
 		/// </summary>
-		public class Runnable__1 : java.lang.Runnable
+		public class AppendRunnable : java.lang.Runnable
 		{
-			public Runnable__1(Command[] commands, FileDetailView view, bool options, object context, Image imagePart, string stringPart, ListWithContext This_xx_ListWithContext_0)
+			public AppendRunnable(Command[] commands, FileDetailView view, bool options, object context, Image imagePart, string stringPart, ListWithContext This_xx_ListWithContext_0)
 			{
 				this.commands = commands;
 				this.view = view;

@@ -20,14 +20,14 @@ namespace pelvabex.gui
 		/// <summary>
 		/// Extra button that forwards its command to the owning dialog's onButton.
 		/// </summary>
-		public class ButtonItem__1:shared.valderen.microedition.lcdui.ButtonItem
+		public class ExtraButtonItem:shared.valderen.microedition.lcdui.ButtonItem
 {
 	private MyGetValueDialog mOwner;
-	public ButtonItem__1 (string p0, MyGetValueDialog owner):base(p0)
+	public ExtraButtonItem (string p0, MyGetValueDialog owner):base(p0)
 {
 
 				mOwner = owner;			}
-	public ButtonItem__1 (string p0, string p1, MyGetValueDialog owner):base(p0, p1)
+	public ExtraButtonItem (string p0, string p1, MyGetValueDialog owner):base(p0, p1)
 {
 
 				mOwner = owner;			}
@@ -57,7 +57,7 @@ private void initMembers()
 			{
 				// Passes the owner explicitly because the nested class has no reference to the
 				// outer instance.
-				append( new ButtonItem__1( buttonTxt, This ) );
+				append( new ExtraButtonItem( buttonTxt, This ) );
 			}			
 			setCommandListener( this );
 		}

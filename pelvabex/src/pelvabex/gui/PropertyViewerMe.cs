@@ -170,14 +170,14 @@ namespace pelvabex.gui {
 		}
 
 		public virtual Object addMenuItem(HelpInfo info, IMenuCallback callback, Object context) {
-			AppCommand cmd = new AppCommand__1(info, AppCommandVisibility.Hidden, callback, context);
+			AppCommand cmd = new MenuCallbackCommand(info, AppCommandVisibility.Hidden, callback, context);
 			return (addMenuItem((IAppCommand)cmd));
 		}
 
-		public class AppCommand__1 : AppCommand {
+		public class MenuCallbackCommand : AppCommand {
 			private shared.valderen.mainmenu.IMenuCallback callback;
 			private Object menuContext;
-			public AppCommand__1(shared.valderen.util.HelpInfo p0, shared.valderen.appcmd.AppCommandVisibility p1, shared.valderen.mainmenu.IMenuCallback callback, Object menuContext)
+			public MenuCallbackCommand(shared.valderen.util.HelpInfo p0, shared.valderen.appcmd.AppCommandVisibility p1, shared.valderen.mainmenu.IMenuCallback callback, Object menuContext)
 				: base(p0, p1) {
 				this.callback = callback;
 				this.menuContext = menuContext;
@@ -394,9 +394,9 @@ namespace pelvabex.gui {
 			} else if (c == CMD_SEND_LOG) {
 				Log.sendLogContentViaMail(LicenseMessages.getAllMessages(), BuildInfo.getInfo(), pelvabex.apps.navBrowser.NavBrowserInfoPublisher.getNavbrInfoString("\n"));
 			} else if (c == CMD_PROFIL_SAVE) {
-				Executor.exec(new UITask__1());
+				Executor.exec(new SaveProfileTask());
 			} else if (c == CMD_PROFIL_LOAD) {
-				Executor.exec(new UITask__2());
+				Executor.exec(new LoadProfileTask());
 			} else if (c is CommandForCallback) {
 				CommandForCallback ext_cmd = (CommandForCallback)c;
 
@@ -508,7 +508,7 @@ namespace pelvabex.gui {
 			bool changeRequiresRestart = ((type_info != null) && ((type_info.mFlags & 8) != 0));
 
 			string changeInfo = (changeRequiresRestart ? StringTable.mPropertyResetExitInfo + "\n\n" : "") + StringTable.mPropertyReset;
-			AlertBox.showYesNo(prop_name, changeInfo, new CommandListener__1(view, prop_mgr, prop_name, changeRequiresRestart, propViewer));
+			AlertBox.showYesNo(prop_name, changeInfo, new ResetPropertyCommandListener(view, prop_mgr, prop_name, changeRequiresRestart, propViewer));
 		}
 
 
@@ -733,27 +733,27 @@ namespace pelvabex.gui {
 			public virtual void changed() {
 				myStringValue This = this;
 
-				new ThreadLight__1(StringHelper.replaceVariables(StringTable.mError_0047, new String[] { mBase.mPropertyName }), This).start();
+				new SaveStringValueThread(StringHelper.replaceVariables(StringTable.mError_0047, new String[] { mBase.mPropertyName }), This).start();
 			}
 
-			public class ThreadLight__1 : ThreadLight {
+			public class SaveStringValueThread : ThreadLight {
 				private myStringValue mOwner;
 
-				public ThreadLight__1(myStringValue owner) {
+				public SaveStringValueThread(myStringValue owner) {
 					mOwner = owner;
 				}
 
-				public ThreadLight__1(bool p0, myStringValue owner)
+				public SaveStringValueThread(bool p0, myStringValue owner)
 					: base(p0) {
 					mOwner = owner;
 				}
 
-				public ThreadLight__1(string p0, myStringValue owner)
+				public SaveStringValueThread(string p0, myStringValue owner)
 					: base(p0) {
 					mOwner = owner;
 				}
 
-				public ThreadLight__1(string p0, bool p1, myStringValue owner)
+				public SaveStringValueThread(string p0, bool p1, myStringValue owner)
 					: base(p0, p1) {
 					mOwner = owner;
 				}
@@ -907,13 +907,13 @@ namespace pelvabex.gui {
 			void changed();
 		}
 
-		public class UITask__1 : UITask {
+		public class SaveProfileTask : UITask {
 			public string file_name;
 
-			public UITask__1() {
+			public SaveProfileTask() {
 			}
 
-			public UITask__1(bool p0)
+			public SaveProfileTask(bool p0)
 				: base(p0) {
 			}
 
@@ -936,13 +936,13 @@ namespace pelvabex.gui {
 			}
 		}
 
-		public class UITask__2 : UITask {
+		public class LoadProfileTask : UITask {
 			public string file_name;
 
-			public UITask__2() {
+			public LoadProfileTask() {
 			}
 
-			public UITask__2(bool p0)
+			public LoadProfileTask(bool p0)
 				: base(p0) {
 			}
 
@@ -961,13 +961,13 @@ namespace pelvabex.gui {
 			}
 		}
 
-		public class CommandListener__1 : javax.microedition.lcdui.CommandListener {
+		public class ResetPropertyCommandListener : javax.microedition.lcdui.CommandListener {
 			private javax.microedition.lcdui.Displayable view;
 			private pelvabex.util.PropertyManagerMe prop_mgr;
 			private string prop_name;
 			private bool changeRequiresRestart;
 			private pelvabex.gui.PropertyViewerMe propViewer;
-			public CommandListener__1(javax.microedition.lcdui.Displayable view, pelvabex.util.PropertyManagerMe prop_mgr, string prop_name, bool changeRequiresRestart, pelvabex.gui.PropertyViewerMe propViewer) {
+			public ResetPropertyCommandListener(javax.microedition.lcdui.Displayable view, pelvabex.util.PropertyManagerMe prop_mgr, string prop_name, bool changeRequiresRestart, pelvabex.gui.PropertyViewerMe propViewer) {
 				this.view = view;
 				this.prop_mgr = prop_mgr;
 				this.prop_name = prop_name;
@@ -978,19 +978,19 @@ namespace pelvabex.gui {
 
 			public virtual void commandAction(javax.microedition.lcdui.Command c, javax.microedition.lcdui.Displayable d) {
 				if (c == AlertBox.YES) {
-					Executor.exec(new UITask__3(view, prop_mgr, prop_name, changeRequiresRestart, propViewer));
+					Executor.exec(new ResetPropertyTask(view, prop_mgr, prop_name, changeRequiresRestart, propViewer));
 				} else {
 					GuiMaster.getDefaultDisplay().setCurrent(view);
 				}
 			}
 
-			public class UITask__3 : UITask {
+			public class ResetPropertyTask : UITask {
 				private javax.microedition.lcdui.Displayable view;
 				private pelvabex.util.PropertyManagerMe prop_mgr;
 				private string prop_name;
 				private bool changeRequiresRestart;
 				private pelvabex.gui.PropertyViewerMe propViewer;
-				public UITask__3(javax.microedition.lcdui.Displayable view, pelvabex.util.PropertyManagerMe prop_mgr, string prop_name, bool changeRequiresRestart, pelvabex.gui.PropertyViewerMe propViewer) {
+				public ResetPropertyTask(javax.microedition.lcdui.Displayable view, pelvabex.util.PropertyManagerMe prop_mgr, string prop_name, bool changeRequiresRestart, pelvabex.gui.PropertyViewerMe propViewer) {
 					this.view = view;
 					this.prop_mgr = prop_mgr;
 					this.prop_name = prop_name;
@@ -998,7 +998,7 @@ namespace pelvabex.gui {
 					this.propViewer = propViewer;
 				}
 
-				public UITask__3(bool p0, javax.microedition.lcdui.Displayable view, pelvabex.util.PropertyManagerMe prop_mgr, string prop_name, bool changeRequiresRestart, pelvabex.gui.PropertyViewerMe propViewer)
+				public ResetPropertyTask(bool p0, javax.microedition.lcdui.Displayable view, pelvabex.util.PropertyManagerMe prop_mgr, string prop_name, bool changeRequiresRestart, pelvabex.gui.PropertyViewerMe propViewer)
 					: base(p0) {
 					this.view = view;
 					this.prop_mgr = prop_mgr;

@@ -29,12 +29,12 @@ namespace pelvabex.gui.util
         /// </summary>
         public static ItemStateListener createForwardToItemSateListener()
         {
-            return new ItemStateListener__1();
+            return new ForwardToItemStateListener();
         }
 
-        public class ItemStateListener__1 : ItemStateListener
+        public class ForwardToItemStateListener : ItemStateListener
         {
-            public ItemStateListener__1()
+            public ForwardToItemStateListener()
             {
             }
             public virtual void itemStateChanged(Item item)

@@ -15,8 +15,8 @@ namespace pelvabex.gui.widget
     public class SportActivityTypeItem : ComboBoxWithImages
     {
 
-        public static ValueExtractor<object, string> NAME_EXTRACTOR = new ValueExtractor__1();
-        public static ValueExtractor<object, Image> IMAGE_EXTRACTOR = new ValueExtractor__2();
+        public static ValueExtractor<object, string> NAME_EXTRACTOR = new NameExtractor();
+        public static ValueExtractor<object, Image> IMAGE_EXTRACTOR = new ImageExtractor();
 
         public virtual SportActivityType getActivityType()
         {
@@ -40,9 +40,9 @@ namespace pelvabex.gui.widget
             this.getmButton().setItemBackgroundColor(-13312);
         }
 
-        public class ValueExtractor__1 : ValueExtractor<object, string>
+        public class NameExtractor : ValueExtractor<object, string>
         {
-            public ValueExtractor__1()
+            public NameExtractor()
             {
             }
             public virtual string extractValue(object input)
@@ -51,9 +51,9 @@ namespace pelvabex.gui.widget
             }
         }
 
-        public class ValueExtractor__2 : ValueExtractor<object, Image>
+        public class ImageExtractor : ValueExtractor<object, Image>
         {
-            public ValueExtractor__2()
+            public ImageExtractor()
             {
             }
 

@@ -108,11 +108,11 @@ namespace pelvabex.gui.widget
 
 
 
-            mStartButton = new ButtonItem__1(null, StringTable.mTrackRecording_RecordStart, THIS);
+            mStartButton = new StartPauseButton(null, StringTable.mTrackRecording_RecordStart, THIS);
 
-            mStopButton = new ButtonItem__2(null, StringTable.mTrackRecording_RecordStop, THIS);
+            mStopButton = new StopButton(null, StringTable.mTrackRecording_RecordStop, THIS);
 
-            mPoiButton = new ButtonItem__3(null, StringTable.mTrackRecording_AddWaypoint, THIS);
+            mPoiButton = new AddWaypointButton(null, StringTable.mTrackRecording_AddWaypoint, THIS);
 
 
 
@@ -158,9 +158,9 @@ namespace pelvabex.gui.widget
             {
                 mConnectedHeartRateDeviceItem = new StringItem( null, StringTable.mNoHeartRateDeviceConnected);
                 
-                mConnectHeartRateDeviceButton = new ButtonItem__4(StringTable.mConnectHeartRateDevice, THIS);
+                mConnectHeartRateDeviceButton = new ConnectHeartRateDeviceButton(StringTable.mConnectHeartRateDevice, THIS);
 
-                mHeartRateDeviceHelpButton = new ButtonItem__5("?");
+                mHeartRateDeviceHelpButton = new HeartRateHelpButton("?");
 
 
                 mHeartRateDevicPairedCheckBox = new CheckBoxItem(null);
@@ -404,7 +404,7 @@ namespace pelvabex.gui.widget
             if (service != null)
             {
 
-                IHeartRateReceiver receiver = new IHeartRateReceiver__1(THIS);
+                IHeartRateReceiver receiver = new HeartRateReceiver(THIS);
 
 
 
@@ -507,15 +507,15 @@ namespace pelvabex.gui.widget
         /// <summary>
         /// Start button: starts or resumes when not started, otherwise pauses.
         /// </summary>
-        public class ButtonItem__1 : ButtonItem
+        public class StartPauseButton : ButtonItem
         {
             TrackRecordingCrossPlatform This_xx_TrackRecordingCrossPlatform_0;
-            public ButtonItem__1(String p0, TrackRecordingCrossPlatform This_xx_TrackRecordingCrossPlatform_0)
+            public StartPauseButton(String p0, TrackRecordingCrossPlatform This_xx_TrackRecordingCrossPlatform_0)
                 : base(p0)
             {
                 this.This_xx_TrackRecordingCrossPlatform_0 = This_xx_TrackRecordingCrossPlatform_0;
             }
-            public ButtonItem__1(String p0, String p1, TrackRecordingCrossPlatform This_xx_TrackRecordingCrossPlatform_0)
+            public StartPauseButton(String p0, String p1, TrackRecordingCrossPlatform This_xx_TrackRecordingCrossPlatform_0)
                 : base(p0, p1)
             {
                 this.This_xx_TrackRecordingCrossPlatform_0 = This_xx_TrackRecordingCrossPlatform_0;
@@ -535,15 +535,15 @@ namespace pelvabex.gui.widget
             }
 
         }
-        public class ButtonItem__2 : ButtonItem
+        public class StopButton : ButtonItem
         {
             TrackRecordingCrossPlatform This_xx_TrackRecordingCrossPlatform_0;
-            public ButtonItem__2(String p0, TrackRecordingCrossPlatform This_xx_TrackRecordingCrossPlatform_0)
+            public StopButton(String p0, TrackRecordingCrossPlatform This_xx_TrackRecordingCrossPlatform_0)
                 : base(p0)
             {
                 this.This_xx_TrackRecordingCrossPlatform_0 = This_xx_TrackRecordingCrossPlatform_0;
             }
-            public ButtonItem__2(String p0, String p1, TrackRecordingCrossPlatform This_xx_TrackRecordingCrossPlatform_0)
+            public StopButton(String p0, String p1, TrackRecordingCrossPlatform This_xx_TrackRecordingCrossPlatform_0)
                 : base(p0, p1)
             {
                 this.This_xx_TrackRecordingCrossPlatform_0 = This_xx_TrackRecordingCrossPlatform_0;
@@ -554,15 +554,15 @@ namespace pelvabex.gui.widget
                 This_xx_TrackRecordingCrossPlatform_0.stopRecording();
             }
         }
-        public class ButtonItem__3 : ButtonItem
+        public class AddWaypointButton : ButtonItem
         {
             TrackRecordingCrossPlatform This_xx_TrackRecordingCrossPlatform_0;
-            public ButtonItem__3(String p0, TrackRecordingCrossPlatform This_xx_TrackRecordingCrossPlatform_0)
+            public AddWaypointButton(String p0, TrackRecordingCrossPlatform This_xx_TrackRecordingCrossPlatform_0)
                 : base(p0)
             {
                 this.This_xx_TrackRecordingCrossPlatform_0 = This_xx_TrackRecordingCrossPlatform_0;
             }
-            public ButtonItem__3(String p0, String p1, TrackRecordingCrossPlatform This_xx_TrackRecordingCrossPlatform_0)
+            public AddWaypointButton(String p0, String p1, TrackRecordingCrossPlatform This_xx_TrackRecordingCrossPlatform_0)
                 : base(p0, p1)
             {
                 this.This_xx_TrackRecordingCrossPlatform_0 = This_xx_TrackRecordingCrossPlatform_0;
@@ -573,15 +573,15 @@ namespace pelvabex.gui.widget
                 This_xx_TrackRecordingCrossPlatform_0.addPoiToRecording();
             }
         }
-        public class ButtonItem__4 : ButtonItem
+        public class ConnectHeartRateDeviceButton : ButtonItem
         {
             TrackRecordingCrossPlatform This_xx_TrackRecordingCrossPlatform_0;
-            public ButtonItem__4(String p0, TrackRecordingCrossPlatform This_xx_TrackRecordingCrossPlatform_0)
+            public ConnectHeartRateDeviceButton(String p0, TrackRecordingCrossPlatform This_xx_TrackRecordingCrossPlatform_0)
                 : base(p0)
             {
                 this.This_xx_TrackRecordingCrossPlatform_0 = This_xx_TrackRecordingCrossPlatform_0;
             }
-            public ButtonItem__4(String p0, String p1, TrackRecordingCrossPlatform This_xx_TrackRecordingCrossPlatform_0)
+            public ConnectHeartRateDeviceButton(String p0, String p1, TrackRecordingCrossPlatform This_xx_TrackRecordingCrossPlatform_0)
                 : base(p0, p1)
             {
                 this.This_xx_TrackRecordingCrossPlatform_0 = This_xx_TrackRecordingCrossPlatform_0;
@@ -592,14 +592,14 @@ namespace pelvabex.gui.widget
                 This_xx_TrackRecordingCrossPlatform_0.selectHeartRateDevice();
             }
         }
-        public class ButtonItem__5 : ButtonItem
+        public class HeartRateHelpButton : ButtonItem
         {
-            public ButtonItem__5(String p0)
+            public HeartRateHelpButton(String p0)
                 : base(p0)
             {
 
             }
-            public ButtonItem__5(String p0, String p1)
+            public HeartRateHelpButton(String p0, String p1)
                 : base(p0, p1)
             {
 
@@ -612,17 +612,17 @@ namespace pelvabex.gui.widget
             }
         }
 
-        public class IHeartRateReceiver__1 : IHeartRateReceiver
+        public class HeartRateReceiver : IHeartRateReceiver
         {
             TrackRecordingCrossPlatform This_xx_TrackRecordingCrossPlatform_0;
-            public IHeartRateReceiver__1(TrackRecordingCrossPlatform This_xx_TrackRecordingCrossPlatform_0)
+            public HeartRateReceiver(TrackRecordingCrossPlatform This_xx_TrackRecordingCrossPlatform_0)
             {
                 this.This_xx_TrackRecordingCrossPlatform_0 = This_xx_TrackRecordingCrossPlatform_0;
             }
 
             public virtual void onHeartRateStateChanged(int state, string errorInfo)
             {
-                GuiMaster.callSerially(new Runnable__1(state, This_xx_TrackRecordingCrossPlatform_0));
+                GuiMaster.callSerially(new ShowConnectionStateRunnable(state, This_xx_TrackRecordingCrossPlatform_0));
             }
 
             /// <summary>
@@ -631,7 +631,7 @@ namespace pelvabex.gui.widget
             /// </summary>
             public virtual void onHeartRateSampleReceived(long estTimestamp, int heartRate)
             {
-                GuiMaster.callSerially(new Runnable__2(heartRate, This_xx_TrackRecordingCrossPlatform_0));
+                GuiMaster.callSerially(new ShowHeartRateRunnable(heartRate, This_xx_TrackRecordingCrossPlatform_0));
 
                 ITrackManagement tm = Application.getInstance().getTrack();
                 if (tm != null)
@@ -648,11 +648,11 @@ namespace pelvabex.gui.widget
             {
             }
 
-            public class Runnable__1 : java.lang.Runnable
+            public class ShowConnectionStateRunnable : java.lang.Runnable
             {
                 int state;
                 TrackRecordingCrossPlatform This_xx_TrackRecordingCrossPlatform_0;
-                public Runnable__1(int state, TrackRecordingCrossPlatform This_xx_TrackRecordingCrossPlatform_0)
+                public ShowConnectionStateRunnable(int state, TrackRecordingCrossPlatform This_xx_TrackRecordingCrossPlatform_0)
                 {
                     this.state = state;
                     this.This_xx_TrackRecordingCrossPlatform_0 = This_xx_TrackRecordingCrossPlatform_0;
@@ -664,11 +664,11 @@ namespace pelvabex.gui.widget
                 }
             }
 
-            public class Runnable__2 : java.lang.Runnable
+            public class ShowHeartRateRunnable : java.lang.Runnable
             {
                 int heartRate;
                 TrackRecordingCrossPlatform This_xx_TrackRecordingCrossPlatform_0;
-                public Runnable__2(int heartRate, TrackRecordingCrossPlatform This_xx_TrackRecordingCrossPlatform_0)
+                public ShowHeartRateRunnable(int heartRate, TrackRecordingCrossPlatform This_xx_TrackRecordingCrossPlatform_0)
                 {
                     this.heartRate = heartRate;
                     this.This_xx_TrackRecordingCrossPlatform_0 = This_xx_TrackRecordingCrossPlatform_0;
@@ -686,13 +686,13 @@ namespace pelvabex.gui.widget
         /// </summary>
         public virtual void updateItemStates()
         {
-            GuiMaster.callSerially(new Runnable__3(this));
+            GuiMaster.callSerially(new UpdateItemStatesRunnable(this));
         }
 
-        public class Runnable__3 : java.lang.Runnable
+        public class UpdateItemStatesRunnable : java.lang.Runnable
         {
             TrackRecordingCrossPlatform This_xx_TrackRecordingCrossPlatform_0;
-            public Runnable__3(TrackRecordingCrossPlatform This_xx_TrackRecordingCrossPlatform_0)
+            public UpdateItemStatesRunnable(TrackRecordingCrossPlatform This_xx_TrackRecordingCrossPlatform_0)
             {
                 this.This_xx_TrackRecordingCrossPlatform_0 = This_xx_TrackRecordingCrossPlatform_0;
             }
@@ -815,13 +815,13 @@ namespace pelvabex.gui.widget
         // INTERFACE IStatisticListener
         public virtual void notifyStatisticValueChange(int reason)
         {
-            GuiMaster.callSerially(new Runnable__4(this));
+            GuiMaster.callSerially(new ShowDurationRunnable(this));
         }
 
-        public class Runnable__4 : java.lang.Runnable
+        public class ShowDurationRunnable : java.lang.Runnable
         {
             TrackRecordingCrossPlatform This_xx_TrackRecordingCrossPlatform_0;
-            public Runnable__4(TrackRecordingCrossPlatform This_xx_TrackRecordingCrossPlatform_0)
+            public ShowDurationRunnable(TrackRecordingCrossPlatform This_xx_TrackRecordingCrossPlatform_0)
             {
                 this.This_xx_TrackRecordingCrossPlatform_0 = This_xx_TrackRecordingCrossPlatform_0;
             }
