@@ -47,7 +47,7 @@ namespace pelvabex.history {
             if ((currentSelect >= 0)) {
                 this.folderCombo.setSelectedIndex(currentSelect, true);
             }
-            this.setCommandListener(new CommandListener__1(CmdOk, bookmarkManager, this_xx));
+            this.setCommandListener(new FolderSelectedCommandListener(CmdOk, bookmarkManager, this_xx));
         }
         
         /// <summary>
@@ -71,13 +71,13 @@ namespace pelvabex.history {
             return current;
         }
         
-        public class CommandListener__1 : CommandListener {
+        public class FolderSelectedCommandListener : CommandListener {
             private Command CmdOk;
 
             private IHistoryManager bookmarkManager;
             private HistoryFolderSelectorView This_xx_HistoryFolderSelectorView_0;
 
-            public CommandListener__1(Command CmdOk, IHistoryManager bookmarkManager, HistoryFolderSelectorView This_xx_HistoryFolderSelectorView_0) {
+            public FolderSelectedCommandListener(Command CmdOk, IHistoryManager bookmarkManager, HistoryFolderSelectorView This_xx_HistoryFolderSelectorView_0) {
                 this.CmdOk = CmdOk;
                 this.bookmarkManager = bookmarkManager;
                 this.This_xx_HistoryFolderSelectorView_0 = This_xx_HistoryFolderSelectorView_0;

@@ -34,16 +34,16 @@ namespace pelvabex.history {
             HistoryFolderUtil self = this;
             // The folder selector is not opened here but queued with callSerially, so it is shown
             // later on the display's own thread.
-            javax.microedition.lcdui.Display.getDisplay(null).callSerially(new Runnable__1(bookmarkEntry, self));
+            javax.microedition.lcdui.Display.getDisplay(null).callSerially(new AddBookmarkToFolderRunnable(bookmarkEntry, self));
         }
         public virtual void addBookmarkToFolderInternal(IHistoryEntry bookmarkEntry) {
             HistoryFolderUtil self = this;
-            new HistoryFolderSelectorView__1(bookmarkManager, bookmarkEntry, self).showDisplayable(null);
+            new AddToFolderSelectorView(bookmarkManager, bookmarkEntry, self).showDisplayable(null);
         }
-        public class Runnable__1 : java.lang.Runnable {
+        public class AddBookmarkToFolderRunnable : java.lang.Runnable {
             private IHistoryEntry bookmarkEntry;
             private HistoryFolderUtil This_xx_HistoryFolderUtil_0;
-            public Runnable__1(IHistoryEntry @bookmarkEntry, HistoryFolderUtil This_xx_HistoryFolderUtil_0) {
+            public AddBookmarkToFolderRunnable(IHistoryEntry @bookmarkEntry, HistoryFolderUtil This_xx_HistoryFolderUtil_0) {
                 this.bookmarkEntry = @bookmarkEntry;
                 this.This_xx_HistoryFolderUtil_0 = This_xx_HistoryFolderUtil_0;
             }
@@ -51,10 +51,10 @@ namespace pelvabex.history {
                 This_xx_HistoryFolderUtil_0.addBookmarkToFolderInternal(bookmarkEntry);
             }
         }
-        public class HistoryFolderSelectorView__1 : HistoryFolderSelectorView {
+        public class AddToFolderSelectorView : HistoryFolderSelectorView {
             private IHistoryEntry bookmarkEntry;
             private HistoryFolderUtil This_xx_HistoryFolderUtil_0;
-            public HistoryFolderSelectorView__1(IHistoryManager p0, IHistoryEntry @bookmarkEntry, HistoryFolderUtil This_xx_HistoryFolderUtil_0) : base(p0) {
+            public AddToFolderSelectorView(IHistoryManager p0, IHistoryEntry @bookmarkEntry, HistoryFolderUtil This_xx_HistoryFolderUtil_0) : base(p0) {
                 this.bookmarkEntry = @bookmarkEntry;
                 this.This_xx_HistoryFolderUtil_0 = This_xx_HistoryFolderUtil_0;
             }

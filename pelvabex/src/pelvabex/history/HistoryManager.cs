@@ -167,25 +167,25 @@ namespace pelvabex.history {
         public virtual void save() {
             HistoryManager self = this;
             try {
-                new FileIo__1(getHistoryFile(), 3, self).process();
+                new SaveHistoryIo(getHistoryFile(), 3, self).process();
                 return;
             } catch (Exception e) {
                 Log.logErrorNoUi("save History failed!", e);
                 return;
             }
         }
-        public class FileIo__1 : FileIo {
+        public class SaveHistoryIo : FileIo {
             private HistoryManager This_xx_HistoryManager_0;
-            public FileIo__1(string p0, HistoryManager This_xx_HistoryManager_0) : base(p0) {
+            public SaveHistoryIo(string p0, HistoryManager This_xx_HistoryManager_0) : base(p0) {
                 this.This_xx_HistoryManager_0 = This_xx_HistoryManager_0;
             }
-            public FileIo__1(string p0, int p1, HistoryManager This_xx_HistoryManager_0) : base(p0, p1) {
+            public SaveHistoryIo(string p0, int p1, HistoryManager This_xx_HistoryManager_0) : base(p0, p1) {
                 this.This_xx_HistoryManager_0 = This_xx_HistoryManager_0;
             }
-            public FileIo__1(string p0, int p1, int p2, HistoryManager This_xx_HistoryManager_0) : base(p0, p1, p2) {
+            public SaveHistoryIo(string p0, int p1, int p2, HistoryManager This_xx_HistoryManager_0) : base(p0, p1, p2) {
                 this.This_xx_HistoryManager_0 = This_xx_HistoryManager_0;
             }
-            public FileIo__1(string p0, int p1, object p2, HistoryManager This_xx_HistoryManager_0) : base(p0, p1, p2) {
+            public SaveHistoryIo(string p0, int p1, object p2, HistoryManager This_xx_HistoryManager_0) : base(p0, p1, p2) {
                 this.This_xx_HistoryManager_0 = This_xx_HistoryManager_0;
             }
             /// <summary>
@@ -261,7 +261,7 @@ namespace pelvabex.history {
                     FileIo.deleteNoError(historyFile);
                     return;
                 }
-                new FileIo__3(historyFile, 1, self).process();
+                new LoadHistoryIo(historyFile, 1, self).process();
                 // Reading inserts every entry at the front, so each list is turned back to the
                 // file's newest-first order.
                 reverseChildren(mRoot);
@@ -288,18 +288,18 @@ namespace pelvabex.history {
                 children.insertElementAt(last, i);
             }
         }
-        public class FileIo__3 : FileIo {
+        public class LoadHistoryIo : FileIo {
             private HistoryManager This_xx_HistoryManager_0;
-            public FileIo__3(string p0, HistoryManager This_xx_HistoryManager_0) : base(p0) {
+            public LoadHistoryIo(string p0, HistoryManager This_xx_HistoryManager_0) : base(p0) {
                 this.This_xx_HistoryManager_0 = This_xx_HistoryManager_0;
             }
-            public FileIo__3(string p0, int p1, HistoryManager This_xx_HistoryManager_0) : base(p0, p1) {
+            public LoadHistoryIo(string p0, int p1, HistoryManager This_xx_HistoryManager_0) : base(p0, p1) {
                 this.This_xx_HistoryManager_0 = This_xx_HistoryManager_0;
             }
-            public FileIo__3(string p0, int p1, int p2, HistoryManager This_xx_HistoryManager_0) : base(p0, p1, p2) {
+            public LoadHistoryIo(string p0, int p1, int p2, HistoryManager This_xx_HistoryManager_0) : base(p0, p1, p2) {
                 this.This_xx_HistoryManager_0 = This_xx_HistoryManager_0;
             }
-            public FileIo__3(string p0, int p1, object p2, HistoryManager This_xx_HistoryManager_0) : base(p0, p1, p2) {
+            public LoadHistoryIo(string p0, int p1, object p2, HistoryManager This_xx_HistoryManager_0) : base(p0, p1, p2) {
                 this.This_xx_HistoryManager_0 = This_xx_HistoryManager_0;
             }
             /// <summary>

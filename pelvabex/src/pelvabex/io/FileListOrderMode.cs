@@ -12,9 +12,9 @@ namespace pelvabex.io
 		/// Both modes are listed by getAllOrderModes. That order is the cycle order used by
 		/// getNextOrderMode.
 		/// </summary>
-		public static pelvabex.util.OrderMode OrderByName = new OrderMode("#OrderByName", StringTable.mSortByName, new FileListOrderMode.IComparator__1());
-		public static pelvabex.util.OrderMode OrderByChangeDate = new OrderMode("#OrderByDate", StringTable.mSortByDate, new FileListOrderMode.IComparator__2());
-		public class IComparator__1:pelvabex.util.IComparator
+		public static pelvabex.util.OrderMode OrderByName = new OrderMode("#OrderByName", StringTable.mSortByName, new FileListOrderMode.NameComparator());
+		public static pelvabex.util.OrderMode OrderByChangeDate = new OrderMode("#OrderByDate", StringTable.mSortByDate, new FileListOrderMode.ChangeDateComparator());
+		public class NameComparator:pelvabex.util.IComparator
 		{
 			
 			/// <summary>
@@ -28,7 +28,7 @@ namespace pelvabex.io
 				return System.StringEx.compareTo(s1, s2);
 			}
 		}
-		public class IComparator__2:pelvabex.util.IComparator
+		public class ChangeDateComparator:pelvabex.util.IComparator
 		{
 			/// <summary> Compares its two arguments for order. Returns a negative integer, zero, or a positive integer as the first argument is less than, equal to, or greater than the second.
 			/// 

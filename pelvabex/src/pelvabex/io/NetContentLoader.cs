@@ -176,7 +176,7 @@ namespace pelvabex.io
 
 			if (retData != null)
 			{
-			new NetContentLoader.FileIo__1(absolute_local_path, 3, null, retData).enableWriteToTempFileAndRenameWhenFinished()
+			new NetContentLoader.WriteDataIo(absolute_local_path, 3, null, retData).enableWriteToTempFileAndRenameWhenFinished()
 				.process();
 			}
 			return retData;
@@ -339,7 +339,7 @@ namespace pelvabex.io
 					downloadFile(fn); // version pruefung schon in downloadFile...
 				}
 
-				new NetContentLoader.FileIo__4(getPropertiesPkMfFile(false), this).process();
+				new NetContentLoader.LoadPropertiesIo(getPropertiesPkMfFile(false), this).process();
 			}
 			catch (Exception e)
 			{
@@ -481,7 +481,7 @@ namespace pelvabex.io
 			string marker_fn = createMarkerFileName(fn);
 			try
 			{
-				new NetContentLoader.FileIo__6(marker_fn, 3, info).process();
+				new NetContentLoader.WriteMarkerIo(marker_fn, 3, info).process();
 			}
 			catch (Exception e)
 			{
@@ -564,26 +564,26 @@ namespace pelvabex.io
 					+ StringEx.substring(absolute_local_path, LocalPathOffset);
 		}
 
-		public class FileIo__1 : FileIo
+		public class WriteDataIo : FileIo
 		{
 			private byte[] file_data;
 
-			public FileIo__1(string path, byte[] file_data) : base(path)
+			public WriteDataIo(string path, byte[] file_data) : base(path)
 			{
 				this.file_data = file_data;
 			}
 
-			public FileIo__1(string path, int mode, byte[] file_data) : base(path, mode)
+			public WriteDataIo(string path, int mode, byte[] file_data) : base(path, mode)
 			{
 				this.file_data = file_data;
 			}
 
-			public FileIo__1(string path, int mode, int option, byte[] file_data) : base(path, mode, option)
+			public WriteDataIo(string path, int mode, int option, byte[] file_data) : base(path, mode, option)
 			{
 				this.file_data = file_data;
 			}
 
-			public FileIo__1(string path, int mode, object option, byte[] file_data) : base(path, mode, option)
+			public WriteDataIo(string path, int mode, object option, byte[] file_data) : base(path, mode, option)
 			{
 				this.file_data = file_data;
 			}
@@ -654,26 +654,26 @@ namespace pelvabex.io
 			}
 		}
 
-		public class FileIo__4 : FileIo
+		public class LoadPropertiesIo : FileIo
 		{
 			private NetContentLoader mLoader;
 
-			public FileIo__4(string path, NetContentLoader loader) : base(path)
+			public LoadPropertiesIo(string path, NetContentLoader loader) : base(path)
 			{
 				this.mLoader = loader;
 			}
 
-			public FileIo__4(string path, int mode, NetContentLoader loader) : base(path, mode)
+			public LoadPropertiesIo(string path, int mode, NetContentLoader loader) : base(path, mode)
 			{
 				this.mLoader = loader;
 			}
 
-			public FileIo__4(string path, int mode, int option, NetContentLoader loader) : base(path, mode, option)
+			public LoadPropertiesIo(string path, int mode, int option, NetContentLoader loader) : base(path, mode, option)
 			{
 				this.mLoader = loader;
 			}
 
-			public FileIo__4(string path, int mode, object option, NetContentLoader loader) : base(path, mode, option)
+			public LoadPropertiesIo(string path, int mode, object option, NetContentLoader loader) : base(path, mode, option)
 			{
 				this.mLoader = loader;
 			}
@@ -714,26 +714,26 @@ namespace pelvabex.io
 			}
 		}
 
-		public class FileIo__6 : FileIo
+		public class WriteMarkerIo : FileIo
 		{
 			private string info;
 
-			public FileIo__6(string path, string info) : base(path)
+			public WriteMarkerIo(string path, string info) : base(path)
 			{
 				this.info = info;
 			}
 
-			public FileIo__6(string path, int mode, string info) : base(path, mode)
+			public WriteMarkerIo(string path, int mode, string info) : base(path, mode)
 			{
 				this.info = info;
 			}
 
-			public FileIo__6(string path, int mode, int option, string info) : base(path, mode, option)
+			public WriteMarkerIo(string path, int mode, int option, string info) : base(path, mode, option)
 			{
 				this.info = info;
 			}
 
-			public FileIo__6(string path, int mode, object option, string info) : base(path, mode, option)
+			public WriteMarkerIo(string path, int mode, object option, string info) : base(path, mode, option)
 			{
 				this.info = info;
 			}

@@ -573,9 +573,9 @@ namespace pelvabex.location
             }
         }
 
-        public class IPropertyListener__1 : IPropertyListener
+        public class GpsSourceListener : IPropertyListener
         {
-            public IPropertyListener__1()
+            public GpsSourceListener()
             {
             }
 
@@ -588,15 +588,15 @@ namespace pelvabex.location
                     if (Platform.Instance.isAndroid())
                     {
                         AlertBox.showYesNo(StringTable.mQuestion, StringTable.mPropertyBluetoothGps,
-                                           new CommandListener__1());
+                                           new OfferBtGpsAppCommandListener());
                     }
                     pelvabex.util.PropertyManagerMe.getInstance().setProperty(name, "0");
                 }
             }
 
-            public class CommandListener__1 : CommandListener
+            public class OfferBtGpsAppCommandListener : CommandListener
             {
-                public CommandListener__1()
+                public OfferBtGpsAppCommandListener()
                 {
                 }
 
@@ -722,7 +722,7 @@ namespace pelvabex.location
             {
                 // The choice list depends on whether that system property is present.
                 PropertyValidatorChoice sourceChoice = new PropertyValidatorChoice(System.SystemJava.getProperty("com.sonyericsson.imei") == null ? shared.valderen.lang.StringTable.mPropGpsSourceValues : shared.valderen.lang.StringTable.mPropGpsSourceValues2);
-                IPropertyListener gpsSourceListener = new IPropertyListener__1();
+                IPropertyListener gpsSourceListener = new GpsSourceListener();
                 pelvabex.util.PropertyManagerMe.getInstance().setPropertyTypeInfo(PROPERTY_GPS_SOURCE, "0", new PropertyTypeInfo(72, 3, (2 | PhoneInfo.getPhone().PropertyHideFlag_GpsSource), StringTable.mPropGpsSource, StringTable.mPropGpsSourceInfo, sourceChoice, gpsSourceListener));
                 if (pelvabex.util.PropertyManagerMe.getInstance().getPropertyInt(PROPERTY_GPS_SOURCE) != 0)
                 {

@@ -202,7 +202,7 @@ public class LocationProviderInternal : LocationProvider, Runnable
         o = new Orientation(0, true, 0, 0);
       }
       Criteriap c = new Criteriap();
-      mListener = new LocationProviderInternal.LocationListener__1(This);
+      mListener = new LocationProviderInternal.DeviceLocationListener(This);
       if (hasCourseInfo)
       {
         c.setCostAllowed(PropertyManagerMe.getInstance().getPropertyBool(PROPERTY_AGPS_ALLOWED));
@@ -364,10 +364,10 @@ public class LocationProviderInternal : LocationProvider, Runnable
       }
     }
   }
-  public class LocationListener__1 : LocationListenerp
+  public class DeviceLocationListener : LocationListenerp
   {
     private LocationProviderInternal This_xx_LocationProviderInternal_0;
-    public LocationListener__1(LocationProviderInternal This_xx_LocationProviderInternal_0)
+    public DeviceLocationListener(LocationProviderInternal This_xx_LocationProviderInternal_0)
     {
       this.This_xx_LocationProviderInternal_0 = This_xx_LocationProviderInternal_0;
     }
@@ -574,12 +574,12 @@ public class LocationProviderInternal : LocationProvider, Runnable
 
     // mNewQc is overwritten on every converted fix, also for fixes the caller later discards.
     mNewQc = qc;
-    return new LocationProviderInternal.ILocation__1(l.getLocationMethod(), precision, speed, baroAlt, c, desc, timestamp, course, satellites, precision_z, This);
+    return new LocationProviderInternal.DeviceLocation(l.getLocationMethod(), precision, speed, baroAlt, c, desc, timestamp, course, satellites, precision_z, This);
   }
-  public class ILocation__1 : ILocation
+  public class DeviceLocation : ILocation
   {
     private LocationProviderInternal This_xx_LocationProviderInternal_0;
-    public ILocation__1(int mMTE, float accuracy, float speed, Integer baroAlt, Coordinatep coord, LocationDescriptionp desc, long timestamp, float course, int satellites, float vertical_accuracy, LocationProviderInternal This_xx_LocationProviderInternal_0)
+    public DeviceLocation(int mMTE, float accuracy, float speed, Integer baroAlt, Coordinatep coord, LocationDescriptionp desc, long timestamp, float course, int satellites, float vertical_accuracy, LocationProviderInternal This_xx_LocationProviderInternal_0)
     {
       this.mMTE = mMTE;
       this.accuracy = accuracy;

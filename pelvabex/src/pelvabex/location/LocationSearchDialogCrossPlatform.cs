@@ -137,15 +137,15 @@ public abstract class LocationSearchDialogCrossPlatform : RichList, CommandListe
 		LocationSearchDialogCrossPlatform instance = this;
 		pelvabex.gui.GuiMaster.callSerially
 		(
-			new Runnable__1(dbs, instance)
+			new LoadMenuRunnable(dbs, instance)
 		);
 		}
 
-	public class Runnable__1 : java.lang.Runnable
+	public class LoadMenuRunnable : java.lang.Runnable
 		{
 		private VectorNS<FileRecordEnumerationFactory> dbs;
 		private LocationSearchDialogCrossPlatform This_xx_LocationSearchDialogCrossPlatform_0;
-		public Runnable__1(VectorNS<FileRecordEnumerationFactory> dbs, LocationSearchDialogCrossPlatform This_xx_LocationSearchDialogCrossPlatform_0)
+		public LoadMenuRunnable(VectorNS<FileRecordEnumerationFactory> dbs, LocationSearchDialogCrossPlatform This_xx_LocationSearchDialogCrossPlatform_0)
 		{
 			this.dbs = dbs;
 			this.This_xx_LocationSearchDialogCrossPlatform_0 = This_xx_LocationSearchDialogCrossPlatform_0;
@@ -190,13 +190,13 @@ public abstract class LocationSearchDialogCrossPlatform : RichList, CommandListe
 		// Initialliste
 		mResultsList.append(StringTable.mLocSearchDlg_NoResults, null);
 
-		mMenu = new LocationSearchMenu__1(instance);
+		mMenu = new GotoLocationSearchMenu(instance);
 		}
 
-	public class LocationSearchMenu__1 : LocationSearchMenu
+	public class GotoLocationSearchMenu : LocationSearchMenu
 		{
 		private LocationSearchDialogCrossPlatform This_xx_LocationSearchDialogCrossPlatform_0;
-		public LocationSearchMenu__1(LocationSearchDialogCrossPlatform This_xx_LocationSearchDialogCrossPlatform_0)
+		public GotoLocationSearchMenu(LocationSearchDialogCrossPlatform This_xx_LocationSearchDialogCrossPlatform_0)
 		{
 			this.This_xx_LocationSearchDialogCrossPlatform_0 = This_xx_LocationSearchDialogCrossPlatform_0;
 		}
@@ -289,7 +289,7 @@ public abstract class LocationSearchDialogCrossPlatform : RichList, CommandListe
 		if (doit)
 			{
 			setTicker(new Ticker(StringTable.mLocSearchDlg_Search + "..."));
-			mSearchTask = new UITask__1(search_str, instance);
+			mSearchTask = new SearchTask(search_str, instance);
 			Executor.exec(mSearchTask, ExecutorId.Default, 1500 /*ms*/);
 			}
 		else
@@ -299,17 +299,17 @@ public abstract class LocationSearchDialogCrossPlatform : RichList, CommandListe
 	/// <summary>
 	/// init queries the selected source off the UI thread; show renders the result on it.
 	/// </summary>
-	public class UITask__1 : UITask
+	public class SearchTask : UITask
 		{
 		private string k;
 		private LocationSearchDialogCrossPlatform This_xx_LocationSearchDialogCrossPlatform_0;
 		public string path;
-		public UITask__1(string k, LocationSearchDialogCrossPlatform This_xx_LocationSearchDialogCrossPlatform_0)
+		public SearchTask(string k, LocationSearchDialogCrossPlatform This_xx_LocationSearchDialogCrossPlatform_0)
 		{
 			this.k = k;
 			this.This_xx_LocationSearchDialogCrossPlatform_0 = This_xx_LocationSearchDialogCrossPlatform_0;
 		}
-		public UITask__1(bool p0, string k, LocationSearchDialogCrossPlatform This_xx_LocationSearchDialogCrossPlatform_0) : base(p0)
+		public SearchTask(bool p0, string k, LocationSearchDialogCrossPlatform This_xx_LocationSearchDialogCrossPlatform_0) : base(p0)
 		{
 			this.k = k;
 			this.This_xx_LocationSearchDialogCrossPlatform_0 = This_xx_LocationSearchDialogCrossPlatform_0;
@@ -540,7 +540,7 @@ public abstract class LocationSearchDialogCrossPlatform : RichList, CommandListe
 			else
 				{
 				// lockUI is set while a map is opening (showProgress) and blocks paging and
-				// selection until UITask__2 ends.
+				// selection until OpenMapTask ends.
 				if (lockUI)
 					return;
 
@@ -597,12 +597,12 @@ public abstract class LocationSearchDialogCrossPlatform : RichList, CommandListe
 
 	public virtual void addPoiOperations(Poi poi)
 		{
-		poi.setPoiOperations(new PoiOperation[] { new PoiOperation__1(StringTable.mAddBookmark) });
+		poi.setPoiOperations(new PoiOperation[] { new AddBookmarkPoiOperation(StringTable.mAddBookmark) });
 		}
 
-	public class PoiOperation__1 : PoiOperation
+	public class AddBookmarkPoiOperation : PoiOperation
 		{
-		public PoiOperation__1(string p0) : base(p0)
+		public AddBookmarkPoiOperation(string p0) : base(p0)
 		{
 		}
 		public override void execute(Poi poi)
@@ -637,28 +637,28 @@ public abstract class LocationSearchDialogCrossPlatform : RichList, CommandListe
 			return;
 			}
 
-		MapList list = new MapList__1(c, instance);
+		MapList list = new OpenMapList(c, instance);
 
-		Executor.exec(new UITask__3(c, list, instance));
+		Executor.exec(new InitMapListTask(c, list, instance));
 		}
 
-	public class MapList__1 : MapList
+	public class OpenMapList : MapList
 		{
 		private SearchCoordinate scoord;
 		private LocationSearchDialogCrossPlatform This_xx_LocationSearchDialogCrossPlatform_0;
-		public MapList__1(SearchCoordinate scoord, LocationSearchDialogCrossPlatform This_xx_LocationSearchDialogCrossPlatform_0)
+		public OpenMapList(SearchCoordinate scoord, LocationSearchDialogCrossPlatform This_xx_LocationSearchDialogCrossPlatform_0)
 		{
 			this.scoord = scoord;
 			this.This_xx_LocationSearchDialogCrossPlatform_0 = This_xx_LocationSearchDialogCrossPlatform_0;
 		}
 		public override void selected(int idx, MapDescriptorBase map)
 		{
-			MapList__1 instance = this;
+			OpenMapList instance = this;
 			{
 				if (map != null)
 					{
 					This_xx_LocationSearchDialogCrossPlatform_0.This.showProgress();
-					Executor.exec(new UITask__2(scoord, map, This_xx_LocationSearchDialogCrossPlatform_0));
+					Executor.exec(new OpenMapTask(scoord, map, This_xx_LocationSearchDialogCrossPlatform_0));
 					}
 				else
 					instance.hide();
@@ -673,18 +673,18 @@ public abstract class LocationSearchDialogCrossPlatform : RichList, CommandListe
 			}
 
 		}
-		public class UITask__2 : UITask
+		public class OpenMapTask : UITask
 		{
 			private SearchCoordinate scoord;
 			private MapDescriptorBase map;
 			private LocationSearchDialogCrossPlatform This_xx_LocationSearchDialogCrossPlatform_0;
-			public UITask__2(SearchCoordinate scoord, MapDescriptorBase map, LocationSearchDialogCrossPlatform This_xx_LocationSearchDialogCrossPlatform_0)
+			public OpenMapTask(SearchCoordinate scoord, MapDescriptorBase map, LocationSearchDialogCrossPlatform This_xx_LocationSearchDialogCrossPlatform_0)
 			{
 				this.scoord = scoord;
 				this.map = map;
 				this.This_xx_LocationSearchDialogCrossPlatform_0 = This_xx_LocationSearchDialogCrossPlatform_0;
 			}
-			public UITask__2(bool p0, SearchCoordinate scoord, MapDescriptorBase map, LocationSearchDialogCrossPlatform This_xx_LocationSearchDialogCrossPlatform_0) : base(p0)
+			public OpenMapTask(bool p0, SearchCoordinate scoord, MapDescriptorBase map, LocationSearchDialogCrossPlatform This_xx_LocationSearchDialogCrossPlatform_0) : base(p0)
 			{
 				this.scoord = scoord;
 				this.map = map;
@@ -720,18 +720,18 @@ public abstract class LocationSearchDialogCrossPlatform : RichList, CommandListe
 
 	}
 
-	public class UITask__3 : UITask
+	public class InitMapListTask : UITask
 		{
 		private SearchCoordinate scoord;
 		private MapList list;
 		private LocationSearchDialogCrossPlatform This_xx_LocationSearchDialogCrossPlatform_0;
-		public UITask__3(SearchCoordinate scoord, MapList list, LocationSearchDialogCrossPlatform This_xx_LocationSearchDialogCrossPlatform_0)
+		public InitMapListTask(SearchCoordinate scoord, MapList list, LocationSearchDialogCrossPlatform This_xx_LocationSearchDialogCrossPlatform_0)
 		{
 			this.scoord = scoord;
 			this.list = list;
 			this.This_xx_LocationSearchDialogCrossPlatform_0 = This_xx_LocationSearchDialogCrossPlatform_0;
 		}
-		public UITask__3(bool p0, SearchCoordinate scoord, MapList list, LocationSearchDialogCrossPlatform This_xx_LocationSearchDialogCrossPlatform_0) : base(p0)
+		public InitMapListTask(bool p0, SearchCoordinate scoord, MapList list, LocationSearchDialogCrossPlatform This_xx_LocationSearchDialogCrossPlatform_0) : base(p0)
 		{
 			this.scoord = scoord;
 			this.list = list;

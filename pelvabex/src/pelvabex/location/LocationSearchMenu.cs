@@ -72,17 +72,17 @@ public abstract class LocationSearchMenu : List, CommandListener
 		mDBList = new ChoiceGroup(StringTable.mLocSearchDlg_Dir, List.EXCLUSIVE);
 		mDbMenu = new Form(StringTable.mCmdSearch, VisualisationMode.DisplayAsPopup);
 		mDbMenu.addCommand(GuiMaster.BACK_CMD);
-		mDbMenu.setCommandListener(new CommandListener__1(instance));
+		mDbMenu.setCommandListener(new SourceMenuCommandListener(instance));
 		mDbMenu.append(mDBList);
 
 		// Init rest
 		setCommandListener(this);
 		}
 
-	public class CommandListener__1 : CommandListener
+	public class SourceMenuCommandListener : CommandListener
 		{
 		private LocationSearchMenu This_xx_LocationSearchMenu_0;
-		public CommandListener__1(LocationSearchMenu This_xx_LocationSearchMenu_0)
+		public SourceMenuCommandListener(LocationSearchMenu This_xx_LocationSearchMenu_0)
 		{
 			this.This_xx_LocationSearchMenu_0 = This_xx_LocationSearchMenu_0;
 		}
@@ -163,7 +163,7 @@ public abstract class LocationSearchMenu : List, CommandListener
 					}
 				else if (index == IndexSearchCoordinates)
 					{
-					new CoordinateDialog__1(StringTable.mSearchCoordinates, null, 0, instance).showDisplayable(null);
+					new GotoCoordinateDialog(StringTable.mSearchCoordinates, null, 0, instance).showDisplayable(null);
 					}
 				}
 			}
@@ -181,14 +181,14 @@ public abstract class LocationSearchMenu : List, CommandListener
 
 
 
-	public class CoordinateDialog__1 : CoordinateDialog
+	public class GotoCoordinateDialog : CoordinateDialog
 		{
 		private LocationSearchMenu This_xx_LocationSearchMenu_0;
-		public CoordinateDialog__1(string p0, Coordinate p1, LocationSearchMenu This_xx_LocationSearchMenu_0) : base(p0, p1)
+		public GotoCoordinateDialog(string p0, Coordinate p1, LocationSearchMenu This_xx_LocationSearchMenu_0) : base(p0, p1)
 		{
 			this.This_xx_LocationSearchMenu_0 = This_xx_LocationSearchMenu_0;
 		}
-		public CoordinateDialog__1(string p0, Coordinate p1, int p2, LocationSearchMenu This_xx_LocationSearchMenu_0) : base(p0, p1, p2)
+		public GotoCoordinateDialog(string p0, Coordinate p1, int p2, LocationSearchMenu This_xx_LocationSearchMenu_0) : base(p0, p1, p2)
 		{
 			this.This_xx_LocationSearchMenu_0 = This_xx_LocationSearchMenu_0;
 		}

@@ -7,8 +7,8 @@ namespace shared.valderen.io
 {
     public class FileListOrderMode: java.lang.ObjectJava
     {
-        public static OrderMode OrderByName = new OrderMode("#OrderByName", StringTable.mSortByName, new IComparator__1());
-        public class IComparator__1: IComparator
+        public static OrderMode OrderByName = new OrderMode("#OrderByName", StringTable.mSortByName, new NameComparator());
+        public class NameComparator: IComparator
         {
             public virtual int compare(object o1, object o2)
             {
@@ -20,8 +20,8 @@ namespace shared.valderen.io
                 return sv1.compareTo(sv2);
             }
         }
-        public static OrderMode OrderByChangeDate = new OrderMode("#OrderByDate", StringTable.mSortByDate, new IComparator__2());
-        public class IComparator__2: IComparator
+        public static OrderMode OrderByChangeDate = new OrderMode("#OrderByDate", StringTable.mSortByDate, new ChangeDateComparator());
+        public class ChangeDateComparator: IComparator
         {
             public virtual int compare(object o1, object o2)
             {
