@@ -106,12 +106,12 @@ namespace valderen
                                 // no new pane.
                                 if (closestNavCommand != null && closestNavCommand.Equals(this.mCurrentlyDisplayedInfoPane.getNavCommand()))
                                 {
-                                    GuiMaster.callSerially(new Runnable__1(pane, distance));
+                                    GuiMaster.callSerially(new UpdateDistanceRunnable(pane, distance));
                                     return;
                                 }
                                 // Any other outcome hides the old pane before a new one may be
                                 // shown.
-                                GuiMaster.callSerially(new Runnable__2(pane));
+                                GuiMaster.callSerially(new HidePaneRunnable(pane));
                                 this.mCurrentlyDisplayedInfoPane = null;
                             }
                             if (closestNavCommand != null)
@@ -125,7 +125,7 @@ namespace valderen
                                 NavCommandInfoPane pane = this.mCurrentlyDisplayedInfoPane;
                                 // UI work goes through callSerially so panes are shown and hidden
                                 // on the GUI thread in order.
-                                GuiMaster.callSerially(new Runnable__3(pane, distance, this));
+                                GuiMaster.callSerially(new ShowPaneRunnable(pane, distance, this));
                             }
                         }
                         catch (System.Exception e)
@@ -134,11 +134,11 @@ namespace valderen
                         }
                     }
 
-                    public class Runnable__1 : java.lang.Runnable
+                    public class UpdateDistanceRunnable : java.lang.Runnable
                     {
                         private NavCommandInfoPane infoPane;
                         private double distance;
-                        public Runnable__1(NavCommandInfoPane infoPane, double distance)
+                        public UpdateDistanceRunnable(NavCommandInfoPane infoPane, double distance)
                         {
                             this.infoPane = infoPane;
                             this.distance = distance;
@@ -150,10 +150,10 @@ namespace valderen
                         }
                     }
 
-                    public class Runnable__2 : java.lang.Runnable
+                    public class HidePaneRunnable : java.lang.Runnable
                     {
                         private NavCommandInfoPane infoPane;
-                        public Runnable__2(NavCommandInfoPane infoPane)
+                        public HidePaneRunnable(NavCommandInfoPane infoPane)
                         {
                             this.infoPane = infoPane;
                         }
@@ -164,12 +164,12 @@ namespace valderen
                         }
                     }
 
-                    public class Runnable__3 : java.lang.Runnable
+                    public class ShowPaneRunnable : java.lang.Runnable
                     {
                         private NavCommandInfoPane infoPane;
                         private double distance;
                         private NavCommandInfoPaneDisplayer This_xx_NavCommandInfoPaneDisplayer_0;
-                        public Runnable__3(NavCommandInfoPane infoPane, double distance, NavCommandInfoPaneDisplayer This_xx_NavCommandInfoPaneDisplayer_0)
+                        public ShowPaneRunnable(NavCommandInfoPane infoPane, double distance, NavCommandInfoPaneDisplayer This_xx_NavCommandInfoPaneDisplayer_0)
                         {
                             this.infoPane = infoPane;
                             this.distance = distance;

@@ -20,12 +20,12 @@ namespace valderen.sql
 		public virtual void  exportResultSet(IResultSet rs, string destinationFile)
 		{
 			string[] columnNames = rs.getColumnNames();
-			new FileIo__1(destinationFile, 3, rs, columnNames).process();
+			new ExportResultSetIo(destinationFile, 3, rs, columnNames).process();
 		}
 		public virtual void  importTable(string tableName, string sourceFile)
 		{
 			ImportExport enclosingInstance = this;
-			new FileIo__3(sourceFile, tableName, enclosingInstance).process();
+			new ImportTableIo(sourceFile, tableName, enclosingInstance).process();
 		}
 		
 		
@@ -117,21 +117,21 @@ namespace valderen.sql
 			}
 			return ret.ToString();
 		}
-		public class FileIo__1 : FileIo
+		public class ExportResultSetIo : FileIo
 		{
-			public FileIo__1(string p0, IResultSet rs, string[] columnNames):base(p0)
+			public ExportResultSetIo(string p0, IResultSet rs, string[] columnNames):base(p0)
 			{
 				InitBlock(rs, columnNames);
 			}
-			public FileIo__1(string p0, int p1, IResultSet rs, string[] columnNames):base(p0, p1)
+			public ExportResultSetIo(string p0, int p1, IResultSet rs, string[] columnNames):base(p0, p1)
 			{
 				InitBlock(rs, columnNames);
 			}
-			public FileIo__1(string p0, int p1, int p2, IResultSet rs, string[] columnNames):base(p0, p1, p2)
+			public ExportResultSetIo(string p0, int p1, int p2, IResultSet rs, string[] columnNames):base(p0, p1, p2)
 			{
 				InitBlock(rs, columnNames);
 			}
-			public FileIo__1(string p0, int p1, object p2, IResultSet rs, string[] columnNames):base(p0, p1, p2)
+			public ExportResultSetIo(string p0, int p1, object p2, IResultSet rs, string[] columnNames):base(p0, p1, p2)
 			{
 				InitBlock(rs, columnNames);
 			}
@@ -217,21 +217,21 @@ namespace valderen.sql
 				}
 			}
 		}
-		public class FileIo__3 : FileIo
+		public class ImportTableIo : FileIo
 		{
-			public FileIo__3(string p0, string tableName, ImportExport This_xx_ImportExport_0):base(p0)
+			public ImportTableIo(string p0, string tableName, ImportExport This_xx_ImportExport_0):base(p0)
 			{
 				InitBlock(tableName, This_xx_ImportExport_0);
 			}
-			public FileIo__3(string p0, int p1, string tableName, ImportExport This_xx_ImportExport_0):base(p0, p1)
+			public ImportTableIo(string p0, int p1, string tableName, ImportExport This_xx_ImportExport_0):base(p0, p1)
 			{
 				InitBlock(tableName, This_xx_ImportExport_0);
 			}
-			public FileIo__3(string p0, int p1, int p2, string tableName, ImportExport This_xx_ImportExport_0):base(p0, p1, p2)
+			public ImportTableIo(string p0, int p1, int p2, string tableName, ImportExport This_xx_ImportExport_0):base(p0, p1, p2)
 			{
 				InitBlock(tableName, This_xx_ImportExport_0);
 			}
-			public FileIo__3(string p0, int p1, object p2, string tableName, ImportExport This_xx_ImportExport_0):base(p0, p1, p2)
+			public ImportTableIo(string p0, int p1, object p2, string tableName, ImportExport This_xx_ImportExport_0):base(p0, p1, p2)
 			{
 				InitBlock(tableName, This_xx_ImportExport_0);
 			}

@@ -73,7 +73,7 @@ namespace pelvabex.nav.gui
           {
             // All UI work goes through callSerially, while the field changes here take effect at
             // once on the calling thread.
-            GuiMaster.callSerially(new Runnable__1(this.mCurrentlyDisplayedInfoPane));
+            GuiMaster.callSerially(new HidePaneRunnable(this.mCurrentlyDisplayedInfoPane));
             this.mCurrentlyDisplayedInfoPane = null;
           }
           return;
@@ -126,11 +126,11 @@ namespace pelvabex.nav.gui
           // and the pane is not rebuilt.
           if (bestNavPoint != null && bestNavPoint.Equals(this.mCurrentlyDisplayedInfoPane.getNavCommand()))
           {
-            GuiMaster.callSerially(new Runnable__2(prevInfoPane, distance));
+            GuiMaster.callSerially(new UpdateDistanceRunnable(prevInfoPane, distance));
             return;
           }
 
-          GuiMaster.callSerially(new Runnable__3(prevInfoPane));
+          GuiMaster.callSerially(new HidePreviousPaneRunnable(prevInfoPane));
           this.mCurrentlyDisplayedInfoPane = null;
         }
 
@@ -143,7 +143,7 @@ namespace pelvabex.nav.gui
           // The field is set before the queued show runs, so the next location update already sees
           // this pane as current.
           this.mCurrentlyDisplayedInfoPane = new NavCommandInfoPane(bestNavPoint);
-          GuiMaster.callSerially(new Runnable__4(this.mCurrentlyDisplayedInfoPane, distance, this));
+          GuiMaster.callSerially(new ShowPaneRunnable(this.mCurrentlyDisplayedInfoPane, distance, this));
         }
       }
       catch (System.Exception ex)
@@ -153,11 +153,11 @@ namespace pelvabex.nav.gui
     }
 
 
-      public class Runnable__1 : Runnable
+      public class HidePaneRunnable : Runnable
       {
           NavCommandInfoPane infoPane;
 
-          public Runnable__1(NavCommandInfoPane infoPane)
+          public HidePaneRunnable(NavCommandInfoPane infoPane)
           {
               this.infoPane = infoPane;
           }
@@ -170,12 +170,12 @@ namespace pelvabex.nav.gui
       }
 
 
-      public class Runnable__2 : Runnable
+      public class UpdateDistanceRunnable : Runnable
       {
           NavCommandInfoPane infoPane;
           double distance;
 
-          public Runnable__2(NavCommandInfoPane infoPane, double distance)
+          public UpdateDistanceRunnable(NavCommandInfoPane infoPane, double distance)
           {
               this.infoPane = infoPane;
               this.distance = distance;
@@ -189,11 +189,11 @@ namespace pelvabex.nav.gui
       }
 
 
-      public class Runnable__3 : Runnable
+      public class HidePreviousPaneRunnable : Runnable
       {
           NavCommandInfoPane infoPane;
 
-          public Runnable__3(NavCommandInfoPane infoPane)
+          public HidePreviousPaneRunnable(NavCommandInfoPane infoPane)
           {
               this.infoPane = infoPane;
           }
@@ -206,13 +206,13 @@ namespace pelvabex.nav.gui
       }
 
 
-      public class Runnable__4 : Runnable
+      public class ShowPaneRunnable : Runnable
       {
           NavCommandInfoPane infoPane;
           double distance;
           NavCommandInfoPaneDisplayer This_xx_NavCommandInfoPaneDisplayer_0;
 
-          public Runnable__4(NavCommandInfoPane infoPane, double distance, NavCommandInfoPaneDisplayer This_xx_NavCommandInfoPaneDisplayer_0)
+          public ShowPaneRunnable(NavCommandInfoPane infoPane, double distance, NavCommandInfoPaneDisplayer This_xx_NavCommandInfoPaneDisplayer_0)
           {
               this.infoPane = infoPane;
               this.distance = distance;

@@ -102,7 +102,7 @@ namespace valderen.mapobject.importer
 		{
 			OsmCategories enclosingInstance = this;
 			initCategories();
-			placeHolderReplacer = new StringHelper__1(enclosingInstance);
+			placeHolderReplacer = new CategoryPlaceholderReplacer(enclosingInstance);
 		}
 		
 		
@@ -296,10 +296,10 @@ namespace valderen.mapobject.importer
 				return mImportWithoutName;
 			}
 		}
-		public class StringHelper__1 : StringHelper
+		public class CategoryPlaceholderReplacer : StringHelper
 		{
 			private OsmCategories enclosingInstance;
-			public StringHelper__1(OsmCategories enclosingInstance)
+			public CategoryPlaceholderReplacer(OsmCategories enclosingInstance)
 			{
 				this.enclosingInstance = enclosingInstance;
 			}

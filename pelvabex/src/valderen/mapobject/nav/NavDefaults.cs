@@ -41,7 +41,7 @@ namespace valderen.mapobject.nav {
             try {
                 // The same listener serves both properties and rebuilds the distance from both
                 // current values whatever name changed.
-                IPropertyListener listener = new IPropertyListener__1(self);
+                IPropertyListener listener = new NavPointDistanceListener(self);
 
                 PropertyTypeInfo intIntProp = new PropertyTypeInfo(PropertyTypeInfo.Types.IntIntType,
                                                                    PropertyTypeInfo.GuiTypes.Read | PropertyTypeInfo.GuiTypes.Write,
@@ -69,9 +69,9 @@ namespace valderen.mapobject.nav {
                 Log.logErrorNoUi("initNavPointProperties failed " + x);
             }
         }
-        public class IPropertyListener__1 : IPropertyListener {
+        public class NavPointDistanceListener : IPropertyListener {
             private readonly NavDefaults This_xx_NavDefaults_0;
-            public IPropertyListener__1(NavDefaults This_xx_NavDefaults_0) {
+            public NavPointDistanceListener(NavDefaults This_xx_NavDefaults_0) {
                 this.This_xx_NavDefaults_0 = This_xx_NavDefaults_0;
             }
             public virtual void propertyChanged(string name) {

@@ -41,7 +41,7 @@ namespace valderen.microedition.lcdui
 			mDescriptionExtractor = descriptionExtractor;
 			mItems = items;
 			mImageItem = new ImageItem(null, null, Item.LAYOUT_DEFAULT, null);
-			mButton = new ComboBoxWithImages.SimpleButton__1("", This);
+			mButton = new ComboBoxWithImages.ChooseValueButton("", This);
 			// Weights 99 and 1 give the button nearly all the row width.
 			mGrouper = new HorizontalGrouper(new GrouperItem[]{new GrouperItem(mButton, 99), new GrouperItem(mImageItem, 1)});
 			
@@ -121,7 +121,7 @@ namespace valderen.microedition.lcdui
 			RichList l = createList(mItems);
 			l.setSelectCommand(CmdSelect);
 			l.addCommand(GuiMaster.BACK_CMD);
-			l.setCommandListener(new CommandListener__1(previous, l, This));
+			l.setCommandListener(new ChoiceListCommandListener(previous, l, This));
 			
 			GuiMaster.getDefaultDisplay().setCurrent(l);
 		}
@@ -130,18 +130,18 @@ namespace valderen.microedition.lcdui
 		{
 			mButton.setEnabled(f);
 		}
-		public class SimpleButton__1:SimpleButton
+		public class ChooseValueButton:SimpleButton
 		{
 			private void  InitBlock(ComboBoxWithImages enclosingInstance)
 			{
 				this.enclosingInstance = enclosingInstance;
 			}
 			private ComboBoxWithImages enclosingInstance;
-			public SimpleButton__1(string p0, ComboBoxWithImages enclosingInstance) : base(p0)
+			public ChooseValueButton(string p0, ComboBoxWithImages enclosingInstance) : base(p0)
 			{
 				InitBlock(enclosingInstance);
 			}
-			public SimpleButton__1(string p0, string p1, ComboBoxWithImages enclosingInstance) : base(p0, p1)
+			public ChooseValueButton(string p0, string p1, ComboBoxWithImages enclosingInstance) : base(p0, p1)
 			{
 				InitBlock(enclosingInstance);
 			}
@@ -151,12 +151,12 @@ namespace valderen.microedition.lcdui
 				enclosingInstance.chooseValue();
 			}
 		}
-		public class CommandListener__1:javax.microedition.lcdui.CommandListener
+		public class ChoiceListCommandListener:javax.microedition.lcdui.CommandListener
 		{
 			private javax.microedition.lcdui.Displayable previous;
 			private RichList list;
 			
-			public CommandListener__1(Displayable previous, RichList list, ComboBoxWithImages enclosingInstance)
+			public ChoiceListCommandListener(Displayable previous, RichList list, ComboBoxWithImages enclosingInstance)
 			{
 				InitBlock(previous, list, enclosingInstance);
 			}

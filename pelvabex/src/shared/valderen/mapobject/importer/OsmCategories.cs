@@ -10,7 +10,7 @@ namespace shared.valderen.mapobject.importer
 public class OsmCategories : java.lang.ObjectJava
 {
 
-  internal OsmCategories() { initCategories(); placeHolderReplacer = new StringHelper__1(this); }
+  internal OsmCategories() { initCategories(); placeHolderReplacer = new CategoryPlaceholderReplacer(this); }
   
   /// <summary>
   /// Passed as the dontClusterDynamically flag for peaks, huts, places and hospitals. Changing it
@@ -338,7 +338,7 @@ public class OsmCategories : java.lang.ObjectJava
   
   /// <summary>
   /// Builds a token such as "{o10001}", which resolvePlaceHolders turns back into the category name
-  /// through StringHelper__1.
+  /// through CategoryPlaceholderReplacer.
   /// </summary>
   public virtual string placeHolderForCategory(int category)
   {
@@ -394,9 +394,9 @@ public class OsmCategories : java.lang.ObjectJava
     return ret;
   }
   
-  public class StringHelper__1 : StringHelper
+  public class CategoryPlaceholderReplacer : StringHelper
   {
-    public StringHelper__1(OsmCategories param1)
+    public CategoryPlaceholderReplacer(OsmCategories param1)
     {
       This_xx_OsmCategories_0 = param1;
     }

@@ -35,7 +35,7 @@ namespace shared.valderen.microedition.lcdui
             mDescriptionExtractor = descriptionExtractor;
             mItems = items;
             mImageItem = new javax.microedition.lcdui.ImageItem(null, null, 0, null);
-            mButton = new SimpleButton__1("", this);
+            mButton = new ChooseValueButton("", this);
             // Weights 99 to 1 give the button nearly all of the row's width.
             mGrouper = new HorizontalGrouper(
                 new GrouperItem[]{
@@ -48,17 +48,17 @@ namespace shared.valderen.microedition.lcdui
             setSelectedObject(items.elementAt(0), false);
         }
 
-        public class SimpleButton__1 : SimpleButton
+        public class ChooseValueButton : SimpleButton
         {
             ComboBoxWithImages This_xx_ComboBoxWithImages_0;
             
-            public SimpleButton__1(String p0, ComboBoxWithImages This_xx_ComboBoxWithImages_0)
+            public ChooseValueButton(String p0, ComboBoxWithImages This_xx_ComboBoxWithImages_0)
                 : base(p0)
             {
                 this.This_xx_ComboBoxWithImages_0 = This_xx_ComboBoxWithImages_0;
             }
             
-            public SimpleButton__1(String p0, String p1, ComboBoxWithImages This_xx_ComboBoxWithImages_0)
+            public ChooseValueButton(String p0, String p1, ComboBoxWithImages This_xx_ComboBoxWithImages_0)
                 : base(p0, p1)
             {
                 this.This_xx_ComboBoxWithImages_0 = This_xx_ComboBoxWithImages_0;
@@ -132,17 +132,17 @@ namespace shared.valderen.microedition.lcdui
             list = createList(mItems);
             list.setSelectCommand(CmdSelect);
             list.addCommand(CmdBack);
-            list.setCommandListener(new CommandListener__1(previous, list, this));
+            list.setCommandListener(new ChoiceListCommandListener(previous, list, this));
            javax.microedition.lcdui.Display.getDisplay(null).setCurrent(list);
         }
 
-        public class CommandListener__1 : javax.microedition.lcdui.CommandListener
+        public class ChoiceListCommandListener : javax.microedition.lcdui.CommandListener
         {
             private javax.microedition.lcdui.Displayable previous;
             private RichList list;
             ComboBoxWithImages This_xx_ComboBoxWithImages_0;
             
-            public CommandListener__1(javax.microedition.lcdui.Displayable previous, RichList list, ComboBoxWithImages This_xx_ComboBoxWithImages_0)
+            public ChoiceListCommandListener(javax.microedition.lcdui.Displayable previous, RichList list, ComboBoxWithImages This_xx_ComboBoxWithImages_0)
             {
                 this.previous = previous;
                 this.list = list;
