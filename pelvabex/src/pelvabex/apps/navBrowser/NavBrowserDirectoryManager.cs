@@ -34,10 +34,10 @@ namespace pelvabex.apps.navBrowser
         }
 
         // explicit differentiate between apemap directory and application (software/electronic) directory
-        public virtual string getDirectory(string directory_name, bool internal_Renamed)
+        public virtual string getDirectory(string directory_name, bool useInternalDir)
         {
             // The flag only picks the root; every known name below is resolved under this prefix.
-            string my_prefix = internal_Renamed ? this.getInternalAppDirectory() : this.getAppDirectory();
+            string my_prefix = useInternalDir ? this.getInternalAppDirectory() : this.getAppDirectory();
             // A null name is treated as a request for the root itself, so callers may pass null
             // without a check.
             if (directory_name == null || directory_name.Equals(DIR_APP))

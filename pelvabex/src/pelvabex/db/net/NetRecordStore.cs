@@ -43,7 +43,7 @@ namespace pelvabex.db.net
 			System.String url = BaseUrl + StringHelper.bytes2hex(InputStreamReaderUtf8.getBytesUtf8(key));
 			byte[] dataBuf = null;
 			HttpConnection conn = null;
-			InputStream is_Renamed = null;
+			InputStream inputStream = null;
 			
 			// Open the connection and extract the data.
 			try
@@ -51,7 +51,7 @@ namespace pelvabex.db.net
 				conn = (HttpConnection) Connector.open(url, Connector.READ_WRITE, true);
 				conn.setRequestMethod(HttpConnection.GET);
 				int rc = conn.getResponseCode();
-				is_Renamed = conn.openDataInputStream();
+				inputStream = conn.openDataInputStream();
 				
 				// Response code and content length sanity check
 				int cl = (int) conn.getLength();
@@ -66,7 +66,7 @@ namespace pelvabex.db.net
 				{
 					// The length was explicitly given in the content-length header.
 					dataBuf = new byte[cl];
-					((DataInputStream) is_Renamed).readFully(dataBuf);
+					((DataInputStream) inputStream).readFully(dataBuf);
 				}
 				else
 				{
@@ -77,7 +77,7 @@ namespace pelvabex.db.net
 					while (true)
 					{
 						// A read of 0 bytes loops again; only -1 ends the stream.
-						bytesRead = is_Renamed.read(buff);
+						bytesRead = inputStream.read(buff);
 						if (bytesRead > 0)
 						{
 							dataBaos.write(buff, 0, bytesRead);
@@ -99,11 +99,11 @@ namespace pelvabex.db.net
 			finally
 			{
 				// Close the connection / iostream
-				if (is_Renamed != null)
+				if (inputStream != null)
 				{
 					try
 					{
-						is_Renamed.close();
+						inputStream.close();
 					}
 					catch (IOException)
 					{

@@ -308,9 +308,9 @@ namespace valderen.mapobject.importer
 				if (System.StringEx.startsWith(name, "o"))
 				{
 					string valueStr = System.StringEx.substring(name, 1);
-					int value_Renamed = java.lang.IntegerJava.valueOf(valueStr).intValue();
+					int numeric = java.lang.IntegerJava.valueOf(valueStr).intValue();
 					
-					OsmCategory category = this.enclosingInstance.getCategoryByNumeric(value_Renamed);
+					OsmCategory category = this.enclosingInstance.getCategoryByNumeric(numeric);
 					
 					if (category != null)
 					{
