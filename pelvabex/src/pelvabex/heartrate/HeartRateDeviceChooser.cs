@@ -190,7 +190,7 @@ namespace pelvabex.heartrate
                     mFoundDevices.clear();
                     for (int n = 0; n < mChooserForm.size(); n++)
                     {
-                        Item i = mChooserForm.@get(n);
+                        Item i = mChooserForm.get(n);
                         if (i is SimpleButton)
                         {
                             mChooserForm.delete(n);

@@ -43,8 +43,8 @@ namespace pelvabex.history {
         public class AddBookmarkToFolderRunnable : java.lang.Runnable {
             private IHistoryEntry bookmarkEntry;
             private HistoryFolderUtil This_xx_HistoryFolderUtil_0;
-            public AddBookmarkToFolderRunnable(IHistoryEntry @bookmarkEntry, HistoryFolderUtil This_xx_HistoryFolderUtil_0) {
-                this.bookmarkEntry = @bookmarkEntry;
+            public AddBookmarkToFolderRunnable(IHistoryEntry bookmarkEntry, HistoryFolderUtil This_xx_HistoryFolderUtil_0) {
+                this.bookmarkEntry = bookmarkEntry;
                 this.This_xx_HistoryFolderUtil_0 = This_xx_HistoryFolderUtil_0;
             }
             public virtual void run() {
@@ -54,8 +54,8 @@ namespace pelvabex.history {
         public class AddToFolderSelectorView : HistoryFolderSelectorView {
             private IHistoryEntry bookmarkEntry;
             private HistoryFolderUtil This_xx_HistoryFolderUtil_0;
-            public AddToFolderSelectorView(IHistoryManager p0, IHistoryEntry @bookmarkEntry, HistoryFolderUtil This_xx_HistoryFolderUtil_0) : base(p0) {
-                this.bookmarkEntry = @bookmarkEntry;
+            public AddToFolderSelectorView(IHistoryManager p0, IHistoryEntry bookmarkEntry, HistoryFolderUtil This_xx_HistoryFolderUtil_0) : base(p0) {
+                this.bookmarkEntry = bookmarkEntry;
                 this.This_xx_HistoryFolderUtil_0 = This_xx_HistoryFolderUtil_0;
             }
             /// <summary>

@@ -20,8 +20,8 @@ namespace valderen.ftp.server
      }
      java.util.Calendar cal = Calendar.getInstance();
      cal.setTime(date);
-     string dateStr = MONTHS[cal.@get(2)] + ' ';
-     string day = StringJava.valueOf(cal.@get(3));
+     string dateStr = MONTHS[cal.get(2)] + ' ';
+     string day = StringJava.valueOf(cal.get(3));
      // Pads the day to two characters with a leading space.
      if (StringEx.Length(day) == 1) {
        day = ' ' + day;
@@ -30,11 +30,11 @@ namespace valderen.ftp.server
      long currTime = SystemJava.currentTimeMillis();
      // 183 days * 86,400,000 ms = 15,811,200,000. This covers past and future times alike.
      if (MathJava.abs(currTime - dateTime) > 15811200000L) {
-       int year = cal.@get(1);
+       int year = cal.get(1);
        return dateStr + " " + StringJava.valueOf(year);
      }
-     int hr = cal.@get(4);
-     int min = cal.@get(5);
+     int hr = cal.get(4);
+     int min = cal.get(5);
      string hr_s = "";
      string min_s = "";
      if (hr <= 9) {
@@ -72,12 +72,12 @@ namespace valderen.ftp.server
      java.lang.StringBuffer sb = new java.lang.StringBuffer();
      java.util.Calendar cal = Calendar.getInstance();
      cal.setTime(date);
-     int year = cal.@get(1);
-     int month = cal.@get(2) + 1;
-     int day = cal.@get(3);
-     int hr = cal.@get(4);
-     int min = cal.@get(5);
-     int sec = cal.@get(6);
+     int year = cal.get(1);
+     int month = cal.get(2) + 1;
+     int day = cal.get(3);
+     int hr = cal.get(4);
+     int min = cal.get(5);
+     int sec = cal.get(6);
      sb.append(year);
      append2Digits(sb, month);
      append2Digits(sb, day);

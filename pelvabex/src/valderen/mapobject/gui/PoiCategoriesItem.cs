@@ -56,7 +56,7 @@ public abstract class PoiCategoriesItem : valderen.microedition.lcdui.Collapsibl
             javax.microedition.lcdui.ImageItem iconItem = new javax.microedition.lcdui.ImageItem((string)null, icon, 0, (string)null);
             valderen.microedition.lcdui.CheckBoxItem checkBox = new PoiCategoriesItem.CategoryCheckBox(category.getName(), owner);
             checkBox.mTag = category;
-            categoryCheckBoxes.@add(checkBox);
+            categoryCheckBoxes.add(checkBox);
             categoryCheckBoxesByCategory.put(new java.lang.Integer(category.getCategory()), checkBox);
             // Weights 1 and 99 give nearly all the row width to the checkbox.
             append(new valderen.microedition.lcdui.HorizontalGrouper(new valderen.microedition.lcdui.GrouperItem[]{new valderen.microedition.lcdui.GrouperItem(iconItem, 1), new valderen.microedition.lcdui.GrouperItem(checkBox, 99)}));
@@ -81,7 +81,7 @@ public abstract class PoiCategoriesItem : valderen.microedition.lcdui.Collapsibl
     public virtual void setSelectedCategories(pelvabex.util.VectorNS<java.lang.Integer> categories) {
         mDuringFill = true;
         foreach (java.lang.Integer category in categories) {
-            valderen.microedition.lcdui.CheckBoxItem checkBox = categoryCheckBoxesByCategory.@get(category);
+            valderen.microedition.lcdui.CheckBoxItem checkBox = categoryCheckBoxesByCategory.get(category);
             if (checkBox != null) {
                 checkBox.setSelectedIndex(true);
             } else {
@@ -96,7 +96,7 @@ public abstract class PoiCategoriesItem : valderen.microedition.lcdui.Collapsibl
             if (checkBox.isSelected()) {
                 // mTag is always an OsmCategory, because fill sets it that way.
                 valderen.mapobject.importer.OsmCategories.OsmCategory category = (valderen.mapobject.importer.OsmCategories.OsmCategory) checkBox.mTag;
-                selected.@add((java.lang.Integer) category.getCategory());
+                selected.add((java.lang.Integer) category.getCategory());
             }
         }
         return selected;

@@ -68,7 +68,7 @@ namespace valderen.mapobject.store
 					calcScore(poi, searchPosition, searchTerm);
 					if (poi.getScore() >= 0f)
 					{
-						retVal.@add(poi);
+						retVal.add(poi);
 					}
 				}
 				retVal.sort((IComparator) new PoiScoreSorter());
@@ -82,7 +82,7 @@ namespace valderen.mapobject.store
 			poi.setScore(0f);
 			if (poi is Poi)
 			{
-				CategorySortCriteria criteria = mCategorySortCriteria.@get((java.lang.Integer) poi.getCategory());
+				CategorySortCriteria criteria = mCategorySortCriteria.get((java.lang.Integer) poi.getCategory());
 				if (criteria == null)
 				{
 					criteria = mDefaultCriteria;

@@ -124,7 +124,7 @@ public class CollapsibleItemGroup : java.lang.ObjectJava {
     }
     public virtual int getItemIndex(javax.microedition.lcdui.Form form, javax.microedition.lcdui.Item item) {
         for (int i = 0; i < form.size(); i++) {
-            javax.microedition.lcdui.Item formItem = form.@get(i);
+            javax.microedition.lcdui.Item formItem = form.get(i);
             if ((object)item == (object)formItem) {
                 return i;
             }

@@ -36,7 +36,7 @@ using pelvabex.location;
      if (addTypeId) {
        // An existing id is removed first, so the Poi carries only this command's type.
        if (mPoi.getProperties().has(PropNavCommandTypeId)) {
-         mPoi.getProperties().@remove(PropNavCommandTypeId);
+         mPoi.getProperties().remove(PropNavCommandTypeId);
        }
        mPoi.getProperties().put(PropNavCommandTypeId, navCommandType.getId());
      }
