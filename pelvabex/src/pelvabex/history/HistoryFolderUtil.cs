@@ -22,13 +22,13 @@ namespace pelvabex.history {
                 addBookmarkToFolder((TrackItem)poi.getMetaInfo());
                 return;
             }
-            addBookmarkToFolder((IHistoryEntry)new LocationEntry(poi.getName(), poi.getPosition().getCoordinate()));
+            addBookmarkToFolder(new LocationEntry(poi.getName(), poi.getPosition().getCoordinate()));
         }
         public virtual void addBookmarkToFolder(Track track) {
-            addBookmarkToFolder((IHistoryEntry)new TrackEntry(track.getName()));
+            addBookmarkToFolder(new TrackEntry(track.getName()));
         }
         public virtual void addBookmarkToFolder(TrackItem tour) {
-            addBookmarkToFolder((IHistoryEntry)new TourEntry(tour.mUrl));
+            addBookmarkToFolder(new TourEntry(tour.mUrl));
         }
         public virtual void addBookmarkToFolder(IHistoryEntry bookmarkEntry) {
             HistoryFolderUtil self = this;

@@ -71,7 +71,7 @@ namespace pelvabex.apps.navBrowser
             }
             // The listener is attached and start is called inside this runnable, after the dialog
             // exists, so early progress events have a dialog to update.
-            javax.microedition.lcdui.Display.getDisplay(null).callSerially((Runnable)new StartDownloadRunnable(receivedUrl, self, self));
+            javax.microedition.lcdui.Display.getDisplay(null).callSerially(new StartDownloadRunnable(receivedUrl, self, self));
         }
         /// <summary>
         /// Runs from beforeFinishedSuccess, so it blocks before the finish callback. Failures are
@@ -88,7 +88,7 @@ namespace pelvabex.apps.navBrowser
                 }
                 // Switches the dialog to the height-data caption; queued on the UI thread because
                 // this runs on the download path.
-                javax.microedition.lcdui.Display.getDisplay(null).callSerially((Runnable)new ShowHeightDataCaptionRunnable(self));
+                javax.microedition.lcdui.Display.getDisplay(null).callSerially(new ShowHeightDataCaptionRunnable(self));
                 ElevationDownloadable downloadable = new ElevationDownloadable(this.downloadable.getDownloadFilepath());
                 downloadable.addListener(this);
                 // Synchronous start keeps the outer download from reporting finished until
@@ -107,10 +107,10 @@ namespace pelvabex.apps.navBrowser
         /// </summary>
         public virtual INiceProgressDialog createProgressDialog(ReceivedUrl receivedUrl, IDownloadable currentDownloadable)
         {
-            object dlg = (INiceProgressDialog)((object)new CancelDownloadProgressDialog("Downloading", receivedUrl.getFileName(), currentDownloadable.supportsCancel(), currentDownloadable));
-            ((INiceProgressDialog)dlg).showDisplayable();
-            ((INiceProgressDialog)dlg).setUnit("MB");
-            return (INiceProgressDialog)dlg;
+            INiceProgressDialog dlg = new CancelDownloadProgressDialog("Downloading", receivedUrl.getFileName(), currentDownloadable.supportsCancel(), currentDownloadable);
+            dlg.showDisplayable();
+            dlg.setUnit("MB");
+            return dlg;
         }
 
         /// <summary>
@@ -182,7 +182,7 @@ namespace pelvabex.apps.navBrowser
         /// </summary>
         public virtual void hideProgressDialog(bool direct)
         {
-            Runnable r = (Runnable)new HideProgressDialogRunnable(this);
+            Runnable r = new HideProgressDialogRunnable(this);
             if (direct)
             {
                 // Runs inline so the old dialog is gone before a new one is assigned in
@@ -198,14 +198,14 @@ namespace pelvabex.apps.navBrowser
         public virtual void updateAdditionalInfoInProgressDialog(string text, Image image, string url)
         {
             ApemapUrlHandler self = this;
-            javax.microedition.lcdui.Display.getDisplay(null).callSerially((Runnable)new UpdateProgressInfoRunnable(url, image, text, self));
+            javax.microedition.lcdui.Display.getDisplay(null).callSerially(new UpdateProgressInfoRunnable(url, image, text, self));
         }
 
         // IDownloadableListener members
         public virtual void onDownloadProgress(int progressMb, IDownloadable downloadable)
         {
             ApemapUrlHandler self = this;
-            javax.microedition.lcdui.Display.getDisplay(null).callSerially((Runnable)new UpdateProgressRunnable(downloadable, progressMb, self));
+            javax.microedition.lcdui.Display.getDisplay(null).callSerially(new UpdateProgressRunnable(downloadable, progressMb, self));
         }
         /// <summary>
         /// The dialog hide is queued while the open or forward below runs at once, so the dialog

@@ -68,7 +68,7 @@ namespace pelvabex.apps.navBrowser
                 // The lookup id is "GT" plus the id padded by padTourId; the raw id is kept only
                 // for the log message.
                 string gtTourId = "GT" + StringHelper.padTourId(tourId);
-                Executor.exec((java.lang.Runnable)new LoadAndOpenTourRunnable(gtTourId, errorHandler, tourId, self), ExecutorId.TASK_ID);
+                Executor.exec(new LoadAndOpenTourRunnable(gtTourId, errorHandler, tourId, self), ExecutorId.TASK_ID);
                 return;
             }
             Log.logError("ApemapUrlHandlerGpsTours no ID given!");

@@ -71,7 +71,7 @@ namespace valderen.mapobject.store
 						retVal.add(poi);
 					}
 				}
-				retVal.sort((IComparator) new PoiScoreSorter());
+				retVal.sort(new PoiScoreSorter());
 			}
 			return retVal;
 		}
