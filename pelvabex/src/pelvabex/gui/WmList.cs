@@ -367,8 +367,7 @@ namespace pelvabex.gui
 
 		public static int getBottomBarHeight()
 		{
-			int res=(GuiMaster.FONT_MEDIUM_BOLD.getHeight())+15;
-			return res;
+			return (GuiMaster.FONT_MEDIUM_BOLD.getHeight())+15;
 		}
 
 		public virtual void drawBottomBar(Graphics g, String text1, String text2, int width2)

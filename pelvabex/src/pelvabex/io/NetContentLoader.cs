@@ -312,8 +312,7 @@ namespace pelvabex.io
 		public virtual string getPropertiesPkMfFile(bool extract)
 		{
 			string fulldname = getPropertiesPkFileFullPath(extract);
-			string retFn = fulldname + "/" + PropertiesMf;
-			return retFn;
+			return fulldname + "/" + PropertiesMf;
 		}
 
 		public string mPropertiesPkFile = null;

@@ -21,8 +21,7 @@ namespace valderen.clustering {
             long num_cols = (long)(mMaxX / cs);
             long numberNorth = ((long)(latOrY / cs));
 
-            long clusterAddress = num_cols * numberNorth + ((long)(lonOrX / cs));
-            return clusterAddress;
+            return num_cols * numberNorth + ((long)(lonOrX / cs));
         }
         public virtual void calculateClusterAddressesForRange(
             double latStart, double latEnd, double lonStart, double lonEnd,

@@ -196,8 +196,7 @@ public class ApplicationState : ObjectJava{
 		
 		public virtual  MapLayerState getMapLayerState(){
 			
-			MapLayerState retVal = new MapLayerState(){mMapLocation = getLocation(), mCurrentPixel2MeterFactor = mPixel2MeterFactor, mMapIsRotating = mMapIsRotating};
-			return retVal;
+			return new MapLayerState(){mMapLocation = getLocation(), mCurrentPixel2MeterFactor = mPixel2MeterFactor, mMapIsRotating = mMapIsRotating};
 		}
 	}
 
@@ -223,8 +222,7 @@ public class ApplicationState : ObjectJava{
 		/// </summary>
 		public virtual  Coordinate toCoordinate(){
 			
-			Coordinate u = new Coordinate(mLatitude, mLongitude, 0);
-			return u;
+			return new Coordinate(mLatitude, mLongitude, 0);
 		}
 	}
 	public interface IExternalSave{

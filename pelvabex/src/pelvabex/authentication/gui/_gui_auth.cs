@@ -67,8 +67,7 @@ namespace pelvabex.authentication.gui
         {
             PasswordView us = this;
 
-            SimpleLink simpleLink = new ChangePasswordLink(StringTable.mUserChangePassword, settings, us);
-            return simpleLink;
+            return new ChangePasswordLink(StringTable.mUserChangePassword, settings, us);
         }
 
 
