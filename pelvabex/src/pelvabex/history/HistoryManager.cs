@@ -167,7 +167,7 @@ namespace pelvabex.history {
         public virtual void save() {
             HistoryManager self = this;
             try {
-                new SaveHistoryIo(getHistoryFile(), 3, self).process();
+                new SaveHistoryIo(getHistoryFile(), FileIo.MODE_WRITE, self).process();
                 return;
             } catch (Exception e) {
                 Log.logErrorNoUi("save History failed!", e);
@@ -261,7 +261,7 @@ namespace pelvabex.history {
                     FileIo.deleteNoError(historyFile);
                     return;
                 }
-                new LoadHistoryIo(historyFile, 1, self).process();
+                new LoadHistoryIo(historyFile, FileIo.MODE_READ, self).process();
                 // Reading inserts every entry at the front, so each list is turned back to the
                 // file's newest-first order.
                 reverseChildren(mRoot);

@@ -176,7 +176,7 @@ namespace pelvabex.io
 
 			if (retData != null)
 			{
-			new NetContentLoader.WriteDataIo(absolute_local_path, 3, null, retData).enableWriteToTempFileAndRenameWhenFinished()
+			new NetContentLoader.WriteDataIo(absolute_local_path, FileIo.MODE_WRITE, null, retData).enableWriteToTempFileAndRenameWhenFinished()
 				.process();
 			}
 			return retData;
@@ -480,7 +480,7 @@ namespace pelvabex.io
 			string marker_fn = createMarkerFileName(fn);
 			try
 			{
-				new NetContentLoader.WriteMarkerIo(marker_fn, 3, info).process();
+				new NetContentLoader.WriteMarkerIo(marker_fn, FileIo.MODE_WRITE, info).process();
 			}
 			catch (Exception e)
 			{

@@ -20,7 +20,7 @@ namespace valderen.sql
 		public virtual void  exportResultSet(IResultSet rs, string destinationFile)
 		{
 			string[] columnNames = rs.getColumnNames();
-			new ExportResultSetIo(destinationFile, 3, rs, columnNames).process();
+			new ExportResultSetIo(destinationFile, FileIo.MODE_WRITE, rs, columnNames).process();
 		}
 		public virtual void  importTable(string tableName, string sourceFile)
 		{

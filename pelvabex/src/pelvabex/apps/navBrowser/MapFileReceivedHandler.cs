@@ -76,10 +76,10 @@ namespace pelvabex.apps.navBrowser
 
 			var mapFile = pelvabex.io.FileIo.getFileFromPath(mapFileFullPath);
 			
-			// The int argument 3 selects the WriteMapInfoIo overload that passes (destFile, 3) to the
-			// FileIo base; process then writes the descriptor through the overridden stream
-			// callback.
-			new WriteMapInfoIo(destFile, 3, fileSizeMB, mapFile)
+			// The int argument MODE_WRITE selects the WriteMapInfoIo overload that passes
+			// (destFile, MODE_WRITE) to the FileIo base; process then writes the descriptor through
+			// the overridden stream callback.
+			new WriteMapInfoIo(destFile, pelvabex.io.FileIo.MODE_WRITE, fileSizeMB, mapFile)
 			.process();
 		}
 

@@ -194,7 +194,7 @@ namespace pelvabex.apps.navBrowser
             var this_ = this;
             // 3 is the access mode handed to the FileIo base; process below receives the output
             // stream to write into.
-            new SaveNavBrowserInfoIo(FileIo.combinePath(destinationFolder, "navbr.info"), 3, writeProperty, this_).process();
+            new SaveNavBrowserInfoIo(FileIo.combinePath(destinationFolder, "navbr.info"), FileIo.MODE_WRITE, writeProperty, this_).process();
         }
 
         // ---- ---- ---- ----
