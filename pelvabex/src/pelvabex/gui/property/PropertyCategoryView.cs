@@ -28,15 +28,15 @@ namespace pelvabex.gui.property {
       mPropertyForm = new FormLegacy(title);
       mPropertyForm.addCommand(GuiMaster.BACK_CMD);
       mPropertyForm.setItemStateListener(ItemChangedUtil.createForwardToItemSateListener());
-      mPropertyForm.setCommandListener(new CommandListener__1(this));
+      mPropertyForm.setCommandListener(new HideFormCommandListener(this));
 
       // fill runs last so that mTarget is already set when the editors are created and take it as
       // their change target.
       fill(category);
     }
-    public class CommandListener__1 : CommandListener {
+    public class HideFormCommandListener : CommandListener {
       private PropertyCategoryView This_xx_PropertyCategoryView_0;
-      public CommandListener__1(PropertyCategoryView This_xx_PropertyCategoryView_0) {
+      public HideFormCommandListener(PropertyCategoryView This_xx_PropertyCategoryView_0) {
       this.This_xx_PropertyCategoryView_0 = This_xx_PropertyCategoryView_0;
       }
       /// <summary>
@@ -66,12 +66,12 @@ namespace pelvabex.gui.property {
       mPropertyForm.deleteAll();
       PropertyGrouper grouper = new PropertyGrouper(property_manager.getPropertiesByCategory(group_id));
 
-      grouper.visit(new IPropertyGroupVisitor__1(property_manager,__obj__));
+      grouper.visit(new AppendEditorsVisitor(property_manager,__obj__));
     }
-    public class IPropertyGroupVisitor__1 : IPropertyGroupVisitor {
+    public class AppendEditorsVisitor : IPropertyGroupVisitor {
       private PropertyManagerMe property_manager;
       private PropertyCategoryView This_xx_PropertyCategoryView_0;
-      public IPropertyGroupVisitor__1(PropertyManagerMe property_manager, PropertyCategoryView This_xx_PropertyCategoryView_0) {
+      public AppendEditorsVisitor(PropertyManagerMe property_manager, PropertyCategoryView This_xx_PropertyCategoryView_0) {
       this.property_manager = property_manager;
       this.This_xx_PropertyCategoryView_0 = This_xx_PropertyCategoryView_0;
       }

@@ -98,14 +98,14 @@ namespace pelvabex.gui.property {
       bool changeRequiresRestart = (prop_type != null && (prop_type.mFlags & PropertyTypeInfo.FLAG_REQUIRES_RESTART) != 0);
       string text = (changeRequiresRestart ? StringTable.mPropertyResetExitInfo+"\n\n" : "")+StringTable.mPropertyReset;
 
-      AlertBox.showYesNo(prop_name,text,new CommandListener__1(prop_mgr,target,prop_name,changeRequiresRestart));
+      AlertBox.showYesNo(prop_name,text,new ResetPropertyCommandListener(prop_mgr,target,prop_name,changeRequiresRestart));
     }
-    public class CommandListener__1 : CommandListener {
+    public class ResetPropertyCommandListener : CommandListener {
       private PropertyManagerMe prop_mgr;
       private IPropertyListenerEx target;
       private string prop_name;
       private bool changeRequiresRestart;
-      public CommandListener__1(PropertyManagerMe prop_mgr, IPropertyListenerEx target, string prop_name, bool changeRequiresRestart) {
+      public ResetPropertyCommandListener(PropertyManagerMe prop_mgr, IPropertyListenerEx target, string prop_name, bool changeRequiresRestart) {
       this.prop_mgr = prop_mgr;
       this.target = target;
       this.prop_name = prop_name;
@@ -114,21 +114,21 @@ namespace pelvabex.gui.property {
       public virtual void commandAction(Command c,Displayable d) {
         // Answers other than YES dismiss the dialog and leave the value unchanged.
         if(c == AlertBox.YES) { // The yes_command that was pass to the alertbox
-          Executor.exec(new UITask__1(prop_mgr,target,prop_name,changeRequiresRestart));
+          Executor.exec(new ResetPropertyTask(prop_mgr,target,prop_name,changeRequiresRestart));
         }
       }
-      public class UITask__1 : UITask {
+      public class ResetPropertyTask : UITask {
         private PropertyManagerMe prop_mgr;
         private IPropertyListenerEx target;
         private string prop_name;
         private bool changeRequiresRestart;
-        public UITask__1(PropertyManagerMe prop_mgr, IPropertyListenerEx target, string prop_name, bool changeRequiresRestart) {
+        public ResetPropertyTask(PropertyManagerMe prop_mgr, IPropertyListenerEx target, string prop_name, bool changeRequiresRestart) {
         this.prop_mgr = prop_mgr;
         this.target = target;
         this.prop_name = prop_name;
         this.changeRequiresRestart = changeRequiresRestart;
         }
-        public UITask__1(bool p0,PropertyManagerMe prop_mgr, IPropertyListenerEx target, string prop_name, bool changeRequiresRestart) : base(p0){
+        public ResetPropertyTask(bool p0,PropertyManagerMe prop_mgr, IPropertyListenerEx target, string prop_name, bool changeRequiresRestart) : base(p0){
         this.prop_mgr = prop_mgr;
         this.target = target;
         this.prop_name = prop_name;

@@ -38,20 +38,20 @@ namespace pelvabex.gui.property {
     /// store run off the change callback.
     /// </summary>
     public virtual void changed() {
-      new ThreadLight__1(StringHelper.replaceVariables(StringTable.mError_0047,new string[]{mBase.mPropertyName}),this).start();
+      new SaveStringValueThread(StringHelper.replaceVariables(StringTable.mError_0047,new string[]{mBase.mPropertyName}),this).start();
     }
-    public class ThreadLight__1 : ThreadLight {
+    public class SaveStringValueThread : ThreadLight {
       private PropertyControlString This_xx_PropertyControlString_0;
-      public ThreadLight__1(PropertyControlString This_xx_PropertyControlString_0) {
+      public SaveStringValueThread(PropertyControlString This_xx_PropertyControlString_0) {
       this.This_xx_PropertyControlString_0 = This_xx_PropertyControlString_0;
       }
-      public ThreadLight__1(bool p0,PropertyControlString This_xx_PropertyControlString_0) : base(p0){
+      public SaveStringValueThread(bool p0,PropertyControlString This_xx_PropertyControlString_0) : base(p0){
       this.This_xx_PropertyControlString_0 = This_xx_PropertyControlString_0;
       }
-      public ThreadLight__1(string p0,PropertyControlString This_xx_PropertyControlString_0) : base(p0){
+      public SaveStringValueThread(string p0,PropertyControlString This_xx_PropertyControlString_0) : base(p0){
       this.This_xx_PropertyControlString_0 = This_xx_PropertyControlString_0;
       }
-      public ThreadLight__1(string p0,bool p1,PropertyControlString This_xx_PropertyControlString_0) : base(p0,p1){
+      public SaveStringValueThread(string p0,bool p1,PropertyControlString This_xx_PropertyControlString_0) : base(p0,p1){
       this.This_xx_PropertyControlString_0 = This_xx_PropertyControlString_0;
       }
       /// <summary>
@@ -67,7 +67,7 @@ namespace pelvabex.gui.property {
       }
     }
     /// <summary>
-    /// Behaves the same as ThreadLight__1 but nothing in this file starts it.
+    /// Behaves the same as SaveStringValueThread but nothing in this file starts it.
     /// </summary>
     public class ThreadLight__2 : ThreadLight {
       private PropertyControlString This_xx_PropertyControlString_0;
