@@ -44,9 +44,8 @@ namespace pelvabex.color
 
     public virtual shared.valderen.microedition.lcdui.ButtonItem createColorItem( ColorEntry colorEntry)
     {
-      ColorSelectionView _this = this;
 
-      shared.valderen.microedition.lcdui.ButtonItem item = new ColorSelectionView.ColorButtonItem(colorEntry.mColorName, colorEntry, _this);
+      shared.valderen.microedition.lcdui.ButtonItem item = new ColorSelectionView.ColorButtonItem(colorEntry.mColorName, colorEntry, this);
 
       ColorItem.applyColor(item, colorEntry.mColorValue);
 
@@ -60,7 +59,6 @@ namespace pelvabex.color
 
     public virtual void commandAction(Command c, Displayable disp)
     {
-      ColorSelectionView _this = this;
 
       if (c == GuiMaster.BACK_CMD)
       {
@@ -68,7 +66,7 @@ namespace pelvabex.color
       }
       else if (c == ColorSelectionView.CmdNewColor)
       {
-        ColorComposeView view = new ColorSelectionView.RegisterColorComposeView(_this);
+        ColorComposeView view = new ColorSelectionView.RegisterColorComposeView(this);
         view.showDisplayable();
       }
     }

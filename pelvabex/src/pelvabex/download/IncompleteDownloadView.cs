@@ -57,13 +57,12 @@ namespace pelvabex.download {
         }
 
         public virtual Item createItem(IncompleteDownload incompleteDownload) {
-            IncompleteDownloadView This = this;
             StringItem nameItem = new StringItem("", incompleteDownload.getName());
 
 
-            SimpleButton deleteBtn = new DeleteButton("X", incompleteDownload, This);
+            SimpleButton deleteBtn = new DeleteButton("X", incompleteDownload, this);
             deleteBtn.setItemBackgroundColor(IncompleteDownloadView.ColorAppleRed);
-            SimpleButton resumeBtn = new ResumeButton(">>", incompleteDownload, This);
+            SimpleButton resumeBtn = new ResumeButton(">>", incompleteDownload, this);
 
             // Name takes 99 parts of the row width, each button 1; the resume slot is null when
             // the download has no properties, so only the delete button is shown.
@@ -78,13 +77,12 @@ namespace pelvabex.download {
         /// until DeleteDownloadTask.show clears it.
         /// </summary>
         public virtual void deleteDownloadAsync(IncompleteDownload incompleteDownload) {
-            IncompleteDownloadView This = this;
             if (getTicker() != null) {
                 return;
             }
             this.setTicker(new Ticker(StringTable.mDelete + "..."));
             pelvabex.util.Executor.exec(
-                new DeleteDownloadTask(incompleteDownload, This));
+                new DeleteDownloadTask(incompleteDownload, this));
         }
 
         /// <summary>
@@ -92,11 +90,9 @@ namespace pelvabex.download {
         /// once it is processed, the list is reloaded from the data source.
         /// </summary>
         public virtual void resumeDownload(ReceivedUrl receivedUrl) {
-            IncompleteDownloadView This = this;
-            IncompleteDownloadView This_xx_IncompleteDownloadView_0 = this;
 
             receivedUrl.setUrlProcessed(
-                new RefreshAfterResumeAction(This_xx_IncompleteDownloadView_0, This));
+                new RefreshAfterResumeAction(this, this));
             this.application.simulateIncomingUrl(receivedUrl);
         }
 

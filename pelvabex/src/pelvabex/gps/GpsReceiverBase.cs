@@ -297,13 +297,12 @@ namespace pelvabex.gps
         /// reconnect, and reconnects are capped at MAX_RECONNECT_TRIALS.
         /// </summary>
         public virtual void run() {
-            GpsReceiverBase This = this;
             int error_counter = 0;
             int parser_error_counter = 0;
             bool reconnect = false;
             IGpsInformation gpsInformation = null;
             // Notifier checks every 800 ms, so listeners get at most one fix per 800 ms.
-            mAsyncInformationNotifier = new AsyncGpsInformationNotifier(800, This);
+            mAsyncInformationNotifier = new AsyncGpsInformationNotifier(800, this);
             mAsyncInformationNotifier.start();
             while (!mStopRunning) {
                 try {

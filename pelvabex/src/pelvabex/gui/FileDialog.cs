@@ -298,7 +298,6 @@ namespace pelvabex.gui {
 
                 public virtual void show(bool update, int pos)
 			{
-		        FileDialog This = this;
 
 			if (update) {
                                 if (mTitel == null) {
@@ -347,9 +346,9 @@ namespace pelvabex.gui {
                                 }
 
                                 this.mList.setSelectCommand(FileDialog.mSelCommand);
-                                this.mList.setCommandListener(This);
+                                this.mList.setCommandListener(this);
 
-				Executor.exec(new LoadDirTask(i, This));
+				Executor.exec(new LoadDirTask(i, this));
 			} else {
                                 if (this.mList != null)
                                         GuiMaster.getDefaultDisplay().setCurrent(this.mList);
@@ -373,7 +372,6 @@ namespace pelvabex.gui {
 		}
 
                 public virtual void commandActionInternal(Command c, Displayable d)  {
-                        FileDialog This = this;
                         int i = this.mList.getSelectedIndex();
                         		        
                         if (c ==FileDialog. mBackCommand) {
@@ -395,7 +393,7 @@ namespace pelvabex.gui {
                                 return;
                         }
                         if (c == CMD_ADD_ROOT) {
-                                (new AddRootDialog("Root hinzufügen", "Pfad", "", 255, 0, This)).showDisplayable();
+                                (new AddRootDialog("Root hinzufügen", "Pfad", "", 255, 0, this)).showDisplayable();
                                 return;
                         }
                         if (c == FileDialog.CMD_CREATE_DIR) {
@@ -447,15 +445,13 @@ namespace pelvabex.gui {
 		public abstract void hide();
 
                 public virtual void deleteItemUi(FileContext fc)  {
-                        FileDialog This = this;
                         String name = mDetailView != null ? mDetailView.getName(fc.mFileNameNoPath) : fc.mFileNameNoPath;
                         if ((fc.mType == FileContext.DIRECTORY) || (fc.mType == FileContext.FILE))  {
-                                AlertBox.showYesNo(StringTable.mQuestion, StringHelper.replaceVariables(StringTable.mDeleteFileQuestion, new String[]{name}), new DeleteFileCommandListener(fc, This));
+                                AlertBox.showYesNo(StringTable.mQuestion, StringHelper.replaceVariables(StringTable.mDeleteFileQuestion, new String[]{name}), new DeleteFileCommandListener(fc, this));
                         }
                 }
 
                 public virtual void pasteItem(FileContext fc)  {
-                        FileDialog This = this;
                         // The destination is built from mClipboard before the null check below
                         // runs, so the check guards only against a clipboard whose file name is
                         // null. When the selected item is a directory the file is pasted into it,
@@ -472,7 +468,7 @@ namespace pelvabex.gui {
                                 return;
                         }
 
-                        CommandListener action = new PasteFileCommandListener(dst_file, This);
+                        CommandListener action = new PasteFileCommandListener(dst_file, this);
 
                         // The confirmation prompt appears only when the target already exists;
                         // otherwise the same listener runs straight away as if the user had
@@ -487,16 +483,14 @@ namespace pelvabex.gui {
                 }
 
                 public virtual void renameItemUi(FileContext fc)  {
-                        FileDialog This = this;
                         String fileName = mDetailView != null ? mDetailView.getName(fc.mFileNameNoPath) : fc.mFileNameNoPath;
                         String ext = pelvabex.io.FileIo.getExt(fileName);
                         String filewoext = pelvabex.io.FileIo.removeExt(fileName);
-                        (new RenameFileDialog(StringTable.mRenameTitle, StringTable.mRenameName, filewoext, ext, fc, This)).showDisplayable();
+                        (new RenameFileDialog(StringTable.mRenameTitle, StringTable.mRenameName, filewoext, ext, fc, this)).showDisplayable();
                 }
 
                 public virtual void createDirectoryUi()  {
-                        FileDialog This = this;
-                        (new CreateDirectoryDialog(StringTable.mDirectoryCreationTitel, StringTable.mDirectoryCreationName, "", This)).showDisplayable();
+                        (new CreateDirectoryDialog(StringTable.mDirectoryCreationTitel, StringTable.mDirectoryCreationName, "", this)).showDisplayable();
                 }
 
                 public virtual void selectItem(FileContext fc)	{
@@ -553,7 +547,6 @@ namespace pelvabex.gui {
                 /// before the new one starts, so two loaders never append to the same list.
                 /// </summary>
                 public virtual void loadDirAsync()  {
-                        FileDialog This = this;
                         if (mThread != null) {
                                 mStopLoad = true;
                                 if (mThread.isAlive()) {
@@ -567,7 +560,7 @@ namespace pelvabex.gui {
                                 mStopLoad = false;
                         }
 
-                        mThread = new LoadDirThread("loadDirAsync: " + mCurrentPath, true, This);
+                        mThread = new LoadDirThread("loadDirAsync: " + mCurrentPath, true, this);
                         mThread.start();
                 }
 

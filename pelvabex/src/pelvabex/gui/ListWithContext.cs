@@ -22,8 +22,7 @@ namespace pelvabex.gui
 		public virtual void appendAsync(string stringPart, Image imagePart, 
 			object context, bool options, FileDetailView view, Command[] commands)
 		{
-			ListWithContext This = this;
-			GuiMaster.callSerially(new AppendRunnable(commands, view, options, context, imagePart, stringPart, This));
+			GuiMaster.callSerially(new AppendRunnable(commands, view, options, context, imagePart, stringPart, this));
 		}
 
 		/// <summary>

@@ -25,12 +25,11 @@ namespace pelvabex.gui
 		}
 		internal ProgressDlg()
 		{
-			ProgressDlg dlg = this;
 			initMembers();
 			// The form is built by a queued runnable, so mProgressForm, mText and mProgress stay
 			// null until it runs; later show, text and progress runnables rely on running after it
 			// in queue order.
-			GuiMaster.callSerially(new CreateFormRunnable(dlg));
+			GuiMaster.callSerially(new CreateFormRunnable(this));
 		}
 		public static void initStatic()
 		{
@@ -46,12 +45,11 @@ namespace pelvabex.gui
 		}
 		public virtual void show(string title)
 		{
-			ProgressDlg dlg = this;
 			// Reset before the show is queued, so a cancel chosen during an earlier run does not
 			// carry over to this one.
 			mIsCanceled = false;
 			mTitle = title;
-			GuiMaster.callSerially(new ShowRunnable(title, dlg));
+			GuiMaster.callSerially(new ShowRunnable(title, this));
 		}
 		public virtual void hide()
 		{
@@ -67,13 +65,11 @@ namespace pelvabex.gui
 		}
 		public virtual void setText(string text)
 		{
-			ProgressDlg dlg = this;
-			GuiMaster.callSerially(new SetTextRunnable(text, dlg));
+			GuiMaster.callSerially(new SetTextRunnable(text, this));
 		}
 		public virtual void setProgress(int percent)
 		{
-			ProgressDlg dlg = this;
-			GuiMaster.callSerially(new SetProgressRunnable(percent, dlg));
+			GuiMaster.callSerially(new SetProgressRunnable(percent, this));
 		}
 		static ProgressDlg()
 		{

@@ -731,9 +731,8 @@ namespace pelvabex.gui {
 			/// property.
 			/// </summary>
 			public virtual void changed() {
-				myStringValue This = this;
 
-				new SaveStringValueThread(StringHelper.replaceVariables(StringTable.mError_0047, new String[] { mBase.mPropertyName }), This).start();
+				new SaveStringValueThread(StringHelper.replaceVariables(StringTable.mError_0047, new String[] { mBase.mPropertyName }), this).start();
 			}
 
 			public class SaveStringValueThread : ThreadLight {

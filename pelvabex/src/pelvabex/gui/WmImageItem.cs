@@ -63,7 +63,6 @@ namespace pelvabex.gui
         {
             if (mAppCommand == null && mHelpInfo != null)
             {
-                WmImageItem myThis = this;
                 mAppCommand = new AnonymousAppCommand(mHelpInfo, AppCommandVisibility.Hidden,this,this);
             }
             return mAppCommand;

@@ -18,7 +18,6 @@ namespace pelvabex.history {
         public abstract void onFolderSelected(FolderEntry folder);
         
         public HistoryFolderSelectorView(IHistoryManager bookmarkManager)  : base(shared.valderen.lang.StringTable.mCmdBookmark, shared.valderen.microedition.lcdui.VisualisationMode.DisplayAsPopup) {
-            HistoryFolderSelectorView this_xx = this;
             this.folders = new VectorNS<IHistoryEntry>();
             Command CmdCancel = new Command(shared.valderen.lang.StringTable.mCancel, Command.BACK, 0);
             Command CmdOk = new Command(shared.valderen.lang.StringTable.mOk, Command.OK, 0);
@@ -47,7 +46,7 @@ namespace pelvabex.history {
             if ((currentSelect >= 0)) {
                 this.folderCombo.setSelectedIndex(currentSelect, true);
             }
-            this.setCommandListener(new FolderSelectedCommandListener(CmdOk, bookmarkManager, this_xx));
+            this.setCommandListener(new FolderSelectedCommandListener(CmdOk, bookmarkManager, this));
         }
         
         /// <summary>

@@ -31,14 +31,12 @@ namespace pelvabex.history {
             addBookmarkToFolder(new TourEntry(tour.mUrl));
         }
         public virtual void addBookmarkToFolder(IHistoryEntry bookmarkEntry) {
-            HistoryFolderUtil self = this;
             // The folder selector is not opened here but queued with callSerially, so it is shown
             // later on the display's own thread.
-            javax.microedition.lcdui.Display.getDisplay(null).callSerially(new AddBookmarkToFolderRunnable(bookmarkEntry, self));
+            javax.microedition.lcdui.Display.getDisplay(null).callSerially(new AddBookmarkToFolderRunnable(bookmarkEntry, this));
         }
         public virtual void addBookmarkToFolderInternal(IHistoryEntry bookmarkEntry) {
-            HistoryFolderUtil self = this;
-            new AddToFolderSelectorView(bookmarkManager, bookmarkEntry, self).showDisplayable(null);
+            new AddToFolderSelectorView(bookmarkManager, bookmarkEntry, this).showDisplayable(null);
         }
         public class AddBookmarkToFolderRunnable : java.lang.Runnable {
             private IHistoryEntry bookmarkEntry;

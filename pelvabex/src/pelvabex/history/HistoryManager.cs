@@ -165,9 +165,8 @@ namespace pelvabex.history {
         /// Errors are only logged; a failed save leaves the entries in memory unchanged.
         /// </summary>
         public virtual void save() {
-            HistoryManager self = this;
             try {
-                new SaveHistoryIo(getHistoryFile(), FileIo.MODE_WRITE, self).process();
+                new SaveHistoryIo(getHistoryFile(), FileIo.MODE_WRITE, this).process();
                 return;
             } catch (Exception e) {
                 Log.logErrorNoUi("save History failed!", e);
@@ -248,7 +247,6 @@ namespace pelvabex.history {
             }
         }
         public virtual void load() {
-            HistoryManager self = this;
             try {
                 string historyFile = getHistoryFile();
                 if (!FileIo.exists(historyFile)) {
@@ -261,7 +259,7 @@ namespace pelvabex.history {
                     FileIo.deleteNoError(historyFile);
                     return;
                 }
-                new LoadHistoryIo(historyFile, FileIo.MODE_READ, self).process();
+                new LoadHistoryIo(historyFile, FileIo.MODE_READ, this).process();
                 // Reading inserts every entry at the front, so each list is turned back to the
                 // file's newest-first order.
                 reverseChildren(mRoot);

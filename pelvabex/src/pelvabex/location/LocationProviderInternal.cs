@@ -187,7 +187,6 @@ public class LocationProviderInternal : LocationProvider, Runnable
 
   public override void startImpl(int mode)
   {
-    var This = this;
 
     mValidCounter = 0;
     if (provider == null)
@@ -202,7 +201,7 @@ public class LocationProviderInternal : LocationProvider, Runnable
         o = new Orientation(0, true, 0, 0);
       }
       Criteriap c = new Criteriap();
-      mListener = new LocationProviderInternal.DeviceLocationListener(This);
+      mListener = new LocationProviderInternal.DeviceLocationListener(this);
       if (hasCourseInfo)
       {
         c.setCostAllowed(PropertyManagerMe.getInstance().getPropertyBool(PROPERTY_AGPS_ALLOWED));
@@ -538,7 +537,6 @@ public class LocationProviderInternal : LocationProvider, Runnable
 
   public virtual ILocation getLocation(Locationp l)
   {
-    var This = this;
 
     QualifiedCoordinatesp qc = l.getQualifiedCoordinates();
     Integer baroAlt = (Integer) l.getBaroAltitude();
@@ -574,7 +572,7 @@ public class LocationProviderInternal : LocationProvider, Runnable
 
     // mNewQc is overwritten on every converted fix, also for fixes the caller later discards.
     mNewQc = qc;
-    return new LocationProviderInternal.DeviceLocation(l.getLocationMethod(), precision, speed, baroAlt, c, desc, timestamp, course, satellites, precision_z, This);
+    return new LocationProviderInternal.DeviceLocation(l.getLocationMethod(), precision, speed, baroAlt, c, desc, timestamp, course, satellites, precision_z, this);
   }
   public class DeviceLocation : ILocation
   {

@@ -209,14 +209,13 @@ namespace pelvabex.location{
 		 */
 		public virtual void search(String key) {
 			
-			LocationSearchDialog _this = this;
 			// The controls' state is saved before the search starts, so that the next load
 			// restores this database and text.
 			shared.valderen.microedition.lcdui.ItemPersistor.storeStateInProperty(PROPERTY_LASTSEARCH_STATE, getControlsForStoringState());				
 			
 			setTicker(new javax.microedition.lcdui.Ticker(StringTable.mLocSearchDlg_Search + "..."));
 			
-			pelvabex.util.Executor.exec (new SearchTask(key, _this));
+			pelvabex.util.Executor.exec (new SearchTask(key, this));
 
 		}
 		
@@ -415,7 +414,6 @@ namespace pelvabex.location{
 		
 		public virtual void commandAction(javax.microedition.lcdui.Command c, javax.microedition.lcdui.Displayable d) {
 	
-			LocationSearchDialog _this = this;
 			try{
 				// A visible ticker marks a running search, and every command is ignored until
 				// SearchTask.show clears it.
@@ -447,7 +445,7 @@ namespace pelvabex.location{
 
 					if (StringEx.trim(mLocationSearchField.getString()).Equals(""))
 					{
-						CoordinateDialog a = new CoordinateEntryDialog(StringTable.mTrackDlg_AddPoint, null, 0, _this);
+						CoordinateDialog a = new CoordinateEntryDialog(StringTable.mTrackDlg_AddPoint, null, 0, this);
 						a.showDisplayable(null);
 					}
 					else
@@ -522,7 +520,6 @@ namespace pelvabex.location{
 		 */
 		public virtual void gotoLocation(String name, Coordinate coord) {
 
-			LocationSearchDialog _this = this;
 			
 			// With no name, the coordinate's text becomes the history entry's name.
 			if (name == null)
@@ -542,10 +539,10 @@ namespace pelvabex.location{
 			
 			// Finding the maps that match the coordinate runs as a task. The list is shown only if
 			// that succeeds.
-			pelvabex.map.MapList list = new LocationMapList(coord, _this);
+			pelvabex.map.MapList list = new LocationMapList(coord, this);
 			
 			pelvabex.util.Executor.exec(
-					new InitMapsTask(list, coord, _this));			
+					new InitMapsTask(list, coord, this));			
 			
 		}
 		public virtual object[] getControlsForStoringState()
@@ -668,7 +665,6 @@ namespace pelvabex.location{
 			}
 			public override void selected(int idx, pelvabex.map.descriptor.MapDescriptorBase map)
 			{
-				LocationMapList _this = this;
 				// A null map means the user left the map list, which returns to the search dialog.
 				if (map != null)
 				{
@@ -677,7 +673,7 @@ namespace pelvabex.location{
 					pelvabex.util.Executor.exec(
 							new OpenMapTask(map, coord, owner));
 				}else
-					_this.hide();
+					this.hide();
 			}
 			
 			public class OpenMapTask : shared.valderen.util.UITask {

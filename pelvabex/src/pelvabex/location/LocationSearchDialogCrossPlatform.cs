@@ -134,10 +134,9 @@ public abstract class LocationSearchDialogCrossPlatform : RichList, CommandListe
 	/// </summary>
 	public virtual void requestRefreshStoragesInternal(VectorNS<FileRecordEnumerationFactory> dbs)
 		{
-		LocationSearchDialogCrossPlatform instance = this;
 		pelvabex.gui.GuiMaster.callSerially
 		(
-			new LoadMenuRunnable(dbs, instance)
+			new LoadMenuRunnable(dbs, this)
 		);
 		}
 
@@ -178,7 +177,6 @@ public abstract class LocationSearchDialogCrossPlatform : RichList, CommandListe
 	public LocationSearchDialogCrossPlatform(int flags, string result_list_titel)
 		: base(StringTable.mCmdSearch, 371)
 		{
-		LocationSearchDialogCrossPlatform instance = this;
 		initMembers();
 		setCommandListener(this);
 		setFitPolicy(1);
@@ -190,7 +188,7 @@ public abstract class LocationSearchDialogCrossPlatform : RichList, CommandListe
 		// Initialliste
 		mResultsList.append(StringTable.mLocSearchDlg_NoResults, null);
 
-		mMenu = new GotoLocationSearchMenu(instance);
+		mMenu = new GotoLocationSearchMenu(this);
 		}
 
 	public class GotoLocationSearchMenu : LocationSearchMenu
@@ -276,7 +274,6 @@ public abstract class LocationSearchDialogCrossPlatform : RichList, CommandListe
 	/// </summary>
 	public virtual void search(string key)
 		{
-		LocationSearchDialogCrossPlatform instance = this;
 		bool doit = false;
 		Executor.getAndCreateById(ExecutorId.Default).removeAll();
 
@@ -289,7 +286,7 @@ public abstract class LocationSearchDialogCrossPlatform : RichList, CommandListe
 		if (doit)
 			{
 			setTicker(new Ticker(StringTable.mLocSearchDlg_Search + "..."));
-			mSearchTask = new SearchTask(search_str, instance);
+			mSearchTask = new SearchTask(search_str, this);
 			Executor.exec(mSearchTask, ExecutorId.Default, 1500 /*ms*/);
 			}
 		else
@@ -620,7 +617,6 @@ public abstract class LocationSearchDialogCrossPlatform : RichList, CommandListe
 	/// </summary>
 	public virtual void gotoLocation(string name, Coordinate coord)
 		{
-		LocationSearchDialogCrossPlatform instance = this;
 		if (getWidget() != null)
 			getWidget().showKeyboard(false);
 
@@ -637,9 +633,9 @@ public abstract class LocationSearchDialogCrossPlatform : RichList, CommandListe
 			return;
 			}
 
-		MapList list = new OpenMapList(c, instance);
+		MapList list = new OpenMapList(c, this);
 
-		Executor.exec(new InitMapListTask(c, list, instance));
+		Executor.exec(new InitMapListTask(c, list, this));
 		}
 
 	public class OpenMapList : MapList
@@ -653,7 +649,6 @@ public abstract class LocationSearchDialogCrossPlatform : RichList, CommandListe
 		}
 		public override void selected(int idx, MapDescriptorBase map)
 		{
-			OpenMapList instance = this;
 			{
 				if (map != null)
 					{
@@ -661,7 +656,7 @@ public abstract class LocationSearchDialogCrossPlatform : RichList, CommandListe
 					Executor.exec(new OpenMapTask(scoord, map, This_xx_LocationSearchDialogCrossPlatform_0));
 					}
 				else
-					instance.hide();
+					this.hide();
 			}
 
 		}

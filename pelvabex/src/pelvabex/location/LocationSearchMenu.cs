@@ -58,7 +58,6 @@ public abstract class LocationSearchMenu : List, CommandListener
 
 	public LocationSearchMenu() : base(StringTable.mCmdSearchOptions, VisualisationMode.DisplayAsPopup)
 		{
-		LocationSearchMenu instance = this;
 		initMembers();
 
 		// Init this list
@@ -72,7 +71,7 @@ public abstract class LocationSearchMenu : List, CommandListener
 		mDBList = new ChoiceGroup(StringTable.mLocSearchDlg_Dir, List.EXCLUSIVE);
 		mDbMenu = new Form(StringTable.mCmdSearch, VisualisationMode.DisplayAsPopup);
 		mDbMenu.addCommand(GuiMaster.BACK_CMD);
-		mDbMenu.setCommandListener(new SourceMenuCommandListener(instance));
+		mDbMenu.setCommandListener(new SourceMenuCommandListener(this));
 		mDbMenu.append(mDBList);
 
 		// Init rest
@@ -141,7 +140,6 @@ public abstract class LocationSearchMenu : List, CommandListener
 
 	public virtual void commandAction(Command c, Displayable d)
 		{
-		LocationSearchMenu instance = this;
 		try
 			{
 			// The popup closes before any action, so dialogs opened below are not covered by it.
@@ -163,7 +161,7 @@ public abstract class LocationSearchMenu : List, CommandListener
 					}
 				else if (index == IndexSearchCoordinates)
 					{
-					new GotoCoordinateDialog(StringTable.mSearchCoordinates, null, 0, instance).showDisplayable(null);
+					new GotoCoordinateDialog(StringTable.mSearchCoordinates, null, 0, this).showDisplayable(null);
 					}
 				}
 			}

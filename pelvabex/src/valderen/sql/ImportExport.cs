@@ -24,8 +24,7 @@ namespace valderen.sql
 		}
 		public virtual void  importTable(string tableName, string sourceFile)
 		{
-			ImportExport enclosingInstance = this;
-			new ImportTableIo(sourceFile, tableName, enclosingInstance).process();
+			new ImportTableIo(sourceFile, tableName, this).process();
 		}
 		
 		

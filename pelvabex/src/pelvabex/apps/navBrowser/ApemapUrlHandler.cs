@@ -50,7 +50,6 @@ namespace pelvabex.apps.navBrowser
         /// </summary>
         public virtual void handleUrl(IReceivedUrlHandlerContext context, ReceivedUrl receivedUrl, IAction1<string> errorHandler)
         {
-            ApemapUrlHandler self = this;
             // Must run before getDestinationDir, which throws on unknown extensions; a wrapped
             // link ending in one would fail otherwise.
             if (requestUnpackAndForward(context, receivedUrl, errorHandler))
@@ -61,7 +60,7 @@ namespace pelvabex.apps.navBrowser
             // Throws for extensions other than .trk, .pk2, .mbtiles, .apemap, .zip and .map, so no
             // download object is created for them.
             string destinationDir = getDestinationDir(ext);
-            downloadable = new HttpDownloadable__1(receivedUrl, destinationDir, self);
+            downloadable = new HttpDownloadable__1(receivedUrl, destinationDir, this);
             downloadable.setTag(context);
             if (ext.Equals(".pk2"))
             {
@@ -71,7 +70,7 @@ namespace pelvabex.apps.navBrowser
             }
             // The listener is attached and start is called inside this runnable, after the dialog
             // exists, so early progress events have a dialog to update.
-            javax.microedition.lcdui.Display.getDisplay(null).callSerially(new StartDownloadRunnable(receivedUrl, self, self));
+            javax.microedition.lcdui.Display.getDisplay(null).callSerially(new StartDownloadRunnable(receivedUrl, this, this));
         }
         /// <summary>
         /// Runs from beforeFinishedSuccess, so it blocks before the finish callback. Failures are
@@ -79,7 +78,6 @@ namespace pelvabex.apps.navBrowser
         /// </summary>
         public virtual void requestDownloadElevations()
         {
-            ApemapUrlHandler self = this;
             try
             {
                 if (!isPk2())
@@ -88,7 +86,7 @@ namespace pelvabex.apps.navBrowser
                 }
                 // Switches the dialog to the height-data caption; queued on the UI thread because
                 // this runs on the download path.
-                javax.microedition.lcdui.Display.getDisplay(null).callSerially(new ShowHeightDataCaptionRunnable(self));
+                javax.microedition.lcdui.Display.getDisplay(null).callSerially(new ShowHeightDataCaptionRunnable(this));
                 ElevationDownloadable downloadable = new ElevationDownloadable(this.downloadable.getDownloadFilepath());
                 downloadable.addListener(this);
                 // Synchronous start keeps the outer download from reporting finished until
@@ -197,15 +195,13 @@ namespace pelvabex.apps.navBrowser
 
         public virtual void updateAdditionalInfoInProgressDialog(string text, Image image, string url)
         {
-            ApemapUrlHandler self = this;
-            javax.microedition.lcdui.Display.getDisplay(null).callSerially(new UpdateProgressInfoRunnable(url, image, text, self));
+            javax.microedition.lcdui.Display.getDisplay(null).callSerially(new UpdateProgressInfoRunnable(url, image, text, this));
         }
 
         // IDownloadableListener members
         public virtual void onDownloadProgress(int progressMb, IDownloadable downloadable)
         {
-            ApemapUrlHandler self = this;
-            javax.microedition.lcdui.Display.getDisplay(null).callSerially(new UpdateProgressRunnable(downloadable, progressMb, self));
+            javax.microedition.lcdui.Display.getDisplay(null).callSerially(new UpdateProgressRunnable(downloadable, progressMb, this));
         }
         /// <summary>
         /// The dialog hide is queued while the open or forward below runs at once, so the dialog

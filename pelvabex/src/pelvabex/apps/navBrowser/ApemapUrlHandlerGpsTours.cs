@@ -60,7 +60,6 @@ namespace pelvabex.apps.navBrowser
         /// </summary>
         public virtual void handleUrl(IReceivedUrlHandlerContext context, ReceivedUrl receivedUrl, IAction1<string> errorHandler)
         {
-            ApemapUrlHandlerGpsTours self = this;
             string path = ServerUrlManager.getInstance().getUrl(ServerUrlManager.TourenPacket) + "/360x640/";
             string tourId = receivedUrl.getParameters().getString("id");
             if (tourId != null)
@@ -68,7 +67,7 @@ namespace pelvabex.apps.navBrowser
                 // The lookup id is "GT" plus the id padded by padTourId; the raw id is kept only
                 // for the log message.
                 string gtTourId = "GT" + StringHelper.padTourId(tourId);
-                Executor.exec(new LoadAndOpenTourRunnable(gtTourId, errorHandler, tourId, self), ExecutorId.TASK_ID);
+                Executor.exec(new LoadAndOpenTourRunnable(gtTourId, errorHandler, tourId, this), ExecutorId.TASK_ID);
                 return;
             }
             Log.logError("ApemapUrlHandlerGpsTours no ID given!");

@@ -29,8 +29,7 @@ namespace pelvabex.apps.navBrowser
 
         public virtual void handleUrl(IReceivedUrlHandlerContext context, ReceivedUrl receivedUrl, IAction1<string> errorHandler)
         {
-            ApemapUrlHandlerLegacyDownloads self = this;
-            javax.microedition.lcdui.Display.getDisplay(null).callSerially(new ShowDownloadMapsRunnable(errorHandler, receivedUrl, self));
+            javax.microedition.lcdui.Display.getDisplay(null).callSerially(new ShowDownloadMapsRunnable(errorHandler, receivedUrl, this));
         }
 
         /** Converts the exception to a string. If the exception has a message, the message is returned. */

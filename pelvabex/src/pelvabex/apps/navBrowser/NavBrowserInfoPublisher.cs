@@ -191,10 +191,9 @@ namespace pelvabex.apps.navBrowser
         // ---- ---- ---- ----
         public virtual void writeNavbrInfo(string destinationFolder, bool writeProperty)
         {
-            var this_ = this;
             // 3 is the access mode handed to the FileIo base; process below receives the output
             // stream to write into.
-            new SaveNavBrowserInfoIo(FileIo.combinePath(destinationFolder, "navbr.info"), FileIo.MODE_WRITE, writeProperty, this_).process();
+            new SaveNavBrowserInfoIo(FileIo.combinePath(destinationFolder, "navbr.info"), FileIo.MODE_WRITE, writeProperty, this).process();
         }
 
         // ---- ---- ---- ----

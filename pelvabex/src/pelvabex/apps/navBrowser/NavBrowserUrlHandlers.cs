@@ -87,8 +87,7 @@ namespace pelvabex.apps.navBrowser
         /// </summary>
         public virtual Runnable getRunnable(IReceivedUrlHandlerContext context, ReceivedUrl url, IAction1<string> errorHandler)
         {
-            var this_ = this;
-            return new HandleUrlRunnable(errorHandler, url, context, this_);
+            return new HandleUrlRunnable(errorHandler, url, context, this);
         }
 
         public class HandleUrlRunnable : Runnable

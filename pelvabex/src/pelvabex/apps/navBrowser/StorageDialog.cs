@@ -22,7 +22,6 @@ namespace pelvabex.apps.navBrowser
 
         public StorageDialog(DirectoryItem[] roots, string currentDir, IAction1<DirectoryItem> chosenCb)
         {
-            StorageDialog this_ = this;
             this.chosenCb = chosenCb;
             this.list = new List(StringTable.mApemapDir, VisualisationMode.DisplayAsPopup);
             this.list.addCommand(CMD_BACK);
@@ -35,7 +34,7 @@ namespace pelvabex.apps.navBrowser
             VectorNS<DirectoryItem> list = writeableRoots(roots);
 
             // commCmd -------------------------------
-            this.list.setCommandListener(new StorageDialog.StorageListCommandListener(chosenCb, this_));
+            this.list.setCommandListener(new StorageDialog.StorageListCommandListener(chosenCb, this));
 
             // --fill dialog
             fill(list, currentDir);

@@ -40,7 +40,6 @@ namespace pelvabex.apps.navBrowser {
 	    /// closed in finally.
 	    /// </summary>
 	    public virtual void handleUrl(IReceivedUrlHandlerContext context, ReceivedUrl receivedUrl, IAction1<string> errorHandler) {
-	        var current = this;
 	        var progressDialogCaller = createProgress();
 	        try {
 	            var fullUrl = receivedUrl.getUrl();
@@ -49,7 +48,7 @@ namespace pelvabex.apps.navBrowser {
 	            progressDialogCaller.showProgress(true);
 	            // Only HandleUnzippedFilesUtil and UnzipProgressListener are used here; the
 	            // numbered variants below have the same bodies.
-	            new HandleUnzippedFilesUtil(zipService, tempDir, fullUrl, errorHandler, context, current)
+	            new HandleUnzippedFilesUtil(zipService, tempDir, fullUrl, errorHandler, context, this)
                     .setProgressListener(new UnzipProgressListener(progressDialogCaller))
                     .process();
         	} catch (System.Exception e) {

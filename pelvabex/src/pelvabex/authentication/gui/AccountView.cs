@@ -51,7 +51,6 @@ namespace pelvabex.authentication.gui {
         /// from an earlier signed-in build.
         /// </summary>
         public virtual void fillView(AccountSettings settings, bool canLogin) {
-            AccountView owner = this;
             deleteAll();
             append(Icons.getIcon(Icons.mIconStyleSet.ListsStyleNoBox, IconState.DefaultInverse, "user.svg"));
 
@@ -65,8 +64,8 @@ namespace pelvabex.authentication.gui {
                         new GrouperItem(createSignOffIgem(settings), 1))
                 );
             } else {
-                append(new NextButton(StringTable.mUserNext, settings, owner));
-                append(new CreateAccountLink(StringTable.mUserCreateAccount, settings, owner));
+                append(new NextButton(StringTable.mUserNext, settings, this));
+                append(new CreateAccountLink(StringTable.mUserCreateAccount, settings, this));
             }
 
             if (canLogin) {
@@ -78,13 +77,12 @@ namespace pelvabex.authentication.gui {
         }
 
         public virtual void choosePassword(IAccountManager accountManager, AccountSettings settings) {
-            AccountView owner = this;
             // With no e-mail typed, the password view is not opened.
             if (StringHelper.isNullOrEmpty(mUsername.getString())) {
                 Log.logError(StringTable.mUserEmailMissing);
                 return;
             }
-            new SignInPasswordView(accountManager, applyUserName(settings), owner).showDisplayable(null);
+            new SignInPasswordView(accountManager, applyUserName(settings), this).showDisplayable(null);
         }
 
         /// <summary>
@@ -127,13 +125,11 @@ namespace pelvabex.authentication.gui {
         }
 
         public virtual Item createChangePasswordItem(AccountSettings settings) {
-            AccountView owner = this;
-            return new ChangePasswordLink(StringTable.mUserChangePassword, settings, owner);
+            return new ChangePasswordLink(StringTable.mUserChangePassword, settings, this);
         }
 
         public virtual Item createSignOffIgem(AccountSettings settings) {
-            AccountView owner = this;
-            return new SignOffLink(StringTable.mUserSignOff, settings, owner);
+            return new SignOffLink(StringTable.mUserSignOff, settings, this);
         }
 
         /// <summary>
@@ -141,8 +137,7 @@ namespace pelvabex.authentication.gui {
         /// it runs only when store() succeeded.
         /// </summary>
         public virtual void verifyLoginDataAndSave(AccountSettings settings, bool refreshView, bool skipLoginIfVerified) {
-            AccountView owner = this;
-            Executor.exec(new RefreshViewTask(refreshView, skipLoginIfVerified, settings, owner));
+            Executor.exec(new RefreshViewTask(refreshView, skipLoginIfVerified, settings, this));
         }
 
         public class NextButton : SimpleButton {

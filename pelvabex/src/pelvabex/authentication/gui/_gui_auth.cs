@@ -37,7 +37,6 @@ namespace pelvabex.authentication.gui
 
         public virtual void fillView(IAccountManager accountManager, pelvabex.authentication.dto.AccountSettings settings, bool showPassword)
         {
-            PasswordView us = this;
 
             // The typed text is read before deleteAll and put into the new field, so toggling
             // show-password rebuilds the form without losing what the user entered.
@@ -50,8 +49,8 @@ namespace pelvabex.authentication.gui
             // construction: ANY shows the text, PASSWORD masks it. Input is capped at 50
             // characters.
             this.append((mPassword = new Textfield(StringTable.mUserPassword, txt, 50, showPassword ? Textfield.ANY : Textfield.PASSWORD)));
-            this.append(new ShowPasswordCheckBox(StringTable.mUserShowPassword, showPassword, accountManager, settings, showPassword, us));
-            this.append(new SignInButton(StringTable.mUserSignIn, settings, us));
+            this.append(new ShowPasswordCheckBox(StringTable.mUserShowPassword, showPassword, accountManager, settings, showPassword, this));
+            this.append(new SignInButton(StringTable.mUserSignIn, settings, this));
             this.append(new ForgotPasswordLink(StringTable.mUserForgotPassword, accountManager, settings));
         }
 
@@ -65,9 +64,8 @@ namespace pelvabex.authentication.gui
 
         public virtual Item createChangePasswordItem(pelvabex.authentication.dto.AccountSettings settings)
         {
-            PasswordView us = this;
 
-            return new ChangePasswordLink(StringTable.mUserChangePassword, settings, us);
+            return new ChangePasswordLink(StringTable.mUserChangePassword, settings, this);
         }
 
 

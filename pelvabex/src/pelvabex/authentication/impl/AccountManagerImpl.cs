@@ -43,9 +43,8 @@ namespace pelvabex.authentication.impl {
         /// the address as it was when the request was made.
         /// </summary>
         public virtual void forgotPassword(AccountSettings accountSettings) {
-            AccountManagerImpl owner = this;
             String email = accountSettings.getCredentials().getUser();
-            Executor.exec(new ForgotPasswordTask(accountSettings, email, owner));
+            Executor.exec(new ForgotPasswordTask(accountSettings, email, this));
         }
 
         /// <summary>
@@ -53,9 +52,8 @@ namespace pelvabex.authentication.impl {
         /// error.
         /// </summary>
         public virtual void createAccount(AccountSettings accountSettings, IAction0 success) {
-            AccountManagerImpl owner = this;
             String email = accountSettings.getCredentials().getUser();
-            Executor.exec(new CreateAccountTask(accountSettings, email, success, owner));
+            Executor.exec(new CreateAccountTask(accountSettings, email, success, this));
         }
 
         /// <summary>
@@ -63,8 +61,7 @@ namespace pelvabex.authentication.impl {
         /// password only after the server accepts it.
         /// </summary>
         public virtual void changePassword(AccountSettings accountSettings, String newPassword, IAction0 success) {
-            AccountManagerImpl owner = this;
-            Executor.exec(new ChangePasswordTask(accountSettings, success, newPassword, owner));
+            Executor.exec(new ChangePasswordTask(accountSettings, success, newPassword, this));
         }
 
         public virtual AccountSettings load() {

@@ -153,7 +153,6 @@ using pelvabex.io;
         }
 
         public virtual FileRecordEnumeration getRecords(string key) {
-            FileRecordStore This = this;
 
             // A null key throws here, inside replaceSpecialCharacter, before the explicit null
             // check below is reached.
@@ -413,15 +412,14 @@ using pelvabex.io;
             }
 
             public virtual FileRecord getNextRecord() {
-                FileRecordEnumerationImpl This = this;
 
                 if (!this.nextElement) {
                     throw new NoSuchElementException();
                 }
                 this.previousRecord = this.currentRecord;
                 this.currentRecord = this.nextRecord;
-                this.nextRecord = This.nextRecordImpl();
-                This.matchNextAndPreviousRecords();
+                this.nextRecord = this.nextRecordImpl();
+                this.matchNextAndPreviousRecords();
                 return this.currentRecord;
             }
 
@@ -430,15 +428,14 @@ using pelvabex.io;
             }
 
             public virtual FileRecord getPreviousRecord() {
-                FileRecordEnumerationImpl This = this;
 
                 if (!this.previousElement) {
                     throw new NoSuchElementException();
                 }
                 this.nextRecord = this.currentRecord;
                 this.currentRecord = this.previousRecord;
-                this.previousRecord = This.previousRecordImpl();
-                This.matchNextAndPreviousRecords();
+                this.previousRecord = this.previousRecordImpl();
+                this.matchNextAndPreviousRecords();
                 return (this.currentRecord);
             }
 

@@ -62,11 +62,10 @@ namespace pelvabex.gui.property {
     /// editors.
     /// </summary>
     public virtual void fill(PropertyManagerMe property_manager, PropertyCategory group_id) {
-      PropertyCategoryView __obj__ = this;
       mPropertyForm.deleteAll();
       PropertyGrouper grouper = new PropertyGrouper(property_manager.getPropertiesByCategory(group_id));
 
-      grouper.visit(new AppendEditorsVisitor(property_manager,__obj__));
+      grouper.visit(new AppendEditorsVisitor(property_manager,this));
     }
     public class AppendEditorsVisitor : IPropertyGroupVisitor {
       private PropertyManagerMe property_manager;

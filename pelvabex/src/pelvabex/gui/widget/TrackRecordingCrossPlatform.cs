@@ -97,7 +97,6 @@ namespace pelvabex.gui.widget
         {
 
 
-            var THIS = this;
             setHideableAsWidget(false);
 
             setItemStateListener(this);
@@ -108,11 +107,11 @@ namespace pelvabex.gui.widget
 
 
 
-            mStartButton = new StartPauseButton(null, StringTable.mTrackRecording_RecordStart, THIS);
+            mStartButton = new StartPauseButton(null, StringTable.mTrackRecording_RecordStart, this);
 
-            mStopButton = new StopButton(null, StringTable.mTrackRecording_RecordStop, THIS);
+            mStopButton = new StopButton(null, StringTable.mTrackRecording_RecordStop, this);
 
-            mPoiButton = new AddWaypointButton(null, StringTable.mTrackRecording_AddWaypoint, THIS);
+            mPoiButton = new AddWaypointButton(null, StringTable.mTrackRecording_AddWaypoint, this);
 
 
 
@@ -158,7 +157,7 @@ namespace pelvabex.gui.widget
             {
                 mConnectedHeartRateDeviceItem = new StringItem( null, StringTable.mNoHeartRateDeviceConnected);
                 
-                mConnectHeartRateDeviceButton = new ConnectHeartRateDeviceButton(StringTable.mConnectHeartRateDevice, THIS);
+                mConnectHeartRateDeviceButton = new ConnectHeartRateDeviceButton(StringTable.mConnectHeartRateDevice, this);
 
                 mHeartRateDeviceHelpButton = new HeartRateHelpButton("?");
 
@@ -400,11 +399,10 @@ namespace pelvabex.gui.widget
         /// </summary>
         public virtual void connectToHeartRateDevice(IHeartRateService service, IHeartRateChoice choice)
         {
-            var THIS = this;
             if (service != null)
             {
 
-                IHeartRateReceiver receiver = new HeartRateReceiver(THIS);
+                IHeartRateReceiver receiver = new HeartRateReceiver(this);
 
 
 
@@ -853,8 +851,7 @@ namespace pelvabex.gui.widget
 
         public virtual void stopRecording()
         {
-            var THIS = this;
-            lock (THIS)
+            lock (this)
             {
                 try
                 {
@@ -880,8 +877,7 @@ namespace pelvabex.gui.widget
         /// </summary>
         public virtual void startRecording()
         {
-            var THIS = this;
-            lock (THIS)
+            lock (this)
             {
                 try
                 {
@@ -998,8 +994,7 @@ namespace pelvabex.gui.widget
         /// </summary>
         public virtual void pauseRecording()
         {
-            var THIS = this;
-            lock (THIS)
+            lock (this)
             {
                 try
                 {

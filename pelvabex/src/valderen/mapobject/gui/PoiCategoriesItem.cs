@@ -44,7 +44,6 @@ public abstract class PoiCategoriesItem : valderen.microedition.lcdui.Collapsibl
         setTitel(Titel + " (" + countText + "/" + categoryCheckBoxes.size() + ")");
     }
     public virtual void fill() {
-        PoiCategoriesItem owner = this;
         mDuringFill = true;
         foreach (valderen.mapobject.importer.OsmCategories.OsmCategory category in valderen.mapobject.importer.OsmCategories.getInstance().getAll()) {
             javax.microedition.lcdui.Image icon = null;
@@ -54,7 +53,7 @@ public abstract class PoiCategoriesItem : valderen.microedition.lcdui.Collapsibl
                 icon = pelvabex.util.Icons.getIcon(pelvabex.util.Icons.mIconStyleSet.ListsStyleNoBoxSmall, pelvabex.util.IconState.Default, "wp.svg");
             }
             javax.microedition.lcdui.ImageItem iconItem = new javax.microedition.lcdui.ImageItem((string)null, icon, 0, (string)null);
-            valderen.microedition.lcdui.CheckBoxItem checkBox = new PoiCategoriesItem.CategoryCheckBox(category.getName(), owner);
+            valderen.microedition.lcdui.CheckBoxItem checkBox = new PoiCategoriesItem.CategoryCheckBox(category.getName(), this);
             checkBox.mTag = category;
             categoryCheckBoxes.add(checkBox);
             categoryCheckBoxesByCategory.put(new java.lang.Integer(category.getCategory()), checkBox);

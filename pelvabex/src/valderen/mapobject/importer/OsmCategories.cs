@@ -100,9 +100,8 @@ namespace valderen.mapobject.importer
 		
 		internal OsmCategories()
 		{
-			OsmCategories enclosingInstance = this;
 			initCategories();
-			placeHolderReplacer = new CategoryPlaceholderReplacer(enclosingInstance);
+			placeHolderReplacer = new CategoryPlaceholderReplacer(this);
 		}
 		
 		

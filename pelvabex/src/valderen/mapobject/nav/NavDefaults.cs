@@ -37,11 +37,10 @@ namespace valderen.mapobject.nav {
             initProperties();
         }
         public virtual void initProperties() {
-            NavDefaults self = this;
             try {
                 // The same listener serves both properties and rebuilds the distance from both
                 // current values whatever name changed.
-                IPropertyListener listener = new NavPointDistanceListener(self);
+                IPropertyListener listener = new NavPointDistanceListener(this);
 
                 PropertyTypeInfo intIntProp = new PropertyTypeInfo(PropertyTypeInfo.Types.IntIntType,
                                                                    PropertyTypeInfo.GuiTypes.Read | PropertyTypeInfo.GuiTypes.Write,

@@ -23,11 +23,10 @@ public class CollapsibleItemGroup : java.lang.ObjectJava {
         mItems = new VectorNS<javax.microedition.lcdui.Item>();
     }
     public CollapsibleItemGroup(string titel, javax.microedition.lcdui.Item[] items) {
-        CollapsibleItemGroup owner = this;
         initMembers();
         mItems = pelvabex.util.CollectionHelper.toVectorArray<javax.microedition.lcdui.Item>(items);
         mTitel = titel;
-        mCollapseControlItem = createCollapseControlItem(new CollapsibleItemGroup.ToggleRunnable(owner));
+        mCollapseControlItem = createCollapseControlItem(new CollapsibleItemGroup.ToggleRunnable(this));
     }
     public virtual void setItemStateStorage(string context, ItemStateStorage storage) {
         mItemStateStorageContext = context;
@@ -168,8 +167,7 @@ public class CollapsibleItemGroup : java.lang.ObjectJava {
         return "< " + titel;
     }
     public virtual SimpleButton createCollapseControlItem(java.lang.Runnable toggleState) {
-        CollapsibleItemGroup owner = this;
-        SimpleButton conBut = new CollapsibleItemGroup.CollapseButton(createTitle(mTitel), toggleState, owner);
+        SimpleButton conBut = new CollapsibleItemGroup.CollapseButton(createTitle(mTitel), toggleState, this);
         conBut.setItemBackgroundColor(0);
         conBut.enableTransparentButtonStyle();
         return conBut;
@@ -197,9 +195,8 @@ public class CollapsibleItemGroup : java.lang.ObjectJava {
             this.mOwner = owner;
         }
         public override void onClick() {
-            CollapsibleItemGroup.CollapseButton button = this;
             toggleState.run();
-            button.setText(mOwner.createTitle(mOwner.mTitel));
+            this.setText(mOwner.createTitle(mOwner.mTitel));
         }
     }
 }

@@ -33,7 +33,6 @@ namespace valderen.microedition.lcdui
 		public ComboBoxWithImages(string title, pelvabex.util.VectorNS<object> items, ValueExtractor<object, string> stringExtractor, ValueExtractor<object, Image> imageExtractor, ValueExtractor<object, string> descriptionExtractor)
 		{
 			
-			ComboBoxWithImages This = this;
 			
 			mTitle = title;
 			mStringExtractor = stringExtractor;
@@ -41,7 +40,7 @@ namespace valderen.microedition.lcdui
 			mDescriptionExtractor = descriptionExtractor;
 			mItems = items;
 			mImageItem = new ImageItem(null, null, Item.LAYOUT_DEFAULT, null);
-			mButton = new ComboBoxWithImages.ChooseValueButton("", This);
+			mButton = new ComboBoxWithImages.ChooseValueButton("", this);
 			// Weights 99 and 1 give the button nearly all the row width.
 			mGrouper = new HorizontalGrouper(new GrouperItem[]{new GrouperItem(mButton, 99), new GrouperItem(mImageItem, 1)});
 			
@@ -113,7 +112,6 @@ namespace valderen.microedition.lcdui
 		
 		public virtual void  chooseValue()
 		{
-			ComboBoxWithImages This = this;
 			
 			// The current screen is captured so commandAction can return to it on both select and
 			// back.
@@ -121,7 +119,7 @@ namespace valderen.microedition.lcdui
 			RichList l = createList(mItems);
 			l.setSelectCommand(CmdSelect);
 			l.addCommand(GuiMaster.BACK_CMD);
-			l.setCommandListener(new ChoiceListCommandListener(previous, l, This));
+			l.setCommandListener(new ChoiceListCommandListener(previous, l, this));
 			
 			GuiMaster.getDefaultDisplay().setCurrent(l);
 		}

@@ -22,11 +22,10 @@ namespace valderen.microedition.lcdui
 
         public override void onClick()
         {
-            SimpleButtonWithYesNoCheck sbwync = this;
             // The screen shown before the question is saved so it can be restored after either
             // answer.
             Displayable disp = GuiMaster.getDefaultDisplay().getCurrent();
-            AlertBox.showYesNo(StringTable.mQuestion, this.mYesNoQuestion, new ConfirmCommandListener(disp, sbwync));
+            AlertBox.showYesNo(StringTable.mQuestion, this.mYesNoQuestion, new ConfirmCommandListener(disp, this));
         }
         public abstract void onClickAfterConfirmed();
 

@@ -33,8 +33,7 @@ namespace pelvabex.apps.navBrowser.config {
 			}
 		}
 		public virtual shared.valderen.util.IAction1<string> createErrorHandler(shared.valderen.util.IAction1<string> otherHandler) {
-			ConfigFileReceivedHandler thisFinalRef1 = this;
-			return new AnonymousIAction11(otherHandler, thisFinalRef1);
+			return new AnonymousIAction11(otherHandler, this);
 		}
 		public class AnonymousIAction11 : shared.valderen.util.IAction1<string> {
 			private shared.valderen.util.IAction1<string> otherHandler;
@@ -51,7 +50,6 @@ namespace pelvabex.apps.navBrowser.config {
 			}
 		}
 		public virtual void handleNextStep(IReceivedUrlHandlerContext context, java.util.Enumeration<ConfigControlDataStep> steps, shared.valderen.util.IAction1<string> errorHandler) {
-			ConfigFileReceivedHandler thisFinalRef1 = this;
 			if (!steps.hasMoreElements()) {
 				onAllStepsFinished();
 				return;
@@ -59,7 +57,7 @@ namespace pelvabex.apps.navBrowser.config {
 			ConfigControlDataStep configControlDataStep = steps.nextElement();
 			ReceivedUrl operationUrl = configControlDataStep.getOperationUrl();
 			operationUrl.setUrlProcessed(
-				new AnonymousIAction01(steps, errorHandler, context, thisFinalRef1)
+				new AnonymousIAction01(steps, errorHandler, context, this)
 			);
 			try {
 				context.handleUrl(context, operationUrl, errorHandler);
