@@ -89,7 +89,7 @@ namespace pelvabex.gui {
 			try {
 				PropertyTypeInfo type_info = PropertyManagerMe.getInstance().getPropertyTypeInfo(prop_name);
 
-				if ((new_value != null) && (type_info != null) && ((type_info.mFlags & 8) != 0)) {
+				if ((new_value != null) && (type_info != null) && ((type_info.mFlags & PropertyTypeInfo.FLAG_REQUIRES_RESTART) != 0)) {
 					string curr_val = PropertyManagerMe.getInstance().getProperty(prop_name);
 
 					if (!new_value.Equals(curr_val)) {
@@ -481,7 +481,7 @@ namespace pelvabex.gui {
 
 					// Flag 1 hides a property. A property without its own type info gets the
 					// manager's default info and is hidden too.
-					bool is_hidden = (type_info.mFlags & 1) != 0;
+					bool is_hidden = (type_info.mFlags & PropertyTypeInfo.FLAG_HIDDEN) != 0;
 
 					if (type_info == property_manager.mDefaultTypeInfo) {
 						is_hidden = true;
@@ -505,7 +505,7 @@ namespace pelvabex.gui {
 
 			PropertyTypeInfo type_info = prop_mgr.getPropertyTypeInfo(prop_name);
 
-			bool changeRequiresRestart = ((type_info != null) && ((type_info.mFlags & 8) != 0));
+			bool changeRequiresRestart = ((type_info != null) && ((type_info.mFlags & PropertyTypeInfo.FLAG_REQUIRES_RESTART) != 0));
 
 			string changeInfo = (changeRequiresRestart ? StringTable.mPropertyResetExitInfo + "\n\n" : "") + StringTable.mPropertyReset;
 			AlertBox.showYesNo(prop_name, changeInfo, new ResetPropertyCommandListener(view, prop_mgr, prop_name, changeRequiresRestart, propViewer));
@@ -542,7 +542,7 @@ namespace pelvabex.gui {
 				PropertyTypeInfo type_info = PropertyManagerMe.getInstance().getPropertyTypeInfo(propertyName);
 				if (type_info != null) {
 					string value = PropertyManagerMe.getInstance().getProperty(propertyName);
-					bool is_hidden = (type_info.mFlags & 1) != 0;
+					bool is_hidden = (type_info.mFlags & PropertyTypeInfo.FLAG_HIDDEN) != 0;
 					if (!is_hidden) {
 						addProperty(null, targetForm, type_info, propertyName, value);
 						return true;
@@ -611,7 +611,7 @@ namespace pelvabex.gui {
 					case 2:
 						// A boolean with flag 4 set is shown as read-only text holding the
 						// localized yes/no string. Otherwise it is an editable choice.
-						if ((type_info.mFlags & 4) == 0) {
+						if ((type_info.mFlags & PropertyTypeInfo.FLAG_NO_EDIT) == 0) {
 							targetForm.append(new myBooleanValue(changeTarget, type_info, property_name, name, value));
 						} else {
 							string str_value = null;
@@ -675,7 +675,7 @@ namespace pelvabex.gui {
 			public virtual void addCommands(Item item, bool no_reset) {
 				if (mTypeInfo.getExternalReset() != null) {
 					item.addCommand(mTypeInfo.getExternalReset().getCommand());
-				} else if (!no_reset && ((mTypeInfo.mFlags & 2) == 0)) {
+				} else if (!no_reset && ((mTypeInfo.mFlags & PropertyTypeInfo.FLAG_NO_DELETE) == 0)) {
 					item.addCommand(CMD_RESET);
 				}
 
@@ -709,7 +709,7 @@ namespace pelvabex.gui {
 			public myPropertyBase mBase;
 
 			public myStringValue(PropertyViewerMe target, PropertyTypeInfo type_info, String property_name, String name, String value)
-				: base(name, value, 999, ((type_info.mFlags & 4) != 0) ? TextField.UNEDITABLE : TextField.ANY) {
+				: base(name, value, 999, ((type_info.mFlags & PropertyTypeInfo.FLAG_NO_EDIT) != 0) ? TextField.UNEDITABLE : TextField.ANY) {
 				mBase = new myPropertyBase(target, type_info, property_name, name, value);
 
 				setItemCommandListener(this);

@@ -55,7 +55,7 @@ namespace pelvabex.gui.property {
     public virtual void addCommands(Item item,bool no_reset) {
       if(mTypeInfo.getExternalReset() != null) {
         item.addCommand(mTypeInfo.getExternalReset().getCommand());
-      } else if(!no_reset && (mTypeInfo.mFlags & 2) == 0) {
+      } else if(!no_reset && (mTypeInfo.mFlags & PropertyTypeInfo.FLAG_NO_DELETE) == 0) {
         item.addCommand(CMD_RESET);
       }
       if(mTypeInfo.mInfo != null) {
