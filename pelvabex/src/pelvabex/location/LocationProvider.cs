@@ -293,13 +293,13 @@ namespace pelvabex.location
                     }
                     // The default altitude correction comes from the phone profile.
                     // propertyChanged accepts it only if it lies strictly between -100 and 100.
-                    pelvabex.util.PropertyManagerMe.getInstance().setPropertyTypeInfo(PROPERTY_GPS_ALT_ADJ, "" + PhoneInfo.getPhone().getDefaultGpsHeightCorrection(), new PropertyTypeInfo(72, 3, 2, StringTable.mPropAltAdjustment, StringTable.mPropAltAdjustmentInfo, null, This));
+                    pelvabex.util.PropertyManagerMe.getInstance().setPropertyTypeInfo(PROPERTY_GPS_ALT_ADJ, "" + PhoneInfo.getPhone().getDefaultGpsHeightCorrection(), new PropertyTypeInfo(72, PropertyTypeInfo.TYPE_INTEGER, PropertyTypeInfo.FLAG_NO_DELETE, StringTable.mPropAltAdjustment, StringTable.mPropAltAdjustmentInfo, null, This));
                     This.propertyChanged(PROPERTY_GPS_ALT_ADJ);
 
-                    pelvabex.util.PropertyManagerMe.getInstance().setPropertyTypeInfo(PROPERTY_AGPS_ALLOWED, "true", new PropertyTypeInfo(8, 2, 162, StringTable.mPropAGpsAllowed, StringTable.mPropAGpsAllowedInfo));
-                    pelvabex.util.PropertyManagerMe.getInstance().setPropertyTypeInfo(PROPERTY_USE_ORIENATION, "true", new PropertyTypeInfo(8, 2, 2, StringTable.mPropUseCompass, StringTable.mPropUseCompassInfo));
+                    pelvabex.util.PropertyManagerMe.getInstance().setPropertyTypeInfo(PROPERTY_AGPS_ALLOWED, "true", new PropertyTypeInfo(PropertyTypeInfo.GRP_GPS, PropertyTypeInfo.TYPE_BOOLEAN, 162, StringTable.mPropAGpsAllowed, StringTable.mPropAGpsAllowedInfo));
+                    pelvabex.util.PropertyManagerMe.getInstance().setPropertyTypeInfo(PROPERTY_USE_ORIENATION, "true", new PropertyTypeInfo(PropertyTypeInfo.GRP_GPS, PropertyTypeInfo.TYPE_BOOLEAN, PropertyTypeInfo.FLAG_NO_DELETE, StringTable.mPropUseCompass, StringTable.mPropUseCompassInfo));
 
-                    pelvabex.util.PropertyManagerMe.getInstance().setPropertyTypeInfo(PROPERTY_COORDINATE_FORMAT, "0", new PropertyTypeInfo(8, 1, 2, StringTable.mPropCoordinateFormat, StringTable.mPropCoordinateFormatInfo, new PropertyValidatorChoice(Coordinate.COORDINATE_FORMATS), This));
+                    pelvabex.util.PropertyManagerMe.getInstance().setPropertyTypeInfo(PROPERTY_COORDINATE_FORMAT, "0", new PropertyTypeInfo(PropertyTypeInfo.GRP_GPS, PropertyTypeInfo.TYPE_STRING, PropertyTypeInfo.FLAG_NO_DELETE, StringTable.mPropCoordinateFormat, StringTable.mPropCoordinateFormatInfo, new PropertyValidatorChoice(Coordinate.COORDINATE_FORMATS), This));
                     This.propertyChanged(PROPERTY_COORDINATE_FORMAT);
 
                     System.String[] values;
@@ -313,18 +313,18 @@ namespace pelvabex.location
                     {
                         values = new System.String[]{"GPS", "Höhenmodell"};
                     }
-                    pelvabex.util.PropertyManagerMe.getInstance().setPropertyTypeInfo(PROPERTY_ALT_VALUES, "0", new PropertyTypeInfo(8, 3, 2, StringTable.mPropAltitudeSource, StringTable.mPropAltitudeSourceInfo, new PropertyValidatorChoice(values), This));
+                    pelvabex.util.PropertyManagerMe.getInstance().setPropertyTypeInfo(PROPERTY_ALT_VALUES, "0", new PropertyTypeInfo(PropertyTypeInfo.GRP_GPS, PropertyTypeInfo.TYPE_INTEGER, PropertyTypeInfo.FLAG_NO_DELETE, StringTable.mPropAltitudeSource, StringTable.mPropAltitudeSourceInfo, new PropertyValidatorChoice(values), This));
                     This.propertyChanged(PROPERTY_ALT_VALUES);
                     if (LocationProviderJava.canSpecialFilter())
                     {
-                        pelvabex.util.PropertyManagerMe.getInstance().setPropertyTypeInfo(PROPERTY_SPECIAL_ALT_FILTER, "true", new PropertyTypeInfo(8, 2, 2, StringTable.mPropSpecialAltFilter, StringTable.mPropSpecialAltFilterInfo, PropertyTypeInfo.NoValidator, This));
+                        pelvabex.util.PropertyManagerMe.getInstance().setPropertyTypeInfo(PROPERTY_SPECIAL_ALT_FILTER, "true", new PropertyTypeInfo(PropertyTypeInfo.GRP_GPS, PropertyTypeInfo.TYPE_BOOLEAN, PropertyTypeInfo.FLAG_NO_DELETE, StringTable.mPropSpecialAltFilter, StringTable.mPropSpecialAltFilterInfo, PropertyTypeInfo.NoValidator, This));
                         This.propertyChanged(PROPERTY_SPECIAL_ALT_FILTER);
                     }
                     // The choice order matches the ALT_FILER_* constants 0 to 3. The default 1
                     // means light filtering.
-                    pelvabex.util.PropertyManagerMe.getInstance().setPropertyTypeInfo(PROPERTY_ALT_FILTER, "1", new PropertyTypeInfo(8, 3, 2, StringTable.mPropAltitudeFilter, StringTable.mPropAltitudeFilterInfo, new PropertyValidatorChoice(new System.String[]{StringTable.mPropAltFilterNo, StringTable.mPropAltFilterEasy, StringTable.mPropAltFilterStrong, StringTable.mPropAltFilterVeryStrong}), This));
+                    pelvabex.util.PropertyManagerMe.getInstance().setPropertyTypeInfo(PROPERTY_ALT_FILTER, "1", new PropertyTypeInfo(PropertyTypeInfo.GRP_GPS, PropertyTypeInfo.TYPE_INTEGER, PropertyTypeInfo.FLAG_NO_DELETE, StringTable.mPropAltitudeFilter, StringTable.mPropAltitudeFilterInfo, new PropertyValidatorChoice(new System.String[]{StringTable.mPropAltFilterNo, StringTable.mPropAltFilterEasy, StringTable.mPropAltFilterStrong, StringTable.mPropAltFilterVeryStrong}), This));
                     This.propertyChanged(PROPERTY_ALT_FILTER);
-                    pelvabex.util.PropertyManagerMe.getInstance().setPropertyTypeInfo(PROPERTY_LOCAL_DIST, "false", new PropertyTypeInfo(8, 2, 162, StringTable.mPropLocalDist, StringTable.mPropLocalDistInfo));
+                    pelvabex.util.PropertyManagerMe.getInstance().setPropertyTypeInfo(PROPERTY_LOCAL_DIST, "false", new PropertyTypeInfo(PropertyTypeInfo.GRP_GPS, PropertyTypeInfo.TYPE_BOOLEAN, 162, StringTable.mPropLocalDist, StringTable.mPropLocalDistInfo));
                     This.propertyChanged(PROPERTY_LOCAL_DIST);
                 }
             }
@@ -723,7 +723,7 @@ namespace pelvabex.location
                 // The choice list depends on whether that system property is present.
                 PropertyValidatorChoice sourceChoice = new PropertyValidatorChoice(System.SystemJava.getProperty("com.sonyericsson.imei") == null ? shared.valderen.lang.StringTable.mPropGpsSourceValues : shared.valderen.lang.StringTable.mPropGpsSourceValues2);
                 IPropertyListener gpsSourceListener = new GpsSourceListener();
-                pelvabex.util.PropertyManagerMe.getInstance().setPropertyTypeInfo(PROPERTY_GPS_SOURCE, "0", new PropertyTypeInfo(72, 3, (2 | PhoneInfo.getPhone().PropertyHideFlag_GpsSource), StringTable.mPropGpsSource, StringTable.mPropGpsSourceInfo, sourceChoice, gpsSourceListener));
+                pelvabex.util.PropertyManagerMe.getInstance().setPropertyTypeInfo(PROPERTY_GPS_SOURCE, "0", new PropertyTypeInfo(72, PropertyTypeInfo.TYPE_INTEGER, (PropertyTypeInfo.FLAG_NO_DELETE | PhoneInfo.getPhone().PropertyHideFlag_GpsSource), StringTable.mPropGpsSource, StringTable.mPropGpsSourceInfo, sourceChoice, gpsSourceListener));
                 if (pelvabex.util.PropertyManagerMe.getInstance().getPropertyInt(PROPERTY_GPS_SOURCE) != 0)
                 {
                     pelvabex.util.PropertyManagerMe.getInstance().setProperty(PROPERTY_GPS_SOURCE, "0");
