@@ -43,7 +43,7 @@ namespace pelvabex.gui
 	        mTextInitWidth = -1;
 	        mTxtOffsetY = -1;
 	        mImgOffsetY = 0;
-            bufferedDrawer = new AnonymousBufferedDrawer(true,this);
+            bufferedDrawer = new ItemDrawer(true,this);
 	    }
 
         public static void initStatic()
@@ -63,7 +63,7 @@ namespace pelvabex.gui
         {
             if (mAppCommand == null && mHelpInfo != null)
             {
-                mAppCommand = new AnonymousAppCommand(mHelpInfo, AppCommandVisibility.Hidden,this,this);
+                mAppCommand = new SelectItemCommand(mHelpInfo, AppCommandVisibility.Hidden,this,this);
             }
             return mAppCommand;
         }
@@ -379,12 +379,12 @@ namespace pelvabex.gui
             return hashCode();
         }
 
-        public class AnonymousAppCommand : pelvabex.apps.common.AppCommand
+        public class SelectItemCommand : pelvabex.apps.common.AppCommand
         {
             private WmImageItem myThis;
             private WmImageItem item;
 
-            public AnonymousAppCommand(HelpInfo p0, AppCommandVisibility p1, WmImageItem myThis, WmImageItem item):base(p0,p1)
+            public SelectItemCommand(HelpInfo p0, AppCommandVisibility p1, WmImageItem myThis, WmImageItem item):base(p0,p1)
             {
                 this.myThis = myThis;
                 this.item = item;
@@ -403,11 +403,11 @@ namespace pelvabex.gui
             }
         }
 
-        public class AnonymousBufferedDrawer : BufferedDrawer
+        public class ItemDrawer : BufferedDrawer
         {
             private WmImageItem mItem;
 
-            public AnonymousBufferedDrawer(bool p0, WmImageItem item)
+            public ItemDrawer(bool p0, WmImageItem item)
                 : base(p0)
             {
 

@@ -247,11 +247,11 @@ namespace pelvabex.gui
 			return null;
 		}
 		
-		public static WmRenderObject mDummyObject = new AnonymousClassWmRenderObject();
+		public static WmRenderObject mDummyObject = new DummyRenderObject();
 		
-		public class AnonymousClassWmRenderObject:WmRenderObject
+		public class DummyRenderObject:WmRenderObject
 		{
-			public AnonymousClassWmRenderObject()
+			public DummyRenderObject()
 			{
 			}
 			

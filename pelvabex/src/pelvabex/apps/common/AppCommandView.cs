@@ -49,20 +49,20 @@ namespace pelvabex.apps.common
 		{
 		  // The button refills this form with every registered command, replacing the current
 		  // selection.
-		  append(new SimpleButtonAnonymousInnerClassHelper(this, "Alle anzeigen"));
+		  append(new ShowAllCommandsButton(this, "Alle anzeigen"));
 		}
 	  }
 
-	  private class SimpleButtonAnonymousInnerClassHelper : SimpleButton
+	  private class ShowAllCommandsButton : SimpleButton
 	  {
 		  private readonly AppCommandView outerInstance;
 
-		  public SimpleButtonAnonymousInnerClassHelper(AppCommandView outerInstance, string p0) : base(p0)
+		  public ShowAllCommandsButton(AppCommandView outerInstance, string p0) : base(p0)
 		  {
 			  this.outerInstance = outerInstance;
 		  }
 
-		  public SimpleButtonAnonymousInnerClassHelper(AppCommandView outerInstance, string p0, string p1) : base(p0, p1)
+		  public ShowAllCommandsButton(AppCommandView outerInstance, string p0, string p1) : base(p0, p1)
 		  {
 			  this.outerInstance = outerInstance;
 		  }

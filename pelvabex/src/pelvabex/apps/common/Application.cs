@@ -101,14 +101,14 @@ namespace pelvabex.apps.common
 	  public static Runnable getRepaintMapRunnable()
 	  {
 		// The map is captured now; a later map change is not seen by this runnable.
-		return new RunnableAnonymousInnerClassHelper2(getInstance().getMap());
+		return new RepaintMapRunnable(getInstance().getMap());
 	  }
 
-	  private class RunnableAnonymousInnerClassHelper2 : Runnable
+	  private class RepaintMapRunnable : Runnable
 	  {
 		  private IMap map;
 
-		  public RunnableAnonymousInnerClassHelper2(IMap map)
+		  public RepaintMapRunnable(IMap map)
 		  {
 			  this.map = map;
 		  }
@@ -124,14 +124,14 @@ namespace pelvabex.apps.common
 
 		public static Runnable getRefreshPoisRunnable2()
 		{
-			return new RunnableAnonymousInnerClassHelper3(getInstance().getMap());
+			return new RefreshPoisRunnable(getInstance().getMap());
 		}
 
-	  private class RunnableAnonymousInnerClassHelper3 : Runnable
+	  private class RefreshPoisRunnable : Runnable
 	  {
 		  private IMap map;
 
-		  public RunnableAnonymousInnerClassHelper3(IMap map)
+		  public RefreshPoisRunnable(IMap map)
 		  {
 			  this.map = map;
 		  }
@@ -147,14 +147,14 @@ namespace pelvabex.apps.common
 
 	  public static Runnable getRefreshPoisLocalRunnable()
 	  {
-		return new RunnableAnonymousInnerClassHelper4(getInstance().getMap());
+		return new RefreshLocalPoisRunnable(getInstance().getMap());
 	  }
 
-	  private class RunnableAnonymousInnerClassHelper4 : Runnable
+	  private class RefreshLocalPoisRunnable : Runnable
 	  {
 		  private IMap map;
 
-		  public RunnableAnonymousInnerClassHelper4(IMap map)
+		  public RefreshLocalPoisRunnable(IMap map)
 		  {
 			  this.map = map;
 		  }

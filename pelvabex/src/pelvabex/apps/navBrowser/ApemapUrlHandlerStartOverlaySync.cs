@@ -14,7 +14,7 @@ namespace pelvabex.apps.navBrowser {
 		}
 		public virtual void handleUrl(IReceivedUrlHandlerContext context, ReceivedUrl receivedUrl, shared.valderen.util.IAction1<string> errorHandler) {
 			try {
-				Overlay.startSync(new AnonymousIAction02(receivedUrl));
+				Overlay.startSync(new NotifyDownloadFinishedAction(receivedUrl));
 			} catch (Exception exc) {
 				Log.logErrorNoUi("ApemapUrlHandlerEnterLicense " + exc.Message, exc);
 				if (errorHandler != null) {
@@ -23,9 +23,9 @@ namespace pelvabex.apps.navBrowser {
 				receivedUrl.notifyDownloadFinished();
 			}
 		}
-		public class AnonymousIAction02 : IAction0 {
+		public class NotifyDownloadFinishedAction : IAction0 {
 			private ReceivedUrl receivedUrl;
-			public AnonymousIAction02(ReceivedUrl receivedUrl) {
+			public NotifyDownloadFinishedAction(ReceivedUrl receivedUrl) {
 				this.receivedUrl = receivedUrl;
 			}
 			public virtual void apply() {

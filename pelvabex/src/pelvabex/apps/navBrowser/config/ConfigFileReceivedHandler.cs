@@ -33,12 +33,12 @@ namespace pelvabex.apps.navBrowser.config {
 			}
 		}
 		public virtual shared.valderen.util.IAction1<string> createErrorHandler(shared.valderen.util.IAction1<string> otherHandler) {
-			return new AnonymousIAction11(otherHandler, this);
+			return new CollectErrorAction(otherHandler, this);
 		}
-		public class AnonymousIAction11 : shared.valderen.util.IAction1<string> {
+		public class CollectErrorAction : shared.valderen.util.IAction1<string> {
 			private shared.valderen.util.IAction1<string> otherHandler;
 			private ConfigFileReceivedHandler thisFinalRef1;
-			public AnonymousIAction11(shared.valderen.util.IAction1<string> otherHandler, ConfigFileReceivedHandler thisFinalRef1) {
+			public CollectErrorAction(shared.valderen.util.IAction1<string> otherHandler, ConfigFileReceivedHandler thisFinalRef1) {
 				this.otherHandler = otherHandler;
 				this.thisFinalRef1 = thisFinalRef1;
 			}
@@ -57,7 +57,7 @@ namespace pelvabex.apps.navBrowser.config {
 			ConfigControlDataStep configControlDataStep = steps.nextElement();
 			ReceivedUrl operationUrl = configControlDataStep.getOperationUrl();
 			operationUrl.setUrlProcessed(
-				new AnonymousIAction01(steps, errorHandler, context, this)
+				new HandleNextStepAction(steps, errorHandler, context, this)
 			);
 			try {
 				context.handleUrl(context, operationUrl, errorHandler);
@@ -65,12 +65,12 @@ namespace pelvabex.apps.navBrowser.config {
 				throw new RuntimeException(exc);
 			}
 		}
-		public class AnonymousIAction01 : IAction0 {
+		public class HandleNextStepAction : IAction0 {
 			private java.util.Enumeration<ConfigControlDataStep> steps;
 			private shared.valderen.util.IAction1<string> errorHandler;
 			private IReceivedUrlHandlerContext context;
 			private ConfigFileReceivedHandler thisFinalRef1;
-			public AnonymousIAction01(java.util.Enumeration<ConfigControlDataStep> steps, shared.valderen.util.IAction1<string> errorHandler, IReceivedUrlHandlerContext context, ConfigFileReceivedHandler thisFinalRef1) {
+			public HandleNextStepAction(java.util.Enumeration<ConfigControlDataStep> steps, shared.valderen.util.IAction1<string> errorHandler, IReceivedUrlHandlerContext context, ConfigFileReceivedHandler thisFinalRef1) {
 				this.steps = steps;
 				this.errorHandler = errorHandler;
 				this.context = context;
