@@ -292,9 +292,9 @@ namespace pelvabex.gui
             bool selected = isActionComponent();
             if (mParent is WmMenuList)
             {
-                WmMenuList wave1 = (WmMenuList)mParent;
+                WmMenuList menuList = (WmMenuList)mParent;
                 // The parent can suppress highlighting even for the focused item.
-                if (wave1.mNoSelectedItem)
+                if (menuList.mNoSelectedItem)
                 {
                     selected = false;
                 }
@@ -381,23 +381,23 @@ namespace pelvabex.gui
 
         public class SelectItemCommand : pelvabex.apps.common.AppCommand
         {
-            private WmImageItem myThis;
+            private WmImageItem owner;
             private WmImageItem item;
 
-            public SelectItemCommand(HelpInfo p0, AppCommandVisibility p1, WmImageItem myThis, WmImageItem item):base(p0,p1)
+            public SelectItemCommand(HelpInfo p0, AppCommandVisibility p1, WmImageItem owner, WmImageItem item):base(p0,p1)
             {
-                this.myThis = myThis;
+                this.owner = owner;
                 this.item = item;
             }
 
 
             public override object execute(IAppCommand cmd)
             {
-                if (myThis.mParent is WmMenuList)
+                if (owner.mParent is WmMenuList)
                 {
-                    WmMenuList wave1 = ((WmMenuList)myThis.mParent);
+                    WmMenuList menuList = ((WmMenuList)owner.mParent);
                     // Reports the item as executed with index 0, not its real position.
-                    wave1.onItemSelected(true, item, 0);
+                    menuList.onItemSelected(true, item, 0);
                 }
                 return null;
             }

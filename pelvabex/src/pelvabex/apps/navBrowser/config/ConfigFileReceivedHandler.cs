@@ -37,13 +37,13 @@ namespace pelvabex.apps.navBrowser.config {
 		}
 		public class CollectErrorAction : shared.valderen.util.IAction1<string> {
 			private shared.valderen.util.IAction1<string> otherHandler;
-			private ConfigFileReceivedHandler thisFinalRef1;
-			public CollectErrorAction(shared.valderen.util.IAction1<string> otherHandler, ConfigFileReceivedHandler thisFinalRef1) {
+			private ConfigFileReceivedHandler handler;
+			public CollectErrorAction(shared.valderen.util.IAction1<string> otherHandler, ConfigFileReceivedHandler handler) {
 				this.otherHandler = otherHandler;
-				this.thisFinalRef1 = thisFinalRef1;
+				this.handler = handler;
 			}
 			public virtual void apply(string p1) {
-				thisFinalRef1.errors.add(p1);
+				handler.errors.add(p1);
 				if (otherHandler != null) {
 					otherHandler.apply(p1);
 				}
@@ -69,15 +69,15 @@ namespace pelvabex.apps.navBrowser.config {
 			private java.util.Enumeration<ConfigControlDataStep> steps;
 			private shared.valderen.util.IAction1<string> errorHandler;
 			private IReceivedUrlHandlerContext context;
-			private ConfigFileReceivedHandler thisFinalRef1;
-			public HandleNextStepAction(java.util.Enumeration<ConfigControlDataStep> steps, shared.valderen.util.IAction1<string> errorHandler, IReceivedUrlHandlerContext context, ConfigFileReceivedHandler thisFinalRef1) {
+			private ConfigFileReceivedHandler handler;
+			public HandleNextStepAction(java.util.Enumeration<ConfigControlDataStep> steps, shared.valderen.util.IAction1<string> errorHandler, IReceivedUrlHandlerContext context, ConfigFileReceivedHandler handler) {
 				this.steps = steps;
 				this.errorHandler = errorHandler;
 				this.context = context;
-				this.thisFinalRef1 = thisFinalRef1;
+				this.handler = handler;
 			}
 			public virtual void apply() {
-				thisFinalRef1.handleNextStep(context, steps, errorHandler);
+				handler.handleNextStep(context, steps, errorHandler);
 			}
 		}
 		public virtual void onAllStepsFinished() {
