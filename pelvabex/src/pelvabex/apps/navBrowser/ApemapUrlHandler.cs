@@ -50,6 +50,7 @@ namespace pelvabex.apps.navBrowser
         /// </summary>
         public virtual void handleUrl(IReceivedUrlHandlerContext context, ReceivedUrl receivedUrl, IAction1<string> errorHandler)
         {
+            ApemapUrlHandler self = this;
             // Must run before getDestinationDir, which throws on unknown extensions; a wrapped
             // link ending in one would fail otherwise.
             if (requestUnpackAndForward(context, receivedUrl, errorHandler))
@@ -60,7 +61,7 @@ namespace pelvabex.apps.navBrowser
             // Throws for extensions other than .trk, .pk2, .mbtiles, .apemap, .zip and .map, so no
             // download object is created for them.
             string destinationDir = getDestinationDir(ext);
-            downloadable = new HttpDownloadable__1(receivedUrl, destinationDir, this);
+            downloadable = new HttpDownloadable__1(receivedUrl, destinationDir, self);
             downloadable.setTag(context);
             if (ext.Equals(".pk2"))
             {
@@ -70,7 +71,7 @@ namespace pelvabex.apps.navBrowser
             }
             // The listener is attached and start is called inside this runnable, after the dialog
             // exists, so early progress events have a dialog to update.
-            javax.microedition.lcdui.Display.getDisplay(null).callSerially(new StartDownloadRunnable(receivedUrl, this, this));
+            javax.microedition.lcdui.Display.getDisplay(null).callSerially(new StartDownloadRunnable(receivedUrl, self, self));
         }
         /// <summary>
         /// Runs from beforeFinishedSuccess, so it blocks before the finish callback. Failures are
@@ -78,6 +79,7 @@ namespace pelvabex.apps.navBrowser
         /// </summary>
         public virtual void requestDownloadElevations()
         {
+            ApemapUrlHandler self = this;
             try
             {
                 if (!isPk2())
@@ -86,7 +88,7 @@ namespace pelvabex.apps.navBrowser
                 }
                 // Switches the dialog to the height-data caption; queued on the UI thread because
                 // this runs on the download path.
-                javax.microedition.lcdui.Display.getDisplay(null).callSerially(new ShowHeightDataCaptionRunnable(this));
+                javax.microedition.lcdui.Display.getDisplay(null).callSerially(new ShowHeightDataCaptionRunnable(self));
                 ElevationDownloadable downloadable = new ElevationDownloadable(this.downloadable.getDownloadFilepath());
                 downloadable.addListener(this);
                 // Synchronous start keeps the outer download from reporting finished until
@@ -195,13 +197,15 @@ namespace pelvabex.apps.navBrowser
 
         public virtual void updateAdditionalInfoInProgressDialog(string text, Image image, string url)
         {
-            javax.microedition.lcdui.Display.getDisplay(null).callSerially(new UpdateProgressInfoRunnable(url, image, text, this));
+            ApemapUrlHandler self = this;
+            javax.microedition.lcdui.Display.getDisplay(null).callSerially(new UpdateProgressInfoRunnable(url, image, text, self));
         }
 
         // IDownloadableListener members
         public virtual void onDownloadProgress(int progressMb, IDownloadable downloadable)
         {
-            javax.microedition.lcdui.Display.getDisplay(null).callSerially(new UpdateProgressRunnable(downloadable, progressMb, this));
+            ApemapUrlHandler self = this;
+            javax.microedition.lcdui.Display.getDisplay(null).callSerially(new UpdateProgressRunnable(downloadable, progressMb, self));
         }
         /// <summary>
         /// The dialog hide is queued while the open or forward below runs at once, so the dialog
