@@ -1,11 +1,11 @@
 namespace java.lang {
 	public class Error : Throwable {
-		public Error(string p0) : base(p0) { }
-		public Error(string p0, Throwable p1) : base(p0, p1) { }
+		public Error(string message) : base(message) { }
+		public Error(string message, Throwable cause) : base(message, cause) { }
 		/// <summary>
 		/// The wrapping constructor passes an empty message.
 		/// </summary>
-		public Error(Throwable p0) : base("", p0) { }
+		public Error(Throwable cause) : base("", cause) { }
 		public Error() : base() { }
 	}
 }

@@ -3,7 +3,7 @@ using java.io;
 
 namespace java.lang {
 	public class ExceptionJava : Throwable {
-		public ExceptionJava(string p0) : base(p0) { }
+		public ExceptionJava(string message) : base(message) { }
 		public ExceptionJava() { }
 		public ExceptionJava(string message, Exception reason) : base(message, reason) { }
 

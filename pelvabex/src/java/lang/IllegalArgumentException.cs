@@ -3,7 +3,7 @@ namespace java.lang {
 	/// Unchecked error for a bad argument.
 	/// </summary>
 	public class IllegalArgumentException : RuntimeException {
-		public IllegalArgumentException(string p0) : base(p0) { }
+		public IllegalArgumentException(string message) : base(message) { }
 		public IllegalArgumentException() : base() { }
 	}
 }

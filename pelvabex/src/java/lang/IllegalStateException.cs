@@ -3,7 +3,7 @@ namespace java.lang {
 	/// Unchecked error for an object in the wrong state.
 	/// </summary>
 	public class IllegalStateException : RuntimeException {
-		public IllegalStateException(string p0) : base(p0) { }
+		public IllegalStateException(string message) : base(message) { }
 		public IllegalStateException() : base() { }
 	}
 }

@@ -3,7 +3,7 @@ namespace java.lang {
 	/// Unchecked error for an index outside its range.
 	/// </summary>
 	public class IndexOutOfBoundsException : RuntimeException {
-		public IndexOutOfBoundsException(string p0) : base(p0) { }
+		public IndexOutOfBoundsException(string message) : base(message) { }
 		public IndexOutOfBoundsException() : base() { }
 	}
 }

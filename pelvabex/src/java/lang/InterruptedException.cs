@@ -2,7 +2,7 @@ using System;
 
 namespace java.lang {
 	public class InterruptedException : Exception {
-		public InterruptedException(string p0) : base(p0) { }
+		public InterruptedException(string message) : base(message) { }
 		public InterruptedException() : base() { }
 
 		public override string Message {

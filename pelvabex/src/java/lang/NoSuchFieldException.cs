@@ -3,7 +3,7 @@ namespace java.lang {
 	/// Unchecked error for a field that cannot be found.
 	/// </summary>
 	public class NoSuchFieldException : RuntimeException {
-		public NoSuchFieldException(string p0) : base(p0) { }
+		public NoSuchFieldException(string message) : base(message) { }
 		public NoSuchFieldException() : base() { }
 	}
 }

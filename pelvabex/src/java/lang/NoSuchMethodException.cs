@@ -3,7 +3,7 @@ namespace java.lang {
 	/// Unchecked error for a method that cannot be found.
 	/// </summary>
 	public class NoSuchMethodException : RuntimeException {
-		public NoSuchMethodException(string p0) : base(p0) { }
+		public NoSuchMethodException(string message) : base(message) { }
 		public NoSuchMethodException() : base() { }
 	}
 }

@@ -3,7 +3,7 @@ namespace java.lang {
 	/// Unchecked error for a null reference.
 	/// </summary>
 	public class NullPointerException : RuntimeException {
-		public NullPointerException(string p0) : base(p0) { }
+		public NullPointerException(string message) : base(message) { }
 		public NullPointerException() : base() { }
 	}
 }

@@ -3,7 +3,7 @@ namespace java.lang {
 	/// Derives from IllegalArgumentException, so catching that type also catches this one.
 	/// </summary>
 	public class NumberFormatException : IllegalArgumentException {
-		public NumberFormatException(string p0) : base(p0) { }
+		public NumberFormatException(string message) : base(message) { }
 		public NumberFormatException() : base() { }
 	}
 }

@@ -2,8 +2,8 @@ using System;
 
 namespace java.lang {
 	public class RuntimeException : Exception {
-		public RuntimeException(string p0, Exception e) : base(p0, e) { }
-		public RuntimeException(string p0) : base(p0) { }
+		public RuntimeException(string message, Exception e) : base(message, e) { }
+		public RuntimeException(string message) : base(message) { }
 		public RuntimeException() : base() { }
 		/// <summary>
 		/// Wraps the cause with an empty message.

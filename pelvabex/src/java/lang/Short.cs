@@ -22,11 +22,11 @@ namespace java.lang {
 			return this.GetHashCode();
 		}
 
-		public virtual int compareTo(ObjectJava p0) {
+		public virtual int compareTo(ObjectJava other) {
 			// A Short or an Integer argument is accepted; any other type throws ClassCastException.
-			if (p0 is Short) return compareTo((Short)p0);
-			if (p0 is Integer) return ((int)this.internalInt).CompareTo(((Number)p0).intValue());
-			throw new ClassCastException(p0.getClass() + " is not compatible to Integer");
+			if (other is Short) return compareTo((Short)other);
+			if (other is Integer) return ((int)this.internalInt).CompareTo(((Number)other).intValue());
+			throw new ClassCastException(other.getClass() + " is not compatible to Integer");
 		}
 		public virtual int compareTo(Short val) {
 			// The result is this value minus val.

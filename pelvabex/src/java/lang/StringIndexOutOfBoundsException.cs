@@ -3,7 +3,7 @@ namespace java.lang {
 	/// Unchecked error for a string index outside the text.
 	/// </summary>
 	public class StringIndexOutOfBoundsException : IndexOutOfBoundsException {
-		public StringIndexOutOfBoundsException(string p0) : base(p0) { }
+		public StringIndexOutOfBoundsException(string message) : base(message) { }
 		public StringIndexOutOfBoundsException(int index) : base("String index out of range: " + index) { }
 		public StringIndexOutOfBoundsException() : base() { }
 	}

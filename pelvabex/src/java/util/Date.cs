@@ -24,10 +24,10 @@ namespace java.util
 		/**
 		 * Constructor
 		 */
-		public Date(long p0)
+		public Date(long millis)
 		{
 			// The stored value is UTC, like that of the parameterless constructor.
-			date = JavaEpoch + TimeSpan.FromMilliseconds(p0);
+			date = JavaEpoch + TimeSpan.FromMilliseconds(millis);
 		}
 		
 		/**
@@ -57,27 +57,27 @@ namespace java.util
 		/**
 		 * Used to compare instances of this type
 		 */
-		public virtual int compareTo(ObjectJava p0)
+		public virtual int compareTo(ObjectJava other)
 		{
-			// Throws InvalidCastException when p0 is not a Date, so equals throws too instead of
+			// Throws InvalidCastException when other is not a Date, so equals throws too instead of
 			// returning false.
-			return date.CompareTo(((Date) p0).date);
+			return date.CompareTo(((Date) other).date);
 		}
 		
 		/**
 		 * Used to efficiently compare instances of this type
 		 */
-		public virtual int compareTo(Date p0)
+		public virtual int compareTo(Date other)
 		{
-			return date.CompareTo(p0.date);
+			return date.CompareTo(other.date);
 		}
 		
 		/**
 		 * Test wether two objects have the same date
 		 */
-		public override bool equals(ObjectJava p0)
+		public override bool equals(ObjectJava other)
 		{
-			return compareTo(p0) == 0;
+			return compareTo(other) == 0;
 		}
 		
 		/**

@@ -64,7 +64,7 @@ namespace java.util
         /**
          * Constructor.
          */
-        public Hashtable(int p0)
+        public Hashtable(int capacity)
         {
         }
 

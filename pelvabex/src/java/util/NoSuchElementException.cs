@@ -5,9 +5,9 @@ namespace java.util
     public class NoSuchElementException : RuntimeException
     {
         /// <summary>
-        /// The message p0 is discarded.
+        /// The message is discarded.
         /// </summary>
-        public NoSuchElementException(string p0)
+        public NoSuchElementException(string message)
         {
         }
 

@@ -13,11 +13,11 @@ namespace java.util
 		/**
 		 * Constructor
 		 */
-		public RandomJava(long p0)
+		public RandomJava(long seed)
 		{
             // Only the low 32 bits of the seed are kept, so seeds that differ only above bit 31
             // give the same sequence.
-            random = new System.Random((int) p0);
+            random = new System.Random((int) seed);
 		}
 		
 		/**
@@ -28,11 +28,11 @@ namespace java.util
 			random = new System.Random();
 		}
 		
-	    public virtual int next(int p0)
+	    public virtual int next(int bits)
 		{
-            // The mask keeps p0 bits; for example p0 = 4 gives (1 << 4) - 1 = 15, a range
+            // The mask keeps the low bits; for example bits = 4 gives (1 << 4) - 1 = 15, a range
             // of 0 to 15.
-            return (int) (random.Next() & ((1L << p0) - 1));
+            return (int) (random.Next() & ((1L << bits) - 1));
 		}
 
 
@@ -41,10 +41,10 @@ namespace java.util
             return random.NextDouble();
 		}
 
-	    public virtual int nextInt(int p0)
+	    public virtual int nextInt(int bound)
 		{
-            // The upper bound is exclusive; p0 below zero throws ArgumentOutOfRangeException.
-            return random.Next(0, p0);
+            // The upper bound is exclusive; a bound below zero throws ArgumentOutOfRangeException.
+            return random.Next(0, bound);
 		}
 
 	    public virtual int nextInt()
@@ -57,9 +57,9 @@ namespace java.util
             return random.Next() % 2 == 0;
 		}
 
-	    public virtual void nextBytes(byte[] p0)
+	    public virtual void nextBytes(byte[] bytes)
 		{
-            random.NextBytes(p0);
+            random.NextBytes(bytes);
 		}
 
 	    public virtual float nextFloat()
@@ -74,9 +74,9 @@ namespace java.util
             return ((long) random.Next() << 32) | (uint) random.Next();
 		}
 
-	    public virtual void setSeed(long p0)
+	    public virtual void setSeed(long seed)
 		{
-			random = new System.Random((int) p0);
+			random = new System.Random((int) seed);
 		}
 	}
 }

@@ -16,10 +16,10 @@ namespace java.util
             return stack.Pop();
         }
 
-        public virtual T push(T p0)
+        public virtual T push(T item)
         {
-            stack.Push(p0);
-            return p0;
+            stack.Push(item);
+            return item;
         }
 
         public virtual bool empty()

@@ -50,10 +50,10 @@ namespace java.util
             }
         }
 
-        public virtual void schedule(TimerTask p0, long p1)
+        public virtual void schedule(TimerTask task, long delay)
         {
             // An interval of -1 runs the task only once.
-            schedule(p0, p1, -1);
+            schedule(task, delay, -1);
         }
 
         public virtual void schedule(TimerTask task, long startDelay, long intervall)

@@ -37,8 +37,8 @@ namespace java.util {
 		/// <summary>
 		/// Capacity arguments are accepted so existing calls still compile, and they are ignored.
 		/// </summary>
-		public Vector(int p0) { }
-		public Vector(int p0, int p1) { }
+		public Vector(int initialCapacity) { }
+		public Vector(int initialCapacity, int capacityIncrement) { }
 
 		public void sort(IComparer comparer) {
 			internalList.Sort(comparer);
@@ -134,7 +134,7 @@ namespace java.util {
 		/// <summary>
 		/// Transforme la liste en un tableau de valeur.
 		/// </summary>
-		public virtual object[] toArray(ElemType[] p0) {
+		public virtual object[] toArray(ElemType[] array) {
 			// The array argument is not used, and the result is a new object array.
 			return internalList.ToArray();
 		}
@@ -194,7 +194,7 @@ namespace java.util {
 				objs[i] = elementAt(i);
 			}
 		}
-		public virtual void ensureCapacity(int p0) {
+		public virtual void ensureCapacity(int minCapacity) {
 		}
 		public virtual object firstElement() {
 			// Throws on an empty list, so check isEmpty() first.
@@ -225,7 +225,7 @@ namespace java.util {
 		public virtual void setElementAt(object obj, int index) {
 			internalList[index] = obj;
 		}
-		public virtual void setSize(int p0) {
+		public virtual void setSize(int newSize) {
 		}
 
 		public void CopyTo(Array array, int index) {

@@ -16,15 +16,15 @@ namespace javax.messaging
         public const string TEXT_MESSAGE = MessageConnectionImpl.TEXT_MESSAGE;
 
         /// <summary>
-        /// p0 is the message type, normally BINARY_MESSAGE or TEXT_MESSAGE.
+        /// type is the message type, normally BINARY_MESSAGE or TEXT_MESSAGE.
         /// </summary>
-        public abstract Message newMessage(System.String p0, string p1);
-        public abstract Message newMessage(System.String p0);
+        public abstract Message newMessage(System.String type, string address);
+        public abstract Message newMessage(System.String type);
 
         public abstract javax.messaging.Message receive();
-        public abstract void send(javax.messaging.Message p0);
-        public abstract void setMessageListener(javax.messaging.MessageListener p0);
-        public abstract int numberOfSegments(javax.messaging.Message p0);
+        public abstract void send(javax.messaging.Message msg);
+        public abstract void setMessageListener(javax.messaging.MessageListener listener);
+        public abstract int numberOfSegments(javax.messaging.Message msg);
 
         public abstract  void close();
     }

@@ -17,7 +17,7 @@ namespace javax.microedition.lcdui
         public const int LEFT = 4;
         public const int RIGHT = 8;
 
-        public abstract void paint(Graphics p0);
+        public abstract void paint(Graphics g);
         /// <summary>
         /// No Windows Forms control backs a canvas, so callers get null here.
         /// </summary>

@@ -65,33 +65,33 @@ namespace javax.microedition.lcdui {
 		/// Creates a new command from a short label, a long label, a command type
 		/// and a priority.
 		/// </summary>
-		/// <param name="p0"> The short String appropriate to display on a command
+		/// <param name="label"> The short String appropriate to display on a command
 		/// display area.</param>
-		/// <param name="p1"> The long String that is appropriate to use if there
+		/// <param name="longLabel"> The long String that is appropriate to use if there
 		/// is no auxiliary information needed to determine the use of this command.</param>
-		/// <param name="p2"> The command type.</param>
-		/// <param name="p3"> The command priority.</param>
-		public Command(string p0, string p1, int p2, int p3) {
-			Label = p0;
-			LongLabel = p1;
-			CommandType = p2;
-			Priority = p3;
+		/// <param name="commandType"> The command type.</param>
+		/// <param name="priority"> The command priority.</param>
+		public Command(string label, string longLabel, int commandType, int priority) {
+			Label = label;
+			LongLabel = longLabel;
+			CommandType = commandType;
+			Priority = priority;
 		}
 
 		/// <summary>
 		/// Creates a new command using a label and type. This is a shortcut
 		/// version of the constructor, equivalent to Command(label, null, type, priority);
 		/// </summary>
-		/// <param name="p0"> the short String appropriate to display on a command display
+		/// <param name="label"> the short String appropriate to display on a command display
 		/// area. </param>
-		/// <param name="p1"> the command type. </param>
-		/// <param name="p2"> the command priority. </param>
-		public Command(string p0, int p1, int p2) {
+		/// <param name="commandType"> the command type. </param>
+		/// <param name="priority"> the command priority. </param>
+		public Command(string label, int commandType, int priority) {
 			// LongLabel is never assigned here, so it stays null and getLongLabel returns null for
 			// commands built with this constructor.
-			Label = p0;
-			CommandType = p1;
-			Priority = p2;
+			Label = label;
+			CommandType = commandType;
+			Priority = priority;
 		}
 
 		public virtual int getPriority() {
@@ -114,10 +114,10 @@ namespace javax.microedition.lcdui {
 		/// The button-disabled flag and the image name are accepted and discarded, so getImage and
 		/// getImageName always return null.
 		/// </summary>
-		public void setButtonDisabled (bool p){
+		public void setButtonDisabled (bool disabled){
 		}
 
-		public void setImageName (string p){
+		public void setImageName (string imageName){
 		}
 
 		public javax.microedition.lcdui.Image getImage (){

@@ -41,14 +41,14 @@ namespace javax.microedition.lcdui {
 		public virtual void traverseOut() {
 		}
 
-		public abstract void paint(Graphics p0, int p1, int p2);
+		public abstract void paint(Graphics g, int w, int h);
 
 		public abstract int getMinContentWidth();
 
 		public abstract int getMinContentHeight();
 
-		public abstract int getPrefContentWidth(int p0);
+		public abstract int getPrefContentWidth(int height);
 
-		public abstract int getPrefContentHeight(int p0);
+		public abstract int getPrefContentHeight(int width);
 	}
 }

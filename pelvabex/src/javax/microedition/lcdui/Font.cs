@@ -70,14 +70,14 @@ namespace javax.microedition.lcdui {
 		/// <summary>
 		/// Subclasses need to create the right Font
 		/// </summary>
-		public static Font getFont(int p0, int p1, int p2) {
+		public static Font getFont(int face, int style, int size) {
             return DefaultFont;
 		}
 
         /// <summary>
         /// Subclasses need to create the right Font
         /// </summary>
-        public static Font getFont(int p0)
+        public static Font getFont(int fontSpecifier)
         {
             return DefaultFont;
         }
@@ -148,7 +148,7 @@ namespace javax.microedition.lcdui {
         /// <summary>
         /// Size is the requested point size.
         /// </summary>
-		public static Font getFontOfSize(int p) {
+		public static Font getFontOfSize(int size) {
             return DefaultFont;
 		}
 	}

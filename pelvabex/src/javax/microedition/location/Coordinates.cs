@@ -15,12 +15,12 @@ namespace javax.microedition.location
         private double mLongitude;
         private float mAltitude;
 
-        public Coordinates(double p0, double p1, float p2)
+        public Coordinates(double latitude, double longitude, float altitude)
             :base()
         {
-            mLatitude = p0;
-            mLongitude = p1;
-            mAltitude = p2;
+            mLatitude = latitude;
+            mLongitude = longitude;
+            mAltitude = altitude;
         }
 
         public double getLatitude()
@@ -130,11 +130,11 @@ namespace javax.microedition.location
         private float mAzimuth;
         private bool mMagnetic;
 
-        public Orientation(float p0, bool p1, float p2, float p3)
+        public Orientation(float azimuth, bool isMagnetic, float pitch, float roll)
             :base()
         {
-            mAzimuth = p0;
-            mMagnetic = p1;
+            mAzimuth = azimuth;
+            mMagnetic = isMagnetic;
         }
 
         public float getCompassAzimuth()
@@ -156,11 +156,11 @@ namespace javax.microedition.location
         private float mHorizontalAccuracy;
         private float mVerticalAccuracy;
 
-        public QualifiedCoordinates(double p0, double p1, float p2, float p3, float p4)
-            : base(p0, p1, p2)
+        public QualifiedCoordinates(double latitude, double longitude, float altitude, float horizontalAccuracy, float verticalAccuracy)
+            : base(latitude, longitude, altitude)
         {
-            mHorizontalAccuracy = p3;
-            mVerticalAccuracy = p4;
+            mHorizontalAccuracy = horizontalAccuracy;
+            mVerticalAccuracy = verticalAccuracy;
         }
 
         public float getHorizontalAccuracy()

@@ -17,12 +17,12 @@ namespace javax.microedition.pim
             return null;
         }
 
-        public Contact importContact(Contact p0)
+        public Contact importContact(Contact contact)
         {
             return null;
         }
 
-        public void removeContact(Contact p0)
+        public void removeContact(Contact contact)
         {
         }
 
@@ -39,12 +39,12 @@ namespace javax.microedition.pim
         /// All three item enumerations return null, not an empty enumeration, so a loop over them
         /// must test for null first.
         /// </summary>
-        public Enumeration<object> items(PIMItem p0)
+        public Enumeration<object> items(PIMItem matchingItem)
         {
             return null;
         }
 
-        public Enumeration<object> items(string p0)
+        public Enumeration<object> items(string matchingValue)
         {
             return null;
         }
@@ -67,25 +67,25 @@ namespace javax.microedition.pim
             return 0;
         }
 
-        public java.util.Enumeration itemsByCategory(string p0)
+        public java.util.Enumeration itemsByCategory(string category)
         {
             return null;
         }
 
-        public bool isCategory(string p0)
+        public bool isCategory(string category)
         {
             return false;
         }
 
-        public void addCategory(string p0)
+        public void addCategory(string category)
         {
         }
 
-        public void deleteCategory(string p0, bool p1)
+        public void deleteCategory(string category, bool deleteUnassignedItems)
         {
         }
 
-        public void renameCategory(string p0, string p1)
+        public void renameCategory(string currentCategory, string newCategory)
         {
         }
 
@@ -93,7 +93,7 @@ namespace javax.microedition.pim
         /// No field, attribute or array element is reported as supported, so code that checks
         /// support first never reaches the label or size queries.
         /// </summary>
-        public bool isSupportedField(int p0)
+        public bool isSupportedField(int field)
         {
             return false;
         }
@@ -103,52 +103,52 @@ namespace javax.microedition.pim
             return null;
         }
 
-        public bool isSupportedAttribute(int p0, int p1)
+        public bool isSupportedAttribute(int field, int attribute)
         {
             return false;
         }
 
-        public int[] getSupportedAttributes(int p0)
+        public int[] getSupportedAttributes(int field)
         {
             return null;
         }
 
-        public bool isSupportedArrayElement(int p0, int p1)
+        public bool isSupportedArrayElement(int stringArrayField, int arrayElement)
         {
             return false;
         }
 
-        public int[] getSupportedArrayElements(int p0)
+        public int[] getSupportedArrayElements(int stringArrayField)
         {
             return null;
         }
 
-        public int getFieldDataType(int p0)
+        public int getFieldDataType(int field)
         {
             return 0;
         }
 
-        public string getFieldLabel(int p0)
+        public string getFieldLabel(int field)
         {
             return null;
         }
 
-        public string getAttributeLabel(int p0)
+        public string getAttributeLabel(int attribute)
         {
             return null;
         }
 
-        public string getArrayElementLabel(int p0, int p1)
+        public string getArrayElementLabel(int stringArrayField, int arrayElement)
         {
             return null;
         }
 
-        public int maxValues(int p0)
+        public int maxValues(int field)
         {
             return 0;
         }
 
-        public int stringArraySize(int p0)
+        public int stringArraySize(int stringArrayField)
         {
             return 0;
         }

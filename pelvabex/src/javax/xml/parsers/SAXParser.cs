@@ -10,7 +10,7 @@ using java.io;
 namespace javax.xml.parsers {
     public abstract partial class SAXParser : ObjectJava {
 
-        public abstract void parse (InputStream p0, DefaultHandler def);
+        public abstract void parse (InputStream input, DefaultHandler handler);
 
         public XMLReader getXMLReader () {
             return new XMLReader ();
@@ -22,41 +22,41 @@ namespace javax.xml.parsers {
     /// SAXException with the original exception as the cause.
     /// </summary>
     class SAXParserImpl : SAXParser {
-        public override void parse (InputStream p0, DefaultHandler def) {
+        public override void parse (InputStream input, DefaultHandler handler) {
             try {
                 // Always decodes the input as UTF-8 and reports every element with an empty
                 // namespace.
                 XmlTextReader reader = new XmlTextReaderNoNamespace (
                         new StreamReader (
-                            p0.getNetStream(), 
+                            input.getNetStream(), 
                             Encoding.UTF8));
                 // Turns off external entity and DTD resolution, so no outside resources are
                 // fetched while parsing.
                 reader.XmlResolver = null;
 
-                def.startDocument ();
+                handler.startDocument ();
                 while (reader.Read ()) {
                     if (reader.NodeType == XmlNodeType.Text || reader.NodeType == XmlNodeType.CDATA) {
                         // Sends each text node whole as a single characters call.
                         var splittedString = StringEx.toCharArray(reader.Value);
-                        def.characters (splittedString, 0, splittedString.Length);
+                        handler.characters (splittedString, 0, splittedString.Length);
                     } else if (reader.NodeType == XmlNodeType.Element) {
                         var name = reader.Name;
                         var isEmpty = reader.IsEmptyElement;
                         var isStart = reader.NodeType;
-                        def.startElement (name, name, name, new AttributesImpl (reader));
+                        handler.startElement (name, name, name, new AttributesImpl (reader));
                         // A self-closing element has no end node of its own, so the matching
                         // endElement is raised here.
                         if (isEmpty) {
-                            def.endElement (name, name, name);
+                            handler.endElement (name, name, name);
                         }
                     } else if (reader.NodeType == XmlNodeType.EndElement) {
                         // Only end element nodes are reported as end elements; whitespace,
                         // comments and the XML declaration are skipped.
-                        def.endElement (reader.Name, reader.Name, reader.Name);
+                        handler.endElement (reader.Name, reader.Name, reader.Name);
                     }
                 }
-                def.endDocument ();
+                handler.endDocument ();
 
             } catch (XmlException e) {
                 throw new SAXException(e.Message,e);
@@ -64,7 +64,7 @@ namespace javax.xml.parsers {
         }
     }
     public class XMLReader {
-        public void setFeature (string v1, bool v2) {
+        public void setFeature (string name, bool value) {
         }
 
     }

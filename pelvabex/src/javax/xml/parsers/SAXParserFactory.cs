@@ -22,7 +22,7 @@ namespace javax.xml.parsers
             return new SAXParserImpl();
         }
 
-        public virtual void setNamespaceAware(bool p0)
+        public virtual void setNamespaceAware(bool awareness)
         {
         }
 
