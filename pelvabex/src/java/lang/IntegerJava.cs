@@ -25,12 +25,12 @@ namespace java.lang {
 		public static int compare(int x, int y) {
 			return x < y ? -1 : (x == y ? 0 : 1);
 		}
-		public static string toHexString(int str) {
+		public static string toHexString(int i) {
 			// Lowercase hex, and negatives show their two's complement, e.g. -1 gives "ffffffff".
-			return str.ToString("x");
+			return i.ToString("x");
 		}
-		public static string toBinaryString(int str) {
-			return Convert.ToString(str, 2);
+		public static string toBinaryString(int i) {
+			return Convert.ToString(i, 2);
 		}
 		public static string ToString(int i) {
 			return i + "";

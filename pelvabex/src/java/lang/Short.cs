@@ -6,16 +6,16 @@ namespace java.lang {
 		public const int MaxValue = 32767;
 		public const int MinValue = -32768;
 
-		private short internalInt;
+		private short value;
 
 		public Short(string intString) {
 			// The text is parsed as int and then cast, so values outside the short range wrap:
 			// "40000" gives -25536.
-			this.internalInt = (short)int.Parse(intString);
+			this.value = (short)int.Parse(intString);
 		}
 
 		public Short(short val) {
-			this.internalInt = val;
+			this.value = val;
 		}
 
 		public override int hashCode() {
@@ -25,12 +25,12 @@ namespace java.lang {
 		public virtual int compareTo(ObjectJava other) {
 			// A Short or an Integer argument is accepted; any other type throws ClassCastException.
 			if (other is Short) return compareTo((Short)other);
-			if (other is Integer) return ((int)this.internalInt).CompareTo(((Number)other).intValue());
+			if (other is Integer) return ((int)this.value).CompareTo(((Number)other).intValue());
 			throw new ClassCastException(other.getClass() + " is not compatible to Integer");
 		}
 		public virtual int compareTo(Short val) {
 			// The result is this value minus val.
-			return this.internalInt - val.internalInt;
+			return this.value - val.value;
 		}
 		public override bool equals(ObjectJava val) {
 			return this.Equals(val);
@@ -42,11 +42,11 @@ namespace java.lang {
 
 		public override int GetHashCode() {
 			// The hash is the value itself, so Shorts with equal values hash alike.
-			return this.internalInt;
+			return this.value;
 		}
 		public override bool Equals(object val) {
 			// An argument that is not a Short gives false.
-			if (val is Short) return ((Short)val).internalInt == this.internalInt;
+			if (val is Short) return ((Short)val).value == this.value;
 			return false;
 		}
 		public static string toHexString(int val) {
@@ -57,7 +57,7 @@ namespace java.lang {
 			return val.ToString();
 		}
 		public override string toString() {
-			return this.internalInt.ToString();
+			return this.value.ToString();
 		}
 
 		public static Integer decode(string val) {
@@ -72,30 +72,30 @@ namespace java.lang {
 		}
 
 		public override byte byteValue() {
-			return (byte)this.internalInt;
+			return (byte)this.value;
 		}
 
 		public override double doubleValue() {
-			return (double)this.internalInt;
+			return (double)this.value;
 		}
 
 		public override float floatValue() {
-			return (float)this.internalInt;
+			return (float)this.value;
 		}
 
 		public override int intValue() {
-			return (int)this.internalInt;
+			return (int)this.value;
 		}
 
 		public override long longValue() {
-			return (long)this.internalInt;
+			return (long)this.value;
 		}
 
 		public override short shortValue() {
-			return (short)this.internalInt;
+			return (short)this.value;
 		}
 		public override string ToString() {
-			return this.internalInt.ToString();
+			return this.value.ToString();
 		}
 	}
 	public class ShortJava {

@@ -83,11 +83,11 @@ namespace javax.microedition.io
 				name = name.substring(9);
 				// A name without a colon falls back to port 80.
 				int port = 80;
-				int spt = name.indexOf(":");
-				if (spt >= 0)
+				int colon = name.indexOf(":");
+				if (colon >= 0)
 				{
-					port = int.Parse(name.substring(spt+1));
-					name = name.substring(0, spt);
+					port = int.Parse(name.substring(colon+1));
+					name = name.substring(0, colon);
 				}
 				name = name.trim();
 				if (name.length() == 0)
@@ -99,8 +99,8 @@ namespace javax.microedition.io
 				name = name.substring(11);
 				int port;
 				string address = null;
-				int spt = name.indexOf(":");
-				if (spt < 0)
+				int colon = name.indexOf(":");
+				if (colon < 0)
 				{
 					// A datagram name with no colon fails here with a plain Exception rather than
 					// falling back to a default port.
@@ -108,9 +108,9 @@ namespace javax.microedition.io
 				}
 				else
 				{
-					if (spt > 0)
-						address = name.Substring(0,spt);
-					port = int.Parse(name.Substring(spt+1));
+					if (colon > 0)
+						address = name.Substring(0,colon);
+					port = int.Parse(name.Substring(colon+1));
 				}
 				return new udp.UdpDatagramConnection(port, address);
 			}

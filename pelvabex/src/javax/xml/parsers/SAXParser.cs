@@ -38,8 +38,8 @@ namespace javax.xml.parsers {
                 while (reader.Read ()) {
                     if (reader.NodeType == XmlNodeType.Text || reader.NodeType == XmlNodeType.CDATA) {
                         // Sends each text node whole as a single characters call.
-                        var splittedString = StringEx.toCharArray(reader.Value);
-                        handler.characters (splittedString, 0, splittedString.Length);
+                        var chars = StringEx.toCharArray(reader.Value);
+                        handler.characters (chars, 0, chars.Length);
                     } else if (reader.NodeType == XmlNodeType.Element) {
                         var name = reader.Name;
                         var isEmpty = reader.IsEmptyElement;

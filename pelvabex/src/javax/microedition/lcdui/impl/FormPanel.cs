@@ -8,7 +8,7 @@ namespace javax.microedition.lcdui.impl {
 	/// </summary>
 	public class FormPanel : Panel {
 
-		private const int Margin_ = 4;
+		private const int OuterMargin = 4;
 		private const int Spacing = 4;
 		private bool mLayingOut;
 
@@ -51,10 +51,10 @@ namespace javax.microedition.lcdui.impl {
 				if (mLayingOut) return;
 				mLayingOut = true;
 				try {
-					int width = System.Math.Max(10, ClientSize.Width - 2 * Margin_);
-					int y = Margin_ + AutoScrollPosition.Y;
+					int width = System.Math.Max(10, ClientSize.Width - 2 * OuterMargin);
+					int y = OuterMargin + AutoScrollPosition.Y;
 					foreach (Control c in Controls) {
-						c.SetBounds(Margin_ + AutoScrollPosition.X, y, width, c.Height);
+						c.SetBounds(OuterMargin + AutoScrollPosition.X, y, width, c.Height);
 						y += c.Height + Spacing;
 					}
 				} finally {
