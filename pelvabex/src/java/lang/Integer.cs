@@ -42,7 +42,7 @@ namespace java.lang {
 		public override long longValue() { return value; }
 
 		public virtual int compareTo(ObjectJava other) {
-			return compareTo((Integer)(object)other);
+			return compareTo((Integer)other);
 		}
 
 		public virtual int compareTo(Integer other) {

@@ -85,7 +85,7 @@ namespace java.lang {
 		public override long longValue() { return value; }
 
 		public virtual int compareTo(ObjectJava other) {
-			return compareTo((Long)(object)other);
+			return compareTo((Long)other);
 		}
 
 		public virtual int compareTo(Long other) {

@@ -76,23 +76,23 @@ namespace java.lang {
 		}
 
 		public override double doubleValue() {
-			return (double)this.value;
+			return this.value;
 		}
 
 		public override float floatValue() {
-			return (float)this.value;
+			return this.value;
 		}
 
 		public override int intValue() {
-			return (int)this.value;
+			return this.value;
 		}
 
 		public override long longValue() {
-			return (long)this.value;
+			return this.value;
 		}
 
 		public override short shortValue() {
-			return (short)this.value;
+			return this.value;
 		}
 		public override string ToString() {
 			return this.value.ToString();

@@ -38,7 +38,7 @@ namespace java.util
 		 */
 		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
 		{
-			return (System.Collections.IEnumerator) mEnumerable.GetEnumerator();
+			return mEnumerable.GetEnumerator();
 		}
 
         /// <summary>

@@ -90,7 +90,7 @@ namespace java.util
 
 		public System.Collections.IEnumerator GetEnumerator()
 		{
-			return (System.Collections.IEnumerator) this.internalTable.GetEnumerator();
+			return this.internalTable.GetEnumerator();
 		}
 
         /**
