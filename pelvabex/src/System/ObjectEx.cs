@@ -15,11 +15,10 @@ namespace System {
                 string str = (string)o;
                 int n = str.Length;
                 int h = 0;
-                int index = 0;
                 for (int i = 0; i < n; i++) {
                     // Each char is truncated to a signed byte, so non-Latin characters hash by
                     // their low byte only; int overflow wraps silently.
-                    h = 31 * h + (sbyte)str[index++];
+                    h = 31 * h + (sbyte)str[i];
                 }
                 return h;
             } else {

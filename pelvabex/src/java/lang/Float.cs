@@ -42,7 +42,6 @@ namespace java.lang {
 		}
 
 		public static float parseFloat(string val) {
-			float retVal = 0.0F;
 			if (val != null) {
 				// The suffixes "pt", "px" or "%" are removed before parsing, so "12px" gives 12
 				// and "50%" gives 50.
@@ -56,7 +55,7 @@ namespace java.lang {
 				return (float)Convert.ToDouble(val, CultureInfo.InvariantCulture);
 			}
 			// A null string gives 0.
-			return retVal;
+			return 0.0F;
 		}
 
 		public static bool isNaN(float v) {

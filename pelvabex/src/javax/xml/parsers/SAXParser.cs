@@ -43,7 +43,6 @@ namespace javax.xml.parsers {
                     } else if (reader.NodeType == XmlNodeType.Element) {
                         var name = reader.Name;
                         var isEmpty = reader.IsEmptyElement;
-                        var isStart = reader.NodeType;
                         handler.startElement (name, name, name, new AttributesImpl (reader));
                         // A self-closing element has no end node of its own, so the matching
                         // endElement is raised here.
