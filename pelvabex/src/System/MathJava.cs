@@ -7,8 +7,8 @@ namespace System {
     /// </summary>
     public static class MathJava {
 
-        public const double PI = 3.14159265358979323846;
-        public const double E = 2.7182818284590452354;
+        public const double PI = Math.PI;
+        public const double E = Math.E;
 
         public static double pow(double x, double y) { return Math.Pow(x, y); }
         public static double asin(double val) { return Math.Asin(val); }

@@ -21,13 +21,12 @@ namespace System {
         }
 
         public static long currentTimeMillis() {
-            // Milliseconds since the Java epoch (UTC); a tick is 100 ns, so dividing by 10000
-            // gives ms.
-            return (DateTime.UtcNow - java.util.Date.JavaEpoch).Ticks / 10000;
+            // Milliseconds since the Java epoch (UTC).
+            return (DateTime.UtcNow - java.util.Date.JavaEpoch).Ticks / TimeSpan.TicksPerMillisecond;
         }
 
         public static long toJaveTime(DateTime dt) {
-            return (dt.ToUniversalTime() - java.util.Date.JavaEpoch).Ticks / 10000;
+            return (dt.ToUniversalTime() - java.util.Date.JavaEpoch).Ticks / TimeSpan.TicksPerMillisecond;
         }
 
         public static void gc() {

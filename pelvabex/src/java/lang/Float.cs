@@ -26,8 +26,8 @@ namespace java.lang {
 			return Value;
 		}
 
-        public static float MinValue = -3.4028235E+38f;
-		public static float MaxValue = 3.4028235E+38f;
+        public static float MinValue = float.MinValue;
+		public static float MaxValue = float.MaxValue;
 		public static float POSITIVE_INFINITY = float.PositiveInfinity;
         public static float NEGATIVE_INFINITY = float.NegativeInfinity;
 		public static float NaN = float.NaN;

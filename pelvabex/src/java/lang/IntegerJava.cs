@@ -2,8 +2,8 @@ using System;
 
 namespace java.lang {
 	public class IntegerJava {
-        public const int MaxValue = 2147483647;
-        public const int MinValue = -2147483648;
+        public const int MaxValue = int.MaxValue;
+        public const int MinValue = int.MinValue;
 
 		public static Integer valueOf(string str) {
 			return new Integer(parseInt(str));

@@ -3,8 +3,8 @@ using System.Runtime.CompilerServices;
 
 namespace java.lang {
 	public class Short : Number, Comparable {
-		public const int MaxValue = 32767;
-		public const int MinValue = -32768;
+		public const int MaxValue = short.MaxValue;
+		public const int MinValue = short.MinValue;
 
 		private short value;
 
