@@ -15,7 +15,7 @@ namespace System {
         public static double sinh(double v) { return Math.Sinh(v); }
         public static double cosh(double v) { return Math.Cosh(v); }
         public static double atan(double val) { return Math.Atan(val); }
-        public static double atan2(double val1, double val2) { return Math.Atan2(val1, val2); }
+        public static double atan2(double y, double x) { return Math.Atan2(y, x); }
         /// <summary>
         /// Math.Round rounds halves to even, so round(2.5) gives 2 and round(-2.5) gives -2, unlike
         /// a half-up rounding.

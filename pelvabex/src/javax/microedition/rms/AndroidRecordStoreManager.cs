@@ -20,15 +20,15 @@ namespace javax.microedition.rms {
         public const string RECORD_STORE_SUFFIX = ".rs";
     public  Activity activity;
 
-    /** Test record stores that have been opened already */
-    public  Hashtable testOpenRecordStores;
+    /** Record stores that have been opened already */
+    public  Hashtable openRecordStores;
 
     /** Listener for record stores */
     public  ExtendedRecordListener recordListener;
 /** Initialize all members */
     internal void  initMembers() {
         // The open-store table is keyed by file name, not by store name.
-        testOpenRecordStores = new Hashtable();
+        openRecordStores = new Hashtable();
         recordListener       = null;
     }
 
@@ -72,7 +72,7 @@ namespace javax.microedition.rms {
         recordStoreFileName = getSuiteName() + "." + recordStoreName + RECORD_STORE_SUFFIX;
 
         // Obtain a reference to the RecordStoreImpl object
-        recordStoreImpl = (RecordStoreImpl)testOpenRecordStores.get(recordStoreFileName);
+        recordStoreImpl = (RecordStoreImpl)openRecordStores.get(recordStoreFileName);
 
         // If the record store is open, we can't delete it
         if ((recordStoreImpl != null) &&
@@ -165,7 +165,7 @@ namespace javax.microedition.rms {
         if (recordListener != null) recordStoreImpl.addRecordListener(recordListener);
 
         // Put this object in the list of "open" record stores
-        testOpenRecordStores.put(recordStoreFileName,recordStoreImpl);
+        openRecordStores.put(recordStoreFileName,recordStoreImpl);
 
 
         // Notify the listeners
