@@ -17,9 +17,8 @@ namespace javax.wireless.messaging
         public abstract int numberOfSegments(Message msg);
         public abstract void close();
         
-        //$ADD addConstructor(MessageConnection)
         protected MessageConnection() : base()
         {
         }
-    } //class
-} //package
+    }
+}

@@ -12,5 +12,5 @@ namespace javax.wireless.messaging
         public MessageConnectionImpl()
         {
         }
-    } //class
-} //package
+    }
+}
