@@ -70,7 +70,7 @@ namespace javax.microedition.io.socket
 			// Load Candidates
 			IPAddress[] ipAddresses = null;
 			var sb = new StringBuilder();
-			IPAddress ipCandidate = null; int ipValue = 0;
+			IPAddress ipCandidate = null; int ipCandidateScore = 0;
 			try
 			{
 				sb.Append("NetworkAvailable: " + NetworkInterface.GetIsNetworkAvailable());
@@ -78,23 +78,23 @@ namespace javax.microedition.io.socket
 				{
 					try
                     {
-						int value = 0;
+						int score = 0;
 						// Score is 0 to 2; an address replaces the candidate only when its adapter
 						// scores strictly higher, so adapters scoring 0 never supply one here.
 						if (adapter.NetworkInterfaceType.ToString().ToLower().IndexOf("ethernet") >= 0) 
-                            value++;
+                            score++;
 						if (adapter.Description.ToLower().IndexOf("bridge") >= 0) 
-                            value++;
-							sb.AppendLine("nic: " + adapter.Id + " / " + adapter.Description + " / " + adapter.NetworkInterfaceType + " / Value: " + value);
+                            score++;
+							sb.AppendLine("nic: " + adapter.Id + " / " + adapter.Description + " / " + adapter.NetworkInterfaceType + " / Value: " + score);
 						foreach (var unicast in adapter.GetIPProperties().UnicastAddresses)
 						{
 							sb.Append("   " + unicast.Address + " / " + unicast.Address.AddressFamily);
 							if (!IPAddress.IsLoopback(unicast.Address) && unicast.Address.AddressFamily == AddressFamily.InterNetwork)
                             {
-								if (value > ipValue)
+								if (score > ipCandidateScore)
                                 {
 									ipCandidate = unicast.Address;
-									ipValue = value;
+									ipCandidateScore = score;
 									sb.Append(" taken!");
 								}
 								else
