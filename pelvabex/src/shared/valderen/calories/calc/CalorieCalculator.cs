@@ -20,9 +20,9 @@ namespace shared.valderen.calories.calc
         /// </summary>
         public virtual double getPartTrackTime(long timeStampStartPoint, long timeStampEndPoint)
         {
-            long num = timeStampEndPoint - timeStampStartPoint;
-            double num2 = (double)(num / 1000L % 60L);
-            return (double)(num / 60000L) + num2 / 60.0;
+            long elapsed = timeStampEndPoint - timeStampStartPoint;
+            double seconds = (double)(elapsed / 1000L % 60L);
+            return (double)(elapsed / 60000L) + seconds / 60.0;
         }
     }
 }

@@ -76,13 +76,13 @@ namespace shared.valderen.calories.calc
         {
             Cycling localCycling = this;
             this.entrys += 1;
-            int num = 0;
+            int distanceStep = 0;
             if (this.prevPoint != null)
             {
                 double exactDistance = pos.distanceWithoutAltitude(this.prevPoint) + this.distanceRemainder;
-                num = (int)exactDistance;
-                this.distanceRemainder = exactDistance - num;
-                localCycling.totalDistance += num;
+                distanceStep = (int)exactDistance;
+                this.distanceRemainder = exactDistance - distanceStep;
+                localCycling.totalDistance += distanceStep;
             }
             // The regression takes the running horizontal distance as x and the whole-metre
             // altitude as y.
@@ -95,11 +95,11 @@ namespace shared.valderen.calories.calc
                 {
                     // The division truncates to whole seconds before the cast. A gap under 1 s
                     // gives 0, and the speed is left unchanged.
-                    double num2 = (double)((timestamp - this.lastSpeedCalcTimeStamp) / 1000L);
+                    double durationSeconds = (double)((timestamp - this.lastSpeedCalcTimeStamp) / 1000L);
                     double dif = (double)localCycling.totalDistance - this.lastSpeedCalcDistance;
-                    if (num2 > 0.0)
+                    if (durationSeconds > 0.0)
                     {
-                        localCycling.mSpeedMetersPerSecond = (dif / num2);
+                        localCycling.mSpeedMetersPerSecond = (dif / durationSeconds);
                     }
                 }
                 this.lastSpeedCalcTimeStamp = timestamp;
@@ -109,7 +109,7 @@ namespace shared.valderen.calories.calc
             {
                 // This step's distance is scaled by the regression result to give the height term.
                 // On the first point the distance is 0.
-                double highDiff = (double)num * localCycling.slidingRegression.getB();
+                double highDiff = (double)distanceStep * localCycling.slidingRegression.getB();
                 localCycling.calcCalory(this.getPartTrackTime(this.prevTimestamp, timestamp), highDiff);
             }
             this.prevPoint = pos;
@@ -123,33 +123,33 @@ namespace shared.valderen.calories.calc
         /// </summary>
         public virtual void calcCalory(double time, double highDiff)
         {
-            double num2;
-            double num3;
-            double num4;
+            double dragPower;
+            double rollingForce;
+            double caloriesAdded;
             if ((highDiff > 0.0) && (time != 0.0))
             {
-                double num = this.mSpeedMetersPerSecond;
-                double num1 = (mConfig.mWeight * 9.81 * highDiff) / time;
+                double speed = this.mSpeedMetersPerSecond;
+                double climbPower = (mConfig.mWeight * 9.81 * highDiff) / time;
                 if (mMountainBike)
                 {
-                    num2 = 0.29823750000000004 * num * num * num;
-                    num3 = 0.0092 * mConfig.mWeight * 9.81;
+                    dragPower = 0.29823750000000004 * speed * speed * speed;
+                    rollingForce = 0.0092 * mConfig.mWeight * 9.81;
                 }
                 else
                 {
-                    num2 = 0.1897875 * num * num * num;
-                    num3 = 0.006 * mConfig.mWeight * 9.81;
+                    dragPower = 0.1897875 * speed * speed * speed;
+                    rollingForce = 0.006 * mConfig.mWeight * 9.81;
                 }
-                double num5 = num * num3;
+                double rollingPower = speed * rollingForce;
                 // abs keeps each step from lowering the total. Time is in minutes, so the rolling
                 // and drag powers in watts are scaled by 60 seconds per minute.
-                num4 = MathJava.abs((num1 * time + (num5 + num2) * time * 60.0) / 4186.8 / 0.23);
+                caloriesAdded = MathJava.abs((climbPower * time + (rollingPower + dragPower) * time * 60.0) / 4186.8 / 0.23);
             }
             else
             {
-                num4 = time * 3.0;
+                caloriesAdded = time * 3.0;
             }
-            this.mCurrentCalories += num4;
+            this.mCurrentCalories += caloriesAdded;
         }
     }
 }

@@ -75,9 +75,9 @@ namespace shared.valderen.calories.calc
             if (this.prevPoint != null)
             {
                 double exactDistance = pos.distanceWithoutAltitude(this.prevPoint) + this.distanceRemainder;
-                int num = (int)exactDistance;
-                this.distanceRemainder = exactDistance - num;
-                localHiking.totalDistance += num;
+                int distanceStep = (int)exactDistance;
+                this.distanceRemainder = exactDistance - distanceStep;
+                localHiking.totalDistance += distanceStep;
             }
             // Distance and altitude are truncated to whole metres before they enter the
             // regression.
@@ -87,11 +87,11 @@ namespace shared.valderen.calories.calc
                 if (this.lastSpeedCalcTimeStamp > 0L)
                 {
                     // Whole seconds only. If the elapsed time is 0, the previous speed is kept.
-                    double num2 = (double)((timestamp - this.lastSpeedCalcTimeStamp) / 1000L);
+                    double durationSeconds = (double)((timestamp - this.lastSpeedCalcTimeStamp) / 1000L);
                     double dif = (double)localHiking.totalDistance - this.lastSpeedCalcDistance;
-                    if (num2 > 0.0)
+                    if (durationSeconds > 0.0)
                     {
-                        localHiking.mSpeedMetersPerSecond = (dif / num2);
+                        localHiking.mSpeedMetersPerSecond = (dif / durationSeconds);
                     }
                 }
                 this.lastSpeedCalcTimeStamp = timestamp;

@@ -63,19 +63,19 @@ namespace shared.valderen.calories.calc
         {
             Running localRunning = this;
             // Stays 0 for the first point, so that point adds no calories.
-            int num = 0;
+            int distance = 0;
             this.entrys += 1;
             if (this.prevPoint != null)
             {
                 double exactDistance = pos.distanceWithoutAltitude(this.prevPoint) + this.distanceRemainder;
-                num = (int)exactDistance;
-                this.distanceRemainder = exactDistance - num;
-                localRunning.totalDistance += num;
+                distance = (int)exactDistance;
+                this.distanceRemainder = exactDistance - distance;
+                localRunning.totalDistance += distance;
             }
             localRunning.slidingRegression.add((double)localRunning.totalDistance, (double)((int)pos.getAltitude()));
             if (this.isValid())
             {
-                localRunning.calcCalorie(num, localRunning.slidingRegression.getB(), this.getPartTrackTime(this.prevTimestamp, timestamp));
+                localRunning.calcCalorie(distance, localRunning.slidingRegression.getB(), this.getPartTrackTime(this.prevTimestamp, timestamp));
             }
             this.prevPoint = pos;
             this.prevTimestamp = timestamp;
@@ -97,28 +97,28 @@ namespace shared.valderen.calories.calc
         /// </summary>
         public virtual double calorieRunning(double grade, int weight, float fitnessfactor, int distance)
         {
-            double num = 0.0;
+            double calories = 0.0;
             if ((grade >= -20.0) && (grade <= -15.0))
             {
-                num = ((-0.01 * grade + 0.5) * (double)weight + 0.84) * (double)fitnessfactor * (double)distance / 1000.0;
+                calories = ((-0.01 * grade + 0.5) * (double)weight + 0.84) * (double)fitnessfactor * (double)distance / 1000.0;
             }
             else if ((grade >= -15.0) && (grade <= -10.0))
             {
-                num = (float)(((-0.02 * grade + 0.35) * (double)weight + 0.84) * (double)fitnessfactor * (double)distance / 1000.0);
+                calories = (float)(((-0.02 * grade + 0.35) * (double)weight + 0.84) * (double)fitnessfactor * (double)distance / 1000.0);
             }
             else if ((grade >= -10.0) && (grade <= 0.0))
             {
-                num = (float)(((0.04 * grade + 0.95) * (double)weight + 0.84) * (double)fitnessfactor * (double)distance / 1000.0);
+                calories = (float)(((0.04 * grade + 0.95) * (double)weight + 0.84) * (double)fitnessfactor * (double)distance / 1000.0);
             }
             else if ((grade >= 0.0) && (grade <= 10.0))
             {
-                num = (float)(((0.05 * grade + 0.95) * (double)weight + 0.84) * (double)fitnessfactor * (double)distance / 1000.0);
+                calories = (float)(((0.05 * grade + 0.95) * (double)weight + 0.84) * (double)fitnessfactor * (double)distance / 1000.0);
             }
             else if ((grade >= 10.0) && (grade <= 15.0))
             {
-                num = (float)(((0.07 * grade + 0.75) * (double)weight + 0.84) * (double)fitnessfactor * (double)distance / 1000.0);
+                calories = (float)(((0.07 * grade + 0.75) * (double)weight + 0.84) * (double)fitnessfactor * (double)distance / 1000.0);
             }
-            return num;
+            return calories;
         }
 
         /// <summary>
