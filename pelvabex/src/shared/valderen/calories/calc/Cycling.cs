@@ -74,7 +74,6 @@ namespace shared.valderen.calories.calc
 
         public virtual void updateCalories(long timestamp, Coordinate pos)
         {
-            Cycling localCycling = this;
             this.entrys += 1;
             int distanceStep = 0;
             if (this.prevPoint != null)
@@ -82,35 +81,35 @@ namespace shared.valderen.calories.calc
                 double exactDistance = pos.distanceWithoutAltitude(this.prevPoint) + this.distanceRemainder;
                 distanceStep = (int)exactDistance;
                 this.distanceRemainder = exactDistance - distanceStep;
-                localCycling.totalDistance += distanceStep;
+                this.totalDistance += distanceStep;
             }
             // The regression takes the running horizontal distance as x and the whole-metre
             // altitude as y.
-            localCycling.slidingRegression.add((double)localCycling.totalDistance, (double)((int)pos.getAltitude()));
+            this.slidingRegression.add((double)this.totalDistance, (double)((int)pos.getAltitude()));
             // Speed is recomputed on the first point and then on every 10th entry, and held in
             // between.
-            if ((this.lastSpeedCalcTimeStamp == 0L) || (localCycling.entrys % 10 == 0))
+            if ((this.lastSpeedCalcTimeStamp == 0L) || (this.entrys % 10 == 0))
             {
                 if (this.lastSpeedCalcTimeStamp > 0L)
                 {
                     // The division truncates to whole seconds before the cast. A gap under 1 s
                     // gives 0, and the speed is left unchanged.
                     double durationSeconds = (double)((timestamp - this.lastSpeedCalcTimeStamp) / 1000L);
-                    double dif = (double)localCycling.totalDistance - this.lastSpeedCalcDistance;
+                    double dif = (double)this.totalDistance - this.lastSpeedCalcDistance;
                     if (durationSeconds > 0.0)
                     {
-                        localCycling.mSpeedMetersPerSecond = (dif / durationSeconds);
+                        this.mSpeedMetersPerSecond = (dif / durationSeconds);
                     }
                 }
                 this.lastSpeedCalcTimeStamp = timestamp;
-                this.lastSpeedCalcDistance = (double)localCycling.totalDistance;
+                this.lastSpeedCalcDistance = (double)this.totalDistance;
             }
             if (this.isValid())
             {
                 // This step's distance is scaled by the regression result to give the height term.
                 // On the first point the distance is 0.
-                double highDiff = (double)distanceStep * localCycling.slidingRegression.getB();
-                localCycling.calcCalory(this.getPartTrackTime(this.prevTimestamp, timestamp), highDiff);
+                double highDiff = (double)distanceStep * this.slidingRegression.getB();
+                this.calcCalory(this.getPartTrackTime(this.prevTimestamp, timestamp), highDiff);
             }
             this.prevPoint = pos;
             this.prevTimestamp = timestamp;

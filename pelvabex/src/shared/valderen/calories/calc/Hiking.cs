@@ -70,36 +70,35 @@ namespace shared.valderen.calories.calc
 
         public virtual void updateCalories(long timestamp, Coordinate pos)
         {
-            Hiking localHiking = this;
             this.entrys += 1;
             if (this.prevPoint != null)
             {
                 double exactDistance = pos.distanceWithoutAltitude(this.prevPoint) + this.distanceRemainder;
                 int distanceStep = (int)exactDistance;
                 this.distanceRemainder = exactDistance - distanceStep;
-                localHiking.totalDistance += distanceStep;
+                this.totalDistance += distanceStep;
             }
             // Distance and altitude are truncated to whole metres before they enter the
             // regression.
-            localHiking.slidingRegression.add((double)(localHiking.totalDistance), (double)((int)(pos.getAltitude())));
-            if ((this.lastSpeedCalcTimeStamp == 0L) || (localHiking.entrys % SpeedUpdateWindowLength == 0))
+            this.slidingRegression.add((double)(this.totalDistance), (double)((int)(pos.getAltitude())));
+            if ((this.lastSpeedCalcTimeStamp == 0L) || (this.entrys % SpeedUpdateWindowLength == 0))
             {
                 if (this.lastSpeedCalcTimeStamp > 0L)
                 {
                     // Whole seconds only. If the elapsed time is 0, the previous speed is kept.
                     double durationSeconds = (double)((timestamp - this.lastSpeedCalcTimeStamp) / 1000L);
-                    double dif = (double)localHiking.totalDistance - this.lastSpeedCalcDistance;
+                    double dif = (double)this.totalDistance - this.lastSpeedCalcDistance;
                     if (durationSeconds > 0.0)
                     {
-                        localHiking.mSpeedMetersPerSecond = (dif / durationSeconds);
+                        this.mSpeedMetersPerSecond = (dif / durationSeconds);
                     }
                 }
                 this.lastSpeedCalcTimeStamp = timestamp;
-                this.lastSpeedCalcDistance = (double)localHiking.totalDistance;
+                this.lastSpeedCalcDistance = (double)this.totalDistance;
             }
             if (this.isValid())
             {
-                localHiking.calcCalory(localHiking.slidingRegression.getB(), this.getPartTrackTime(this.prevTimestamp, timestamp));
+                this.calcCalory(this.slidingRegression.getB(), this.getPartTrackTime(this.prevTimestamp, timestamp));
             }
             this.prevPoint = pos;
             this.prevTimestamp = timestamp;
@@ -107,13 +106,12 @@ namespace shared.valderen.calories.calc
 
         public virtual void calcCalory(double grade, double partTrackTime)
         {
-            Hiking localHiking = this;
             // Converted to metres per minute. A speed of 0 or less adds nothing, which covers the
             // first 10 points and standing still.
-            double speed = localHiking.mSpeedMetersPerSecond * 60.0;
+            double speed = this.mSpeedMetersPerSecond * 60.0;
             if (speed > 0.0)
             {
-                localHiking.mCurrentCalories += localHiking.caloryWalking(localHiking.mConfig.mGender, partTrackTime, localHiking.mConfig.mWeight, speed, grade);
+                this.mCurrentCalories += this.caloryWalking(this.mConfig.mGender, partTrackTime, this.mConfig.mWeight, speed, grade);
             }
         }
 
@@ -123,14 +121,13 @@ namespace shared.valderen.calories.calc
         /// </summary>
         public virtual double caloryWalking(Gender gender, double parttrackTime, int weight, double speed, double grade)
         {
-            Hiking localHiking = this;
             if ((object)gender == (object)Gender.MALE)
             {
-                return parttrackTime * (localHiking.getMET(speed, grade) * 3.5 * ((double)weight)) / 200.0;
+                return parttrackTime * (this.getMET(speed, grade) * 3.5 * ((double)weight)) / 200.0;
             }
             if ((object)gender == (object)Gender.FEMALE)
             {
-                return parttrackTime * (localHiking.getMET(speed, grade) * 3.15 * ((double)weight)) / 200.0;
+                return parttrackTime * (this.getMET(speed, grade) * 3.15 * ((double)weight)) / 200.0;
             }
             return 0.0;
         }

@@ -61,7 +61,6 @@ namespace shared.valderen.calories.calc
 
         public virtual void updateCalories(long timestamp, Coordinate pos)
         {
-            Running localRunning = this;
             // Stays 0 for the first point, so that point adds no calories.
             int distance = 0;
             this.entrys += 1;
@@ -70,12 +69,12 @@ namespace shared.valderen.calories.calc
                 double exactDistance = pos.distanceWithoutAltitude(this.prevPoint) + this.distanceRemainder;
                 distance = (int)exactDistance;
                 this.distanceRemainder = exactDistance - distance;
-                localRunning.totalDistance += distance;
+                this.totalDistance += distance;
             }
-            localRunning.slidingRegression.add((double)localRunning.totalDistance, (double)((int)pos.getAltitude()));
+            this.slidingRegression.add((double)this.totalDistance, (double)((int)pos.getAltitude()));
             if (this.isValid())
             {
-                localRunning.calcCalorie(distance, localRunning.slidingRegression.getB(), this.getPartTrackTime(this.prevTimestamp, timestamp));
+                this.calcCalorie(distance, this.slidingRegression.getB(), this.getPartTrackTime(this.prevTimestamp, timestamp));
             }
             this.prevPoint = pos;
             this.prevTimestamp = timestamp;
@@ -83,11 +82,10 @@ namespace shared.valderen.calories.calc
 
         public virtual void calcCalorie(int distance, double grade, double time)
         {
-            Running localRunning = this;
-            float fitnessFactor = localRunning.getFitnessFactor(localRunning.mConfig.mFitness);
+            float fitnessFactor = this.getFitnessFactor(this.mConfig.mFitness);
             // Converts the grade to percent, which is what the bands in calorieRunning use.
             grade *= 100.0;
-            localRunning.mCurrentCalories += localRunning.calorieRunning(grade, localRunning.mConfig.mWeight, fitnessFactor, distance);
+            this.mCurrentCalories += this.calorieRunning(grade, this.mConfig.mWeight, fitnessFactor, distance);
         }
 
         /// <summary>
