@@ -47,7 +47,7 @@ namespace shared.valderen.calories.calc
             this.totalDistance = 0;
             this.prevPoint = null;
             this.prevTimestamp = 0L;
-            this.slidingRegression = new SlidingLinearRegression(10);
+            this.slidingRegression = new SlidingLinearRegression(WindowLength);
         }
 
         public Cycling(CalorieCalculatorConfiguration config, bool mountainBike) : base(config)
@@ -69,7 +69,7 @@ namespace shared.valderen.calories.calc
         {
             // Needs more than 10 points, so the 10-point regression window is full before any
             // calories are added.
-            return this.entrys > 10;
+            return this.entrys > WindowLength;
         }
 
         public virtual void updateCalories(long timestamp, Coordinate pos)
@@ -88,7 +88,7 @@ namespace shared.valderen.calories.calc
             this.slidingRegression.add((double)this.totalDistance, (double)((int)pos.getAltitude()));
             // Speed is recomputed on the first point and then on every 10th entry, and held in
             // between.
-            if ((this.lastSpeedCalcTimeStamp == 0L) || (this.entrys % 10 == 0))
+            if ((this.lastSpeedCalcTimeStamp == 0L) || (this.entrys % SpeedUpdateWindowLength == 0))
             {
                 if (this.lastSpeedCalcTimeStamp > 0L)
                 {

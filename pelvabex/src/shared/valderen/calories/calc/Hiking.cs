@@ -45,7 +45,7 @@ namespace shared.valderen.calories.calc
             this.totalDistance = 0;
             this.prevPoint = null;
             this.prevTimestamp = 0L;
-            this.slidingRegression = new SlidingLinearRegression(10);
+            this.slidingRegression = new SlidingLinearRegression(WindowLength);
         }
 
         public Hiking(CalorieCalculatorConfiguration config) : base(config)

@@ -37,7 +37,7 @@ namespace shared.valderen.calories.calc
             this.totalDistance = 0;
             this.prevPoint = null;
             this.prevTimestamp = 0L;
-            this.slidingRegression = new SlidingLinearRegression(10);
+            this.slidingRegression = new SlidingLinearRegression(WindowLength);
         }
 
         public Running(CalorieCalculatorConfiguration config) : base(config)
@@ -56,7 +56,7 @@ namespace shared.valderen.calories.calc
 
         public virtual bool isValid()
         {
-            return this.entrys > 10;
+            return this.entrys > WindowLength;
         }
 
         public virtual void updateCalories(long timestamp, Coordinate pos)
