@@ -10,9 +10,9 @@ namespace shared.valderen.group
 		/// </summary>
 		public virtual int compare(System.Object o1, System.Object o2)
 		{
-			ElementGroup<T, NamedGroupKey> str2 = (ElementGroup<T, NamedGroupKey>) o1;
-			System.String str1 = ((ElementGroup<T, NamedGroupKey>) o2).Key.getKey();
-			return System.StringEx.compareTo(str1, str2.Key.getKey());
+			ElementGroup<T, NamedGroupKey> firstGroup = (ElementGroup<T, NamedGroupKey>) o1;
+			System.String secondKey = ((ElementGroup<T, NamedGroupKey>) o2).Key.getKey();
+			return System.StringEx.compareTo(secondKey, firstGroup.Key.getKey());
 		}
 	}
 }

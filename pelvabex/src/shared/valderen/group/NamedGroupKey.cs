@@ -24,9 +24,9 @@ namespace shared.valderen.group
 			/// </summary>
 			public virtual int compare(System.Object o1, System.Object o2)
 			{
-				NamedGroupKey str2 = (NamedGroupKey) o1;
-				string str1 = ((NamedGroupKey) o2).getKey();
-				return System.StringEx.compareTo(str1, str2.getKey());
+				NamedGroupKey first = (NamedGroupKey) o1;
+				string secondKey = ((NamedGroupKey) o2).getKey();
+				return System.StringEx.compareTo(secondKey, first.getKey());
 			}
 		}
 

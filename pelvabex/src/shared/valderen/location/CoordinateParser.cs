@@ -17,11 +17,11 @@ namespace shared.valderen.location
 			public ParsedCoordinateValue(System.String str)
 			{
 				// Splits off a trailing hemisphere letter; O is accepted as well as E and W.
-				shared.valderen.util.StringPair str2 = shared.valderen.util.StringHelper.removeLastIfAny(str, "NnSsEeOoWw");
-				value = toDouble(str2.getFirst());
-				if (str2.getSecond() != null && str2.getSecond().Length > 0)
+				shared.valderen.util.StringPair valueAndHemisphere = shared.valderen.util.StringHelper.removeLastIfAny(str, "NnSsEeOoWw");
+				value = toDouble(valueAndHemisphere.getFirst());
+				if (valueAndHemisphere.getSecond() != null && valueAndHemisphere.getSecond().Length > 0)
 				{
-					System.String dir = str2.getSecond().ToUpper();
+					System.String dir = valueAndHemisphere.getSecond().ToUpper();
 					// Any letter other than S or N marks the value as a longitude.
 					latitude = "SN".IndexOf(dir) >= 0;
 					longitude = !latitude;

@@ -53,15 +53,15 @@ namespace shared.valderen.location
 		public OsmBoundingPolygon(System.String str)
 		{
 			initMembers();
-			System.String[] str2 = System.StringEx.split(str, ",");
-			if (str2.Length < 4)
+			System.String[] parts = System.StringEx.split(str, ",");
+			if (parts.Length < 4)
 			{
 				throw new RuntimeException("BoundingBox: Invalid String \"" + str + "\"!");
 			}
-			double[] points = new double[str2.Length];
-			for (int i = 0; i < str2.Length; i++)
+			double[] points = new double[parts.Length];
+			for (int i = 0; i < parts.Length; i++)
 			{
-				points[i] = java.lang.DoubleJava.valueOf(str2[i]);
+				points[i] = java.lang.DoubleJava.valueOf(parts[i]);
 			}
 			init(points, BOUNDING_MIN_ZOOM, BOUNDING_MAX_ZOOM);
 		}

@@ -76,11 +76,11 @@ namespace shared.valderen.microedition.lcdui
                         bool[] flags = new bool[cg.size()];
                         for (int i = 1; i < System.StringEx.Length(bool_params); i++)
                         {
-                            int flag = i - 1;
-                            if (flag < cg.size())
+                            int index = i - 1;
+                            if (index < cg.size())
                             {
                                 char c1 = System.StringEx.charAt(bool_params, i);
-                                flags[flag] = (c1 == '1');
+                                flags[index] = (c1 == '1');
                             }
                         }
                         cg.setSelectedFlags(flags);

@@ -205,13 +205,13 @@ using System;
             int i = 0;
             while (scanner.hasNext())
             {
-                String str1 = scanner.next();
-                if (StringEx.endsWith(str1, "jpg") || StringEx.endsWith(str1, "png"))
+                String token = scanner.next();
+                if (StringEx.endsWith(token, "jpg") || StringEx.endsWith(token, "png"))
                 {
-                    int dot = StringEx.indexOf(str1, '=');
+                    int dot = StringEx.indexOf(token, '=');
                     // Only images named in order count: "image0", then "image1", and so on. A gap
                     // stops the counting.
-                    if (dot != -1 && StringEx.startsWith(StringEx.substring(str1, dot + 1), "image" + i))
+                    if (dot != -1 && StringEx.startsWith(StringEx.substring(token, dot + 1), "image" + i))
                         i++;
                 }
             }
