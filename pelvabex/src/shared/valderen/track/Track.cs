@@ -1768,8 +1768,8 @@ namespace shared.valderen.track
         #region .. Binary-Ende Methods ..
 		public virtual int[] getXYGraph()
 		{
-			int num = mGraph.size();
-			int[] graph_int = new int[num * 2];
+			int size = mGraph.size();
+			int[] graph_int = new int[size * 2];
 			// je 2 int = x und y
 			
 			int x;
@@ -1777,7 +1777,7 @@ namespace shared.valderen.track
 			int d;
 			int i = 0;
 			int j = 0;
-			while (i < num)
+			while (i < size)
 			{
 				d = ((java.lang.Integer) mGraph.elementAt(i)).intValue();
 				

@@ -64,13 +64,13 @@ namespace shared.valderen.microedition.lcdui
         public static string extractState(object[] controls)
         {
             java.lang.StringBuffer stringBuffer = new java.lang.StringBuffer();
-            for (int num = 0; num < controls.Length; num++)
+            for (int i = 0; i < controls.Length; i++)
             {
-                if (num > 0)
+                if (i > 0)
                 {
                     stringBuffer.append('@');
                 }
-                stringBuffer.append(createStateManager(controls[num]).extractState(controls[num]));
+                stringBuffer.append(createStateManager(controls[i]).extractState(controls[i]));
             }
             return stringBuffer.ToString();
         }
@@ -80,11 +80,11 @@ namespace shared.valderen.microedition.lcdui
             // Splits into at most controls.Length parts. Extra saved parts are never applied, and
             // if there are fewer parts the trailing controls keep their current values.
             string[] array = StringHelper.split(state, MultiStateSeparator, controls.Length);
-            for (int num = 0; num < array.Length; num++)
+            for (int i = 0; i < array.Length; i++)
             {
-                if (num < controls.Length)
+                if (i < controls.Length)
                 {
-                    createStateManager(controls[num]).applyState(controls[num], array[num]);
+                    createStateManager(controls[i]).applyState(controls[i], array[i]);
                 }
             }
         }
