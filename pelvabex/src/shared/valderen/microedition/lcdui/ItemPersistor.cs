@@ -68,7 +68,7 @@ namespace shared.valderen.microedition.lcdui
             {
                 if (i > 0)
                 {
-                    stringBuffer.append('@');
+                    stringBuffer.append(MultiStateSeparator);
                 }
                 stringBuffer.append(createStateManager(controls[i]).extractState(controls[i]));
             }
