@@ -19,8 +19,8 @@ namespace pelvabex.util
 			throw new System.Exception("No converter found for type \"" + type + "\"!");
 		}
 
-		public static IString2ValueConverter integerConverter = new IString2ValueConverter__1();
-		public class IString2ValueConverter__1 : IString2ValueConverter
+		public static IString2ValueConverter integerConverter = new IntegerConverter();
+		public class IntegerConverter : IString2ValueConverter
 		{
 			public virtual object convertFromString(string value)
 			{
@@ -28,8 +28,8 @@ namespace pelvabex.util
 			}
 		}
 
-		public static IString2ValueConverter doubleConverter = new IString2ValueConverter__2();
-		public class IString2ValueConverter__2 : IString2ValueConverter
+		public static IString2ValueConverter doubleConverter = new DoubleConverter();
+		public class DoubleConverter : IString2ValueConverter
 		{
 			public virtual object convertFromString(string value)
 			{

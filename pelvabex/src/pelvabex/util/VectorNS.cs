@@ -110,7 +110,7 @@ namespace pelvabex.util
         
         public virtual void  sort()
         {
-            sort(new IComparator__1());
+            sort(new IgnoreCaseComparator());
         }
         
         /// <summary>
@@ -628,7 +628,7 @@ namespace pelvabex.util
         /// <summary>
         /// Case-insensitive ordering by ToString. Elements must be non-null.
         /// </summary>
-        public class IComparator__1:IComparator
+        public class IgnoreCaseComparator:IComparator
         {
             public virtual int compare(System.Object o1, System.Object o2)
             {

@@ -45,10 +45,10 @@ namespace shared.valderen.location
 
         public static bool useLocApi = false;
 
-        public static IFunction1<Coordinate,String> Formatter = new IFunction1__1();
-        public class IFunction1__1 : IFunction1<Coordinate,String>
+        public static IFunction1<Coordinate,String> Formatter = new DmsFormatter();
+        public class DmsFormatter : IFunction1<Coordinate,String>
         {
-            public IFunction1__1()
+            public DmsFormatter()
             {
             }
             public virtual String getValue(Coordinate input)

@@ -84,9 +84,9 @@ namespace shared.valderen.util
 			return false;
 		}
 
-		public class IComparator__1 : IComparator
+		public class StartComparator : IComparator
 		{
-			public IComparator__1()
+			public StartComparator()
 			{
 			}
 
@@ -117,7 +117,7 @@ namespace shared.valderen.util
 			else
 			{
 				
-				ranges.sort(new IndexRange.IComparator__1());
+				ranges.sort(new IndexRange.StartComparator());
 			}
 			
 			int numRanges = ranges.size();

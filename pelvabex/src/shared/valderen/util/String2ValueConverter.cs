@@ -5,9 +5,9 @@ namespace shared.valderen.util
 
 	public class String2ValueConverter : java.lang.ObjectJava
 	{
-		public static IString2ValueConverter integerConverter = new String2ValueConverter.IString2ValueConverter__1();
+		public static IString2ValueConverter integerConverter = new String2ValueConverter.IntegerConverter();
 
-		public static IString2ValueConverter doubleConverter = new String2ValueConverter.IString2ValueConverter__2();
+		public static IString2ValueConverter doubleConverter = new String2ValueConverter.DoubleConverter();
 
 		/// <summary>
 		/// Only IntegerJava and DoubleJava types are supported; any other type throws.
@@ -29,7 +29,7 @@ namespace shared.valderen.util
 			return null;
 		}
 
-		public class IString2ValueConverter__1 : IString2ValueConverter   
+		public class IntegerConverter : IString2ValueConverter   
 		{
 			/// <summary>
 			/// The value is parsed with IntegerJava.valueOf, so invalid or null input raises
@@ -41,7 +41,7 @@ namespace shared.valderen.util
 			}
 		}
 
-		public class IString2ValueConverter__2 : IString2ValueConverter
+		public class DoubleConverter : IString2ValueConverter
 		{
 			public virtual object convertFromString(String value)
 			{

@@ -131,12 +131,12 @@ public class VectorNS<ElementType> : ObjectJava, IVectorNsRead<ElementType>, Ite
     {
         // Default order is case-insensitive by ToString(). Null elements therefore cannot be
         // sorted this way.
-        sort(new IComparator__1());
+        sort(new IgnoreCaseComparator());
     }
 
-    public class IComparator__1 : IComparator
+    public class IgnoreCaseComparator : IComparator
     {
-        public IComparator__1()
+        public IgnoreCaseComparator()
         {
         }
 

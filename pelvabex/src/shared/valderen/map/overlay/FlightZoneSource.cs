@@ -69,7 +69,7 @@ namespace shared.valderen.map.overlay
 
                 // Sorts ascending by getAltitudeLow(), so the zone with the lowest lower altitude
                 // comes first.
-                flightZones.sort(new FlightZoneSource.IComparator__1());
+                flightZones.sort(new FlightZoneSource.AltitudeLowComparator());
             }
         }
 
@@ -77,9 +77,9 @@ namespace shared.valderen.map.overlay
         /// Orders flight zones by lower altitude, ascending. The subtraction can overflow if the
         /// two altitudes are very far apart.
         /// </summary>
-        public class IComparator__1 : shared.valderen.util.IComparator
+        public class AltitudeLowComparator : shared.valderen.util.IComparator
         {
-            public IComparator__1()
+            public AltitudeLowComparator()
             {
             }
             public virtual int compare(object o1, object o2)
