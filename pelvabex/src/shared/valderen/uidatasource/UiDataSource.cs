@@ -33,7 +33,7 @@ namespace shared.valderen.uidatasource
 		/// </summary>
 		public virtual void refresh(IFillable<T> fillable)
 		{
-			Display.getDisplay(null).callSerially(new Runnable__1(fillable));
+			Display.getDisplay(null).callSerially(new ShowLoadingTicker(fillable));
 			Executor.exec(new GetDataRunnable<T>(fillable, this));
 		}
 
@@ -46,11 +46,11 @@ namespace shared.valderen.uidatasource
 			return this;
 		}
 
-		public class Runnable__1 : Runnable
+		public class ShowLoadingTicker : Runnable
 		{
 			private IFillable<T> fillable;
 
-			public Runnable__1(IFillable<T> fillable)
+			public ShowLoadingTicker(IFillable<T> fillable)
 			{
 				this.fillable = fillable;
 			}

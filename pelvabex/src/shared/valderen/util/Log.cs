@@ -362,7 +362,7 @@ namespace shared.valderen.util
 			VectorNS<String> attachmentsVector = new VectorNS<String>();
 
 			Executor.exec(
-				new UITask__1(
+				new SendLogMailTask(
 					navbrInfoString,
 					buildInfo,
 					attachmentsVector,
@@ -371,14 +371,14 @@ namespace shared.valderen.util
 
 		}
 
-		public class UITask__1 : UITask
+		public class SendLogMailTask : UITask
 		{
 			private String navbrInfoString;
 			private String buildInfo;
 			private VectorNS<String> attachmentsVector;
 			private String licenseMessages;
 			private String[] logContent;
-			public UITask__1(
+			public SendLogMailTask(
 				String navbrInfoString,
 				String buildInfo,
 				VectorNS<String> attachmentsVector,
@@ -392,7 +392,7 @@ namespace shared.valderen.util
 				this.logContent = logContent;
 			}
 
-			public UITask__1(
+			public SendLogMailTask(
 				bool p0,
 				String navbrInfoString,
 				String buildInfo,

@@ -114,13 +114,13 @@ namespace shared.valderen.util
 
 		public virtual IAction1<Runnable> getExecuteAction(ExecutorId executorId)
 		{
-			return new IAction1__1(executorId);
+			return new ExecuteAction(executorId);
 		}
 		
-		public class IAction1__1 : IAction1<Runnable> {
+		public class ExecuteAction : IAction1<Runnable> {
 			private ExecutorId executorId;
 			
-			public IAction1__1(ExecutorId executorId) {
+			public ExecuteAction(ExecutorId executorId) {
 				this.executorId = executorId;
 			}
 			

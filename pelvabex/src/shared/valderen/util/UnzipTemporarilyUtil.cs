@@ -45,7 +45,7 @@ public abstract class UnzipTemporarilyUtil : ObjectJava
             FileIo.deleteNoError(tempSub);
             FileIo.createDirectory(tempSub);
             zipService.unzipFile(zipFile, tempSub, progressListener);
-            processUnzippedFiles(tempSub, new IFunction0__1(tempSub));
+            processUnzippedFiles(tempSub, new UnzippedFileList(tempSub));
         }
         finally
         {
@@ -55,11 +55,11 @@ public abstract class UnzipTemporarilyUtil : ObjectJava
         }
     }
 
-    public class IFunction0__1 : IFunction0<FileList>
+    public class UnzippedFileList : IFunction0<FileList>
     {
         private string tempSub;
 
-        public IFunction0__1(string tempSub)
+        public UnzippedFileList(string tempSub)
         {
             this.tempSub = tempSub;
         }

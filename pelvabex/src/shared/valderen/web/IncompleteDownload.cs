@@ -65,10 +65,10 @@ namespace shared.valderen.web {
 			string url = downloadProperties != null ? downloadProperties.getOriginalUrl().getUrl() : "";
 			return "IncompleteDownload(" + getName() + "," + url + ")";
 		}
-		public static IFunction1<FileList.FileListEntry, object> SkipTheseFiles = new IncompleteDownload.IFunction1__1();
+		public static IFunction1<FileList.FileListEntry, object> SkipTheseFiles = new IncompleteDownload.NpgFileFilter();
 		
-		public class IFunction1__1 : IFunction1<FileList.FileListEntry, object> {
-			public IFunction1__1() {}
+		public class NpgFileFilter : IFunction1<FileList.FileListEntry, object> {
+			public NpgFileFilter() {}
 			public virtual object getValue(FileList.FileListEntry input) {
 				if (StringEx.endsWith(input.getFileName(), ".npg")) {
 					return null;
@@ -100,13 +100,13 @@ namespace shared.valderen.web {
 			return ret;
 		}
 		public static IUiDataSource<IncompleteDownload> getDataSource(string folder, int recursionLevel) {
-			return new IncompleteDownload.UiDataSource__1(recursionLevel, folder);
+			return new IncompleteDownload.FolderDataSource(recursionLevel, folder);
 		}
 		
-		public class UiDataSource__1 : UiDataSource<IncompleteDownload> {
+		public class FolderDataSource : UiDataSource<IncompleteDownload> {
 			int recursionLevel;
 			string folder;
-			public UiDataSource__1(int recursionLevel, string folder) {
+			public FolderDataSource(int recursionLevel, string folder) {
 				this.recursionLevel = recursionLevel;
 				this.folder = folder;
 			}
@@ -156,12 +156,12 @@ namespace shared.valderen.web {
 		}
 		public virtual VectorNS<IncompleteDownload> mergeLevel1(VectorNS<IncompleteDownload> downloads) {
 			IncompleteDownload This_xx_IncompleteDownload_0 = this;
-			return (VectorNS<IncompleteDownload>)CollectionHelper.groupByAndMerge<IncompleteDownload, string>(downloads, new IncompleteDownload.ValueExtractor__1(This_xx_IncompleteDownload_0), new IncompleteDownload.IAction2__1(This_xx_IncompleteDownload_0));
+			return (VectorNS<IncompleteDownload>)CollectionHelper.groupByAndMerge<IncompleteDownload, string>(downloads, new IncompleteDownload.FirstLevelDirectoryExtractor(This_xx_IncompleteDownload_0), new IncompleteDownload.FirstLevelMerger(This_xx_IncompleteDownload_0));
 		}
 		
-		public class ValueExtractor__1 : ValueExtractor<IncompleteDownload, string> {
+		public class FirstLevelDirectoryExtractor : ValueExtractor<IncompleteDownload, string> {
 			IncompleteDownload This_xx_IncompleteDownload_0;
-			public ValueExtractor__1(IncompleteDownload This_xx_IncompleteDownload_0) {
+			public FirstLevelDirectoryExtractor(IncompleteDownload This_xx_IncompleteDownload_0) {
 				this.This_xx_IncompleteDownload_0 = This_xx_IncompleteDownload_0;
 			}
 			public virtual string extractValue(IncompleteDownload input) {
@@ -172,9 +172,9 @@ namespace shared.valderen.web {
 			return StringHelper.takeFromStart(StringEx.replace(incompleteDownload.getName(), '\\', '/'), "/", false);
 		}
 		
-		public class IAction2__1 : IAction2<IncompleteDownload, IncompleteDownload> {
+		public class FirstLevelMerger : IAction2<IncompleteDownload, IncompleteDownload> {
 			IncompleteDownload This_xx_IncompleteDownload_0;
-			public IAction2__1(IncompleteDownload This_xx_IncompleteDownload_0) {
+			public FirstLevelMerger(IncompleteDownload This_xx_IncompleteDownload_0) {
 				this.This_xx_IncompleteDownload_0 = This_xx_IncompleteDownload_0;
 			}
 			public virtual void apply(IncompleteDownload target, IncompleteDownload toMerge) {

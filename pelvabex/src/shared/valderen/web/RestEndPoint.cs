@@ -35,16 +35,16 @@ namespace shared.valderen.web {
 		}
 		public RestEndPoint(string endpointUrl, Class dtoClass, bool post) {
 			initMembers();
-			this.mEndPointUrl = new RestEndPoint<DtoType>.IFunction0__1(endpointUrl);
+			this.mEndPointUrl = new RestEndPoint<DtoType>.FixedUrl(endpointUrl);
 			this.mDtoClass = dtoClass;
 			this.mMethod = post ? "POST" : "GET";
 		}
 		public RestEndPoint(IFunction0<string> provider, Class dtoClass) : this(provider, dtoClass, true) {
 		}
 		
-		public class IFunction0__1 : IFunction0<string> {
+		public class FixedUrl : IFunction0<string> {
 			string endpointUrl;
-			public IFunction0__1(string endpointUrl) {
+			public FixedUrl(string endpointUrl) {
 				this.endpointUrl = endpointUrl;
 			}
 			public virtual string getValue() {

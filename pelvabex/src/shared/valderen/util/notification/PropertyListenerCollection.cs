@@ -24,17 +24,17 @@ public class PropertyListenerCollection : ObjectJava {
     // Each id holds at most one listener per property; registering the same id again replaces the
     // earlier listener.
     lock(lock2) {
-      this.getOrCreate(propertyName).setListener(id, new IChangedListener__1(propertyName, propertyListener));
+      this.getOrCreate(propertyName).setListener(id, new PropertyListenerAdapter(propertyName, propertyListener));
     }
   }
   /// <summary>
   /// Adapts an IPropertyListener to the change-listener interface and reports the property name
   /// rather than the new value.
   /// </summary>
-  public class IChangedListener__1 : IChangedListener<String> {
+  public class PropertyListenerAdapter : IChangedListener<String> {
     private  String propertyName;
     private  IPropertyListener propertyListener;
-    public IChangedListener__1(String propertyName, IPropertyListener propertyListener) {
+    public PropertyListenerAdapter(String propertyName, IPropertyListener propertyListener) {
       this.propertyName = propertyName;
       this.propertyListener = propertyListener;
     }
