@@ -61,7 +61,7 @@ namespace shared.valderen.nav
             NavDefaultsAndroid inst = this;
             try
             {
-                shared.valderen.util.IPropertyListener listener = new IPropertyListener__1(inst);
+                shared.valderen.util.IPropertyListener listener = new NavpointDistanceListener(inst);
 
                 LibMain.getContext().getPropertyManager().setPropertyTypeInfo(PROPERTY_WAYPOINT_NAV_DISTANCE_METERS, "100", new shared.valderen.util.PropertyTypeInfo(4, 3, 2, StringTable.mTrackProp_NavPointDistanceM, StringTable.mTrackProp_NavPointDistanceM_Desc, shared.valderen.util.PropertyTypeInfo.NoValidator, listener));
                 listener.propertyChanged(PROPERTY_WAYPOINT_NAV_DISTANCE_METERS);
@@ -75,11 +75,11 @@ namespace shared.valderen.nav
             }
         }
 
-        public class IPropertyListener__1 : shared.valderen.util.IPropertyListener
+        public class NavpointDistanceListener : shared.valderen.util.IPropertyListener
         {
             private NavDefaultsAndroid This_xx_NavDefaultsAndroid_0;
 
-            public IPropertyListener__1(NavDefaultsAndroid This_xx_NavDefaultsAndroid_0)
+            public NavpointDistanceListener(NavDefaultsAndroid This_xx_NavDefaultsAndroid_0)
             {
                 this.This_xx_NavDefaultsAndroid_0 = This_xx_NavDefaultsAndroid_0;
             }

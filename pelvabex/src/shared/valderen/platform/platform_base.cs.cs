@@ -299,7 +299,7 @@ namespace shared.valderen.platform
 		/// </summary>
 		public virtual shared.valderen.throttle.IExecutor requestAccountsExecutor()
 		{
-			return new IExecutor__1(this);
+			return new RequestAccountsExecutor(this);
 		}
 
 		// some platforms have issues like background gps logging that does not work properly..
@@ -308,12 +308,12 @@ namespace shared.valderen.platform
 		public double mIconScaleFactor;
 		public Carrier carrier;
 		
-		public class IExecutor__1 : shared.valderen.throttle.IExecutor
+		public class RequestAccountsExecutor : shared.valderen.throttle.IExecutor
 		{
 		
 	        private PlatformBase This_xx_PlatformBase_0;
 	
-	        public IExecutor__1(PlatformBase This_xx_PlatformBase_0)
+	        public RequestAccountsExecutor(PlatformBase This_xx_PlatformBase_0)
 	        {
 	            this.This_xx_PlatformBase_0 = This_xx_PlatformBase_0;
 	        }

@@ -76,7 +76,7 @@ public abstract class PoiCategoriesItem : CollapsibleItemGroup
 
         // mTag holds the category so that getSelectedCategories can map a check box back to its
         // numeric value.
-        CheckBoxItem chkItem = new CheckBoxItem__1(osmCat.getName(), ((object)null), true, This_xx_PoiCategoriesItem_0);
+        CheckBoxItem chkItem = new CategoryCheckBox(osmCat.getName(), ((object)null), true, This_xx_PoiCategoriesItem_0);
         chkItem.mTag = osmCat;
         categoryCheckBoxes.add(chkItem);
         categoryCheckBoxesByCategory.put(new java.lang.Integer(osmCat.getCategory()), chkItem);
@@ -89,19 +89,19 @@ public abstract class PoiCategoriesItem : CollapsibleItemGroup
       mDuringFill = false;
     }
 
-    public class CheckBoxItem__1 : CheckBoxItem
+    public class CategoryCheckBox : CheckBoxItem
     {
-      public CheckBoxItem__1(string p0, PoiCategoriesItem This_xx_PoiCategoriesItem_0)
+      public CategoryCheckBox(string p0, PoiCategoriesItem This_xx_PoiCategoriesItem_0)
         : base(p0){
       this.This_xx_PoiCategoriesItem_0 = This_xx_PoiCategoriesItem_0;
       }
 
-      public CheckBoxItem__1(string p0, object p1, PoiCategoriesItem This_xx_PoiCategoriesItem_0)
+      public CategoryCheckBox(string p0, object p1, PoiCategoriesItem This_xx_PoiCategoriesItem_0)
         : base(p0, p1){
       this.This_xx_PoiCategoriesItem_0 = This_xx_PoiCategoriesItem_0;
       }
 
-      public CheckBoxItem__1(string p0, object p1, bool p2, PoiCategoriesItem This_xx_PoiCategoriesItem_0)
+      public CategoryCheckBox(string p0, object p1, bool p2, PoiCategoriesItem This_xx_PoiCategoriesItem_0)
         : base(p0, p1, p2){
       this.This_xx_PoiCategoriesItem_0 = This_xx_PoiCategoriesItem_0;
       }

@@ -41,7 +41,7 @@ public abstract class PoiCategoriesView : FormLegacy
         PoiCategoriesView This_xx_PoiCategoriesView_0 = this;
       try
       {
-        mShowPois = new CheckBoxItem__1(StringTable.mShowPois, ((object)null), true, This_xx_PoiCategoriesView_0);
+        mShowPois = new ShowPoisCheckBox(StringTable.mShowPois, ((object)null), true, This_xx_PoiCategoriesView_0);
         mShowPois.setSelectedIndex(poisVisible);
         append(mShowPois);
 
@@ -62,19 +62,19 @@ public abstract class PoiCategoriesView : FormLegacy
       }
     }
 
-    public class CheckBoxItem__1 : CheckBoxItem
+    public class ShowPoisCheckBox : CheckBoxItem
     {
-      public CheckBoxItem__1(string p0, PoiCategoriesView This_xx_PoiCategoriesView_0)
+      public ShowPoisCheckBox(string p0, PoiCategoriesView This_xx_PoiCategoriesView_0)
         : base(p0){
       this.This_xx_PoiCategoriesView_0 = This_xx_PoiCategoriesView_0;
       }
 
-      public CheckBoxItem__1(string p0, object p1, PoiCategoriesView This_xx_PoiCategoriesView_0)
+      public ShowPoisCheckBox(string p0, object p1, PoiCategoriesView This_xx_PoiCategoriesView_0)
         : base(p0, p1){
       this.This_xx_PoiCategoriesView_0 = This_xx_PoiCategoriesView_0;
       }
 
-      public CheckBoxItem__1(string p0, object p1, bool p2, PoiCategoriesView This_xx_PoiCategoriesView_0)
+      public ShowPoisCheckBox(string p0, object p1, bool p2, PoiCategoriesView This_xx_PoiCategoriesView_0)
         : base(p0, p1, p2){
       this.This_xx_PoiCategoriesView_0 = This_xx_PoiCategoriesView_0;
       }

@@ -45,14 +45,14 @@ namespace shared.valderen.microedition.lcdui
             this.mItems = CollectionHelper.toVectorArray(items);
             this.mTitel = titel;
             // The toggle button must exist before addToForm, which appends it to the form first.
-            this.mCollapseControlItem = createCollapseControlItem(new Runnable__1(this));
+            this.mCollapseControlItem = createCollapseControlItem(new ToggleRunnable(this));
         } 
         
-        public class Runnable__1 : java.lang.Runnable
+        public class ToggleRunnable : java.lang.Runnable
         {
             CollapsibleItemGroup This_xx_CollapsibleItemGroup_0;
             
-            public Runnable__1(CollapsibleItemGroup This_xx_CollapsibleItemGroup_0)
+            public ToggleRunnable(CollapsibleItemGroup This_xx_CollapsibleItemGroup_0)
             {
                 this.This_xx_CollapsibleItemGroup_0 = This_xx_CollapsibleItemGroup_0;
             }
@@ -267,25 +267,25 @@ namespace shared.valderen.microedition.lcdui
         
         public virtual SimpleButton createCollapseControlItem(java.lang.Runnable toggleState)
         {
-            SimpleButton__1 b = new SimpleButton__1(createTitle(mTitel), toggleState, this);
+            CollapseButton b = new CollapseButton(createTitle(mTitel), toggleState, this);
             b.setItemBackgroundColor(0);
             b.enableTransparentButtonStyle();
             return b;
         }
         
-        public class SimpleButton__1 : SimpleButton
+        public class CollapseButton : SimpleButton
         {
             private java.lang.Runnable toggleState;
             CollapsibleItemGroup This_xx_CollapsibleItemGroup_0;
             
-            public SimpleButton__1(String p0, java.lang.Runnable toggleState, CollapsibleItemGroup This_xx_CollapsibleItemGroup_0)
+            public CollapseButton(String p0, java.lang.Runnable toggleState, CollapsibleItemGroup This_xx_CollapsibleItemGroup_0)
                 : base(p0)
             {
                 this.toggleState = toggleState;
                 this.This_xx_CollapsibleItemGroup_0 = This_xx_CollapsibleItemGroup_0;
             }
             
-            public SimpleButton__1(String p0, String p1, java.lang.Runnable toggleState, CollapsibleItemGroup This_xx_CollapsibleItemGroup_0)
+            public CollapseButton(String p0, String p1, java.lang.Runnable toggleState, CollapsibleItemGroup This_xx_CollapsibleItemGroup_0)
                 : base(p0, p1)
             {
                 this.toggleState = toggleState;

@@ -27,13 +27,13 @@ namespace shared.valderen.microedition.lcdui
             // The dialog is created later on the UI thread, so niceProgressDialog stays null until
             // that call has run. Calls to showProgress queued before it check the field when they
             // run.
-            runOnUi(new NiceProgressDialogCaller.Runnable__1(unit, title, fileName, self));
+            runOnUi(new NiceProgressDialogCaller.CreateDialog(unit, title, fileName, self));
         }
 
         public virtual void showProgress(bool show)
         {
             NiceProgressDialogCaller self = this;
-            runOnUi(new NiceProgressDialogCaller.Runnable__2(show, self));
+            runOnUi(new NiceProgressDialogCaller.ShowOrHideDialog(show, self));
         }
 
         public virtual void setProgress(int progress, int maxValue)
@@ -41,7 +41,7 @@ namespace shared.valderen.microedition.lcdui
             // The dialog is read now, on the calling thread. A setProgress call made before the
             // queued create has run keeps a null reference, and that update is dropped.
             INiceProgressDialog dialog = niceProgressDialog;
-            runOnUi(new NiceProgressDialogCaller.Runnable__3(progress, dialog, maxValue));
+            runOnUi(new NiceProgressDialogCaller.SetDialogProgress(progress, dialog, maxValue));
         }
 
         public virtual void runOnUi(java.lang.Runnable runnable)
@@ -57,14 +57,14 @@ namespace shared.valderen.microedition.lcdui
             return dialog;
         }
 
-        public class Runnable__1 : java.lang.Runnable
+        public class CreateDialog : java.lang.Runnable
         {
             private string unit;
             private string title;
             private string fileName;
             private NiceProgressDialogCaller This_xx_NiceProgressDialogCaller_0;
 
-            public Runnable__1(string unit, string title, string fileName, NiceProgressDialogCaller This_xx_NiceProgressDialogCaller_0)
+            public CreateDialog(string unit, string title, string fileName, NiceProgressDialogCaller This_xx_NiceProgressDialogCaller_0)
             {
                 this.unit = unit;
                 this.title = title;
@@ -78,12 +78,12 @@ namespace shared.valderen.microedition.lcdui
             }
         }
 
-        public class Runnable__2 : java.lang.Runnable
+        public class ShowOrHideDialog : java.lang.Runnable
         {
             private bool show;
             private NiceProgressDialogCaller This_xx_NiceProgressDialogCaller_0;
 
-            public Runnable__2(bool show, NiceProgressDialogCaller This_xx_NiceProgressDialogCaller_0)
+            public ShowOrHideDialog(bool show, NiceProgressDialogCaller This_xx_NiceProgressDialogCaller_0)
             {
                 this.show = show;
                 this.This_xx_NiceProgressDialogCaller_0 = This_xx_NiceProgressDialogCaller_0;
@@ -107,13 +107,13 @@ namespace shared.valderen.microedition.lcdui
             }
         }
 
-        public class Runnable__3 : java.lang.Runnable
+        public class SetDialogProgress : java.lang.Runnable
         {
             private int progress;
             private INiceProgressDialog dialog;
             private int maxValue;
 
-            public Runnable__3(int progress, INiceProgressDialog dialog, int maxValue)
+            public SetDialogProgress(int progress, INiceProgressDialog dialog, int maxValue)
             {
                 this.progress = progress;
                 this.dialog = dialog;

@@ -28,15 +28,15 @@ namespace shared.valderen.microedition.lcdui
             {
                 YES,
                 NO
-            }, new SimpleButtonWithYesNoCheck.CommandListener__1(YES, self));
+            }, new SimpleButtonWithYesNoCheck.ConfirmCommandListener(YES, self));
         }
 
-        public class CommandListener__1 : javax.microedition.lcdui.CommandListener
+        public class ConfirmCommandListener : javax.microedition.lcdui.CommandListener
         {
             private Command YES;
             private SimpleButtonWithYesNoCheck This_xx_SimpleButtonWithYesNoCheck_0;
 
-            public CommandListener__1(Command YES, SimpleButtonWithYesNoCheck This_xx_SimpleButtonWithYesNoCheck_0)
+            public ConfirmCommandListener(Command YES, SimpleButtonWithYesNoCheck This_xx_SimpleButtonWithYesNoCheck_0)
             {
                 this.YES = YES;
                 this.This_xx_SimpleButtonWithYesNoCheck_0 = This_xx_SimpleButtonWithYesNoCheck_0;

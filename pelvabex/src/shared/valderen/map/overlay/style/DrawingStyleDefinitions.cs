@@ -200,7 +200,7 @@ namespace shared.valderen.map.overlay.style
 
         public virtual void addStyle(String styleName, LineStyle lineStyle, FillStyle fillStyle)
         {
-            mStylesByType.put(styleName, new DrawingStyleDefinitions.IDrawingStyle__1(lineStyle, fillStyle));
+            mStylesByType.put(styleName, new DrawingStyleDefinitions.FixedDrawingStyle(lineStyle, fillStyle));
         }
 
         /// <summary>
@@ -313,11 +313,11 @@ namespace shared.valderen.map.overlay.style
         /// <summary>
         /// Fixed pair of line and fill styles stored in the table.
         /// </summary>
-        public class IDrawingStyle__1 : IDrawingStyle
+        public class FixedDrawingStyle : IDrawingStyle
         {
             private LineStyle lineStyle;
             private FillStyle fillStyle;
-            public IDrawingStyle__1(LineStyle lineStyle, FillStyle fillStyle)
+            public FixedDrawingStyle(LineStyle lineStyle, FillStyle fillStyle)
             {
                 this.lineStyle = lineStyle;
                 this.fillStyle = fillStyle;
