@@ -34,7 +34,7 @@ namespace shared.valderen.util
 			lock (this) {
 				// A one-element array, so the FileIo subclass can hand back the parsed object.
 				JSONObject[] jsonObj = new JSONObject[1];
-				new FileIo__1(mFile, jsonObj).process();
+				new JsonReadFileIo(mFile, jsonObj).process();
 				if (jsonObj[0] != null) {
 					return mSerializer.toObject(jsonObj[0], type);
 				}
@@ -42,22 +42,22 @@ namespace shared.valderen.util
 			return null;
 		}
 		
-		public class FileIo__1 : FileIo {
+		public class JsonReadFileIo : FileIo {
 			private JSONObject[] jsonObj;
 		
-			public FileIo__1(string p0, JSONObject[] jsonObj) : base(p0) {
+			public JsonReadFileIo(string p0, JSONObject[] jsonObj) : base(p0) {
 				this.jsonObj = jsonObj;
 			}
 		
-			public FileIo__1(string p0, int p1, JSONObject[] jsonObj) : base(p0, p1) {
+			public JsonReadFileIo(string p0, int p1, JSONObject[] jsonObj) : base(p0, p1) {
 				this.jsonObj = jsonObj;
 			}
 		
-			public FileIo__1(string p0, int p1, int p2, JSONObject[] jsonObj) : base(p0, p1, p2) {
+			public JsonReadFileIo(string p0, int p1, int p2, JSONObject[] jsonObj) : base(p0, p1, p2) {
 				this.jsonObj = jsonObj;
 			}
 		
-			public FileIo__1(string p0, int p1, object p2, JSONObject[] jsonObj) : base(p0, p1, p2) {
+			public JsonReadFileIo(string p0, int p1, object p2, JSONObject[] jsonObj) : base(p0, p1, p2) {
 				this.jsonObj = jsonObj;
 			}
 		
@@ -66,22 +66,22 @@ namespace shared.valderen.util
 			}
 		}
 
-		public class FileIo__2 : FileIo {
+		public class JsonReadFileIo2 : FileIo {
 			private JSONObject[] jsonObj;
 		
-			public FileIo__2(string p0, JSONObject[] jsonObj) : base(p0) {
+			public JsonReadFileIo2(string p0, JSONObject[] jsonObj) : base(p0) {
 				this.jsonObj = jsonObj;
 			}
 		
-			public FileIo__2(string p0, int p1, JSONObject[] jsonObj) : base(p0, p1) {
+			public JsonReadFileIo2(string p0, int p1, JSONObject[] jsonObj) : base(p0, p1) {
 				this.jsonObj = jsonObj;
 			}
 		
-			public FileIo__2(string p0, int p1, int p2, JSONObject[] jsonObj) : base(p0, p1, p2) {
+			public JsonReadFileIo2(string p0, int p1, int p2, JSONObject[] jsonObj) : base(p0, p1, p2) {
 				this.jsonObj = jsonObj;
 			}
 		
-			public FileIo__2(string p0, int p1, object p2, JSONObject[] jsonObj) : base(p0, p1, p2) {
+			public JsonReadFileIo2(string p0, int p1, object p2, JSONObject[] jsonObj) : base(p0, p1, p2) {
 				this.jsonObj = jsonObj;
 			}
 		
@@ -99,26 +99,26 @@ namespace shared.valderen.util
 				// Writes pretty-printed JSON with an indent of 3. The 3 passed to FileIo selects
 				// its mode, which is defined by FileIo.
 				string jsonStr = mSerializer.toJson(obj, type).ToString(3);
-				new FileIo__3(mFile, 3, jsonStr).process();
+				new JsonWriteFileIo(mFile, 3, jsonStr).process();
 			}
 		}
 
-		public class FileIo__3 : FileIo {
+		public class JsonWriteFileIo : FileIo {
 			private string jsonStr;
 		
-			public FileIo__3(string p0, string jsonStr) : base(p0) {
+			public JsonWriteFileIo(string p0, string jsonStr) : base(p0) {
 				this.jsonStr = jsonStr;
 			}
 		
-			public FileIo__3(string p0, int p1, string jsonStr) : base(p0, p1) {
+			public JsonWriteFileIo(string p0, int p1, string jsonStr) : base(p0, p1) {
 				this.jsonStr = jsonStr;
 			}
 		
-			public FileIo__3(string p0, int p1, int p2, string jsonStr) : base(p0, p1, p2) {
+			public JsonWriteFileIo(string p0, int p1, int p2, string jsonStr) : base(p0, p1, p2) {
 				this.jsonStr = jsonStr;
 			}
 		
-			public FileIo__3(string p0, int p1, object p2, string jsonStr) : base(p0, p1, p2) {
+			public JsonWriteFileIo(string p0, int p1, object p2, string jsonStr) : base(p0, p1, p2) {
 				this.jsonStr = jsonStr;
 			}
 		
@@ -128,22 +128,22 @@ namespace shared.valderen.util
 			}
 		}
 		
-		public class FileIo__4 : FileIo {
+		public class JsonWriteFileIo2 : FileIo {
 			private string jsonStr;
 		
-			public FileIo__4(string p0, string jsonStr) : base(p0) {
+			public JsonWriteFileIo2(string p0, string jsonStr) : base(p0) {
 				this.jsonStr = jsonStr;
 			}
 		
-			public FileIo__4(string p0, int p1, string jsonStr) : base(p0, p1) {
+			public JsonWriteFileIo2(string p0, int p1, string jsonStr) : base(p0, p1) {
 				this.jsonStr = jsonStr;
 			}
 		
-			public FileIo__4(string p0, int p1, int p2, string jsonStr) : base(p0, p1, p2) {
+			public JsonWriteFileIo2(string p0, int p1, int p2, string jsonStr) : base(p0, p1, p2) {
 				this.jsonStr = jsonStr;
 			}
 		
-			public FileIo__4(string p0, int p1, object p2, string jsonStr) : base(p0, p1, p2) {
+			public JsonWriteFileIo2(string p0, int p1, object p2, string jsonStr) : base(p0, p1, p2) {
 				this.jsonStr = jsonStr;
 			}
 		

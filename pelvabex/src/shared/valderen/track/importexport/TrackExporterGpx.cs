@@ -139,7 +139,7 @@ throw new System.Exception("Touren sind nicht speicherbar!");
 }
 // A track with no points writes no file.
 if (track.getPointCount() > 0) {
-new FileIo__1(FileIo.removeExt(name) + ".gpx",3,track
+new GpxWriteFileIo(FileIo.removeExt(name) + ".gpx",3,track
 ,this).process();
 }
 }
@@ -147,30 +147,30 @@ new FileIo__1(FileIo.removeExt(name) + ".gpx",3,track
 /// Carries the track into FileIo's process callback, which writes the GPX to the output stream it
 /// is given.
 /// </summary>
-public class FileIo__1 : FileIo
+public class GpxWriteFileIo : FileIo
 {
     Track track;
     TrackExporterGpx enclosing_instance;
 
-    public FileIo__1(string p0, Track track, TrackExporterGpx This_xx_TrackExporterGpx_0):base(p0)
+    public GpxWriteFileIo(string p0, Track track, TrackExporterGpx This_xx_TrackExporterGpx_0):base(p0)
     {
         this.track = track;
         this.enclosing_instance = This_xx_TrackExporterGpx_0;
     }
 
-    public FileIo__1(string p0, int p1, Track track, TrackExporterGpx This_xx_TrackExporterGpx_0):base(p0,p1)
+    public GpxWriteFileIo(string p0, int p1, Track track, TrackExporterGpx This_xx_TrackExporterGpx_0):base(p0,p1)
     {
         this.track = track;
         this.enclosing_instance = This_xx_TrackExporterGpx_0;
     }
 
-    public FileIo__1(string p0, int p1, int p2, Track track, TrackExporterGpx This_xx_TrackExporterGpx_0):base(p0,p1,p2)
+    public GpxWriteFileIo(string p0, int p1, int p2, Track track, TrackExporterGpx This_xx_TrackExporterGpx_0):base(p0,p1,p2)
     {
         this.track = track;
         this.enclosing_instance = This_xx_TrackExporterGpx_0;
     }
 
-    public FileIo__1(string p0, int p1, object p2, Track track, TrackExporterGpx This_xx_TrackExporterGpx_0):base(p0,p1,p2)
+    public GpxWriteFileIo(string p0, int p1, object p2, Track track, TrackExporterGpx This_xx_TrackExporterGpx_0):base(p0,p1,p2)
     {
         this.track = track;
         this.enclosing_instance = This_xx_TrackExporterGpx_0;
@@ -182,30 +182,30 @@ public class FileIo__1 : FileIo
     }
 }
 
-public class FileIo__2 : FileIo
+public class GpxWriteFileIo2 : FileIo
 {
     Track track;
     TrackExporterGpx enclosing_instance;
 
-    public FileIo__2(string p0, Track track, TrackExporterGpx This_xx_TrackExporterGpx_0):base(p0)
+    public GpxWriteFileIo2(string p0, Track track, TrackExporterGpx This_xx_TrackExporterGpx_0):base(p0)
     {
         this.track = track;
         this.enclosing_instance = This_xx_TrackExporterGpx_0;
     }
 
-    public FileIo__2(string p0, int p1, Track track, TrackExporterGpx This_xx_TrackExporterGpx_0):base(p0,p1)
+    public GpxWriteFileIo2(string p0, int p1, Track track, TrackExporterGpx This_xx_TrackExporterGpx_0):base(p0,p1)
     {
         this.track = track;
         this.enclosing_instance = This_xx_TrackExporterGpx_0;
     }
 
-    public FileIo__2(string p0, int p1, int p2, Track track, TrackExporterGpx This_xx_TrackExporterGpx_0):base(p0,p1,p2)
+    public GpxWriteFileIo2(string p0, int p1, int p2, Track track, TrackExporterGpx This_xx_TrackExporterGpx_0):base(p0,p1,p2)
     {
         this.track = track;
         this.enclosing_instance = This_xx_TrackExporterGpx_0;
     }
 
-    public FileIo__2(string p0, int p1, object p2, Track track, TrackExporterGpx This_xx_TrackExporterGpx_0):base(p0,p1,p2)
+    public GpxWriteFileIo2(string p0, int p1, object p2, Track track, TrackExporterGpx This_xx_TrackExporterGpx_0):base(p0,p1,p2)
     {
         this.track = track;
         this.enclosing_instance = This_xx_TrackExporterGpx_0;

@@ -38,7 +38,7 @@ namespace shared.valderen.map.overlay.importexport
 			long startTime = System.SystemJava.currentTimeMillis();
 			// Loading is synchronous: the FileIo subclass calls back into loadFromStream before
 			// the constructor returns.
-			new FileIo__1(ovlFile, this).process();
+			new LoadFileIo(ovlFile, this).process();
 			long duration = System.SystemJava.currentTimeMillis() - startTime;
 			shared.valderen.log.ValderenLogger.info((("Loading '" + ovlFile + "' duration: "))+(duration) + "ms");
 		}
@@ -243,26 +243,26 @@ namespace shared.valderen.map.overlay.importexport
 		{
 		}
 
-		public class FileIo__1 : FileIo
+		public class LoadFileIo : FileIo
 		{
 			private ArincLoader This_xx_ArincLoader_0;
 
-			public FileIo__1(string p0, ArincLoader This_xx_ArincLoader_0) : base(p0)
+			public LoadFileIo(string p0, ArincLoader This_xx_ArincLoader_0) : base(p0)
 			{
 				this.This_xx_ArincLoader_0 = This_xx_ArincLoader_0;
 			}
 
-			public FileIo__1(string p0, int p1, ArincLoader This_xx_ArincLoader_0) : base(p0, p1)
+			public LoadFileIo(string p0, int p1, ArincLoader This_xx_ArincLoader_0) : base(p0, p1)
 			{
 				this.This_xx_ArincLoader_0 = This_xx_ArincLoader_0;
 			}
 
-			public FileIo__1(string p0, int p1, int p2, ArincLoader This_xx_ArincLoader_0) : base(p0, p1, p2)
+			public LoadFileIo(string p0, int p1, int p2, ArincLoader This_xx_ArincLoader_0) : base(p0, p1, p2)
 			{
 				this.This_xx_ArincLoader_0 = This_xx_ArincLoader_0;
 			}
 
-			public FileIo__1(string p0, int p1, object p2, ArincLoader This_xx_ArincLoader_0) : base(p0, p1, p2)
+			public LoadFileIo(string p0, int p1, object p2, ArincLoader This_xx_ArincLoader_0) : base(p0, p1, p2)
 			{
 				this.This_xx_ArincLoader_0 = This_xx_ArincLoader_0;
 			}
@@ -273,26 +273,26 @@ namespace shared.valderen.map.overlay.importexport
 			}
 		}
 
-		public class FileIo__2 : FileIo
+		public class LoadFileIo2 : FileIo
 		{
 			private ArincLoader This_xx_ArincLoader_0;
 
-			public FileIo__2(string p0, ArincLoader This_xx_ArincLoader_0) : base(p0)
+			public LoadFileIo2(string p0, ArincLoader This_xx_ArincLoader_0) : base(p0)
 			{
 				this.This_xx_ArincLoader_0 = This_xx_ArincLoader_0;
 			}
 
-			public FileIo__2(string p0, int p1, ArincLoader This_xx_ArincLoader_0) : base(p0, p1)
+			public LoadFileIo2(string p0, int p1, ArincLoader This_xx_ArincLoader_0) : base(p0, p1)
 			{
 				this.This_xx_ArincLoader_0 = This_xx_ArincLoader_0;
 			}
 
-			public FileIo__2(string p0, int p1, int p2, ArincLoader This_xx_ArincLoader_0) : base(p0, p1, p2)
+			public LoadFileIo2(string p0, int p1, int p2, ArincLoader This_xx_ArincLoader_0) : base(p0, p1, p2)
 			{
 				this.This_xx_ArincLoader_0 = This_xx_ArincLoader_0;
 			}
 
-			public FileIo__2(string p0, int p1, object p2, ArincLoader This_xx_ArincLoader_0) : base(p0, p1, p2)
+			public LoadFileIo2(string p0, int p1, object p2, ArincLoader This_xx_ArincLoader_0) : base(p0, p1, p2)
 			{
 				this.This_xx_ArincLoader_0 = This_xx_ArincLoader_0;
 			}

@@ -75,7 +75,7 @@ namespace shared.valderen.map.overlay.importexport
 			mStyles = styles;
 			mCoordinateConverter = coordinateConverter;
 			// Parsing runs in the constructor, so mOverlays is complete before the first readNext.
-			new FileIo__1(fileName, this).process();
+			new LoadFileIo(fileName, this).process();
 		}
 
 		public override AOverlay readNext()
@@ -205,26 +205,26 @@ namespace shared.valderen.map.overlay.importexport
 			onParseFinished();
 		}
 
-		public class FileIo__1 : FileIo
+		public class LoadFileIo : FileIo
 		{
 			private OeamtcLoader This_xx_OeamtcLoader_0;
 
-			public FileIo__1(string p0, OeamtcLoader This_xx_OeamtcLoader_0) : base(p0)
+			public LoadFileIo(string p0, OeamtcLoader This_xx_OeamtcLoader_0) : base(p0)
 			{
 				this.This_xx_OeamtcLoader_0 = This_xx_OeamtcLoader_0;
 			}
 
-			public FileIo__1(string p0, int p1, OeamtcLoader This_xx_OeamtcLoader_0) : base(p0, p1)
+			public LoadFileIo(string p0, int p1, OeamtcLoader This_xx_OeamtcLoader_0) : base(p0, p1)
 			{
 				this.This_xx_OeamtcLoader_0 = This_xx_OeamtcLoader_0;
 			}
 
-			public FileIo__1(string p0, int p1, int p2, OeamtcLoader This_xx_OeamtcLoader_0) : base(p0, p1, p2)
+			public LoadFileIo(string p0, int p1, int p2, OeamtcLoader This_xx_OeamtcLoader_0) : base(p0, p1, p2)
 			{
 				this.This_xx_OeamtcLoader_0 = This_xx_OeamtcLoader_0;
 			}
 
-			public FileIo__1(string p0, int p1, object p2, OeamtcLoader This_xx_OeamtcLoader_0) : base(p0, p1, p2)
+			public LoadFileIo(string p0, int p1, object p2, OeamtcLoader This_xx_OeamtcLoader_0) : base(p0, p1, p2)
 			{
 				this.This_xx_OeamtcLoader_0 = This_xx_OeamtcLoader_0;
 			}
@@ -235,26 +235,26 @@ namespace shared.valderen.map.overlay.importexport
 			}
 		}
 
-		public class FileIo__2 : FileIo
+		public class LoadFileIo2 : FileIo
 		{
 			private OeamtcLoader This_xx_OeamtcLoader_0;
 
-			public FileIo__2(string p0, OeamtcLoader This_xx_OeamtcLoader_0) : base(p0)
+			public LoadFileIo2(string p0, OeamtcLoader This_xx_OeamtcLoader_0) : base(p0)
 			{
 				this.This_xx_OeamtcLoader_0 = This_xx_OeamtcLoader_0;
 			}
 
-			public FileIo__2(string p0, int p1, OeamtcLoader This_xx_OeamtcLoader_0) : base(p0, p1)
+			public LoadFileIo2(string p0, int p1, OeamtcLoader This_xx_OeamtcLoader_0) : base(p0, p1)
 			{
 				this.This_xx_OeamtcLoader_0 = This_xx_OeamtcLoader_0;
 			}
 
-			public FileIo__2(string p0, int p1, int p2, OeamtcLoader This_xx_OeamtcLoader_0) : base(p0, p1, p2)
+			public LoadFileIo2(string p0, int p1, int p2, OeamtcLoader This_xx_OeamtcLoader_0) : base(p0, p1, p2)
 			{
 				this.This_xx_OeamtcLoader_0 = This_xx_OeamtcLoader_0;
 			}
 
-			public FileIo__2(string p0, int p1, object p2, OeamtcLoader This_xx_OeamtcLoader_0) : base(p0, p1, p2)
+			public LoadFileIo2(string p0, int p1, object p2, OeamtcLoader This_xx_OeamtcLoader_0) : base(p0, p1, p2)
 			{
 				this.This_xx_OeamtcLoader_0 = This_xx_OeamtcLoader_0;
 			}

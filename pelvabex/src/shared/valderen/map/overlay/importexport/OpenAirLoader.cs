@@ -34,7 +34,7 @@ namespace shared.valderen.map.overlay.importexport
 			initMembers();
 			this.Overlays = new VectorNS<AOverlay>();
 			long startTime = System.SystemJava.currentTimeMillis();
-			new FileIo__1(ovlFile, this).process();
+			new LoadFileIo(ovlFile, this).process();
 			long duration = System.SystemJava.currentTimeMillis() - startTime;
 			shared.valderen.log.ValderenLogger.info((("Loading '" + ovlFile + "' duration: "))+(duration) + "ms");
 		}
@@ -179,26 +179,26 @@ namespace shared.valderen.map.overlay.importexport
 		{
 		}
 
-		public class FileIo__1 : FileIo
+		public class LoadFileIo : FileIo
 		{
 			private OpenAirLoader This_xx_OpenAirLoader_0;
 
-			public FileIo__1(string p0, OpenAirLoader This_xx_OpenAirLoader_0) : base(p0)
+			public LoadFileIo(string p0, OpenAirLoader This_xx_OpenAirLoader_0) : base(p0)
 			{
 				this.This_xx_OpenAirLoader_0 = This_xx_OpenAirLoader_0;
 			}
 
-			public FileIo__1(string p0, int p1, OpenAirLoader This_xx_OpenAirLoader_0) : base(p0, p1)
+			public LoadFileIo(string p0, int p1, OpenAirLoader This_xx_OpenAirLoader_0) : base(p0, p1)
 			{
 				this.This_xx_OpenAirLoader_0 = This_xx_OpenAirLoader_0;
 			}
 
-			public FileIo__1(string p0, int p1, int p2, OpenAirLoader This_xx_OpenAirLoader_0) : base(p0, p1, p2)
+			public LoadFileIo(string p0, int p1, int p2, OpenAirLoader This_xx_OpenAirLoader_0) : base(p0, p1, p2)
 			{
 				this.This_xx_OpenAirLoader_0 = This_xx_OpenAirLoader_0;
 			}
 
-			public FileIo__1(string p0, int p1, object p2, OpenAirLoader This_xx_OpenAirLoader_0) : base(p0, p1, p2)
+			public LoadFileIo(string p0, int p1, object p2, OpenAirLoader This_xx_OpenAirLoader_0) : base(p0, p1, p2)
 			{
 				this.This_xx_OpenAirLoader_0 = This_xx_OpenAirLoader_0;
 			}
@@ -209,26 +209,26 @@ namespace shared.valderen.map.overlay.importexport
 			}
 		}
 
-		public class FileIo__2 : FileIo
+		public class LoadFileIo2 : FileIo
 		{
 			private OpenAirLoader This_xx_OpenAirLoader_0;
 
-			public FileIo__2(string p0, OpenAirLoader This_xx_OpenAirLoader_0) : base(p0)
+			public LoadFileIo2(string p0, OpenAirLoader This_xx_OpenAirLoader_0) : base(p0)
 			{
 				this.This_xx_OpenAirLoader_0 = This_xx_OpenAirLoader_0;
 			}
 
-			public FileIo__2(string p0, int p1, OpenAirLoader This_xx_OpenAirLoader_0) : base(p0, p1)
+			public LoadFileIo2(string p0, int p1, OpenAirLoader This_xx_OpenAirLoader_0) : base(p0, p1)
 			{
 				this.This_xx_OpenAirLoader_0 = This_xx_OpenAirLoader_0;
 			}
 
-			public FileIo__2(string p0, int p1, int p2, OpenAirLoader This_xx_OpenAirLoader_0) : base(p0, p1, p2)
+			public LoadFileIo2(string p0, int p1, int p2, OpenAirLoader This_xx_OpenAirLoader_0) : base(p0, p1, p2)
 			{
 				this.This_xx_OpenAirLoader_0 = This_xx_OpenAirLoader_0;
 			}
 
-			public FileIo__2(string p0, int p1, object p2, OpenAirLoader This_xx_OpenAirLoader_0) : base(p0, p1, p2)
+			public LoadFileIo2(string p0, int p1, object p2, OpenAirLoader This_xx_OpenAirLoader_0) : base(p0, p1, p2)
 			{
 				this.This_xx_OpenAirLoader_0 = This_xx_OpenAirLoader_0;
 			}

@@ -56,7 +56,7 @@ namespace shared.valderen.map.overlay.style
 
             MyHashtable props = new MyHashtable();
 
-            new DrawingStyleDefinitions.FileIo__1(file, props).process();
+            new DrawingStyleDefinitions.LoadFileIo(file, props).process();
 
             mStylesByType = new java.util.Hashtable<String, IDrawingStyle>();
 
@@ -252,25 +252,25 @@ namespace shared.valderen.map.overlay.style
         /// <summary>
         /// Loads the properties stream into props.
         /// </summary>
-        public class FileIo__1 : pelvabex.io.FileIo
+        public class LoadFileIo : pelvabex.io.FileIo
         {
             private MyHashtable props;
-            public FileIo__1(string p0, MyHashtable props)
+            public LoadFileIo(string p0, MyHashtable props)
                 : base(p0)
             {
                 this.props = props;
             }
-            public FileIo__1(string p0, int p1, MyHashtable props)
+            public LoadFileIo(string p0, int p1, MyHashtable props)
                 : base(p0, p1)
             {
                 this.props = props;
             }
-            public FileIo__1(string p0, int p1, int p2, MyHashtable props)
+            public LoadFileIo(string p0, int p1, int p2, MyHashtable props)
                 : base(p0, p1, p2)
             {
                 this.props = props;
             }
-            public FileIo__1(string p0, int p1, object p2, MyHashtable props)
+            public LoadFileIo(string p0, int p1, object p2, MyHashtable props)
                 : base(p0, p1, p2)
             {
                 this.props = props;
@@ -281,25 +281,25 @@ namespace shared.valderen.map.overlay.style
             }
         }
 
-        public class FileIo__2 : pelvabex.io.FileIo
+        public class LoadFileIo2 : pelvabex.io.FileIo
         {
             private MyHashtable props;
-            public FileIo__2(string p0, MyHashtable props)
+            public LoadFileIo2(string p0, MyHashtable props)
                 : base(p0)
             {
                 this.props = props;
             }
-            public FileIo__2(string p0, int p1, MyHashtable props)
+            public LoadFileIo2(string p0, int p1, MyHashtable props)
                 : base(p0, p1)
             {
                 this.props = props;
             }
-            public FileIo__2(string p0, int p1, int p2, MyHashtable props)
+            public LoadFileIo2(string p0, int p1, int p2, MyHashtable props)
                 : base(p0, p1, p2)
             {
                 this.props = props;
             }
-            public FileIo__2(string p0, int p1, object p2, MyHashtable props)
+            public LoadFileIo2(string p0, int p1, object p2, MyHashtable props)
                 : base(p0, p1, p2)
             {
                 this.props = props;
