@@ -147,7 +147,7 @@ namespace shared.valderen.services
             GoogleGeocoding geocoding = this;
             // The coordinates are joined in Java's number form, with a decimal point on every
             // culture. The handler is given no country filter.
-            new FileIo__1(GOOGLE_URL_INVERSE_1 + java.lang.StringJava.valueOf(location.getLatitude()) + "," + java.lang.StringJava.valueOf(location.getLongitude()) + GOOGLE_URL_INVERSE_2, ret_namedLocations, geocoding).process();
+            new ReverseSearchFileIo(GOOGLE_URL_INVERSE_1 + java.lang.StringJava.valueOf(location.getLatitude()) + "," + java.lang.StringJava.valueOf(location.getLongitude()) + GOOGLE_URL_INVERSE_2, ret_namedLocations, geocoding).process();
         }
 
         public virtual void search(string name_to_search, NamedLocationVector ret_namedLocations)
@@ -160,8 +160,8 @@ namespace shared.valderen.services
             GoogleGeocoding geocoding = this;
             // A "*" is appended to every query before it is encoded.
             name_to_search = name_to_search + "*";
-            // FileIo__3 passes the country codes on to the parser.
-            new FileIo__3(GOOGLE_URL + encodeString(name_to_search), country_codes, ret_namedLocations, geocoding).process();
+            // SearchFileIo passes the country codes on to the parser.
+            new SearchFileIo(GOOGLE_URL + encodeString(name_to_search), country_codes, ret_namedLocations, geocoding).process();
         }
 
 		/// <exception cref="java.io.IOException"/>
@@ -171,7 +171,7 @@ namespace shared.valderen.services
         {
             GoogleGeocoding geocoding = this;
             // Matching results are appended to ret_namedLocations, and existing entries are kept.
-            javax.xml.parsers.SAXParserFactory.newInstance().newSAXParser().parse(istr, new DefaultHandler__1(country_codes, ret_namedLocations, geocoding));
+            javax.xml.parsers.SAXParserFactory.newInstance().newSAXParser().parse(istr, new ResultHandler(country_codes, ret_namedLocations, geocoding));
         }
 
         /// <summary>
@@ -216,30 +216,30 @@ namespace shared.valderen.services
             return str;
         }
 
-		public class FileIo__1 : FileIo
+		public class ReverseSearchFileIo : FileIo
 		{
 			private readonly GoogleGeocoding.NamedLocationVector ret_namedLocations;
 			private readonly GoogleGeocoding geocoding;
 
-			public FileIo__1(string p0, GoogleGeocoding.NamedLocationVector ret_namedLocations, GoogleGeocoding geocoding) : base(p0)
+			public ReverseSearchFileIo(string p0, GoogleGeocoding.NamedLocationVector ret_namedLocations, GoogleGeocoding geocoding) : base(p0)
 			{
 				this.ret_namedLocations = ret_namedLocations;
 				this.geocoding = geocoding;
 			}
 
-			public FileIo__1(string p0, int p1, GoogleGeocoding.NamedLocationVector ret_namedLocations, GoogleGeocoding geocoding) : base(p0, p1)
+			public ReverseSearchFileIo(string p0, int p1, GoogleGeocoding.NamedLocationVector ret_namedLocations, GoogleGeocoding geocoding) : base(p0, p1)
 			{
 				this.ret_namedLocations = ret_namedLocations;
 				this.geocoding = geocoding;
 			}
 
-			public FileIo__1(string p0, int p1, int p2, GoogleGeocoding.NamedLocationVector ret_namedLocations, GoogleGeocoding geocoding) : base(p0, p1, p2)
+			public ReverseSearchFileIo(string p0, int p1, int p2, GoogleGeocoding.NamedLocationVector ret_namedLocations, GoogleGeocoding geocoding) : base(p0, p1, p2)
 			{
 				this.ret_namedLocations = ret_namedLocations;
 				this.geocoding = geocoding;
 			}
 
-			public FileIo__1(string p0, int p1, object p2, GoogleGeocoding.NamedLocationVector ret_namedLocations, GoogleGeocoding geocoding) : base(p0, p1, p2)
+			public ReverseSearchFileIo(string p0, int p1, object p2, GoogleGeocoding.NamedLocationVector ret_namedLocations, GoogleGeocoding geocoding) : base(p0, p1, p2)
 			{
 				this.ret_namedLocations = ret_namedLocations;
 				this.geocoding = geocoding;
@@ -254,30 +254,30 @@ namespace shared.valderen.services
 			}
 		}
 
-		public class FileIo__2 : FileIo
+		public class ReverseSearchFileIo2 : FileIo
 		{
 			private readonly GoogleGeocoding.NamedLocationVector ret_namedLocations;
 			private readonly GoogleGeocoding geocoding;
 
-			public FileIo__2(string p0, GoogleGeocoding.NamedLocationVector ret_namedLocations, GoogleGeocoding geocoding) : base(p0)
+			public ReverseSearchFileIo2(string p0, GoogleGeocoding.NamedLocationVector ret_namedLocations, GoogleGeocoding geocoding) : base(p0)
 			{
 				this.ret_namedLocations = ret_namedLocations;
 				this.geocoding = geocoding;
 			}
 
-			public FileIo__2(string p0, int p1, GoogleGeocoding.NamedLocationVector ret_namedLocations, GoogleGeocoding geocoding) : base(p0, p1)
+			public ReverseSearchFileIo2(string p0, int p1, GoogleGeocoding.NamedLocationVector ret_namedLocations, GoogleGeocoding geocoding) : base(p0, p1)
 			{
 				this.ret_namedLocations = ret_namedLocations;
 				this.geocoding = geocoding;
 			}
 
-			public FileIo__2(string p0, int p1, int p2, GoogleGeocoding.NamedLocationVector ret_namedLocations, GoogleGeocoding geocoding) : base(p0, p1, p2)
+			public ReverseSearchFileIo2(string p0, int p1, int p2, GoogleGeocoding.NamedLocationVector ret_namedLocations, GoogleGeocoding geocoding) : base(p0, p1, p2)
 			{
 				this.ret_namedLocations = ret_namedLocations;
 				this.geocoding = geocoding;
 			}
 
-			public FileIo__2(string p0, int p1, object p2, GoogleGeocoding.NamedLocationVector ret_namedLocations, GoogleGeocoding geocoding) : base(p0, p1, p2)
+			public ReverseSearchFileIo2(string p0, int p1, object p2, GoogleGeocoding.NamedLocationVector ret_namedLocations, GoogleGeocoding geocoding) : base(p0, p1, p2)
 			{
 				this.ret_namedLocations = ret_namedLocations;
 				this.geocoding = geocoding;
@@ -289,38 +289,38 @@ namespace shared.valderen.services
 			}
 		}
 
-		public class FileIo__3 : FileIo
+		public class SearchFileIo : FileIo
 		{
 			private readonly GoogleGeocoding.NamedLocationVector ret_namedLocations;
 			private readonly GoogleGeocoding geocoding;
 			private readonly string[] country_codes;
 
-			public FileIo__3(string p0, string[] country_codes, GoogleGeocoding.NamedLocationVector ret_namedLocations, GoogleGeocoding geocoding) : base(p0)
+			public SearchFileIo(string p0, string[] country_codes, GoogleGeocoding.NamedLocationVector ret_namedLocations, GoogleGeocoding geocoding) : base(p0)
 			{
 				this.country_codes = country_codes;
 				this.ret_namedLocations = ret_namedLocations;
 				this.geocoding = geocoding;
 			}
 
-			public FileIo__3(string p0, GoogleGeocoding.NamedLocationVector ret_namedLocations, GoogleGeocoding geocoding) : base(p0)
+			public SearchFileIo(string p0, GoogleGeocoding.NamedLocationVector ret_namedLocations, GoogleGeocoding geocoding) : base(p0)
 			{
 				this.ret_namedLocations = ret_namedLocations;
 				this.geocoding = geocoding;
 			}
 
-			public FileIo__3(string p0, int p1, GoogleGeocoding.NamedLocationVector ret_namedLocations, GoogleGeocoding geocoding) : base(p0, p1)
+			public SearchFileIo(string p0, int p1, GoogleGeocoding.NamedLocationVector ret_namedLocations, GoogleGeocoding geocoding) : base(p0, p1)
 			{
 				this.ret_namedLocations = ret_namedLocations;
 				this.geocoding = geocoding;
 			}
 
-			public FileIo__3(string p0, int p1, int p2, GoogleGeocoding.NamedLocationVector ret_namedLocations, GoogleGeocoding geocoding) : base(p0, p1, p2)
+			public SearchFileIo(string p0, int p1, int p2, GoogleGeocoding.NamedLocationVector ret_namedLocations, GoogleGeocoding geocoding) : base(p0, p1, p2)
 			{
 				this.ret_namedLocations = ret_namedLocations;
 				this.geocoding = geocoding;
 			}
 
-			public FileIo__3(string p0, int p1, object p2, GoogleGeocoding.NamedLocationVector ret_namedLocations, GoogleGeocoding geocoding) : base(p0, p1, p2)
+			public SearchFileIo(string p0, int p1, object p2, GoogleGeocoding.NamedLocationVector ret_namedLocations, GoogleGeocoding geocoding) : base(p0, p1, p2)
 			{
 				this.ret_namedLocations = ret_namedLocations;
 				this.geocoding = geocoding;
@@ -332,30 +332,30 @@ namespace shared.valderen.services
 			}
 		}
 
-		public class FileIo__4 : FileIo
+		public class ReverseSearchFileIo3 : FileIo
 		{
 			private readonly GoogleGeocoding.NamedLocationVector ret_namedLocations;
 			private readonly GoogleGeocoding geocoding;
 
-			public FileIo__4(string p0, GoogleGeocoding.NamedLocationVector ret_namedLocations, GoogleGeocoding geocoding) : base(p0)
+			public ReverseSearchFileIo3(string p0, GoogleGeocoding.NamedLocationVector ret_namedLocations, GoogleGeocoding geocoding) : base(p0)
 			{
 				this.ret_namedLocations = ret_namedLocations;
 				this.geocoding = geocoding;
 			}
 
-			public FileIo__4(string p0, int p1, GoogleGeocoding.NamedLocationVector ret_namedLocations, GoogleGeocoding geocoding) : base(p0, p1)
+			public ReverseSearchFileIo3(string p0, int p1, GoogleGeocoding.NamedLocationVector ret_namedLocations, GoogleGeocoding geocoding) : base(p0, p1)
 			{
 				this.ret_namedLocations = ret_namedLocations;
 				this.geocoding = geocoding;
 			}
 
-			public FileIo__4(string p0, int p1, int p2, GoogleGeocoding.NamedLocationVector ret_namedLocations, GoogleGeocoding geocoding) : base(p0, p1, p2)
+			public ReverseSearchFileIo3(string p0, int p1, int p2, GoogleGeocoding.NamedLocationVector ret_namedLocations, GoogleGeocoding geocoding) : base(p0, p1, p2)
 			{
 				this.ret_namedLocations = ret_namedLocations;
 				this.geocoding = geocoding;
 			}
 
-			public FileIo__4(string p0, int p1, object p2, GoogleGeocoding.NamedLocationVector ret_namedLocations, GoogleGeocoding geocoding) : base(p0, p1, p2)
+			public ReverseSearchFileIo3(string p0, int p1, object p2, GoogleGeocoding.NamedLocationVector ret_namedLocations, GoogleGeocoding geocoding) : base(p0, p1, p2)
 			{
 				this.ret_namedLocations = ret_namedLocations;
 				this.geocoding = geocoding;
@@ -367,13 +367,13 @@ namespace shared.valderen.services
 			}
 		}
 
-		public class DefaultHandler__1 : DefaultHandler
+		public class ResultHandler : DefaultHandler
 		{
 			private readonly string[] country_codes;
 			private readonly GoogleGeocoding.NamedLocationVector ret_namedLocations;
 			private readonly GoogleGeocoding geocoding;
 
-			public DefaultHandler__1(string[] country_codes, GoogleGeocoding.NamedLocationVector ret_namedLocations, GoogleGeocoding geocoding)
+			public ResultHandler(string[] country_codes, GoogleGeocoding.NamedLocationVector ret_namedLocations, GoogleGeocoding geocoding)
 			{
 				this.country_codes = country_codes;
 				this.ret_namedLocations = ret_namedLocations;

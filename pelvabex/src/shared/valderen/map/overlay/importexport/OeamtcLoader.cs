@@ -198,7 +198,7 @@ namespace shared.valderen.map.overlay.importexport
 			spf.setFeature("http://xml.org/sax/features/external-parameter-entities", false);
 			SAXParser sp = spf.newSAXParser();
 		
-			DefaultHandler handler = new DefaultHandler__1(this);
+			DefaultHandler handler = new XmlHandler(this);
 		
 			sp.parse(istr, handler);
 		
@@ -265,11 +265,11 @@ namespace shared.valderen.map.overlay.importexport
 			}
 		}
 
-		public class DefaultHandler__1 : DefaultHandler
+		public class XmlHandler : DefaultHandler
 		{
 			private OeamtcLoader This_xx_OeamtcLoader_0;
 
-			public DefaultHandler__1(OeamtcLoader This_xx_OeamtcLoader_0)
+			public XmlHandler(OeamtcLoader This_xx_OeamtcLoader_0)
 			{
 				this.This_xx_OeamtcLoader_0 = This_xx_OeamtcLoader_0;
 			}
