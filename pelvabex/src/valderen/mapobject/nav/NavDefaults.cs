@@ -40,7 +40,7 @@ namespace valderen.mapobject.nav {
             try {
                 // The same listener serves both properties and rebuilds the distance from both
                 // current values whatever name changed.
-                IPropertyListener listener = new NavPointDistanceListener(this);
+                IPropertyListener listener = new NavpointDistanceListener(this);
 
                 PropertyTypeInfo intIntProp = new PropertyTypeInfo(PropertyTypeInfo.Types.IntIntType,
                                                                    PropertyTypeInfo.GuiTypes.Read | PropertyTypeInfo.GuiTypes.Write,
@@ -68,9 +68,9 @@ namespace valderen.mapobject.nav {
                 Log.logErrorNoUi("initNavPointProperties failed " + x);
             }
         }
-        public class NavPointDistanceListener : IPropertyListener {
+        public class NavpointDistanceListener : IPropertyListener {
             private readonly NavDefaults This_xx_NavDefaults_0;
-            public NavPointDistanceListener(NavDefaults This_xx_NavDefaults_0) {
+            public NavpointDistanceListener(NavDefaults This_xx_NavDefaults_0) {
                 this.This_xx_NavDefaults_0 = This_xx_NavDefaults_0;
             }
             public virtual void propertyChanged(string name) {
