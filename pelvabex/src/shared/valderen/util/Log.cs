@@ -362,7 +362,7 @@ namespace shared.valderen.util
 			VectorNS<String> attachmentsVector = new VectorNS<String>();
 
 			Executor.exec(
-				new SendLogMailTask(
+				new LogMailTask(
 					navbrInfoString,
 					buildInfo,
 					attachmentsVector,
@@ -371,14 +371,14 @@ namespace shared.valderen.util
 
 		}
 
-		public class SendLogMailTask : UITask
+		public class LogMailTask : UITask
 		{
 			private String navbrInfoString;
 			private String buildInfo;
 			private VectorNS<String> attachmentsVector;
 			private String licenseMessages;
 			private String[] logContent;
-			public SendLogMailTask(
+			public LogMailTask(
 				String navbrInfoString,
 				String buildInfo,
 				VectorNS<String> attachmentsVector,
@@ -392,7 +392,7 @@ namespace shared.valderen.util
 				this.logContent = logContent;
 			}
 
-			public SendLogMailTask(
+			public LogMailTask(
 				bool p0,
 				String navbrInfoString,
 				String buildInfo,
