@@ -17,7 +17,7 @@ namespace shared.valderen.group
 		/// </summary>
 		public virtual void  visitGroups(VectorNS<T> elements, GroupVisitor<T> visitor)
 		{
-			java.lang.Iterable<ElementGroup<T, NamedGroupKey>> sortedGroups = (java.lang.Iterable<ElementGroup<T, NamedGroupKey>>) CollectionHelper.groupBy<T, NamedGroupKey>(elements, keyExtractor).getSorted(comparator);
+			java.lang.Iterable<ElementGroup<T, NamedGroupKey>> sortedGroups = CollectionHelper.groupBy<T, NamedGroupKey>(elements, keyExtractor).getSorted(comparator);
 			foreach (ElementGroup<T, NamedGroupKey> group in sortedGroups)
 			{
 				visitor.visitGroup(group.Key, group.Entries);

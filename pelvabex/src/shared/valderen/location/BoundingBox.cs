@@ -297,7 +297,7 @@ namespace shared.valderen.location
 
 		public static System.Double fromDegress1000(int degress1000)
 		{
-			return (double)degress1000 / 1000.0;
+			return degress1000 / 1000.0;
 		}//EM
 		
 		public override string ToString()

@@ -38,7 +38,7 @@ namespace shared.valderen.location
 			int pos = 0;
 			while (i < size)
 			{
-				Coordinate c = (Coordinate) trackPoints.get(i);
+				Coordinate c = trackPoints.get(i);
 				points[pos] = c.mLatitude;
 				points[pos + 1] = c.mLongitude;
 				i++;

@@ -33,7 +33,7 @@ namespace shared.valderen.location
 		{
 			java.lang.StringBuffer toReturn = new java.lang.StringBuffer();
 			
-			toReturn.append((object)mWorldPos);
+			toReturn.append(mWorldPos);
 			if (mImagePos != null)
 			{
 				toReturn.append(" / ");

@@ -24,7 +24,7 @@ public class ValderenLogger : ObjectJava {
 	}
 
 	public static void error(String msg) {
-		error(msg, (Exception)null);
+		error(msg, null);
 	}
 
 	/// <summary>

@@ -36,7 +36,7 @@ public class MenuItemDef : ObjectJava {
 		}
 
 		public MenuItemDef(String text, String icon)
-			: this(text, icon, (IMenuCallback)null)
+			: this(text, icon, null)
 		{
 		}
 		

@@ -319,7 +319,7 @@ namespace shared.valderen.map
                     // dotprod is the length of the px,py vector
                     // projected on the x1,y1=>x2,y2 vector times the
                     // length of the x1,y1=>x2,y2 vector
-                    projlenSq = (int)((dotprod * dotprod) / (x2 * x2 + y2 * y2));
+                    projlenSq = (dotprod * dotprod) / (x2 * x2 + y2 * y2);
                 }
             }
             // Distance to line is now the length of the relative point

@@ -45,7 +45,7 @@ namespace shared.valderen.mapobject
         /// </summary>
         public virtual bool doesMapDescriptorMatch(shared.valderen.map.IMapDescriptor md)
         {
-            return (object)mMapDescriptor == (object)md;
+            return mMapDescriptor == md;
         }
 
         public virtual VectorNS<Poi> getPois()

@@ -264,7 +264,7 @@ public class SimpleMapRequest : java.lang.Thread
 
 								if (output2.exists())
 								{
-									output = ((javax.microedition.io.OutputConnection)output2).openOutputStream();
+									output = output2.openOutputStream();
 									output.write(bytes);
 									output.flush();
 								}

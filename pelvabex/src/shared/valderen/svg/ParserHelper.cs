@@ -18,7 +18,7 @@ namespace shared.valderen.svg
 			this.s = s;
 			this.pos = pos;
 			n = StringEx.Length(s);
-			current = (char)StringEx.charAt(s, pos);
+			current = StringEx.charAt(s, pos);
 		}
 
 		/// <summary>
@@ -34,14 +34,14 @@ namespace shared.valderen.svg
 			{
 				return '\0';
 			}
-			return (char)StringEx.charAt(s, pos);
+			return StringEx.charAt(s, pos);
 		}
 
 		public virtual void skipWhitespace()
 		{
 			while (pos < n)
 			{
-				if (!CharacterJava.isWhitespace((char)StringEx.charAt(s, pos)))
+				if (!CharacterJava.isWhitespace(StringEx.charAt(s, pos)))
 				{
 					break;
 				}
@@ -53,7 +53,7 @@ namespace shared.valderen.svg
 		{
 			while (pos < n)
 			{
-				char c2 = (char)StringEx.charAt(s, pos);
+				char c2 = StringEx.charAt(s, pos);
 				// Separators are space, comma, newline and tab. Carriage return is not one.
 				if (c2 != 32 && c2 != 44 && c2 != 10 && c2 != 9)
 				{
@@ -158,7 +158,7 @@ namespace shared.valderen.svg
 			}
 			else if (exp == 0)
 			{
-				return (float)mant;
+				return mant;
 			}
 			else if (mant >= 1 << 26)
 			{

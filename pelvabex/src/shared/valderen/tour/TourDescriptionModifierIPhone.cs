@@ -237,7 +237,7 @@ namespace shared.valderen.tour
 						resultHtml.append(TopSectionSubFooter);
 					}
 					InTopSectionItem = false;
-					storedLines.addElement((Object)line);
+					storedLines.addElement(line);
 					return false;
 				}
 				else

@@ -20,7 +20,7 @@ namespace shared.valderen.tour
 		{
 			if (str != null && StringEx.Length(str) > 0)
 			{
-				vec.addElement((Object)str);
+				vec.addElement(str);
 			}
 		}
 
@@ -172,7 +172,7 @@ namespace shared.valderen.tour
 						addElementNotEmpty(wordlist, word.ToString());
 						if (c != ' ')
 						{ //append "=" und "/" //only write one element for the very same whitespaces.
-							wordlist.addElement((Object)("" + c));
+							wordlist.addElement("" + c);
 						}
 
 						word = new StringBuffer();

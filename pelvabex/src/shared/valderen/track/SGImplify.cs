@@ -266,7 +266,7 @@ namespace shared.valderen.track
 					a = cw / cu;
 
 					// Subtracting S times -a gives v[j] + a*S, the foot of the perpendicular.
-					pb = v[j].minus(((Tuple2f) S.times(-a)));
+					pb = v[j].minus(S.times(-a));
 
 					//  compute distance d * sin(alpha)
 					d2 = v[i].distanceSquared(pb);

@@ -1907,7 +1907,7 @@ namespace shared.valderen.track
 		public virtual bool isPointNearLineSegent(Coordinate c, TrackPoint t1, TrackPoint t2)
 		{
 			int[] mc = mMapDescriptor.toXyPoint(c, null);
-			return TrackUtil.isPointNearLineSegent((int) mc[0], (int) mc[1], t1, t2);
+			return TrackUtil.isPointNearLineSegent(mc[0], mc[1], t1, t2);
 		}
 		
 
@@ -2139,7 +2139,7 @@ namespace shared.valderen.track
 		public virtual bool hasNavPois()
 		{
             PoiCollection poiCollection = new PoiCollection();
-			getPois(poiCollection, (VectorNS<java.lang.Integer>) null);
+			getPois(poiCollection, null);
 			VectorNS<Poi> navPois = poiCollection.getPois();
             for (int i = 0; i < navPois.size(); i++)
 			{

@@ -85,8 +85,8 @@ using Tuple2f = pelvabex.track.Tuple2f;
 				}
 				else if (n > 0)
 				{
-					start = (TrackPoint) mPoints.elementAt(0);
-					end = (TrackPoint) mPoints.elementAt(n - 1);
+					start = mPoints.elementAt(0);
+					end = mPoints.elementAt(n - 1);
 				}
 			
 				int code = 0;
@@ -187,7 +187,7 @@ using Tuple2f = pelvabex.track.Tuple2f;
 						// End(1) und New Segmentseparator unterscheiden
 						if (tp.isNewSegmentSeparator() && (mSegmentCounter > 0) && _mPointSize > 1)
 						{
-							TrackPoint temp_tp = (TrackPoint)mPoints.lastElement();
+							TrackPoint temp_tp = mPoints.lastElement();
 							if (!temp_tp.isNewSegmentSeparator())
 							{
 								mSegmentStartEndPoints.removeLast();
@@ -201,7 +201,7 @@ using Tuple2f = pelvabex.track.Tuple2f;
 						}
 						else if (tp.isNewTrackSeparator())
 						{
-							TrackPoint temp_tp = (TrackPoint)mPoints.lastElement();
+							TrackPoint temp_tp = mPoints.lastElement();
 
 							string name = tp.getMetaInfoText();
 							if (temp_tp != null && !temp_tp.isNewTrackSeparator())
@@ -249,7 +249,7 @@ using Tuple2f = pelvabex.track.Tuple2f;
 
 						// Without two distinct positive timestamps the time range falls back to 1,
 						// so speed equals the distance.
-						float timerange = (tp.mTimeStamp > 0.0f && ctp.mTimeStamp > 0.0f && tp.mTimeStamp != ctp.mTimeStamp) ? (float)(tp.mTimeStamp - ctp.mTimeStamp) : 1.0f;
+						float timerange = (tp.mTimeStamp > 0.0f && ctp.mTimeStamp > 0.0f && tp.mTimeStamp != ctp.mTimeStamp) ? tp.mTimeStamp - ctp.mTimeStamp : 1.0f;
 						float speed = length / timerange;
 						// A still-zero altitude with a jump of more than 100 against the current
 						// point is rejected; after more than 100 such rejections in a row the
@@ -356,7 +356,7 @@ using Tuple2f = pelvabex.track.Tuple2f;
 							}
 
 							// Always save the newest coordinates with time
-							TrackPoint temp_ctp = (TrackPoint)mPoints.lastElement();
+							TrackPoint temp_ctp = mPoints.lastElement();
 							if (mLastEndSegment != null)
 							{
 								mLastEndSegment.setCoordinatesAndTime(temp_ctp);
@@ -387,8 +387,8 @@ using Tuple2f = pelvabex.track.Tuple2f;
 
 					if (mTrack.mHandMade)
 					{
-						mMinAlt = (float)(tp.getAltitude());
-						mMaxAlt = (float)(tp.getAltitude());
+						mMinAlt = tp.getAltitude();
+						mMaxAlt = tp.getAltitude();
 						mTrack.mMinAltTrackPoint = tp;
 						mTrack.mMaxAltTrackPoint = tp;
 					}

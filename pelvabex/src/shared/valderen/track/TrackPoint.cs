@@ -201,9 +201,9 @@ namespace shared.valderen.track
                 lat_flg &= MSB_NOT_MASK;
             }
             // The remaining 31 bits hold a signed value; bit 30 is extended into the top bit.
-            setLatitude((double)((lat_flg << 1) >> 1) / (double)FIX_COMMA_DIVIDER);
-            setLongitude((double)((lon_flg << 1) >> 1) / (double)FIX_COMMA_DIVIDER);
-            setAltitude((float)alt);
+            setLatitude(((lat_flg << 1) >> 1) / (double)FIX_COMMA_DIVIDER);
+            setLongitude(((lon_flg << 1) >> 1) / (double)FIX_COMMA_DIVIDER);
+            setAltitude(alt);
         }
 
         public virtual void toStream(DataOutputStream dout)

@@ -147,7 +147,7 @@ namespace shared.valderen.track
 			{
 				foreach (TrackPoint point in mTrack.mTrackData.mPoints)
 				{
-					heartRateAverage = (float) System.MathJava.max((double) point.mHeartRate, (double) heartRateAverage);
+					heartRateAverage = (float) System.MathJava.max(point.mHeartRate, (double) heartRateAverage);
 				}
 			}
 			else

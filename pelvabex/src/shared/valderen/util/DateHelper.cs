@@ -179,7 +179,7 @@ namespace shared.valderen.util {
             int rslt = 0;
             int pot = 1;
             for (int i = startidx+len-1; i >= startidx; i--) {
-                int digval = (int)System.StringEx.charAt(str,i)-48;
+                int digval = System.StringEx.charAt(str,i) - 48;
                 rslt = rslt + digval*pot;
                 pot = pot*10;
             }

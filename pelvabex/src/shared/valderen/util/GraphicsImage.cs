@@ -75,7 +75,7 @@ namespace shared.valderen.util
             // Every black pixel, including ones drawn later via setColor, then gets alpha 0x01 in
             // createImage. If row 0 was already black before the fill, no change is seen and
             // nothing is recorded.
-            this.setAlphaColor(unchecked((int)0x01000000));
+            this.setAlphaColor(unchecked(0x01000000));
             this.fillRect(0, 0, mImage.getWidth(), mImage.getHeight());
         }
 
@@ -274,7 +274,7 @@ namespace shared.valderen.util
                 // Costs width * height * mAlphaCounter comparisons.
                 for (int j = 0; j < System.Math.Min(this.mAlphaCounter, this.mAlphaMapping.Length); j++)
                 {
-                    if ((pngData[i] & unchecked((int)0x00FFFFFF)) == (this.mAlphaMapping[j] & ~unchecked((int)0xFF000000)))
+                    if ((pngData[i] & unchecked(0x00FFFFFF)) == (this.mAlphaMapping[j] & ~unchecked((int)0xFF000000)))
                     {
                         pngData[i] = this.mAlphaMapping[j];
                     }
@@ -295,7 +295,7 @@ namespace shared.valderen.util
             // avoid duplications
             for (int i = 0; i < System.Math.Min(this.mAlphaCounter, this.mAlphaMapping.Length); i++)
             {
-                if ((rgb & unchecked((int)0x00FFFFFF)) == (this.mAlphaMapping[i] & unchecked((int)0x00FFFFFF)))
+                if ((rgb & unchecked(0x00FFFFFF)) == (this.mAlphaMapping[i] & unchecked(0x00FFFFFF)))
                 {
                     return;
                 }
@@ -326,7 +326,7 @@ namespace shared.valderen.util
             {
                 if (ps1[i] != ps2[i])
                 {
-                    return ps2[i] & unchecked((int)0x00FFFFFF);
+                    return ps2[i] & unchecked(0x00FFFFFF);
                 }
             }
             return -1;

@@ -122,12 +122,12 @@ namespace shared.valderen.util
 			
 			int numRanges = ranges.size();
 			
-			IndexRange r1 = (IndexRange) ranges.elementAt(0);
+			IndexRange r1 = ranges.elementAt(0);
 			
 			for (int i = 1; i < numRanges; i++)
 			{
 				
-				IndexRange r2 = (IndexRange) ranges.elementAt(i);
+				IndexRange r2 = ranges.elementAt(i);
 				
 				// r1 grows in place; a merged r2 is set to null and removed at the end, which
 				// keeps the indexes stable during the loop.

@@ -59,7 +59,7 @@ public class MyEnumerationTypeWithRanges<ElementType> : ObjectJava, Enumeration<
             mCurrentPos = currentRange.startIdx - 1;
             return nextElement();
         }
-        return (ElementType) null;
+        return null;
     }
 
     public virtual bool hasNext()

@@ -212,8 +212,8 @@ namespace shared.valderen.util
 				// 1 - (10 - 7) / 10 = 0.7.
 				int matching_suffix_l = StringEx.Length(n1) - 1 - s1;
 				int matching_all = pf + matching_suffix_l;
-				double max_l = (double) MathJava.max(StringEx.Length(n1), StringEx.Length(n2));
-				double nonmatching_l = max_l - (double) matching_all;
+				double max_l = MathJava.max(StringEx.Length(n1), StringEx.Length(n2));
+				double nonmatching_l = max_l - matching_all;
 				// When both keys are empty, max_l is 0 and the names count as equal.
 				similiarity = (max_l == 0) ? 1.0 : 1.0 - (nonmatching_l / max_l);
 			} // if ("{o" NOT contained in both (names)..

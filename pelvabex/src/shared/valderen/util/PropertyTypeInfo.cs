@@ -133,11 +133,11 @@ namespace shared.valderen.util
 			mListener = listener;
 		}
 
-		public PropertyTypeInfo(int group_id, int type, int flags, String title, String info, PropertyValidator property_validator) : this(group_id, type, flags, title, info, property_validator, (IPropertyListener)null)
+		public PropertyTypeInfo(int group_id, int type, int flags, String title, String info, PropertyValidator property_validator) : this(group_id, type, flags, title, info, property_validator, null)
 		{
 		}
 
-		public PropertyTypeInfo(int group_id, int type, int flags, String title, String info) : this(group_id, type, flags, title, info, (PropertyValidator)null)
+		public PropertyTypeInfo(int group_id, int type, int flags, String title, String info) : this(group_id, type, flags, title, info, null)
 		{
 		}
 

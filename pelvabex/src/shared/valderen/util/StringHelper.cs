@@ -654,7 +654,7 @@ namespace shared.valderen.util
 			int nibble0 = (b & 0xF);
 			// Casting the byte to int gives 0..255, so the shift leaves the high nibble, e.g. 0xAB
 			// gives "AB".
-			int nibble1 = ((SystemJava.BitShiftRight((int)b, 4)) & 0xF);
+			int nibble1 = ((SystemJava.BitShiftRight(b, 4)) & 0xF);
 			return (nibble2hex(nibble1).ToString() + nibble2hex(nibble0).ToString());
 		}
 
@@ -678,7 +678,7 @@ namespace shared.valderen.util
 			{
 				byte ch = bytes[i];
 				int nibble0 = (ch & 0xF);
-				int nibble1 = ((SystemJava.BitShiftRight((int)ch, 4)) & 0xF);
+				int nibble1 = ((SystemJava.BitShiftRight(ch, 4)) & 0xF);
 				sb.append(nibble2hex(nibble1));
 				sb.append(nibble2hex(nibble0));
 			}
@@ -1062,7 +1062,7 @@ namespace shared.valderen.util
 		{
 			// Zero alpha counts as fully opaque. The result is rounded to two decimals, e.g. an
 			// alpha of 128 gives 0.5.
-			float a = ((int)(SystemJava.BitShiftRight(val, 24)) & 0xff) / 255.0f;
+			float a = (SystemJava.BitShiftRight(val, 24) & 0xff) / 255.0f;
 			if (a < 0.00001f)
 			{
 				a = 1;

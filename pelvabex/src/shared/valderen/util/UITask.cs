@@ -59,7 +59,7 @@ namespace shared.valderen.util
 				case RunStateNotStartet:
 					return;
 				case RunStateCreate:
-					Executor.exec((java.lang.Runnable)this, mExecutorId);
+					Executor.exec(this, mExecutorId);
 					return;
 				case RunStateInit: //init()
 					Display.getDisplay(null).callSerially(this);

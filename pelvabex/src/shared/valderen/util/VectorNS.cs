@@ -150,7 +150,7 @@ public class VectorNS<ElementType> : ObjectJava, IVectorNsRead<ElementType>, Ite
 
     public virtual IVectorNsRead<ElementType> getSorted(IComparator comparator)
     {
-        VectorNS<ElementType> copy = new VectorNS<ElementType>((Iterable<ElementType>)this);
+        VectorNS<ElementType> copy = new VectorNS<ElementType>(this);
         copy.sort(comparator);
         return copy;
     }
@@ -253,7 +253,7 @@ public class VectorNS<ElementType> : ObjectJava, IVectorNsRead<ElementType>, Ite
         foreach (ElementType element in this)
         {
             // Compares references, unlike contains(), which uses Equals.
-            if (element as object == elem)
+            if (element == elem)
             {
                 return true;
             }
@@ -349,7 +349,7 @@ public class VectorNS<ElementType> : ObjectJava, IVectorNsRead<ElementType>, Ite
     {
         if (mData.elementCount == 0)
         {
-            return (ElementType) null;
+            return null;
         }
         return (ElementType) mData.elementData[0];
     }
@@ -358,7 +358,7 @@ public class VectorNS<ElementType> : ObjectJava, IVectorNsRead<ElementType>, Ite
     {
         if (mData.elementCount == 0)
         {
-            return (ElementType) null;
+            return null;
         }
         return (ElementType) mData.elementData[mData.elementCount - 1];
     }
@@ -369,7 +369,7 @@ public class VectorNS<ElementType> : ObjectJava, IVectorNsRead<ElementType>, Ite
         {
             throw new ArrayIndexOutOfBoundsException(index + " >= " + mData.elementCount);
         }
-        mData.elementData[index] = (ElementType) obj;
+        mData.elementData[index] = obj;
     }
 
     /// <summary>
@@ -448,7 +448,7 @@ public class VectorNS<ElementType> : ObjectJava, IVectorNsRead<ElementType>, Ite
         }
         // Shifts the tail right by one before the new element is stored.
         System.SystemJava.arraycopy(mData.elementData, index, mData.elementData, index + 1, mData.elementCount - index);
-        mData.elementData[index] = obj as object;
+        mData.elementData[index] = obj;
         mData.elementCount++;
     }
 
@@ -496,7 +496,7 @@ public class VectorNS<ElementType> : ObjectJava, IVectorNsRead<ElementType>, Ite
             removeElementAt(i);
             return removed;
         }
-        return (object) null;
+        return null;
     }
 
     /// <summary>
@@ -650,7 +650,7 @@ public class VectorNS<ElementType> : ObjectJava, IVectorNsRead<ElementType>, Ite
     {
         foreach (ElementType o in c)
         {
-            add(o as ElementType);
+            add(o);
         }
         return true;
     }
@@ -659,7 +659,7 @@ public class VectorNS<ElementType> : ObjectJava, IVectorNsRead<ElementType>, Ite
     {
         foreach (T ou in c)
         {
-            object o = ou as object;
+            object o = ou;
             add((ElementType) o);
         }
         return true;

@@ -54,7 +54,7 @@ namespace shared.valderen.web {
 		public RestEndPoint(string endpointUrl, Class dtoClass) : this(endpointUrl, dtoClass, true) {
 		}
 		public virtual RestEndPoint<T> getSub<T>(string sub, Class resultType) where T : class {
-			return new RestEndPoint<T>((IFunction0<string>)new AppenderFunction(mEndPointUrl, "/" + sub), resultType, StringEx.equalsIgnoreCase("post", mMethod));
+			return new RestEndPoint<T>(new AppenderFunction(mEndPointUrl, "/" + sub), resultType, StringEx.equalsIgnoreCase("post", mMethod));
 		}
 		public virtual RestEndPoint<object> getSubObject(string sub) {
 			return getSub<object>(sub, (Class)typeof(object));

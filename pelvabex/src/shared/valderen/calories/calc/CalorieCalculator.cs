@@ -21,8 +21,8 @@ namespace shared.valderen.calories.calc
         public virtual double getPartTrackTime(long timeStampStartPoint, long timeStampEndPoint)
         {
             long elapsed = timeStampEndPoint - timeStampStartPoint;
-            double seconds = (double)(elapsed / 1000L % 60L);
-            return (double)(elapsed / 60000L) + seconds / 60.0;
+            double seconds = elapsed / 1000L % 60L;
+            return elapsed / 60000L + seconds / 60.0;
         }
     }
 }

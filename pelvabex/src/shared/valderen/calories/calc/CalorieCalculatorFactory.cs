@@ -20,19 +20,19 @@ namespace shared.valderen.calories.calc
             }
             // This is a reference comparison, which works because SportActivityType hands out only
             // its static instances.
-            if ((object)config.mSportType == (object)SportActivityType.HIKING)
+            if (config.mSportType == SportActivityType.HIKING)
             {
                 return new Hiking(config);
             }
-            if ((object)config.mSportType == (object)SportActivityType.RUNNING)
+            if (config.mSportType == SportActivityType.RUNNING)
             {
                 return new Running(config);
             }
-            if ((object)config.mSportType == (object)SportActivityType.MOUNTAIN_BIKE)
+            if (config.mSportType == SportActivityType.MOUNTAIN_BIKE)
             {
                 return new Cycling(config, true);
             }
-            if ((object)config.mSportType == (object)SportActivityType.BICYCLE)
+            if (config.mSportType == SportActivityType.BICYCLE)
             {
                 return new Cycling(config, false);
             }

@@ -85,7 +85,7 @@ namespace shared.valderen.calories.calc
             }
             // The regression takes the running horizontal distance as x and the whole-metre
             // altitude as y.
-            this.slidingRegression.add((double)this.totalDistance, (double)((int)pos.getAltitude()));
+            this.slidingRegression.add(this.totalDistance, (int)pos.getAltitude());
             // Speed is recomputed on the first point and then on every 10th entry, and held in
             // between.
             if ((this.lastSpeedCalcTimeStamp == 0L) || (this.entrys % SpeedUpdateWindowLength == 0))
@@ -94,21 +94,21 @@ namespace shared.valderen.calories.calc
                 {
                     // The division truncates to whole seconds before the cast. A gap under 1 s
                     // gives 0, and the speed is left unchanged.
-                    double durationSeconds = (double)((timestamp - this.lastSpeedCalcTimeStamp) / 1000L);
-                    double dif = (double)this.totalDistance - this.lastSpeedCalcDistance;
+                    double durationSeconds = (timestamp - this.lastSpeedCalcTimeStamp) / 1000L;
+                    double dif = this.totalDistance - this.lastSpeedCalcDistance;
                     if (durationSeconds > 0.0)
                     {
                         this.mSpeedMetersPerSecond = (dif / durationSeconds);
                     }
                 }
                 this.lastSpeedCalcTimeStamp = timestamp;
-                this.lastSpeedCalcDistance = (double)this.totalDistance;
+                this.lastSpeedCalcDistance = this.totalDistance;
             }
             if (this.isValid())
             {
                 // This step's distance is scaled by the regression result to give the height term.
                 // On the first point the distance is 0.
-                double highDiff = (double)distanceStep * this.slidingRegression.getB();
+                double highDiff = distanceStep * this.slidingRegression.getB();
                 this.calcCalory(this.getPartTrackTime(this.prevTimestamp, timestamp), highDiff);
             }
             this.prevPoint = pos;

@@ -80,21 +80,21 @@ namespace shared.valderen.calories.calc
             }
             // Distance and altitude are truncated to whole metres before they enter the
             // regression.
-            this.slidingRegression.add((double)(this.totalDistance), (double)((int)(pos.getAltitude())));
+            this.slidingRegression.add(this.totalDistance, (int)(pos.getAltitude()));
             if ((this.lastSpeedCalcTimeStamp == 0L) || (this.entrys % SpeedUpdateWindowLength == 0))
             {
                 if (this.lastSpeedCalcTimeStamp > 0L)
                 {
                     // Whole seconds only. If the elapsed time is 0, the previous speed is kept.
-                    double durationSeconds = (double)((timestamp - this.lastSpeedCalcTimeStamp) / 1000L);
-                    double dif = (double)this.totalDistance - this.lastSpeedCalcDistance;
+                    double durationSeconds = (timestamp - this.lastSpeedCalcTimeStamp) / 1000L;
+                    double dif = this.totalDistance - this.lastSpeedCalcDistance;
                     if (durationSeconds > 0.0)
                     {
                         this.mSpeedMetersPerSecond = (dif / durationSeconds);
                     }
                 }
                 this.lastSpeedCalcTimeStamp = timestamp;
-                this.lastSpeedCalcDistance = (double)this.totalDistance;
+                this.lastSpeedCalcDistance = this.totalDistance;
             }
             if (this.isValid())
             {
@@ -121,13 +121,13 @@ namespace shared.valderen.calories.calc
         /// </summary>
         public virtual double caloryWalking(Gender gender, double parttrackTime, int weight, double speed, double grade)
         {
-            if ((object)gender == (object)Gender.MALE)
+            if (gender == Gender.MALE)
             {
-                return parttrackTime * (this.getMET(speed, grade) * 3.5 * ((double)weight)) / 200.0;
+                return parttrackTime * (this.getMET(speed, grade) * 3.5 * weight) / 200.0;
             }
-            if ((object)gender == (object)Gender.FEMALE)
+            if (gender == Gender.FEMALE)
             {
-                return parttrackTime * (this.getMET(speed, grade) * 3.15 * ((double)weight)) / 200.0;
+                return parttrackTime * (this.getMET(speed, grade) * 3.15 * weight) / 200.0;
             }
             return 0.0;
         }

@@ -71,7 +71,7 @@ namespace shared.valderen.calories.calc
                 this.distanceRemainder = exactDistance - distance;
                 this.totalDistance += distance;
             }
-            this.slidingRegression.add((double)this.totalDistance, (double)((int)pos.getAltitude()));
+            this.slidingRegression.add(this.totalDistance, (int)pos.getAltitude());
             if (this.isValid())
             {
                 this.calcCalorie(distance, this.slidingRegression.getB(), this.getPartTrackTime(this.prevTimestamp, timestamp));
@@ -98,23 +98,23 @@ namespace shared.valderen.calories.calc
             double calories = 0.0;
             if ((grade >= -20.0) && (grade <= -15.0))
             {
-                calories = ((-0.01 * grade + 0.5) * (double)weight + 0.84) * (double)fitnessfactor * (double)distance / 1000.0;
+                calories = ((-0.01 * grade + 0.5) * weight + 0.84) * (double)fitnessfactor * distance / 1000.0;
             }
             else if ((grade >= -15.0) && (grade <= -10.0))
             {
-                calories = (float)(((-0.02 * grade + 0.35) * (double)weight + 0.84) * (double)fitnessfactor * (double)distance / 1000.0);
+                calories = (float)(((-0.02 * grade + 0.35) * weight + 0.84) * (double)fitnessfactor * distance / 1000.0);
             }
             else if ((grade >= -10.0) && (grade <= 0.0))
             {
-                calories = (float)(((0.04 * grade + 0.95) * (double)weight + 0.84) * (double)fitnessfactor * (double)distance / 1000.0);
+                calories = (float)(((0.04 * grade + 0.95) * weight + 0.84) * (double)fitnessfactor * distance / 1000.0);
             }
             else if ((grade >= 0.0) && (grade <= 10.0))
             {
-                calories = (float)(((0.05 * grade + 0.95) * (double)weight + 0.84) * (double)fitnessfactor * (double)distance / 1000.0);
+                calories = (float)(((0.05 * grade + 0.95) * weight + 0.84) * (double)fitnessfactor * distance / 1000.0);
             }
             else if ((grade >= 10.0) && (grade <= 15.0))
             {
-                calories = (float)(((0.07 * grade + 0.75) * (double)weight + 0.84) * (double)fitnessfactor * (double)distance / 1000.0);
+                calories = (float)(((0.07 * grade + 0.75) * weight + 0.84) * (double)fitnessfactor * distance / 1000.0);
             }
             return calories;
         }

@@ -36,7 +36,7 @@ namespace shared.valderen.calories.config
         {
             // Returns this same instance when the type is null or already set, so callers cannot
             // count on getting a new object.
-            if (activityType == null || (object)activityType == (object)mSportType)
+            if (activityType == null || activityType == mSportType)
             {
                 return this;
             }
@@ -68,11 +68,11 @@ namespace shared.valderen.calories.config
 
         public static bool areEqual(CalorieCalculatorConfiguration c1, CalorieCalculatorConfiguration c2)
         {
-            if ((object)c1.mSportType != (object)c2.mSportType)
+            if (c1.mSportType != c2.mSportType)
             {
                 return false;
             }
-            if ((object)c1.mGender != (object)c2.mGender)
+            if (c1.mGender != c2.mGender)
             {
                 return false;
             }
@@ -80,7 +80,7 @@ namespace shared.valderen.calories.config
             {
                 return false;
             }
-            if ((object)c1.mFitness != (object)c2.mFitness)
+            if (c1.mFitness != c2.mFitness)
             {
                 return false;
             }

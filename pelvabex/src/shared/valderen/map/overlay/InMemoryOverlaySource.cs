@@ -166,7 +166,7 @@ namespace shared.valderen.map.overlay
             java.util.Hashtable curClusterAddressHash = new java.util.Hashtable();
             mOverlaysByClusterAddress[clusterlevel] = curClusterAddressHash;
 
-            int size = (int)overlays.size();
+            int size = overlays.size();
             object[] data = overlays.getAllElements();
             for (int i = 0; i < size; i++)
             {
@@ -335,7 +335,7 @@ namespace shared.valderen.map.overlay
             java.util.Set<AOverlay> set = new java.util.HashSet<AOverlay>();
             int contained = 0;
             for (java.util.Iterator<AOverlay> it=source.iterator();it.hasNext();) {
-                AOverlay curOverlay = (AOverlay)it.next();
+                AOverlay curOverlay = it.next();
                 if (!set.contains(curOverlay)) set.add(curOverlay);
                 else contained++;
             }

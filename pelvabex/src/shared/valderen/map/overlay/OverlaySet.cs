@@ -138,7 +138,7 @@ namespace shared.valderen.map.overlay
             ret[LonMinIdx] = double.MaxValue;
             ret[LonMaxIdx] = double.MinValue;
 
-            int size = (int)overlays.size();
+            int size = overlays.size();
             object[] data = overlays.getAllElements();
             for (int i = 0; i < size; i++)
             {
@@ -161,7 +161,7 @@ namespace shared.valderen.map.overlay
         {
             BoundingBox ret= BoundingBox.createMinimalBox();
 
-            int size = (int)overlays.size();
+            int size = overlays.size();
             object[] data = overlays.getAllElements();
             for (int i = 0; i < size; i++)
             {

@@ -76,7 +76,7 @@ public abstract class PoiCategoriesItem : CollapsibleItemGroup
 
         // mTag holds the category so that getSelectedCategories can map a check box back to its
         // numeric value.
-        CheckBoxItem chkItem = new CategoryCheckBox(osmCat.getName(), ((object)null), true, This_xx_PoiCategoriesItem_0);
+        CheckBoxItem chkItem = new CategoryCheckBox(osmCat.getName(), null, true, This_xx_PoiCategoriesItem_0);
         chkItem.mTag = osmCat;
         categoryCheckBoxes.add(chkItem);
         categoryCheckBoxesByCategory.put(new java.lang.Integer(osmCat.getCategory()), chkItem);
@@ -133,8 +133,8 @@ public abstract class PoiCategoriesItem : CollapsibleItemGroup
       mDuringFill = true;
       for (int i = 0; i < categories.size(); i++)
       {
-        java.lang.Integer category = (java.lang.Integer)categories.elementAt(i);
-        CheckBoxItem cbItem = (CheckBoxItem)
+        java.lang.Integer category = categories.elementAt(i);
+        CheckBoxItem cbItem =
             categoryCheckBoxesByCategory.get(category);
         if (cbItem != null)
           cbItem.setSelectedIndex(true);
@@ -153,7 +153,7 @@ public abstract class PoiCategoriesItem : CollapsibleItemGroup
       VectorNS<java.lang.Integer> newCats = new VectorNS<java.lang.Integer>();
       for (int i = 0; i < categoryCheckBoxes.size(); i++)
       {
-        CheckBoxItem cbItem = (CheckBoxItem) categoryCheckBoxes.elementAt(i);
+        CheckBoxItem cbItem = categoryCheckBoxes.elementAt(i);
         if (cbItem.isSelected())
         {
           shared.valderen.mapobject.importer.OsmCategories.OsmCategory osmCat

@@ -41,7 +41,7 @@ public abstract class PoiCategoriesView : FormLegacy
         PoiCategoriesView This_xx_PoiCategoriesView_0 = this;
       try
       {
-        mShowPois = new ShowPoisCheckBox(StringTable.mShowPois, ((object)null), true, This_xx_PoiCategoriesView_0);
+        mShowPois = new ShowPoisCheckBox(StringTable.mShowPois, null, true, This_xx_PoiCategoriesView_0);
         mShowPois.setSelectedIndex(poisVisible);
         append(mShowPois);
 

@@ -51,7 +51,7 @@ public class OsmCategories : java.lang.ObjectJava
       VectorNS<java.lang.Integer> list = new VectorNS<java.lang.Integer>();
       for (int i = 0; i < allCategories.size(); i++)
       {
-        OsmCategory category = (OsmCategory)allCategories.elementAt(i);
+        OsmCategory category = allCategories.elementAt(i);
         if (category.dontClusterDynamically)
           list.addElement(new java.lang.Integer(category.getCategory()));
       }
@@ -330,7 +330,7 @@ public class OsmCategories : java.lang.ObjectJava
     
     for (int i = 0; i < categoriesName.Length; i++)
     {
-      categoriesName[i] = ((OsmCategory) categories.elementAt(i)).getName();
+      categoriesName[i] = categories.elementAt(i).getName();
     }
         
     return categoriesName;
@@ -356,12 +356,12 @@ public class OsmCategories : java.lang.ObjectJava
       HashMap<java.lang.Integer, OsmCategory> hashMap = new HashMap<java.lang.Integer, OsmCategory>();
       for (int i = 0; i < allCategories.size(); i++)
       {
-        OsmCategory category = (OsmCategory)  allCategories.elementAt(i);
+        OsmCategory category = allCategories.elementAt(i);
         hashMap.put(new java.lang.Integer(category.numericRepresentation), category);
       }
       allCategoriesByNumeric = hashMap;
       }
-    return (OsmCategory)allCategoriesByNumeric.get(new java.lang.Integer(numericValue));
+    return allCategoriesByNumeric.get(new java.lang.Integer(numericValue));
   }
   
   /// <summary>
@@ -376,7 +376,7 @@ public class OsmCategories : java.lang.ObjectJava
   public virtual OsmCategory getByIndex(int index)
   {
     if (index >= 0 && index < allCategories.size())
-      return ((OsmCategory)allCategories.elementAt(index));
+      return allCategories.elementAt(index);
     return null;
   }
   
@@ -389,7 +389,7 @@ public class OsmCategories : java.lang.ObjectJava
     OsmCategory ret = GENERAL_WAYPOINT;
     if (trackTypeIndex >= 0 && trackTypeIndex < tourCategories.size())
     {
-      ret = (OsmCategory)tourCategories.elementAt(trackTypeIndex);
+      ret = tourCategories.elementAt(trackTypeIndex);
     }
     return ret;
   }

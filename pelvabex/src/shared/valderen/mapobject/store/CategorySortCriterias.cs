@@ -49,7 +49,7 @@ namespace shared.valderen.mapobject.store
 		/// </summary>
 		public virtual CategorySortCriteria get(int osmCategory)
 		{
-			CategorySortCriteria result = (CategorySortCriteria) byOsmCategoryId.get((Integer) osmCategory);
+			CategorySortCriteria result = byOsmCategoryId.get((Integer)osmCategory);
 			if (result == null)
 			{
 				return defaultCriteria;

@@ -107,7 +107,7 @@ namespace shared.valderen.mapobject.store
       // exists for the address.
       if (mTileCacheClusterLevel == clusterLevel && CollectionHelper.areEquals<Integer>(categories, mMapObjectQueryCacheCategories))
       {
-        result = (VectorNS<Poi>)mTileCache.get((Long)clusterAddress);
+        result = mTileCache.get((Long)clusterAddress);
       }
       return result;
     }
@@ -170,7 +170,7 @@ namespace shared.valderen.mapobject.store
     {
       // Clustering must be off here. This runs inside updateClusteringAddingPoi and
       // updateClusteringRemovingPoi, and would otherwise recurse into them.
-      saveOrUpdateMapObjects((Iterable<Poi>)mMapObjectCache.values(), true, false);
+      saveOrUpdateMapObjects(mMapObjectCache.values(), true, false);
       mMapObjectCache.clear();
     }
 
@@ -206,7 +206,7 @@ namespace shared.valderen.mapobject.store
       MapObject mapObject = null;
       if (uuid != null)
       {
-        mapObject = (MapObject)mMapObjectCache.get(uuid);
+        mapObject = mMapObjectCache.get(uuid);
         if (mapObject == null && mDatabaseMapper != null)
         {
           mapObject = mDatabaseMapper.getMapObject(uuid, this);
@@ -334,7 +334,7 @@ namespace shared.valderen.mapobject.store
           long startTime = System.SystemJava.currentTimeMillis();
           if (clusterLevel < 0)
           {
-            clusterLevel = ((int)ClusterAddressCalculator.getOptimalClusterLevelFor(boundingBox));
+            clusterLevel = ClusterAddressCalculator.getOptimalClusterLevelFor(boundingBox);
           }
 
           if (useClusterCache == true)
@@ -362,7 +362,7 @@ namespace shared.valderen.mapobject.store
                     VectorNS<Poi> tmpResult = new VectorNS<Poi>();
                     // Reads the precomputed blob of this tile and caches it, so a later call at
                     // the same level and categories skips the database.
-                    mDatabaseMapper.addMapObjectsFromDbBlobCache(tmpResult, clusterLevel, address, categories, (IMapObjectStore)this);
+                    mDatabaseMapper.addMapObjectsFromDbBlobCache(tmpResult, clusterLevel, address, categories, this);
                     mapObjects.insertElements(tmpResult);
                     cacheTile(clusterLevel, address, tmpResult, categories);
                   }
@@ -389,14 +389,14 @@ namespace shared.valderen.mapobject.store
               // The cache key mirrors the query inputs: cluster level, address ranges and
               // categories.
               string sqlQueryString = clusterLevel + SqlHelper.betweenClusterAddressFragment("ClusterAddresses", clusterSets) + SqlHelper.inFragment("Categories", categories);
-              VectorNS<Poi> cachedResult = (VectorNS<Poi>)(mMapObjectQueryCache.get(sqlQueryString));
+              VectorNS<Poi> cachedResult = mMapObjectQueryCache.get(sqlQueryString);
               if (cachedResult != null)
               {
                 mapObjects.addAll(cachedResult);
               }
               else
               {
-                mDatabaseMapper.addMapObjectsFromPointIndex(mapObjects, clusterLevel, clusterSets, categories, loadPartially, (IMapObjectStore)this);
+                mDatabaseMapper.addMapObjectsFromPointIndex(mapObjects, clusterLevel, clusterSets, categories, loadPartially, this);
                 if (allowPoICaching)
                 {
                   cacheMapObjectQuery(sqlQueryString, mapObjects);
@@ -408,14 +408,14 @@ namespace shared.valderen.mapobject.store
               // The key embeds boundingBox through its string form, so two boxes with the same
               // string share cached results.
               string sqlQueryString = clusterLevel + "_BoundingBox_" + boundingBox + SqlHelper.inFragment("Categories", categories);
-              VectorNS<Poi> cachedResult = (VectorNS<Poi>)(mMapObjectQueryCache.get(sqlQueryString));
+              VectorNS<Poi> cachedResult = mMapObjectQueryCache.get(sqlQueryString);
               if (cachedResult != null)
               {
                 mapObjects.addAll(cachedResult);
               }
               else
               {
-                mDatabaseMapper.addMapObjectsFromPointIndex(mapObjects, clusterLevel, boundingBox, categories, loadPartially, (IMapObjectStore)this);
+                mDatabaseMapper.addMapObjectsFromPointIndex(mapObjects, clusterLevel, boundingBox, categories, loadPartially, this);
                 if (allowPoICaching)
                 {
                   cacheMapObjectQuery(sqlQueryString, mapObjects);
@@ -456,7 +456,7 @@ namespace shared.valderen.mapobject.store
 
     public virtual VectorNS<MapObject> getMapObjects(string searchPattern, Coordinate searchCenter, int limit)
     {
-      VectorNS<MapObject> mapObjects = mDatabaseMapper.getMapObjects(createSearchPattern(searchPattern), limit, searchCenter, (IMapObjectStore)this);
+      VectorNS<MapObject> mapObjects = mDatabaseMapper.getMapObjects(createSearchPattern(searchPattern), limit, searchCenter, this);
       PoiSorter sorter = new PoiSorter();
       // The sorter gets the raw text with any '*' removed, while the database receives the prefix
       // pattern.
@@ -494,7 +494,7 @@ namespace shared.valderen.mapobject.store
         // clean.
         isAlreadyStoredInDatabase = mapObject.isAlreadyStoredInDatabase();
         isPositionDirty = mapObject.isPositionDirty();
-        mDatabaseMapper.saveOrUpdateMapObject((MapObject)mapObject);
+        mDatabaseMapper.saveOrUpdateMapObject(mapObject);
       }
 
       if (updateClustering == true)
@@ -666,7 +666,7 @@ namespace shared.valderen.mapobject.store
             // The buffer is reused for each range. It must be cleared so a blob holds only its own
             // range.
             tmpResult.clear();
-            mDatabaseMapper.addMapObjects(tmpResult, clusterLevel, addressStartValue, clusterSet.mAddressRange, (IMapObjectStore)this);
+            mDatabaseMapper.addMapObjects(tmpResult, clusterLevel, addressStartValue, clusterSet.mAddressRange, this);
             if (tmpResult.size() > 0)
             {
               mDatabaseMapper.saveDbBlobClusterCache(clusterLevel, addressStartValue, tmpResult);
@@ -726,7 +726,7 @@ namespace shared.valderen.mapobject.store
         // and tracked as changes.
         clusterStrategy.addPoisWithoutClusterCheck(existingPois);
         clusterStrategy.setTrackingChanges(true);
-        clusterStrategy.addPoisWithClusterCheck((Iterable<Poi>)pois, true, true, clusterLevel);
+        clusterStrategy.addPoisWithClusterCheck(pois, true, true, clusterLevel);
         Collection<Poi> addedPois = clusterStrategy.getAddedOrUpdatedPois();
         Collection<Poi> mergedChildPois = clusterStrategy.getMergedPois();
 
@@ -744,8 +744,8 @@ namespace shared.valderen.mapobject.store
 
         // Points are saved with clustering updates off. The strategy has already decided the
         // hierarchy for this level.
-        saveOrUpdateMapObjects((Iterable<Poi>)addedPois, false, false);
-        saveOrUpdateMapObjects((Iterable<Poi>)mergedChildPois, false, false);
+        saveOrUpdateMapObjects(addedPois, false, false);
+        saveOrUpdateMapObjects(mergedChildPois, false, false);
       }
     }
 
@@ -1073,7 +1073,7 @@ namespace shared.valderen.mapobject.store
     {
       if (mapObject.getType() == MapObject.MetaType.POI)
       {
-        MapObject mapObjectPoi = (MapObject)mapObject;
+        MapObject mapObjectPoi = mapObject;
         // A plain point has no direct children, counts itself as its one overall child, and is
         // visible on level 0.
         if (!(mapObjectPoi.getDirectChildCount() == 0 && mapObjectPoi.getOverallChildCount() == 1 && mapObjectPoi.getClusterIndexForLevel(0) >= 0))

@@ -12,12 +12,12 @@ namespace shared.valderen.microedition.lcdui
         public object mTag;
 
         public CheckBoxItem(string text)
-            : this(text, (object)null)
+            : this(text, null)
         {
         }
 
         public CheckBoxItem(string text, bool selected)
-            : this(text, (object)null)
+            : this(text, null)
         {
             // Set after construction, so the state listener may already see this change.
             setSelectedIndex(selected);
@@ -31,7 +31,7 @@ namespace shared.valderen.microedition.lcdui
         public CheckBoxItem(string text, object tag, bool rightAlignCheckbox)
             : base("", 3, true, rightAlignCheckbox)
         {
-            this.append(text, (Image)null);
+            this.append(text, null);
             this.mTag = tag;
             setItemStateListener(this);
         }

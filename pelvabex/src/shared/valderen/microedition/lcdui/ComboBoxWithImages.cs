@@ -23,7 +23,7 @@ namespace shared.valderen.microedition.lcdui
         public bool mDisplayImage = true;
 
         public ComboBoxWithImages(String title, pelvabex.util.VectorNS items, ValueExtractor<Object, String> stringExtractor, ValueExtractor<Object, javax.microedition.lcdui.Image> imageExtractor)
-            : this(title, (VectorNS<Object>)items, stringExtractor, imageExtractor, null)
+            : this(title, items, stringExtractor, imageExtractor, null)
         {
         }
 

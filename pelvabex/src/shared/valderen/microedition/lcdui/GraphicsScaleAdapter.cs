@@ -101,7 +101,7 @@ namespace shared.valderen.microedition.lcdui
                 x = (int)((x) * ScaleFactor);
                 y = (int)((y) * ScaleFactor);
 
-                mGraphicsEx.drawPath(p.getScaledPath((float)ScaleFactor), x, y);
+                mGraphicsEx.drawPath(p.getScaledPath(ScaleFactor), x, y);
             }
         }
 
@@ -109,7 +109,7 @@ namespace shared.valderen.microedition.lcdui
         {
             if (mGraphicsEx != null)
             {
-                mGraphicsEx.drawPath(p.getScaledPath((float)ScaleFactor));
+                mGraphicsEx.drawPath(p.getScaledPath(ScaleFactor));
             }
         }
 

@@ -75,7 +75,7 @@ namespace shared.valderen.microedition.lcdui
                         list.add(gi);
                     }
                 }
-                return (GrouperItem[])list.toArray(new GrouperItem[list.size()]);
+                return list.toArray(new GrouperItem[list.size()]);
             }
             return groupedItems;
         }

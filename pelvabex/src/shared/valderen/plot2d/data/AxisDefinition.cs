@@ -266,7 +266,7 @@ public class AxisDefinition : java.lang.ObjectJava
 
 		for (var i = 0; i <= count; i++)
 		{
-			float percent = (float)i / (float)count;
+			float percent = i / (float)count;
 			int pos = (int)(maxPx * percent);
 
 			list.add(new AxisDivision(pos, getDividerValue(i), unit));

@@ -32,7 +32,7 @@ public class MultiColorTranslator : ObjectJava, IColorTranslator {
   public virtual int translateColor(int color) {
     Integer c;
     // Colors with no entry pass through unchanged.
-    if ((c = (Integer)this.colorLookup.get((Integer)color)) == null) {
+    if ((c = this.colorLookup.get((Integer)color)) == null) {
       return color;
     }
     return c.intValue();

@@ -41,7 +41,7 @@ namespace shared.valderen.map.overlay.importexport
 		{
 			if (mOverlayFactories != null)
 			{
-				IOverlayFactory factory = (IOverlayFactory)mOverlayFactories.get(shapeType);
+				IOverlayFactory factory = mOverlayFactories.get(shapeType);
 				if (factory != null)
 				{
 					return factory.createOverlay(originator);

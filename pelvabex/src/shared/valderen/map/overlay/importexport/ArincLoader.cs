@@ -207,16 +207,16 @@ namespace shared.valderen.map.overlay.importexport
 		/// </summary>
 		public static int getInt(string input, int idx)
 		{
-			int c1 = (((int)System.StringEx.charAt(input, idx))) - (((int)('0')));
-			int c0 = (((int)System.StringEx.charAt(input, idx + 1))) - (((int)('0')));
+			int c1 = System.StringEx.charAt(input, idx) - '0';
+			int c0 = System.StringEx.charAt(input, idx + 1) - '0';
 			return (c1 * 10) + (c0);
 		}
 
 		public static int getInt3(string input, int idx)
 		{
-			int c2 = (((int)System.StringEx.charAt(input, idx))) - (((int)('0')));
-			int c1 = (((int)System.StringEx.charAt(input, idx + 1))) - (((int)('0')));
-			int c0 = (((int)System.StringEx.charAt(input, idx + 2))) - (((int)('0')));
+			int c2 = System.StringEx.charAt(input, idx) - '0';
+			int c1 = System.StringEx.charAt(input, idx + 1) - '0';
+			int c0 = System.StringEx.charAt(input, idx + 2) - '0';
 			return (c2 * 100) + (c1 * 10) + (c0);
 		}
 
@@ -233,7 +233,7 @@ namespace shared.valderen.map.overlay.importexport
 
 			if (mCurrentEnumeration.hasMoreElements())
 			{
-				return (AOverlay)mCurrentEnumeration.nextElement();
+				return mCurrentEnumeration.nextElement();
 			}
 
 			return null;

@@ -87,7 +87,7 @@ namespace shared.valderen.map.overlay.importexport
 
 			if (mCurrentEnumeration.hasMoreElements())
 			{
-				return (AOverlay)mCurrentEnumeration.nextElement();
+				return mCurrentEnumeration.nextElement();
 			}
 
 			return null;
@@ -103,7 +103,7 @@ namespace shared.valderen.map.overlay.importexport
 		/// </summary>
 		public virtual void onUserObjectFound(UserObject userObject)
 		{
-			java.util.Vector<UserObject> v = (java.util.Vector<UserObject>)mObjectsHash.get((java.lang.Long)userObject.mId);
+			java.util.Vector<UserObject> v = mObjectsHash.get((java.lang.Long)userObject.mId);
 			if (v == null)
 			{
 				v = new java.util.Vector<UserObject>();
@@ -111,7 +111,7 @@ namespace shared.valderen.map.overlay.importexport
 			}
 		
 			string type = userObject.mType;
-			java.lang.Integer i = (java.lang.Integer)mObjectTypes.get(type);
+			java.lang.Integer i = mObjectTypes.get(type);
 			int intValue = (i!=null)?i.intValue():0;
 			intValue++;
 			mObjectTypes.put(type, (java.lang.Integer)intValue);
@@ -134,22 +134,22 @@ namespace shared.valderen.map.overlay.importexport
 					System.SystemJava.out2.println("Single Point????");
 				}
 		
-				string type = ((UserObject)items.elementAt(0)).mType;
+				string type = items.elementAt(0).mType;
 		
 				OverlayCoordinate[] points = new OverlayCoordinate[l];
 				for (int i = 0; i < l; i++)
 				{
-					points[i] = new OverlayCoordinate(((UserObject)items.elementAt(i)).mPoint);
+					points[i] = new OverlayCoordinate(items.elementAt(i).mPoint);
 				}
 
 				LineOverlay lineOverlay = new LineOverlay();
-				lineOverlay.mInfo = ((UserObject)items.elementAt(0)).mName;
+				lineOverlay.mInfo = items.elementAt(0).mName;
 				lineOverlay.mPoints = points;
 
 				// Throws when the type has no defined line style, which aborts the whole load.
 				lineOverlay.mLineStyle = DrawingStyleDefinitions.getLineStyleThrow(mStyles,type);
 
-				return (AOverlay)lineOverlay;
+				return lineOverlay;
 			}
 			return null;
 		}
@@ -163,8 +163,8 @@ namespace shared.valderen.map.overlay.importexport
 			java.util.Enumeration<java.lang.Long> keys = mObjectsHash.keys();
 			while (keys.hasMoreElements())
 			{
-				java.lang.Long key = (java.lang.Long)keys.nextElement();
-				java.util.Vector<UserObject> vec = (java.util.Vector<UserObject>)mObjectsHash.get(key);
+				java.lang.Long key = keys.nextElement();
+				java.util.Vector<UserObject> vec = mObjectsHash.get(key);
 				AOverlay ovl = toOverlay(vec);
 				if (ovl != null)
 				{
@@ -179,7 +179,7 @@ namespace shared.valderen.map.overlay.importexport
 			java.util.Enumeration<string> enumeration = mObjectTypes.keys();
 			while (enumeration.hasMoreElements())
 			{
-				string type = (string)enumeration.nextElement();
+				string type = enumeration.nextElement();
 				if (typesBuffer.Length() > 0)
 				{
 					typesBuffer.append(", ");

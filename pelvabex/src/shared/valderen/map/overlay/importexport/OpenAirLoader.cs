@@ -155,8 +155,8 @@ namespace shared.valderen.map.overlay.importexport
 		{
 			// In one-digit mode the tens digit is taken as zero and the single digit is read at
 			// idx.
-			int d1 = (oneDigit)?(0):((((int)System.StringEx.charAt(input, idx))) - (((int)('0'))));
-			int d0 = (((int)System.StringEx.charAt(input, idx + ((oneDigit)?0:1)) - (((int)('0')))));
+			int d1 = (oneDigit)?(0):(System.StringEx.charAt(input, idx) - '0');
+			int d0 = ((System.StringEx.charAt(input, idx + ((oneDigit) ? 0 : 1)) - '0'));
 			return (d1 * 10) + (d0);
 		}
 
@@ -169,7 +169,7 @@ namespace shared.valderen.map.overlay.importexport
 
 			if (mCurrentEnumeration.hasMoreElements())
 			{
-				return (AOverlay)mCurrentEnumeration.nextElement();
+				return mCurrentEnumeration.nextElement();
 			}
 
 			return null;

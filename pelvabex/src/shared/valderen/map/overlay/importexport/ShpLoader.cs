@@ -158,7 +158,7 @@ namespace shared.valderen.map.overlay.importexport
 					toOverlays(content, mOverlaysOfCurrentShape);
 					if (mOverlaysOfCurrentShape.size() > mOverlaysOfCurrentShapeIndex)
 					{
-						AOverlay overlay = (AOverlay) mOverlaysOfCurrentShape.elementAt(mOverlaysOfCurrentShapeIndex);
+						AOverlay overlay = mOverlaysOfCurrentShape.elementAt(mOverlaysOfCurrentShapeIndex);
 						mOverlaysOfCurrentShapeIndex++;
 						return overlay;
 					}
@@ -168,7 +168,7 @@ namespace shared.valderen.map.overlay.importexport
 			}
 			else
 			{
-				AOverlay overlay = (AOverlay) mOverlaysOfCurrentShape.elementAt(mOverlaysOfCurrentShapeIndex);
+				AOverlay overlay = mOverlaysOfCurrentShape.elementAt(mOverlaysOfCurrentShapeIndex);
 				mOverlaysOfCurrentShapeIndex++;
 				return overlay;
 			}

@@ -71,7 +71,7 @@ namespace shared.valderen.map.overlay.style
 
         public virtual IDrawingStyle getStyleByName(String styleName)
         {
-            return (IDrawingStyle)mStylesByType.get(styleName);
+            return mStylesByType.get(styleName);
         }
 
         /// <summary>

@@ -106,7 +106,7 @@ namespace shared.valderen.mapobject.store.mapper {
 				string name = resultSet.getString(DbScheme.tPointIndex.nameIndex + mDatabase.getTableIndexOffset());
 				string properties = resultSet.getString(DbScheme.tPointIndex.propertiesIndex + mDatabase.getTableIndexOffset());
 				if (type == MapObject.MetaType.POI) {
-					mapObject = new Poi(internalId, parentId, clusterIndices, type, category, name, properties, position, MapObject.DataSource.UNKNOWN, (string) null);
+					mapObject = new Poi(internalId, parentId, clusterIndices, type, category, name, properties, position, MapObject.DataSource.UNKNOWN, null);
 				} else if (type == MapObject.MetaType.POICLUSTER) {
 					int childCount = resultSet.getInt(DbScheme.tPointIndex.childCountIndex + mDatabase.getTableIndexOffset());
 					java.util.HashSet<java.util.UUID> childPois = shared.valderen.sql.SqlHelper.bytesToUuidHashset(resultSet.getBytes(DbScheme.tPointIndex.childIdsIndex + mDatabase.getTableIndexOffset()));

@@ -1974,7 +1974,7 @@ namespace shared.valderen.mapobject.store.mapper
 						foreach (long clusterAddress in addressSet.mAddressStartValues)
 						{
 							tmpMapObjects.clear();
-							addMapObjects(tmpMapObjects, clusterLevel, clusterAddress, (long) addressSet.mAddressRange, mapObjectStore);
+							addMapObjects(tmpMapObjects, clusterLevel, clusterAddress, addressSet.mAddressRange, mapObjectStore);
 							if (tmpMapObjects.size() > Zero)
 							{
 								foreach (var poi in tmpMapObjects)

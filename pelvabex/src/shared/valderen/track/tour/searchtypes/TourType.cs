@@ -189,7 +189,7 @@ namespace shared.valderen.track.tour.searchtypes {
                     if (builder.Length() > 0) {
                         builder.append(",");
                     }
-                    builder.append((object)type);
+                    builder.append(type);
                 }
             }
             return builder.ToString();

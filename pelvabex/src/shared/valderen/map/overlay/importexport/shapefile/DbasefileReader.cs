@@ -288,7 +288,7 @@ namespace shared.valderen.map.overlay.importexport.shapefile
 				{
 					Console.Out.WriteLine("WARNING: readNumeric(\"" + mFieldName + "\") val: \"" + numberStr + "\" - " + e.Message);
 					if (mFieldDecimalCount > 0)
-						return (double)0.0;
+						return 0.0;
 					return new java.lang.Integer(0);
 				}
 			}
@@ -296,7 +296,7 @@ namespace shared.valderen.map.overlay.importexport.shapefile
 			public virtual object readLogic(ByteBufferReader byteReader)
 			{
 
-				byte isTrue = (byte)0;
+				byte isTrue = 0;
 				try
 				{
 					long pos = byteReader.getPosition();
