@@ -124,8 +124,7 @@ namespace shared.valderen.services
             try
             {
                 // A "*" is added after encoding, so it is sent unescaped.
-                java.util.Collection<PoiDto> result = restEndPoint.getSingle<StringDto>(new StringDto(encode(search) + "*")).getPois();
-                return result;
+                return restEndPoint.getSingle<StringDto>(new StringDto(encode(search) + "*")).getPois();
             }
             catch (System.Exception e)
             {
@@ -148,8 +147,7 @@ namespace shared.valderen.services
             string addr = cur.getString("formatted_address");
             // Each conversion gets a fresh random id, so the same place gets different ids across
             // searches.
-            PoiDto p = new PoiDto(java.util.UUID.randomUUID().ToString(), addr, OsmCategories.getInstance().GENERAL_WAYPOINT.getCategory(), loc.getDouble("lat"), loc.getDouble("lng"));
-            return p;
+            return new PoiDto(java.util.UUID.randomUUID().ToString(), addr, OsmCategories.getInstance().GENERAL_WAYPOINT.getCategory(), loc.getDouble("lat"), loc.getDouble("lng"));
         }
     }
 }

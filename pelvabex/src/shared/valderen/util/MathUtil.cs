@@ -363,8 +363,7 @@ namespace shared.valderen.util
 	    double ln2 = 0.346573590279973D;
 	    int i = findBiggestBitSet((long)x);
 	    long z = (1L << i);
-	    double log = 2 * i * ln2 + logInt(x / z);
-	    return log;
+	    return 2 * i * ln2 + logInt(x / z);
 	  }
 
 	  /// <summary>

@@ -278,8 +278,7 @@ namespace shared.valderen.util
 				start_pos = end_pos + 1;
 			} while(max_parts < 0 || vec.size() < max_parts);
 
-			string str1 = str_to_split.substring(start_pos);
-			vec.addElement(str1);
+			vec.addElement(str_to_split.substring(start_pos));
 		}
 
 		/// <summary>

@@ -630,8 +630,7 @@ public class VectorNS<ElementType> : ObjectJava, IVectorNsRead<ElementType>, Ite
 
     public virtual bool remove(object o)
     {
-        bool isRemoved = removeElement(o);
-        return isRemoved;
+        return removeElement(o);
     }
 
     public virtual bool containsAll(Collection<object> c)

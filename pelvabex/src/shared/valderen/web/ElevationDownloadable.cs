@@ -191,8 +191,7 @@ namespace shared.valderen.web
 			{
 				return null;
 			}
-			shared.valderen.location.BoundingBox bBox = new shared.valderen.location.BoundingBox(props.getString("BoundingBox")).normalize();
-			return bBox;
+			return new shared.valderen.location.BoundingBox(props.getString("BoundingBox")).normalize();
 		}
 
 		public static shared.valderen.util.MyHashtable getProps(string pkFileUrl)
