@@ -112,10 +112,10 @@ namespace shared.valderen.map.overlay.importexport.shapefile
 				if (def.mFieldType == 'N' || def.mFieldType == 'F')
 				{
 					if (def.mFieldDecimalCount > 0)
-						return 'N';
-					return 'I';
+						return FieldTypeDouble;
+					return FieldTypeInteger;
 				}
-				return 'C';
+				return FieldTypeString;
 			}
 
 			public virtual string getAllFieldValues(string sep)
