@@ -63,14 +63,14 @@ public class PropertyListenerCollection : ObjectJava {
   }
   public virtual void clearListener(String propertyName, String id) {
     lock(lock2) {
-      ContextMultiListener<String> l2;
-      if ((l2 = this.listeners.get(propertyName)) == null) {
+      ContextMultiListener<String> propertyListeners;
+      if ((propertyListeners = this.listeners.get(propertyName)) == null) {
         return;
       }
       // Setting null for the id clears that entry; once the property has no listeners left, its
       // map entry is dropped.
-      l2.setListener(id, null);
-      if (l2.isEmpty()) {
+      propertyListeners.setListener(id, null);
+      if (propertyListeners.isEmpty()) {
         this.listeners.remove(propertyName);
       }
     }
