@@ -26,8 +26,7 @@ public class MainMenuCrossPlatform : ObjectJava, IMainMenu, IMainMenuOwnerdraw {
 
 	public MainMenuCrossPlatform(MainMenuInitData init) {
 		initMembers();
-		MainMenuCrossPlatform that = this;
-		tabs = new MenuTabController(that);
+		tabs = new MenuTabController(this);
 		overlayDisplayer = init.getDisplayer();
 	}
 
@@ -64,8 +63,7 @@ public class MainMenuCrossPlatform : ObjectJava, IMainMenu, IMainMenuOwnerdraw {
 	}
 	
 	public virtual ISubMenu addItem(MenuItemDef item) {
-		MainMenuCrossPlatform that = this;
-		SubMenuCrossPlatform result = new ClosingSubMenu(this, item.getText(), that);
+		SubMenuCrossPlatform result = new ClosingSubMenu(this, item.getText(), this);
 		if (borderText != null) {
 			result.setHintText(borderText);
 		}

@@ -58,10 +58,9 @@ namespace shared.valderen.nav
         /// </summary>
         public virtual void initProperties()
         {
-            NavDefaultsAndroid inst = this;
             try
             {
-                shared.valderen.util.IPropertyListener listener = new NavpointDistanceListener(inst);
+                shared.valderen.util.IPropertyListener listener = new NavpointDistanceListener(this);
 
                 LibMain.getContext().getPropertyManager().setPropertyTypeInfo(PROPERTY_WAYPOINT_NAV_DISTANCE_METERS, "100", new shared.valderen.util.PropertyTypeInfo(4, 3, 2, StringTable.mTrackProp_NavPointDistanceM, StringTable.mTrackProp_NavPointDistanceM_Desc, shared.valderen.util.PropertyTypeInfo.NoValidator, listener));
                 listener.propertyChanged(PROPERTY_WAYPOINT_NAV_DISTANCE_METERS);

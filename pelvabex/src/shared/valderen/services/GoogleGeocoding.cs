@@ -144,10 +144,9 @@ namespace shared.valderen.services
 
         public virtual void reverseSearch(Coordinate location, NamedLocationVector ret_namedLocations)
         {
-            GoogleGeocoding geocoding = this;
             // The coordinates are joined in Java's number form, with a decimal point on every
             // culture. The handler is given no country filter.
-            new ReverseSearchFileIo(GOOGLE_URL_INVERSE_1 + java.lang.StringJava.valueOf(location.getLatitude()) + "," + java.lang.StringJava.valueOf(location.getLongitude()) + GOOGLE_URL_INVERSE_2, ret_namedLocations, geocoding).process();
+            new ReverseSearchFileIo(GOOGLE_URL_INVERSE_1 + java.lang.StringJava.valueOf(location.getLatitude()) + "," + java.lang.StringJava.valueOf(location.getLongitude()) + GOOGLE_URL_INVERSE_2, ret_namedLocations, this).process();
         }
 
         public virtual void search(string name_to_search, NamedLocationVector ret_namedLocations)
@@ -157,11 +156,10 @@ namespace shared.valderen.services
 
         public virtual void search(string name_to_search, string[] country_codes, NamedLocationVector ret_namedLocations)
         {
-            GoogleGeocoding geocoding = this;
             // A "*" is appended to every query before it is encoded.
             name_to_search = name_to_search + "*";
             // SearchFileIo passes the country codes on to the parser.
-            new SearchFileIo(GOOGLE_URL + encodeString(name_to_search), country_codes, ret_namedLocations, geocoding).process();
+            new SearchFileIo(GOOGLE_URL + encodeString(name_to_search), country_codes, ret_namedLocations, this).process();
         }
 
 		/// <exception cref="java.io.IOException"/>
@@ -169,9 +167,8 @@ namespace shared.valderen.services
 		/// <exception cref="javax.xml.parsers.ParserConfigurationException"/>
 		public virtual void parseGoogleResult(java.io.InputStream istr, string[] country_codes, NamedLocationVector ret_namedLocations)
         {
-            GoogleGeocoding geocoding = this;
             // Matching results are appended to ret_namedLocations, and existing entries are kept.
-            javax.xml.parsers.SAXParserFactory.newInstance().newSAXParser().parse(istr, new ResultHandler(country_codes, ret_namedLocations, geocoding));
+            javax.xml.parsers.SAXParserFactory.newInstance().newSAXParser().parse(istr, new ResultHandler(country_codes, ret_namedLocations, this));
         }
 
         /// <summary>

@@ -81,11 +81,10 @@ namespace shared.valderen.throttle
 		/// </summary>
 		public virtual void runDelayed(Runnable runnable, System.TimeSpan delay)
 		{
-			Throttle This = this;
 			nextCommand = runnable;
 			if (timerTask == null)
 			{
-				TimerTask task = new TimerTask2(this, This);
+				TimerTask task = new TimerTask2(this, this);
 				timer.schedule(task, global::valderen.util.TimeSpanExtentions.toMillis(delay));
 				this.timerTask = task;
 			}

@@ -136,9 +136,8 @@ namespace shared.valderen.tour
 		/// <param name="destDir"> Directory of cache on the device </param>
 		public virtual String parseTourFile(String baseDir, InputStream is_tour_pk, String destDir, bool embed)
 		{
-			TourUnpacker This = this;
 			StringRenderTarget sb = new StringRenderTarget();
-			XmlLineParser parser = new XmlLineParser2(baseDir, embed, sb, This);
+			XmlLineParser parser = new XmlLineParser2(baseDir, embed, sb, this);
 
 			if (mFilter == null || !mFilter.beginDocument(parser, sb))
 			{

@@ -1044,7 +1044,6 @@ namespace shared.valderen.track
 		
 		public virtual void  save(int point_style, bool handmade)
 		{
-			Track track = this;
 			bool gpxSave = StringEx.endsWith(StringEx.toLowerCase(mTrackName), ".gpx");
 			
 			mPointStyle = point_style;
@@ -1064,7 +1063,7 @@ namespace shared.valderen.track
                 }
                 else
                 {
-                    new Track.TrackSaveFileIo(mTrackName, 3, handmade, track).process();
+                    new Track.TrackSaveFileIo(mTrackName, 3, handmade, this).process();
                     // Outside autosave, a full save recomputes statistics and renames the file
                     // with its details.
                     if (!mAutoSave)
@@ -1087,21 +1086,18 @@ namespace shared.valderen.track
 		
 		public virtual void  saveAppendInternal(int dontSaveLastNPoints)
 		{
-			Track track = this;
 			
 			if (getPointCount() - dontSaveLastNPoints > 2)
 			{
-				Executor.exec(new Track.TrackAppendFileIo(mTrackName, 3, dontSaveLastNPoints, track), ExecutorId.SAVE_TRACK);
+				Executor.exec(new Track.TrackAppendFileIo(mTrackName, 3, dontSaveLastNPoints, this), ExecutorId.SAVE_TRACK);
             }
 		}
 		
 		public virtual void  saveFinish(java.lang.Runnable call)
 		{
-			Track track = this;
 			
 			if (getPointCount() > 0)
 			{
-				Track track2 = this;
 				// mSaveFinish keeps a second finish from being queued until the running one
 				// completes in TrackFinishFileIo.finish.
 				if (mSaveFinish)
@@ -1113,7 +1109,7 @@ namespace shared.valderen.track
 						// end of recording.
 						mTrackData.mPoints.lastElement().mTimeStamp = SystemJava.currentTimeMillis() / 1000;
 					}
-					Executor.exec(new Track.TrackFinishFileIo(mTrackName, 3, track2, call, track), ExecutorId.SAVE_TRACK);
+					Executor.exec(new Track.TrackFinishFileIo(mTrackName, 3, this, call, this), ExecutorId.SAVE_TRACK);
 				}
 			}
 		}
@@ -1121,8 +1117,7 @@ namespace shared.valderen.track
 		
 		public virtual void  save(java.io.OutputStream ostream, int point_style, int dontSaveLastNPoints, bool handmade, int fileMode)
 		{
-			Track ctrack = this;
-			lock (ctrack)
+			lock (this)
 			{
 				if (mPreviewed)
 				{
@@ -1254,7 +1249,6 @@ namespace shared.valderen.track
 		
 		public virtual void  loadInternal(string file_name, bool preview, ITrackLoadFilter filter, bool encoding_save_mode, bool plainRead)
 		{
-			Track track = this;
 
             bool gpxFile = StringEx.endsWith(StringEx.toLowerCase(file_name), ".gpx");
 
@@ -1269,15 +1263,14 @@ namespace shared.valderen.track
 				mTrackName = file_name;
 			}
 			
-			new Track.TrackLoadFileIo(file_name, filter, gpxFile, preview, plainRead, encoding_save_mode, track).process();
+			new Track.TrackLoadFileIo(file_name, filter, gpxFile, preview, plainRead, encoding_save_mode, this).process();
 			
 			mTrackData.mPointCluster = new TrackpointCluster(mTrackData.mPoints);
         }
 		
 		public virtual void  loadBinary(java.io.InputStream istream)
 		{
-			Track track = this;
-			lock (track)
+			lock (this)
 			{
 				mTrackData.mNearestPoint = - 1;
 				java.io.DataInputStream data_istream = null;
@@ -1315,8 +1308,7 @@ namespace shared.valderen.track
 		
 		public virtual void  loadGpx(java.io.InputStream istream, bool encoding_save_mode)
 		{
-			Track track = this;
-			lock (track)
+			lock (this)
 			{
 				resetTrackData(true);
 				
@@ -1458,8 +1450,7 @@ namespace shared.valderen.track
 		
 		public virtual void  loadString(java.io.InputStream istream, bool preview, ITrackLoadFilter filter, bool plainRead)
 		{
-			Track track = this;
-			lock (track)
+			lock (this)
 			{
 				int read_section = READ_SECTION;
 				BufferedReader2 reader = new BufferedReader2(istream);

@@ -82,9 +82,8 @@ namespace shared.valderen.web
 
 		public override void start()
 		{
-			shared.valderen.web.ElevationDownloadable _self = this;
 			this.running = true;
-			executeInBackground(new DownloadRunnable(_self));
+			executeInBackground(new DownloadRunnable(this));
 		}
 
 		public override bool supportsCancel()

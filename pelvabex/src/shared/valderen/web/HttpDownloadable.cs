@@ -88,9 +88,8 @@ namespace shared.valderen.web
 
 		public override void start()
 		{
-			shared.valderen.web.HttpDownloadable _self = this;
 			this.running = true;
-			pelvabex.util.Executor.exec(new DownloadRunnable(_self), pelvabex.util.ExecutorId.MAP_LOADER_TASK_ID);
+			pelvabex.util.Executor.exec(new DownloadRunnable(this), pelvabex.util.ExecutorId.MAP_LOADER_TASK_ID);
 		}
 
 		/// <summary>
@@ -126,7 +125,6 @@ namespace shared.valderen.web
 		/// </summary>
 		public virtual void startSync()
 		{
-			shared.valderen.web.HttpDownloadable _self = this;
 			if (!requestReadHeaderAndCheckSize())
 			{
 				return;
@@ -146,7 +144,7 @@ namespace shared.valderen.web
 				{
 					string httpUrl = httpUrls[index];
 					string filepath = filePaths[index];
-					shared.valderen.io.HttpFileDownloader hfd = new ProgressFileDownloader(httpUrl, filepath, true, allDataLoaded, lastReportedValue, currentFileLoaded, _self).enableWriteToTempFileAndRenameWhenFinished();
+					shared.valderen.io.HttpFileDownloader hfd = new ProgressFileDownloader(httpUrl, filepath, true, allDataLoaded, lastReportedValue, currentFileLoaded, this).enableWriteToTempFileAndRenameWhenFinished();
 					this.curDownloader = hfd;
 					hfd.process();
 					// An unfinished block, such as after a cancel from onProgress, stops later

@@ -155,8 +155,7 @@ namespace shared.valderen.web {
 			return ret;
 		}
 		public virtual VectorNS<IncompleteDownload> mergeLevel1(VectorNS<IncompleteDownload> downloads) {
-			IncompleteDownload This_xx_IncompleteDownload_0 = this;
-			return (VectorNS<IncompleteDownload>)CollectionHelper.groupByAndMerge<IncompleteDownload, string>(downloads, new IncompleteDownload.FirstLevelDirectoryExtractor(This_xx_IncompleteDownload_0), new IncompleteDownload.FirstLevelMerger(This_xx_IncompleteDownload_0));
+			return (VectorNS<IncompleteDownload>)CollectionHelper.groupByAndMerge<IncompleteDownload, string>(downloads, new IncompleteDownload.FirstLevelDirectoryExtractor(this), new IncompleteDownload.FirstLevelMerger(this));
 		}
 		
 		public class FirstLevelDirectoryExtractor : ValueExtractor<IncompleteDownload, string> {

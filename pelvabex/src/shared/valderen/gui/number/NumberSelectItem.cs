@@ -54,8 +54,7 @@ namespace shared.valderen.gui.number
 		/// </summary>
 		public override void onClick()
 		{
-			NumberSelectItem this2 = this;
-			new ItemNumberSelectionView(getLabel(), rangeDefinition, getValue(), this2).showDisplayable(null);
+			new ItemNumberSelectionView(getLabel(), rangeDefinition, getValue(), this).showDisplayable(null);
 		}
 		
 		public class ItemNumberSelectionView:NumberSelectionView

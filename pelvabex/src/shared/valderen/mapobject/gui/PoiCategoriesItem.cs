@@ -65,7 +65,6 @@ public abstract class PoiCategoriesItem : CollapsibleItemGroup
     /// </summary>
     public virtual void fill()
     {
-        PoiCategoriesItem This_xx_PoiCategoriesItem_0 = this;
       mDuringFill = true;
       foreach (OsmCategories.OsmCategory osmCat in OsmCategories.getInstance().getPoiCategories())
       {
@@ -76,7 +75,7 @@ public abstract class PoiCategoriesItem : CollapsibleItemGroup
 
         // mTag holds the category so that getSelectedCategories can map a check box back to its
         // numeric value.
-        CheckBoxItem chkItem = new CategoryCheckBox(osmCat.getName(), null, true, This_xx_PoiCategoriesItem_0);
+        CheckBoxItem chkItem = new CategoryCheckBox(osmCat.getName(), null, true, this);
         chkItem.mTag = osmCat;
         categoryCheckBoxes.add(chkItem);
         categoryCheckBoxesByCategory.put(new java.lang.Integer(osmCat.getCategory()), chkItem);

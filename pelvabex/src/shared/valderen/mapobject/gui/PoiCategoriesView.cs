@@ -38,15 +38,14 @@ public abstract class PoiCategoriesView : FormLegacy
     /// </summary>
     public virtual void fill(VectorNS<java.lang.Integer> activeCategories, bool poisVisible)
     {
-        PoiCategoriesView This_xx_PoiCategoriesView_0 = this;
       try
       {
-        mShowPois = new ShowPoisCheckBox(StringTable.mShowPois, null, true, This_xx_PoiCategoriesView_0);
+        mShowPois = new ShowPoisCheckBox(StringTable.mShowPois, null, true, this);
         mShowPois.setSelectedIndex(poisVisible);
         append(mShowPois);
 
         // make group for this categories
-        mPoiCategoriesItem = new PoiCategoriesItem__1(This_xx_PoiCategoriesView_0);
+        mPoiCategoriesItem = new PoiCategoriesItem__1(this);
         mPoiCategoriesItem.setItemStateStorage(
           "poicategories.item", global::valderen.util.LibMain.getContext().getItemStateStorage());
         mPoiCategoriesItem.setCollapsed(false);
@@ -110,10 +109,9 @@ public abstract class PoiCategoriesView : FormLegacy
       /// </summary>
       public override void onSelectedCategories(VectorNS<java.lang.Integer> newCategories)
       {
-          PoiCategoriesView.PoiCategoriesItem__1 This_PoiCategoriesView_PoiCategoriesItem__1__0 = this;
           if (This_xx_PoiCategoriesView_0.mPoiCategoriesItem != null)
         {
-            This_xx_PoiCategoriesView_0.onSelectedPoiCategoriesChanged(This_PoiCategoriesView_PoiCategoriesItem__1__0.getSelectedCategories());
+            This_xx_PoiCategoriesView_0.onSelectedPoiCategoriesChanged(this.getSelectedCategories());
         }
       }
     }

@@ -23,17 +23,15 @@ namespace shared.valderen.microedition.lcdui
 
         public virtual void createProgressDialogUi(string title, string fileName, string unit)
         {
-            NiceProgressDialogCaller self = this;
             // The dialog is created later on the UI thread, so niceProgressDialog stays null until
             // that call has run. Calls to showProgress queued before it check the field when they
             // run.
-            runOnUi(new NiceProgressDialogCaller.CreateDialog(unit, title, fileName, self));
+            runOnUi(new NiceProgressDialogCaller.CreateDialog(unit, title, fileName, this));
         }
 
         public virtual void showProgress(bool show)
         {
-            NiceProgressDialogCaller self = this;
-            runOnUi(new NiceProgressDialogCaller.ShowOrHideDialog(show, self));
+            runOnUi(new NiceProgressDialogCaller.ShowOrHideDialog(show, this));
         }
 
         public virtual void setProgress(int progress, int maxValue)

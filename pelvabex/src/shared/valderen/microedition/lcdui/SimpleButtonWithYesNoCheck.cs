@@ -20,7 +20,6 @@ namespace shared.valderen.microedition.lcdui
 
         public override void onClick()
         {
-            SimpleButtonWithYesNoCheck self = this;
             // Yes has priority 1 and No priority 2, so Yes ranks first.
             Command NO = new Command(StringTable.mNo, Command.CANCEL, 2);
             Command YES = new Command(StringTable.mYes, Command.OK, 1);
@@ -28,7 +27,7 @@ namespace shared.valderen.microedition.lcdui
             {
                 YES,
                 NO
-            }, new SimpleButtonWithYesNoCheck.ConfirmCommandListener(YES, self));
+            }, new SimpleButtonWithYesNoCheck.ConfirmCommandListener(YES, this));
         }
 
         public class ConfirmCommandListener : javax.microedition.lcdui.CommandListener
