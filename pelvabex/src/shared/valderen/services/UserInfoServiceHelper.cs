@@ -47,7 +47,7 @@ namespace shared.valderen.services
 		{
 			if (userInfoService != null)
 			{
-				rightsExecutor.execute(new Runnable__1(resultCb, userInfoService));
+				rightsExecutor.execute(new GetEmailRunnable(resultCb, userInfoService));
 			}
 			else
 			{
@@ -55,12 +55,12 @@ namespace shared.valderen.services
 			}
 		}
 
-		public class Runnable__1 : java.lang.Runnable
+		public class GetEmailRunnable : java.lang.Runnable
 		{
 			private readonly shared.valderen.util.IAction1<string> resultCb;
 			private readonly IUserInfoService userInfoService;
 
-			public Runnable__1(shared.valderen.util.IAction1<string> resultCb, IUserInfoService userInfoService)
+			public GetEmailRunnable(shared.valderen.util.IAction1<string> resultCb, IUserInfoService userInfoService)
 			{
 				this.resultCb = resultCb;
 				this.userInfoService = userInfoService;
