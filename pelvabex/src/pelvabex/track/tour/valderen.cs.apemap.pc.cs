@@ -124,7 +124,7 @@ public class TourUnpacker : java.lang.ObjectJava
 		TourUnpacker outer = this;
 		StringRenderTarget sb = new StringRenderTarget();
 
-		pelvabex.track.tour.XmlLineParser descParser = new XmlLineParser__1(baseDir, embed, sb, outer);
+		pelvabex.track.tour.XmlLineParser descParser = new HtmlRewritingParser(baseDir, embed, sb, outer);
 
 		//
 		//   Write the header
@@ -163,13 +163,13 @@ public class TourUnpacker : java.lang.ObjectJava
 		return sb.ToString();
 	}
 
-	public class XmlLineParser__1 : XmlLineParser
+	public class HtmlRewritingParser : XmlLineParser
 	{
 		private string baseDir;
 		private bool embed;
 		private StringRenderTarget sb;
 		private TourUnpacker This_xx_TourUnpacker_0;
-		public XmlLineParser__1(string baseDir, bool embed, StringRenderTarget sb, TourUnpacker This_xx_TourUnpacker_0) : base()
+		public HtmlRewritingParser(string baseDir, bool embed, StringRenderTarget sb, TourUnpacker This_xx_TourUnpacker_0) : base()
 		{
 			this.baseDir = baseDir;
 			this.embed = embed;

@@ -84,7 +84,7 @@ namespace shared.valderen.throttle
 			nextCommand = runnable;
 			if (timerTask == null)
 			{
-				TimerTask task = new TimerTask2(this, this);
+				TimerTask task = new RunNextTask(this, this);
 				timer.schedule(task, global::valderen.util.TimeSpanExtentions.toMillis(delay));
 				this.timerTask = task;
 			}
@@ -96,12 +96,12 @@ namespace shared.valderen.throttle
 			// start is still inside the window and one at 500 ms is not.
 			return inTimeoutStartTime != 0L && SystemJava.currentTimeMillis() - inTimeoutStartTime < global::valderen.util.TimeSpanExtentions.toMillis(timeout);
 		}
-		private class TimerTask2 : TimerTask
+		private class RunNextTask : TimerTask
 		{
 			private Throttle throttle;
 			private Throttle This;
 			
-			public TimerTask2(Throttle throttle, Throttle This)
+			public RunNextTask(Throttle throttle, Throttle This)
 			{
 				this.throttle = throttle;
 				this.This = This;

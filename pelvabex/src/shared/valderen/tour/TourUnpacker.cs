@@ -137,7 +137,7 @@ namespace shared.valderen.tour
 		public virtual String parseTourFile(String baseDir, InputStream is_tour_pk, String destDir, bool embed)
 		{
 			StringRenderTarget sb = new StringRenderTarget();
-			XmlLineParser parser = new XmlLineParser2(baseDir, embed, sb, this);
+			XmlLineParser parser = new HtmlRewritingParser(baseDir, embed, sb, this);
 
 			if (mFilter == null || !mFilter.beginDocument(parser, sb))
 			{
@@ -297,14 +297,14 @@ namespace shared.valderen.tour
 		/// Writes parsed tags back out as HTML. It rewrites img src and a href, and consults the
 		/// filter before and after each start tag.
 		/// </summary>
-		private class XmlLineParser2 : XmlLineParser
+		private class HtmlRewritingParser : XmlLineParser
 		{
 			private String baseDir;
 			private bool embed;
 			private StringRenderTarget sb;
 			private TourUnpacker This;
 
-			public XmlLineParser2(String baseDir, bool embed, StringRenderTarget sb, TourUnpacker This)
+			public HtmlRewritingParser(String baseDir, bool embed, StringRenderTarget sb, TourUnpacker This)
 			{
 				this.baseDir = baseDir;
 				this.embed = embed;
