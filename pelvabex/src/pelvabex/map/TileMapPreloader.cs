@@ -41,25 +41,25 @@ namespace pelvabex.map
 
         public virtual void addItemsForOneZoomStep(int i, MapReference curMapRef, string displayNameOverride)
         {
-            int[] array = new int[1];
-            string text;
-            string text2;
+            int[] maxProgress = new int[1];
+            string name;
+            string sizeText;
             if (curMapRef == null)
             {
-                text = displayNameOverride;
-                text2 = "< 1.0MB";
+                name = displayNameOverride;
+                sizeText = "< 1.0MB";
             }
             else
             {
-                text = ((displayNameOverride != null) ? displayNameOverride : curMapRef.mMapType);
-                text2 = getEstimatedMapSizeString(curMapRef.getMap(), array);
+                name = ((displayNameOverride != null) ? displayNameOverride : curMapRef.mMapType);
+                sizeText = getEstimatedMapSizeString(curMapRef.getMap(), maxProgress);
             }
             if (displayNameOverride == StringTable.mHeightData)
             {
-                setMapItem(i, text + " (" + text2 + ")", null, array[0], true, false, null, null);
+                setMapItem(i, name + " (" + sizeText + ")", null, maxProgress[0], true, false, null, null);
                 return;
             }
-            setMapItem(i, text + " (" + text2 + ")", null, array[0], true, true, null, null);
+            setMapItem(i, name + " (" + sizeText + ")", null, maxProgress[0], true, true, null, null);
         }
 
         /// <summary>
@@ -71,22 +71,22 @@ namespace pelvabex.map
         {
             int[] array = md.toXyPoint(mBounding[0]);
             int[] array2 = md.toXyPoint(mBounding[1]);
-            float num = MathUtil.absInt(array[0] - array2[0]);
-            float num2 = MathUtil.absInt(array[1] - array2[1]);
+            float width = MathUtil.absInt(array[0] - array2[0]);
+            float height = MathUtil.absInt(array[1] - array2[1]);
             int mTiledHeight = md.getDetail().mTiledHeight;
-            int num3 = mTiledHeight * mTiledHeight / 2;
-            double num4 = MathJava.ceil(num * num2 / (mTiledHeight * mTiledHeight));
-            double num5 = num4 / 1000000.0 * num3;
+            int bytesPerTile = mTiledHeight * mTiledHeight / 2;
+            double tileCount = MathJava.ceil(width * height / (mTiledHeight * mTiledHeight));
+            double megabytes = tileCount / 1000000.0 * bytesPerTile;
             if (retMaxProgress != null && retMaxProgress.Length != 0)
             {
                 // The tile count also serves as the progress maximum for the row.
-                retMaxProgress[0] = (int)num4;
+                retMaxProgress[0] = (int)tileCount;
             }
-            if (num5 < 1.0)
+            if (megabytes < 1.0)
             {
                 return "< 1.0MB";
             }
-            return "ca." + StringHelper.formatDouble(num5, 1) + " MB";
+            return "ca." + StringHelper.formatDouble(megabytes, 1) + " MB";
         }
 
         public override void load()
@@ -95,32 +95,32 @@ namespace pelvabex.map
             // lines up with the reversed row order set up in the constructor.
             for (int i = 0; i < mLength - 1; i++)
             {
-                int num = mMap.Length - i - 1;
-                MapDescriptor map = mMap[num].getMap();
-                string text = StringHelper.ensureSlashAtTheEnd(FileIo.getDirectoryFromPath(map.getFilePath()));
+                int mapIndex = mMap.Length - i - 1;
+                MapDescriptor map = mMap[mapIndex].getMap();
+                string directory = StringHelper.ensureSlashAtTheEnd(FileIo.getDirectoryFromPath(map.getFilePath()));
                 int[] array = map.toXyPoint(mBounding[0]);
                 int[] array2 = map.toXyPoint(mBounding[1]);
                 int mTiledHeight = map.getDetail().mTiledHeight;
-                int num2 = array[0] / mTiledHeight;
-                int num3 = array[1] / mTiledHeight;
-                int num4 = array2[0] / mTiledHeight;
-                int num5 = array2[1] / mTiledHeight;
-                var colRowNameMapper = new ColRowNameMapper__1(map, text);
-                loadMap(i, num2, num3, num4, num5, colRowNameMapper);
+                int colStart = array[0] / mTiledHeight;
+                int rowStart = array[1] / mTiledHeight;
+                int colEnd = array2[0] / mTiledHeight;
+                int rowEnd = array2[1] / mTiledHeight;
+                var colRowNameMapper = new MapTileNameMapper(map, directory);
+                loadMap(i, colStart, rowStart, colEnd, rowEnd, colRowNameMapper);
             }
 
             var defaultModel = Elevations.getDefaultModel();
             if (defaultModel != null)
             {
-                var colRowNameMapper = new ColRowNameMapper__2(defaultModel);
+                var colRowNameMapper = new ElevationTileNameMapper(defaultModel);
                 int[] array3 = defaultModel.getColRow(mBounding[0]);
                 int[] array4 = defaultModel.getColRow(mBounding[1]);
-                int num6 = array3[0];
-                int num7 = array3[1];
-                int num8 = array4[0];
-                int num9 = array4[1];
+                int colStart = array3[0];
+                int rowStart = array3[1];
+                int colEnd = array4[0];
+                int rowEnd = array4[1];
                 // Height data always goes in the last row.
-                loadMap(mLength - 1, num6, num7, num8, num9, colRowNameMapper);
+                loadMap(mLength - 1, colStart, rowStart, colEnd, rowEnd, colRowNameMapper);
             }
         }
 
@@ -128,22 +128,22 @@ namespace pelvabex.map
         /// The corners may arrive in either order, so they are sorted first. The range is inclusive
         /// on both ends.
         /// </summary>
-        public virtual void loadMap(int zoomLevel, int colStart, int rowStart, int colEnd, int rowEnd, ColRowNameMapper filename)
+        public virtual void loadMap(int zoomLevel, int colStart, int rowStart, int colEnd, int rowEnd, ColRowNameMapper nameMapper)
         {
             if (colStart > colEnd)
             {
-                int num = colStart;
+                int swap = colStart;
                 colStart = colEnd;
-                colEnd = num;
+                colEnd = swap;
             }
             if (rowStart > rowEnd)
             {
-                int num2 = rowStart;
+                int swap = rowStart;
                 rowStart = rowEnd;
-                rowEnd = num2;
+                rowEnd = swap;
             }
-            var num3 = 0;
-            int num4 = 0;
+            var progress = 0;
+            int failuresInARow = 0;
             for (int j = colStart; j <= colEnd; j++)
             {
                 for (int k = rowStart; k <= rowEnd; k++)
@@ -154,9 +154,9 @@ namespace pelvabex.map
                         // back here for each remaining column.
                         break;
                     }
-                    mProgress[zoomLevel].setValue(num3 = num3 + 1);
-                    string name = filename.getName(j, k);
-                    string rname = filename.getRName(j, k);
+                    mProgress[zoomLevel].setValue(progress = progress + 1);
+                    string name = nameMapper.getName(j, k);
+                    string rname = nameMapper.getRName(j, k);
                     if (FileIo.exists(name))
                     {
                         if (mDeleteMode)
@@ -181,12 +181,12 @@ namespace pelvabex.map
                         {
                             if (NetContentLoader.getInstance().downloadFileMarker(name, rname, -1, null) == null)
                             {
-                                num4++;
+                                failuresInARow++;
                             }
                             else
                             {
                                 mNumDownloadsOK++;
-                                num4 = 0;
+                                failuresInARow = 0;
                             }
                             // The loop continues so a failed download does not reach the existence
                             // branch.
@@ -195,11 +195,11 @@ namespace pelvabex.map
                         catch (Exception ex)
                         {
                             ExceptionEx.printStackTrace(ex);
-                            num4++;
+                            failuresInARow++;
                             // More than 10 failed downloads in a row, counting null results as
                             // well as exceptions, abort the whole load. A success resets the
                             // count.
-                            if (num4 <= 10)
+                            if (failuresInARow <= 10)
                             {
                                 continue;
                             }
@@ -214,12 +214,12 @@ namespace pelvabex.map
         {
         }
 
-        public class ColRowNameMapper__1 : ColRowNameMapper
+        public class MapTileNameMapper : ColRowNameMapper
         {
             private readonly MapDescriptor md;
             private readonly string path;
 
-            public ColRowNameMapper__1(MapDescriptor md, string path)
+            public MapTileNameMapper(MapDescriptor md, string path)
             {
                 this.md = md;
                 this.path = path;
@@ -236,11 +236,11 @@ namespace pelvabex.map
             }
         }
 
-        public class ColRowNameMapper__2 : ColRowNameMapper
+        public class ElevationTileNameMapper : ColRowNameMapper
         {
             private readonly IElevationModel model;
 
-            public ColRowNameMapper__2(IElevationModel model)
+            public ElevationTileNameMapper(IElevationModel model)
             {
                 this.model = model;
             }
