@@ -211,38 +211,38 @@ namespace pelvabex.map
                 MapAtlas atlas = mapDescriptor.getAtlas();
                 if (atlas != null)
                 {
-                    int num = mapDescriptor.mMapZoomIndex + 1;
-                    int num2 = 0;
-                    int num3 = mCol - 1;
-                    int num4 = mRow - 1;
+                    int zoomIndex = mapDescriptor.mMapZoomIndex + 1;
+                    int scaleLog2 = 0;
+                    int zeroBasedCol = mCol - 1;
+                    int zeroBasedRow = mRow - 1;
                     // The search stops at the first missing descriptor, or at the end of the
                     // atlas.
-                    for (int i = atlas.size(); num < i; num++)
+                    for (int i = atlas.size(); zoomIndex < i; zoomIndex++)
                     {
-                        num2++;
-                        MapDescriptor mapDescriptor2 = atlas.getMapDescriptor(num);
-                        if (mapDescriptor2 == null)
+                        scaleLog2++;
+                        MapDescriptor parentDescriptor = atlas.getMapDescriptor(zoomIndex);
+                        if (parentDescriptor == null)
                         {
                             return null;
                         }
-                        int num5 = 1 << num2;
-                        int col = num3 / num5;
-                        int row = num4 / num5;
-                        int subCol = num3 % num5;
-                        int subRow = num4 % num5;
-                        string imageName = mapDescriptor2.getImageName(col, row);
+                        int factor = 1 << scaleLog2;
+                        int col = zeroBasedCol / factor;
+                        int row = zeroBasedRow / factor;
+                        int subCol = zeroBasedCol % factor;
+                        int subRow = zeroBasedRow % factor;
+                        string imageName = parentDescriptor.getImageName(col, row);
                         if (FileIo.exists(imageName))
                         {
                             try
                             {
                                 int mode = mapDescriptor.isPackageMode() ? 2 : 0;
-                                FileInputStream file = FileDB.getFile(imageName, null, mapDescriptor2.getDecryptStream(context), mode, mapDescriptor.getDetail().mMapVersion, null);
+                                FileInputStream file = FileDB.getFile(imageName, null, parentDescriptor.getDecryptStream(context), mode, mapDescriptor.getDetail().mMapVersion, null);
                                 if (file != null)
                                 {
                                     // The parent is decoded without overlays. Overlays are then
                                     // drawn with this tile's own descriptor and position, so they
                                     // line up with the current zoom.
-                                    javax.microedition.lcdui.Image result = makeTile(false, subSampling, file, num2, subCol, subRow);
+                                    javax.microedition.lcdui.Image result = makeTile(false, subSampling, file, scaleLog2, subCol, subRow);
                                     if (result != null && result.isMutable())
                                     {
                                         result = TiledMapPostprocessorManager.getInstance().postProcess(mDesc, 1f, mCol, mRow, result);
@@ -289,19 +289,19 @@ namespace pelvabex.map
         // net and check for the tile there and download it, if it exists.
         public virtual void loadTileData(MapDescriptor desc, SealDecryptStream.DecryptStreamContext context, int col, int row, bool noDownload)
         {
-            int num = 0;
-            int num2 = 0;
-            int num3 = 0;
+            int scaleLog2 = 0;
+            int subCol = 0;
+            int subRow = 0;
             // A virtual level has no tiles of its own. Its tiles come from the next non-virtual
-            // level, with num as the log2 scale and num2 and num3 as the position inside the
-            // parent.
+            // level; scaleLog2 counts the levels up, and subCol and subRow give the position inside
+            // the parent.
             if (desc.getDetail().mVirtual)
             {
                 int i = desc.mMapZoomIndex + 1;
                 MapAtlas atlas = desc.getAtlas();
                 while (true)
                 {
-                    num++;
+                    scaleLog2++;
                     MapDescriptor mapDescriptor = atlas.getMapDescriptor(i);
                     if (mapDescriptor == null)
                     {
@@ -311,11 +311,11 @@ namespace pelvabex.map
                     }
                     if (!mapDescriptor.getDetail().mVirtual)
                     {
-                        int num4 = 1 << num;
-                        num2 = col % num4;
-                        num3 = row % num4;
-                        col /= num4;
-                        row /= num4;
+                        int factor = 1 << scaleLog2;
+                        subCol = col % factor;
+                        subRow = row % factor;
+                        col /= factor;
+                        row /= factor;
                         desc = mapDescriptor;
                         break;
                     }
@@ -342,9 +342,9 @@ namespace pelvabex.map
                 mIn = FileDB.getFile(imageName, remoteUrlWithKey, decryptStream, mode, desc.getDetail().mMapVersion, mErrorInfo);
             }
             // Stored even when no data was found, so makeTile cuts out the right sub-tile.
-            mSubCol = num2;
-            mSubRow = num3;
-            mScaleLog2 = num;
+            mSubCol = subCol;
+            mSubRow = subRow;
+            mScaleLog2 = scaleLog2;
         }
 
         public static javax.microedition.lcdui.Image getRelatedMapsImage(MapDescriptor desc, SealDecryptStream.DecryptStreamContext context, int col, int row)
