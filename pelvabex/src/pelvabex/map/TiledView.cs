@@ -78,93 +78,93 @@ namespace pelvabex.map
         /// <summary>
         /// Sets mXPosition and mYPosition of up to four views, picked by anchor, for the rotation
         /// codes 4 to 7; other codes change nothing. A later view with the same anchor replaces an
-        /// earlier one. flag is true for a landscape viewport. Codes 4 and 5 need a TOP_LEFT view,
+        /// earlier one. landscape is true when vw > vh. Codes 4 and 5 need a TOP_LEFT view,
         /// and codes 6 and 7 need a TOP_LEFT view in both branches; without it these throw.
         /// </summary>
         public static void transform(TiledView[] views, int vw, int vh, int offset, int rot, bool quat)
         {
-            int num = 0;
-            int num2 = 0;
-            TiledView tiledView = null;
-            TiledView tiledView2 = null;
-            TiledView tiledView3 = null;
-            TiledView tiledView4 = null;
-            bool flag = vw > vh;
+            int shift = 0;
+            int gap = 0;
+            TiledView topLeft = null;
+            TiledView topRight = null;
+            TiledView bottomLeft = null;
+            TiledView bottomRight = null;
+            bool landscape = vw > vh;
             for (int i = 0; i < views.Length; i++)
             {
-                TiledView tiledView5 = views[i];
-                if (tiledView5 != null)
+                TiledView view = views[i];
+                if (view != null)
                 {
-                    switch (tiledView5.mAnchor)
+                    switch (view.mAnchor)
                     {
                     case 0:
-                        tiledView = tiledView5;
+                        topLeft = view;
                         break;
                     case 1:
-                        tiledView2 = tiledView5;
+                        topRight = view;
                         break;
                     case 2:
-                        tiledView3 = tiledView5;
+                        bottomLeft = view;
                         break;
                     case 3:
-                        tiledView4 = tiledView5;
+                        bottomRight = view;
                         break;
                     }
                 }
             }
-            // In every case, when flag is set the offset moves views along Y, otherwise along X.
+            // In every case, when landscape is set the offset moves views along Y, otherwise along X.
             switch (rot)
             {
             case 4:
                 // With quat the shift equals offset, else 0. For example, offset 20 in portrait
                 // places TOP_LEFT at x = -20 and TOP_RIGHT at mWidth - 20.
-                num = (quat ? offset : 0);
-                if (flag)
+                shift = (quat ? offset : 0);
+                if (landscape)
                 {
-                    tiledView.mXPosition = 0;
-                    tiledView.mYPosition = -num;
+                    topLeft.mXPosition = 0;
+                    topLeft.mYPosition = -shift;
                 }
                 else
                 {
-                    tiledView.mXPosition = -num;
-                    tiledView.mYPosition = 0;
+                    topLeft.mXPosition = -shift;
+                    topLeft.mYPosition = 0;
                 }
-                if (tiledView2 != null)
+                if (topRight != null)
                 {
-                    if (flag)
+                    if (landscape)
                     {
-                        tiledView2.mXPosition = tiledView.mWidth;
-                        tiledView2.mYPosition = -num;
+                        topRight.mXPosition = topLeft.mWidth;
+                        topRight.mYPosition = -shift;
                     }
                     else
                     {
-                        tiledView2.mXPosition = tiledView.mWidth - num;
-                        tiledView2.mYPosition = 0;
+                        topRight.mXPosition = topLeft.mWidth - shift;
+                        topRight.mYPosition = 0;
                     }
                 }
-                if (tiledView3 != null)
+                if (bottomLeft != null)
                 {
-                    if (flag)
+                    if (landscape)
                     {
-                        tiledView3.mXPosition = 0;
-                        tiledView3.mYPosition = tiledView.mHeight - num;
+                        bottomLeft.mXPosition = 0;
+                        bottomLeft.mYPosition = topLeft.mHeight - shift;
                     }
                     else
                     {
-                        tiledView3.mXPosition = -num;
-                        tiledView3.mYPosition = tiledView.mHeight;
+                        bottomLeft.mXPosition = -shift;
+                        bottomLeft.mYPosition = topLeft.mHeight;
                     }
                 }
-                if (tiledView4 != null)
+                if (bottomRight != null)
                 {
-                    if (flag)
+                    if (landscape)
                     {
-                        tiledView4.mXPosition = tiledView.mWidth;
-                        tiledView4.mYPosition = tiledView.mHeight - num;
+                        bottomRight.mXPosition = topLeft.mWidth;
+                        bottomRight.mYPosition = topLeft.mHeight - shift;
                         return;
                     }
-                    tiledView4.mXPosition = tiledView.mWidth - num;
-                    tiledView4.mYPosition = tiledView.mHeight;
+                    bottomRight.mXPosition = topLeft.mWidth - shift;
+                    bottomRight.mYPosition = topLeft.mHeight;
                     return;
                 }
                 break;
@@ -172,54 +172,54 @@ namespace pelvabex.map
             {
                 // Mirrors case 4 from the far corner. TOP_LEFT goes to the bottom-right of the
                 // viewport and the other views sit to its left or above it.
-                num = (quat ? offset : 0);
-                if (flag)
+                shift = (quat ? offset : 0);
+                if (landscape)
                 {
                     // For example, vw 480, width 256 and offset 0 give an x of 224.
-                    tiledView.mXPosition = vw - tiledView.mWidth;
-                    tiledView.mYPosition = vh - (tiledView.mHeight - num);
+                    topLeft.mXPosition = vw - topLeft.mWidth;
+                    topLeft.mYPosition = vh - (topLeft.mHeight - shift);
                 }
                 else
                 {
-                    tiledView.mXPosition = vw - (tiledView.mWidth - num);
-                    tiledView.mYPosition = vh - tiledView.mHeight;
+                    topLeft.mXPosition = vw - (topLeft.mWidth - shift);
+                    topLeft.mYPosition = vh - topLeft.mHeight;
                 }
-                if (tiledView2 != null)
+                if (topRight != null)
                 {
-                    if (flag)
+                    if (landscape)
                     {
-                        tiledView2.mXPosition = 0;
-                        tiledView2.mYPosition = vh - (tiledView.mHeight - num);
+                        topRight.mXPosition = 0;
+                        topRight.mYPosition = vh - (topLeft.mHeight - shift);
                     }
                     else
                     {
-                        tiledView2.mXPosition = -num;
-                        tiledView2.mYPosition = vh - tiledView.mHeight;
+                        topRight.mXPosition = -shift;
+                        topRight.mYPosition = vh - topLeft.mHeight;
                     }
                 }
-                if (tiledView3 != null)
+                if (bottomLeft != null)
                 {
-                    if (flag)
+                    if (landscape)
                     {
-                        tiledView3.mXPosition = vw - tiledView.mWidth;
-                        tiledView3.mYPosition = -num;
+                        bottomLeft.mXPosition = vw - topLeft.mWidth;
+                        bottomLeft.mYPosition = -shift;
                     }
                     else
                     {
-                        tiledView3.mXPosition = vw - (tiledView.mWidth - num);
-                        tiledView3.mYPosition = 0;
+                        bottomLeft.mXPosition = vw - (topLeft.mWidth - shift);
+                        bottomLeft.mYPosition = 0;
                     }
                 }
-                if (tiledView4 != null)
+                if (bottomRight != null)
                 {
-                    if (flag)
+                    if (landscape)
                     {
-                        tiledView4.mXPosition = 0;
-                        tiledView4.mYPosition = -num;
+                        bottomRight.mXPosition = 0;
+                        bottomRight.mYPosition = -shift;
                         return;
                     }
-                    tiledView4.mXPosition = -num;
-                    tiledView4.mYPosition = 0;
+                    bottomRight.mXPosition = -shift;
+                    bottomRight.mYPosition = 0;
                     return;
                 }
                 else
@@ -228,52 +228,52 @@ namespace pelvabex.map
                 }
             }
             case 6:
-                // The shift always applies here, while num2 adds an extra gap on the other axis
+                // The shift always applies here, while gap adds an extra gap on the other axis
                 // only when quat is false.
-                num = offset;
-                num2 = (quat ? 0 : num);
+                shift = offset;
+                gap = (quat ? 0 : shift);
                 // Layouts are built in the 90-degree rotated frame, so a view's height is used as
                 // an X span and its width as a Y span.
-                if (tiledView2 != null)
+                if (topRight != null)
                 {
-                    if (flag)
+                    if (landscape)
                     {
-                        tiledView.mXPosition = num2;
+                        topLeft.mXPosition = gap;
                         // TOP_LEFT is placed below TOP_RIGHT, one TOP_RIGHT width further down.
-                        tiledView.mYPosition = tiledView2.mWidth - num;
-                        tiledView2.mXPosition = num2;
-                        tiledView2.mYPosition = -num;
+                        topLeft.mYPosition = topRight.mWidth - shift;
+                        topRight.mXPosition = gap;
+                        topRight.mYPosition = -shift;
                     }
                     else
                     {
-                        tiledView.mXPosition = -num;
-                        tiledView.mYPosition = tiledView2.mWidth + num2;
-                        tiledView2.mXPosition = -num;
-                        tiledView2.mYPosition = num2;
+                        topLeft.mXPosition = -shift;
+                        topLeft.mYPosition = topRight.mWidth + gap;
+                        topRight.mXPosition = -shift;
+                        topRight.mYPosition = gap;
                     }
-                    if (tiledView4 != null)
+                    if (bottomRight != null)
                     {
-                        if (flag)
+                        if (landscape)
                         {
-                            tiledView4.mXPosition = tiledView2.mHeight + num2;
-                            tiledView4.mYPosition = -num;
+                            bottomRight.mXPosition = topRight.mHeight + gap;
+                            bottomRight.mYPosition = -shift;
                         }
                         else
                         {
-                            tiledView4.mXPosition = tiledView2.mHeight - num;
-                            tiledView4.mYPosition = num2;
+                            bottomRight.mXPosition = topRight.mHeight - shift;
+                            bottomRight.mYPosition = gap;
                         }
                     }
-                    if (tiledView3 != null)
+                    if (bottomLeft != null)
                     {
-                        if (flag)
+                        if (landscape)
                         {
-                            tiledView3.mXPosition = tiledView.mHeight + num2;
-                            tiledView3.mYPosition = tiledView2.mWidth - num;
+                            bottomLeft.mXPosition = topLeft.mHeight + gap;
+                            bottomLeft.mYPosition = topRight.mWidth - shift;
                             return;
                         }
-                        tiledView3.mXPosition = tiledView.mHeight - num;
-                        tiledView3.mYPosition = tiledView2.mWidth + num2;
+                        bottomLeft.mXPosition = topLeft.mHeight - shift;
+                        bottomLeft.mYPosition = topRight.mWidth + gap;
                         return;
                     }
                 }
@@ -281,101 +281,101 @@ namespace pelvabex.map
                 {
                     // Without TOP_RIGHT, only TOP_LEFT and BOTTOM_LEFT are laid out and
                     // BOTTOM_RIGHT is not placed.
-                    if (flag)
+                    if (landscape)
                     {
-                        tiledView.mXPosition = num2;
-                        tiledView.mYPosition = -num;
+                        topLeft.mXPosition = gap;
+                        topLeft.mYPosition = -shift;
                     }
                     else
                     {
-                        tiledView.mXPosition = -num;
-                        tiledView.mYPosition = num2;
+                        topLeft.mXPosition = -shift;
+                        topLeft.mYPosition = gap;
                     }
-                    if (tiledView3 != null)
+                    if (bottomLeft != null)
                     {
-                        if (flag)
+                        if (landscape)
                         {
-                            tiledView3.mXPosition = tiledView.mHeight + num2;
-                            tiledView3.mYPosition = -num;
+                            bottomLeft.mXPosition = topLeft.mHeight + gap;
+                            bottomLeft.mYPosition = -shift;
                             return;
                         }
-                        tiledView3.mXPosition = tiledView.mHeight - num;
-                        tiledView3.mYPosition = num2;
+                        bottomLeft.mXPosition = topLeft.mHeight - shift;
+                        bottomLeft.mYPosition = gap;
                     }
                 }
                 break;
             case 7:
                 // The opposite rotation to case 6. Here BOTTOM_LEFT takes the origin corner and
                 // TOP_LEFT is placed after it.
-                num = offset;
-                num2 = (quat ? 0 : num);
-                if (tiledView3 != null)
+                shift = offset;
+                gap = (quat ? 0 : shift);
+                if (bottomLeft != null)
                 {
-                    if (flag)
+                    if (landscape)
                     {
-                        tiledView.mXPosition = tiledView3.mHeight + num2;
-                        tiledView.mYPosition = -num;
-                        tiledView3.mXPosition = num2;
-                        tiledView3.mYPosition = -num;
+                        topLeft.mXPosition = bottomLeft.mHeight + gap;
+                        topLeft.mYPosition = -shift;
+                        bottomLeft.mXPosition = gap;
+                        bottomLeft.mYPosition = -shift;
                     }
                     else
                     {
-                        tiledView.mXPosition = tiledView3.mHeight - num;
-                        tiledView.mYPosition = num2;
-                        tiledView3.mXPosition = -num;
-                        tiledView3.mYPosition = num2;
+                        topLeft.mXPosition = bottomLeft.mHeight - shift;
+                        topLeft.mYPosition = gap;
+                        bottomLeft.mXPosition = -shift;
+                        bottomLeft.mYPosition = gap;
                     }
-                    if (tiledView2 != null)
+                    if (topRight != null)
                     {
-                        if (flag)
+                        if (landscape)
                         {
                             // TOP_RIGHT shares TOP_LEFT's X, so TOP_LEFT must already be set just
                             // above.
-                            tiledView2.mXPosition = tiledView.mXPosition;
-                            tiledView2.mYPosition = tiledView3.mWidth - num;
+                            topRight.mXPosition = topLeft.mXPosition;
+                            topRight.mYPosition = bottomLeft.mWidth - shift;
                         }
                         else
                         {
-                            tiledView2.mXPosition = tiledView.mXPosition;
-                            tiledView2.mYPosition = tiledView3.mWidth + num2;
+                            topRight.mXPosition = topLeft.mXPosition;
+                            topRight.mYPosition = bottomLeft.mWidth + gap;
                         }
                     }
-                    if (tiledView4 != null)
+                    if (bottomRight != null)
                     {
-                        if (flag)
+                        if (landscape)
                         {
-                            tiledView4.mXPosition = num2;
-                            tiledView4.mYPosition = tiledView3.mWidth - num;
+                            bottomRight.mXPosition = gap;
+                            bottomRight.mYPosition = bottomLeft.mWidth - shift;
                             return;
                         }
-                        tiledView4.mXPosition = -num;
-                        tiledView4.mYPosition = tiledView3.mWidth + num2;
+                        bottomRight.mXPosition = -shift;
+                        bottomRight.mYPosition = bottomLeft.mWidth + gap;
                         return;
                     }
                 }
                 else
                 {
                     // Without BOTTOM_LEFT, only TOP_LEFT and TOP_RIGHT are placed.
-                    if (flag)
+                    if (landscape)
                     {
-                        tiledView.mXPosition = num2;
-                        tiledView.mYPosition = -num;
+                        topLeft.mXPosition = gap;
+                        topLeft.mYPosition = -shift;
                     }
                     else
                     {
-                        tiledView.mXPosition = -num;
-                        tiledView.mYPosition = num2;
+                        topLeft.mXPosition = -shift;
+                        topLeft.mYPosition = gap;
                     }
-                    if (tiledView2 != null)
+                    if (topRight != null)
                     {
-                        if (flag)
+                        if (landscape)
                         {
-                            tiledView2.mXPosition = num2;
-                            tiledView2.mYPosition = tiledView.mWidth - num;
+                            topRight.mXPosition = gap;
+                            topRight.mYPosition = topLeft.mWidth - shift;
                             return;
                         }
-                        tiledView2.mXPosition = -num;
-                        tiledView2.mYPosition = tiledView.mWidth + num2;
+                        topRight.mXPosition = -shift;
+                        topRight.mYPosition = topLeft.mWidth + gap;
                     }
                 }
                 break;
