@@ -97,16 +97,16 @@ namespace pelvabex.map
                 {
                     switch (view.mAnchor)
                     {
-                    case 0:
+                    case TOP_LEFT:
                         topLeft = view;
                         break;
-                    case 1:
+                    case TOP_RIGHT:
                         topRight = view;
                         break;
-                    case 2:
+                    case BOTTOM_LEFT:
                         bottomLeft = view;
                         break;
-                    case 3:
+                    case BOTTOM_RIGHT:
                         bottomRight = view;
                         break;
                     }
