@@ -247,8 +247,7 @@ namespace pelvabex.map
 			{
 				// Without projection state, only the whole part of the scale is shown as text, and
 				// the bar width is set to zero.
-				string text1 = ((int)scale) == 0 ? "" : "" + ((int) scale);
-				mText = text1;
+				mText = ((int)scale) == 0 ? "" : "" + ((int) scale);
 				mBgDrawer = null;
 				mWidthPixel = 0;
 				return;
