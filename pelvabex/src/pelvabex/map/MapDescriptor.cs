@@ -862,8 +862,7 @@ namespace pelvabex.map
                Log.println("E = " + e);
             }
          }
-         MapDescriptorBase[] ret = convert(ds);
-         return ret;
+         return convert(ds);
       }
 
       public static MapDescriptorBase[] load() {

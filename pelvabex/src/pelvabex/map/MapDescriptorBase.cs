@@ -408,8 +408,7 @@ namespace pelvabex.map {
 		
 		
 		public virtual bool is3dMap() {
-			bool is3d = (this.mType & TYPE_3D) > 0;
-			return is3d;
+			return (this.mType & TYPE_3D) > 0;
 		}
 		
 		public virtual bool isVtMap() {

@@ -1440,8 +1440,7 @@ namespace pelvabex.track {
 				throw new Exception("Track.getDirectory() must not be called for tracks without a name url!");
 			}
             // The name must contain '/', otherwise Substring throws.
-            string retVal = url.Substring(0, url.LastIndexOf('/'));
-            return retVal;
+            return url.Substring(0, url.LastIndexOf('/'));
 		}
 
 		public virtual void updateBoundingBox() {

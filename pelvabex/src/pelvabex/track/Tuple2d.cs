@@ -52,8 +52,7 @@ namespace pelvabex.track
         {
             double x = this.x - a.x;
             double y = this.y - a.y;
-            double r = (double)System.MathJava.sqrt(x * x + y * y);
-            return r;
+            return (double)System.MathJava.sqrt(x * x + y * y);
         }
 
         public virtual double lengthSquared()

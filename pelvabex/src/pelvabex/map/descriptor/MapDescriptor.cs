@@ -1110,8 +1110,7 @@ namespace pelvabex.map.descriptor
 		}
 
 		public virtual bool shouldBlockOverviewMapLevels() {
-			bool ret = (mAtlas != null) && mAtlas.shouldBlockOverviewMapLevels();
-			return ret;
+			return (mAtlas != null) && mAtlas.shouldBlockOverviewMapLevels();
 		}
 
 		/// <summary>

@@ -111,8 +111,7 @@ namespace pelvabex.statistic.helper
                 double newStd = MathJava.sqrt((sXX - pow2(sX) / c) / (c - 1));
                 // Division by SCALE returns the result in input units, with the fraction cut off;
                 // a scaled deviation of 250 gives 2.
-                int ret = (int)(newStd / SCALE);
-                return ret;
+                return (int)(newStd / SCALE);
             }
             return 0;
         }
@@ -129,8 +128,7 @@ namespace pelvabex.statistic.helper
                 long sX = mSumX;
                 long sXX = mSumXX;
                 double newStd = MathJava.sqrt((sXX - pow2(sX) / c) / (c - 1));
-                float ret = (float)newStd / SCALE;
-                return ret;
+                return (float)newStd / SCALE;
             }
             return 0;
         }
