@@ -88,7 +88,7 @@ namespace pelvabex.map
                     }
                 }
                 // if already registered, then better apply the visibility of already set old command to the new
-                IAppCommand existingCmd = (IAppCommand)this.mAppCommands.get((Integer)command.getHelpInfo().getId());
+                IAppCommand existingCmd = this.mAppCommands.get((Integer)command.getHelpInfo().getId());
                 // Applied after the stored state, so a command already registered under the same
                 // id passes its current visibility on to the new one.
                 if (existingCmd != null)
@@ -116,7 +116,7 @@ namespace pelvabex.map
 
         public static Collection<IAppCommand> orderById(Collection<IAppCommand> appCommands)
         {
-            VectorNS<IAppCommand> result=new VectorNS<IAppCommand>((Iterable<IAppCommand>)appCommands);
+            VectorNS<IAppCommand> result=new VectorNS<IAppCommand>(appCommands);
             result.sort(new IdDescendingComparator());
             return result;
         }
@@ -172,7 +172,7 @@ namespace pelvabex.map
                     AppCommandVisibility currentState = cmd.getVisibility();
                     // Only states that are not the same object as the default are stored, so a
                     // later change of a default still reaches commands kept at their default.
-                    if (currentState != null && (object)currentState != (object)defaultState)
+                    if (currentState != null && currentState != defaultState)
                     {
                         states.put(StringJava.valueOf(cmd.getHelpInfo().getId()), StringJava.valueOf(currentState.getId()));
                     }
@@ -207,7 +207,7 @@ namespace pelvabex.map
                 IAppCommand cmd = iter.Current;
                 AppCommandVisibility visibility=cmd.getVisibility();
                 // Hidden commands get no button on either bar.
-                if((object)visibility==(object)AppCommandVisibility.Hidden)continue;
+                if(visibility==AppCommandVisibility.Hidden)continue;
                 bool enabled=true;
                 bool visible=true;
                 // The command is passed as the tag, which requestExecuteCommand reads when the
@@ -217,7 +217,7 @@ namespace pelvabex.map
                 menuBarPushButton.setMinSize(0, this.mMinHeight);
                 // Only BottomLeft goes to the left bar; every other visibility, including null,
                 // goes to the right bar.
-                if((object)visibility==(object)AppCommandVisibility.BottomLeft)
+                if(visibility==AppCommandVisibility.BottomLeft)
                 {
                     this.mLeftBar.addItem(menuBarPushButton);
                 }

@@ -147,7 +147,7 @@ namespace pelvabex.map
                     {
                         for (int j = 0; j < n; j++)
                         {
-                            Coordinate c = (Coordinate)trkpts.elementAt(j);
+                            Coordinate c = trkpts.elementAt(j);
                             float orgAlt = c.getAltitude();
                             int[] values = getAltitudeAndHeightDiff(c);
                             if (values == null)

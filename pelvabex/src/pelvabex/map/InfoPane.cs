@@ -245,7 +245,7 @@ mLevel = level;
 mLocation = mLevel > 0 ? gps_information : null;
 // A coordinate change triggers a repaint only when one has already been set, so setLocation has to
 // seed it first.
-if (mSatellite && mPosInfo && mCoordinate != null && ! mCoordinate.Equals((object)n_point)) {
+if (mSatellite && mPosInfo && mCoordinate != null && ! mCoordinate.Equals(n_point)) {
 mCoordinate = n_point;
 mParent.repaint();
 }

@@ -452,7 +452,7 @@ namespace pelvabex.map
             {
                 if (g is IGraphicsEx)
                 {
-                    IGraphicsEx ge = (IGraphicsEx)g;
+                    IGraphicsEx ge = g;
                     if (s > 1)
                     {
                         ge.setScaleCentered(s);

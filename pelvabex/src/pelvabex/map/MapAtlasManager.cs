@@ -14,7 +14,7 @@ public virtual void addAtlasModifier(pelvabex.map.MapAtlasModifierBase modifier)
 // The class name is the key, so a second instance of the same type merges the stored one and
 // replaces it.
 System.String modName = modifier.getClass().getName();
-pelvabex.map.MapAtlasModifierBase m = (pelvabex.map.MapAtlasModifierBase)this.modifiers.get(modName);
+pelvabex.map.MapAtlasModifierBase m = this.modifiers.get(modName);
 if (m != null){
 modifier.merge(m);
 }

@@ -1053,7 +1053,7 @@ namespace pelvabex.map
             }
             // When the graphics can rotate, the canvas is turned and the views are laid out as
             // Desktop, so they are not rotated twice.
-            if ((!noTrans) && ((object) g is shared.valderen.microedition.lcdui.IGraphicsEx) && (rotation != 0))
+            if ((!noTrans) && (g is shared.valderen.microedition.lcdui.IGraphicsEx) && (rotation != 0))
             {
                 g.setFilterBitmap(true);
                 g.setRotationCentered((360 - rotation));
@@ -1154,7 +1154,7 @@ namespace pelvabex.map
             {
                 return;
             }
-            if ((object) g is shared.valderen.microedition.lcdui.IGraphicsEx)
+            if (g is shared.valderen.microedition.lcdui.IGraphicsEx)
             {
                 ((shared.valderen.microedition.lcdui.IGraphicsEx) (object) g).drawImageScaled(img, 0, 0, mWidth, mHeight, true);
                 return;

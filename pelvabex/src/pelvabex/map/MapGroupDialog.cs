@@ -34,7 +34,7 @@ namespace pelvabex.map
 			System.String grp;
 			int n = gr.size();
 			for (int i = 0; i < n; i++) {
-				grp = (System.String) gr.elementAt(i);
+				grp = gr.elementAt(i);
 				mGroups.append(grp, Icons.getMapDialogIcon(true, true, false, false));
 				// restore last selection
 				if (grp.Equals(mlastSelectedGroup)) {

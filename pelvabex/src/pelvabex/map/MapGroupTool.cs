@@ -49,7 +49,7 @@ namespace pelvabex.map
 		
 		public virtual System.String getGroupForMap(System.String map, bool overlay)
 		{
-			System.String group = (System.String) mMapGroups.get(map);
+			System.String group = mMapGroups.get(map);
 			// wenn leere Overlaygruppe / überhaupt keine Gruppe
 			if (group == null & overlay) {
 				group = GROUP_OVERLAYS;
@@ -64,7 +64,7 @@ namespace pelvabex.map
 			Enumeration<string> groups = mMapGroups.elements();
 			System.String group;
 			while (groups.hasMoreElements()) {
-				group = (System.String) groups.nextElement();
+				group = groups.nextElement();
 				// pur unique groups
 				if (!to.contains(group)) {
 					to.addElement(group);
@@ -81,8 +81,8 @@ namespace pelvabex.map
 			Enumeration<string> e = mMapGroups.keys();
 			System.String map, group;
 			while (e.hasMoreElements()) {
-				map = (System.String) e.nextElement();
-				group = (System.String) mMapGroups.get(map);
+				map = e.nextElement();
+				group = mMapGroups.get(map);
 				// Compares references, not string contents, so only the identical string instance
 				// matches. Keys are re-fetched after each removal so iteration does not continue
 				// over a changed table.
@@ -137,8 +137,8 @@ namespace pelvabex.map
 			System.String key, group;
 			System.Object val;
 			while (e.hasMoreElements()) {
-				key = ((System.String) e.nextElement());
-				group = (System.String) mMapGroups.get(key);
+				key = e.nextElement();
+				group = mMapGroups.get(key);
 				val = t.get(group);
 				if (val == null) {
 					sb = new java.lang.StringBuffer(key.ToString());

@@ -193,7 +193,7 @@ namespace pelvabex.map
       // Rotated drawing needs IGraphicsEx. Other Graphics draw nothing here.
       if (g is IGraphicsEx)
       {
-        IGraphicsEx ge = (IGraphicsEx)g;
+        IGraphicsEx ge = g;
         // 208 of 255 draws the compass partly transparent. The next lines restore full opacity.
         ge.setAlpha(208);
         // Bitmap filtering is enabled only for a rotated image and switched off again afterwards,

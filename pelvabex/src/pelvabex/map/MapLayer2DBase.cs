@@ -235,7 +235,7 @@ namespace pelvabex.map
 			// component size.
 			h = MapComponentAdapter.mHeight > 0 ? MapComponentAdapter.mHeight : h;
 			w = MapComponentAdapter.mWidth > 0 ? MapComponentAdapter.mWidth : w;
-			MapComponentAdapter.init(w, h, (MapDescriptor) null);
+			MapComponentAdapter.init(w, h, null);
 			MapSymbols.init(Platform.Instance.getMapSymbolsSize(w, h));
 
 			mMapBg = new MapBgLogo("l_logo.png", null, w, h, this);
@@ -505,7 +505,7 @@ namespace pelvabex.map
 			}
 			else
 			{
-				mGui.setInfoPaneText((string) null, 1);
+				mGui.setInfoPaneText(null, 1);
 			}
 			mGpsOutOfRangeSet = f;
 		}
@@ -608,7 +608,7 @@ namespace pelvabex.map
 									}
 									else if (text != null && text[0].Equals(StringTable.mMapCanvas_NetPos))
 									{
-										mGui.setInfoPaneText((string) null, 1);
+										mGui.setInfoPaneText(null, 1);
 									}
 								}
 							}
@@ -833,7 +833,7 @@ namespace pelvabex.map
 
 		public virtual bool open(MapDescriptorBase descE)
 		{
-			return open(descE, (MapLayerState) null);
+			return open(descE, null);
 		}
 
 		public virtual bool open(MapDescriptorBase descE, MapLayerState state)
@@ -892,7 +892,7 @@ namespace pelvabex.map
 
 		public virtual bool openMapNoLock(bool internal2, MapDescriptorBase dc, Coordinate point, int dscale)
 		{
-			mMapBg.setLogo((string) null, (string) null);
+			mMapBg.setLogo(null, null);
 			MapDescriptor nmd = null;
 			bool sameMapAsBefore = false;
 			bool preValid = mValidDataExists;
@@ -920,7 +920,7 @@ namespace pelvabex.map
 
 			if (point is TrackPoint)
 			{
-				TrackUtil.fillPixelPos((TrackPoint) point, (IMapDescriptor) nmd, new int[2]);
+				TrackUtil.fillPixelPos((TrackPoint) point, nmd, new int[2]);
 			}
 
 			// An internal reopen of the same descriptor in the same atlas skips the full reopen.
@@ -1289,7 +1289,7 @@ namespace pelvabex.map
 				if (!internal2)
 				{
 					mValidDataExists = false;
-					mMapBg.setLogo((string) null, (string) null);
+					mMapBg.setLogo(null, null);
 					mMapBg.setMapInfo(true);
 					mMapBg.setEnabled(true);
 					if (mMap != null)
@@ -1492,7 +1492,7 @@ namespace pelvabex.map
 			if (mMap == null || mClosed)
 			{
 				// Without an open map, only the shared adapter size is updated.
-				MapComponentAdapter.init(w, h, (MapDescriptor) null);
+				MapComponentAdapter.init(w, h, null);
 			}
 			else
 			{
@@ -1813,7 +1813,7 @@ namespace pelvabex.map
 				return false;
 			}
 			mIngnorReleased2 = true;
-			mGestureDetector.pointerPressed((float) x1, (float) y1, (float) x2, (float) y2);
+			mGestureDetector.pointerPressed(x1, y1, x2, y2);
 
 			// The enabled states of the panes are saved and then restored unchanged.
 			bool oldStatesPOI = mPoiDisplay != null && mPoiDisplay.mEnabled;
@@ -1859,7 +1859,7 @@ namespace pelvabex.map
 				return false;
 			}
 			mIngnorReleased2 = true;
-			mGestureDetector.pointerDragged((float) x1, (float) y1, (float) x2, (float) y2);
+			mGestureDetector.pointerDragged(x1, y1, x2, y2);
 			// While the zoom background is off, a detected rotation turns the map directly.
 			// Otherwise a pinch builds a zoom animation from a snapshot of the current map and
 			// hands further drags to the background.
@@ -2469,7 +2469,7 @@ namespace pelvabex.map
 
 		public virtual void applyMapLayerState(MapLayerState state)
 		{
-			applyMapLayerState(state, (MapDescriptorBase) null);
+			applyMapLayerState(state, null);
 		}
 
 		public virtual int applyMapLayerState(MapLayerState state, MapDescriptorBase mapDesc)
@@ -2705,11 +2705,11 @@ namespace pelvabex.map
 				// given period until stopKeyTask cancels them.
 				if (key == 1 || period == 0)
 				{
-					Outer.mKeyTimer.schedule(this, (long) delay);
+					Outer.mKeyTimer.schedule(this, delay);
 				}
 				else
 				{
-					Outer.mKeyTimer.schedule(this, (long) delay, (long) period);
+					Outer.mKeyTimer.schedule(this, delay, period);
 				}
 			}
 
@@ -2892,7 +2892,7 @@ namespace pelvabex.map
 					case 3:
 						if (Outer.mClosed == false)
 						{
-							Outer.mGui.setInfoPaneText((string) null, 1);
+							Outer.mGui.setInfoPaneText(null, 1);
 							Outer.repaint();
 						}
 						break;

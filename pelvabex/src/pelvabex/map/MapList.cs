@@ -52,7 +52,7 @@ namespace pelvabex.map
 			{
 				for (int i = 0; i < maps.Length; i++)
 				{
-					if (maps[i] != null && (System.Object) maps[i] != (System.Object) openedMap && containsOne(maps[i], coords))
+					if (maps[i] != null && maps[i] != openedMap && containsOne(maps[i], coords))
 					{
 						found.addElement(maps[i]);
 					}

@@ -235,7 +235,7 @@ namespace pelvabex.map
         public static bool downloadTiled(string name, string rname, int tilenr, int maxtilenr)
         {
             // Fortschrittsanzeige
-            float prozent = (float)tilenr / (float)maxtilenr * 100.0f;
+            float prozent = (float)tilenr / maxtilenr * 100.0f;
             prozent = ((int)(prozent * 100)) / 100.0F;
             GuiMaster.setProgressDlgText(tilenr + " " + StringTable.mOf + " " + maxtilenr + " (" + prozent + "%)");
             GuiMaster.setProgressDlgPercent((int)prozent);
@@ -653,7 +653,7 @@ namespace pelvabex.map
                 String[] list = getUnusedMapsPath();
                 if (list != null)
                 {
-                    FileIo.delete(list, (FileIo.IProgressListener)null);
+                    FileIo.delete(list, null);
                 }
             }
             catch (Exception) { }

@@ -67,7 +67,7 @@ namespace pelvabex.map
                 this.mInfoText = new javax.microedition.lcdui.StringItem(null, StringTable.mMapKeyDetail);
                 this.append(this.mInfoText);
                 // Prefilled with the current key and limited to 64 characters of any kind.
-                this.mKey = new javax.microedition.lcdui.TextField(null, ((MapAtlas) this.mMap).getOnlineKey(), 64, javax.microedition.lcdui.TextField.ANY);
+                this.mKey = new javax.microedition.lcdui.TextField(null, this.mMap.getOnlineKey(), 64, javax.microedition.lcdui.TextField.ANY);
                 this.append(this.mKey);
                 GuiMaster.getDefaultDisplay().setCurrent(this);
             }
@@ -91,7 +91,7 @@ namespace pelvabex.map
                         // The form is hidden before the key is stored, so the field is read after
                         // the view has already switched to the layer canvas.
                         this.hideView();
-                        ((MapAtlas) this.mMap).setOnlineKey(this.mKey.getString());
+                        this.mMap.setOnlineKey(this.mKey.getString());
                     }
                 }
                 catch (System.Exception e)
@@ -504,7 +504,7 @@ namespace pelvabex.map
         {
             MapManagementDialog tmpThis = this;
             // true selects DELETE of the map, false CLEAR of its cache.
-            return new MapManagementDialog.MapDeleterUi__1(new FileOrMap(map), (DeleteMode) (deleteMap ? DeleteMode.Delete : DeleteMode.ClearCache), this.mThis, tmpThis);
+            return new MapManagementDialog.MapDeleterUi__1(new FileOrMap(map), (deleteMap ? DeleteMode.Delete : DeleteMode.ClearCache), this.mThis, tmpThis);
         }
         
         /// <summary>
@@ -610,7 +610,7 @@ namespace pelvabex.map
                     string group = this.mMapGroups.getGroupForMap(map.getPrintName(false), map.isOverlay());
                     if (group != null)
                     {
-                        MapManagementDialog.GroupState info = (MapManagementDialog.GroupState) groups.get(group);
+                        MapManagementDialog.GroupState info = groups.get(group);
                         if (info == null)
                         {
                             info = new MapManagementDialog.GroupState();
@@ -623,7 +623,7 @@ namespace pelvabex.map
             foreach (ListItem item in emptyGroups)
             {
                 string name = item.mText;
-                MapManagementDialog.GroupState info = (MapManagementDialog.GroupState) groups.get(name);
+                MapManagementDialog.GroupState info = groups.get(name);
                 // Groups with no map in any group state keep the icon they already had.
                 if (info != null)
                 {

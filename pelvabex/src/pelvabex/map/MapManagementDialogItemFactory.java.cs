@@ -15,7 +15,7 @@ namespace pelvabex.map{
 public class MapManagementDialogItemFactory : java.lang.ObjectJava{
 	public MapManagementDialogItemFactory(){initMembers();}
 	private void initMembers(){
-		ItemCommandsForMapGroups=(javax.microedition.lcdui.Command[])new javax.microedition.lcdui.Command[]{mDelGroupCommand};
+		ItemCommandsForMapGroups=new javax.microedition.lcdui.Command[]{mDelGroupCommand};
 		// The composer is told whether the platform is Android, and forAndroidOnly is chained
 		// directly after the map key entry. Each add lists the map kinds that get the command.
 		commandComposer=new pelvabex.map.command.MapManagementDialogCommandComposer(valderen.platform.Platform.Instance.isAndroid()).add(mCmdMapInfo,pelvabex.map.command.CommandUsage.AllMaps).add(mCmdMapVersion,pelvabex.map.command.CommandUsage.AllMaps).add(mDelCommand,pelvabex.map.command.CommandUsage.OfflineMaps,pelvabex.map.command.CommandUsage.LanvoVoMaps).add(mDelCommandCache,pelvabex.map.command.CommandUsage.NetMaps,pelvabex.map.command.CommandUsage.LanvoVoMaps).add(mAddMapToGroupCommand,pelvabex.map.command.CommandUsage.AllMaps).add(mRemoveMapFromGroupCommand,pelvabex.map.command.CommandUsage.AllMaps).add(mAssignToShortcut,pelvabex.map.command.CommandUsage.AllMaps).add(mCmdMapKey,pelvabex.map.command.CommandUsage.LanvoVoMaps).forAndroidOnly().add(mCmdMapScale,pelvabex.map.command.CommandUsage.AllMaps);

@@ -88,7 +88,7 @@ public abstract class MapPreloader : javax.microedition.lcdui.FormLegacy,javax.m
 	}
 	public virtual void showPreloader(){
 		mCancel=false;
-		mPrevious=(Displayable)pelvabex.gui.GuiMaster.getDefaultDisplay().getCurrent();
+		mPrevious=pelvabex.gui.GuiMaster.getDefaultDisplay().getCurrent();
 		pelvabex.gui.GuiMaster.getDefaultDisplay().setCurrent(this);
 	}
 	public abstract void load();

@@ -133,8 +133,8 @@ namespace pelvabex.map
         /// </summary>
         public virtual void rotateAndApplyPoint(int x, int y)
         {
-            tmpPoint[0] = (float)x;
-            tmpPoint[1] = (float)y;
+            tmpPoint[0] = x;
+            tmpPoint[1] = y;
             mRotateDrawBoxXY.transform(tmpPoint, 0, tmpPoint, 0, 1);
             // x
             if (tmpPoint[0] < mDrawBoxStartX)

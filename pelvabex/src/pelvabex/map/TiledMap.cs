@@ -243,7 +243,7 @@ using pelvabex.util;
             mBreakAll = true;
             HttpConnectionEx.mBreak = true;
          }
-         TiledMap.This = (TiledMap) null;
+         TiledMap.This = null;
       }
       
        public override void  finalize()
@@ -988,7 +988,7 @@ using pelvabex.util;
                   {
                      Enclosing_Instance.mDefautImage2.recycle();
                   }
-                  Enclosing_Instance.mDefautImage2 = (Image) null;
+                  Enclosing_Instance.mDefautImage2 = null;
                   mCacheImages[i] = null;
                }
             }

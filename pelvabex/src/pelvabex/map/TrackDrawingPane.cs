@@ -827,7 +827,7 @@ namespace pelvabex.map
 							vsize = v.size();
 							GraphicsEx.setPenSize(g, trackPenSize - 2);
 
-							mTrack.setDirectionPoint((TrackPoint) v.elementAt(mStartPathIdx));
+							mTrack.setDirectionPoint(v.elementAt(mStartPathIdx));
 							if (mEnablePrePath)
 							{
 								if (mIsBackwards)

@@ -223,7 +223,7 @@ namespace pelvabex.map {
 					TrackPoint p = getCurrentPoint();
 					if (p != null && !contains(p)) {
 						if (noBlocking) {
-							pelvabex.util.Executor.exec((java.lang.Runnable)this);
+							pelvabex.util.Executor.exec(this);
 						} else {
 							run();
 						}
@@ -443,8 +443,8 @@ namespace pelvabex.map {
                         yl -= MapComponentAdapter.getYAnchor();
                         // Multiplies by the squared metres per pixel, so the squared pixel
                         // distance becomes squared metres to compare with mErrDistance.
-                        double distPro = ((double)(MapComponentAdapter.mDistProPx)) * (double)(MapComponentAdapter.mDistProPx);
-                        double trackDist = (double)TrackDrawingPane.calcDis(mPosXY[0], mPosXY[1], xl, yl) * distPro;
+                        double distPro = (double)MapComponentAdapter.mDistProPx * MapComponentAdapter.mDistProPx;
+                        double trackDist = TrackDrawingPane.calcDis(mPosXY[0], mPosXY[1], xl, yl) * distPro;
                         // Hysteresis: the state is set when the distance exceeds the limit and is
                         // cleared only when it drops below half of the squared limit, which is
                         // about 71% of the limit in metres. This prevents flickering near the

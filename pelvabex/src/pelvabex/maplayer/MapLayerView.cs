@@ -588,7 +588,7 @@ namespace pelvabex.maplayer
                 // Mode 5 with no message buffer is used for a forced reload, mode 1 otherwise.
                 foreach (pelvabex.map.descriptor.MapDescriptorBase mapDescriptorBase in
                             (enforceReloadMaps
-                                ? MapAtlas.getMaps(5, (StringBuffer)null)
+                                ? MapAtlas.getMaps(5, null)
                                 : MapAtlas.getMaps(1) ))
                 {
                     if (mapDescriptorBase.isOverlay())

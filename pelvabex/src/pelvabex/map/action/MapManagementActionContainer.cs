@@ -133,7 +133,7 @@ namespace pelvabex.map.action
         public virtual void executePreSteps()
         {
             // Steps run without previous and current version, as on a new installation.
-            StepExecutionContext startContext = new StepExecutionContext(application, (pelvabex.util.Version) null, (pelvabex.util.Version) null);
+            StepExecutionContext startContext = new StepExecutionContext(application, null, null);
             foreach (AbstractInitStep step in preExecutionSteps)
             {
                 step.startStep(startContext);

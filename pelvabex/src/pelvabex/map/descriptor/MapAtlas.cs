@@ -1172,7 +1172,7 @@ namespace pelvabex.map.descriptor
 
 
             // more accurate
-            point = (Coordinate)locations.elementAt(n - 1);
+            point = locations.elementAt(n - 1);
             for (int j = 0; j < maps.Length; j++)
             {
                 if (maps[j].containsLocation(point))
@@ -1558,7 +1558,7 @@ namespace pelvabex.map.descriptor
             MapReference[] retVal = new MapReference[mMaps.size()];
             for (int mapCount = 0; mapCount < mMaps.size(); mapCount++)
             {
-                MapReference mr = (MapReference)mMaps.elementAt(mapCount);
+                MapReference mr = mMaps.elementAt(mapCount);
                 retVal[mapCount] = mr;
             }
             return retVal;
@@ -1594,7 +1594,7 @@ namespace pelvabex.map.descriptor
                     else if (o is MapReference)
                         mapDescriptor2 = ((MapReference)o).getMap();
                     if (mapDescriptor1 != null && mapDescriptor2 != null)
-                        mapDivider[mapCount] = (int)MathJava.floor((double)mapDescriptor1.mMapHeight / (double)mapDescriptor2.mMapHeight);
+                        mapDivider[mapCount] = (int)MathJava.floor((double)mapDescriptor1.mMapHeight / mapDescriptor2.mMapHeight);
                 }
             }
             return mapDivider;
@@ -2028,7 +2028,7 @@ namespace pelvabex.map.descriptor
                 float[] scales = new float[n];
                 for (int i = 0; i < n; i++)
                 {
-                    scales[i] = (float)mapDescriptor.getDiff(((MapReference)refs.elementAt(i)).getMap());
+                    scales[i] = (float)mapDescriptor.getDiff(refs.elementAt(i).getMap());
                 }
                 return scales;
             }

@@ -39,7 +39,7 @@ namespace pelvabex.map.descriptor{
 			for (int i=0,n=getMapDescriptorCount();i<n;i++){
 				// Reference comparison on purpose: an equal but distinct descriptor is not found
 				// and yields -1.
-				if ((object)getMapDescriptor(i)==(object)md){
+				if (getMapDescriptor(i)==md){
 					return i;
 				}
 			}

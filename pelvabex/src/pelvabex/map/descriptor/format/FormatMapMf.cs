@@ -20,7 +20,7 @@ namespace pelvabex.map.descriptor.format
         /// </summary>
         public override LoadResult load(String fileName)
         {
-            return new LoadResult((MapAtlas)null, new MapDescriptor(fileName, false, (MapAtlas)null));
+            return new LoadResult(null, new MapDescriptor(fileName, false, null));
         }
     }
 }
