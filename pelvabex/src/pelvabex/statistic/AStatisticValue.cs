@@ -221,7 +221,7 @@ namespace pelvabex.statistic
                 int scale = getScale();
                 if (scale > 1)
                 {
-                    string tmp = StringJava.valueOf((float)mUpdateValueInt / (float)scale);
+                    string tmp = StringJava.valueOf((float)mUpdateValueInt / scale);
                     int index = tmp.IndexOf(".");
                     // Number of zeros to pad, one less than the digits of the scale. For scale 100
                     // that is 2, so "12" becomes "12.00".
@@ -283,7 +283,7 @@ namespace pelvabex.statistic
                 int scale = getScale();
                 if (scale > 1)
                 {
-                    return (float)mUpdateValueInt / (float)scale;
+                    return (float)mUpdateValueInt / scale;
                 }
                 else
                 {
@@ -408,7 +408,7 @@ namespace pelvabex.statistic
             }
             catch (Exception)
             {
-                mInits = new ParameterHash((string)null);
+                mInits = new ParameterHash(null);
                 applyDefaultValues(mInits);
             }
         }

@@ -93,7 +93,7 @@ namespace pelvabex.statistic.filter
         /// <returns>Bool whether coordinate is good or not</returns>
         public virtual bool checkLocation(Coordinate _value)
         {
-            Coordinate newLoc = (Coordinate)_value;
+            Coordinate newLoc = _value;
             // The altitude is truncated to whole meters before it is filtered.
             int newHeight = (int)newLoc.getAltitude();
 
@@ -145,7 +145,7 @@ namespace pelvabex.statistic.filter
 
             if (mMovementTypeInst == null)
             {
-                mMovementTypeInst = ((StatisticProvider)StatisticProvider.getInstance()).getMovementTypeInstance();
+                mMovementTypeInst = StatisticProvider.getInstance().getMovementTypeInstance();
                 if (mMovementTypeInst == null)
                 {
                     Log.println("ERROR: " + getClass().getName() + " no instance of MovementType!");

@@ -145,7 +145,7 @@ namespace pelvabex.statistic.filter
 
             if (mMovementTypeInst == null)
             {
-                mMovementTypeInst = ((StatisticProvider)StatisticProvider.getInstance()).getMovementTypeInstance();
+                mMovementTypeInst = StatisticProvider.getInstance().getMovementTypeInstance();
                 if (mMovementTypeInst == null)
                 {
                     Log.println("ERROR: " + getClass().getName() + " no instance of MovementType!");

@@ -143,7 +143,7 @@ namespace pelvabex.statistic.filter
 
             if (mMovementTypeInst == null)
             {
-                mMovementTypeInst = ((StatisticProvider)StatisticProvider.getInstance()).getMovementTypeInstance();
+                mMovementTypeInst = StatisticProvider.getInstance().getMovementTypeInstance();
                 if (mMovementTypeInst == null)
                 {
                     // With no movement type source, every value after the first is reported bad,

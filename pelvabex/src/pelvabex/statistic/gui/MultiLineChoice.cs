@@ -10,7 +10,7 @@ namespace pelvabex.statistic.gui
     public class MultiLineChoice : ChoiceGroup
     {
         public MultiLineChoice(string[] _elements, bool[] _checked, string[] _text)
-            : base("", 3, _elements, (Image[])null)
+            : base("", 3, _elements, null)
         {
             // The flags array must have one entry per element, or the call fails.
             setSelectedFlags(_checked);

@@ -383,7 +383,7 @@ namespace pelvabex.statistic.gui
 			Coordinate coord = Application.getInstance().getMap().getLocation();
 			if (coord != null && mOpenTrack != null)
 			{
-				mGraph.setPos((float) mOpenTrack.mTrackStatistic.getTrackLength(coord));
+				mGraph.setPos(mOpenTrack.mTrackStatistic.getTrackLength(coord));
 			}
 			else
 			{
@@ -982,7 +982,7 @@ namespace pelvabex.statistic.gui
 					{
 						if ((i * MAXCELL + j) < mNumberOfValues)
 						{
-							mStatisticValueIdx[i][j] = (int) (i * MAXCELL + j);
+							mStatisticValueIdx[i][j] = i * MAXCELL + j;
 						}
 						else
 							mStatisticValueIdx[i][j] = - 1;

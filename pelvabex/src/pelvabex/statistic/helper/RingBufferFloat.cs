@@ -109,7 +109,7 @@ namespace pelvabex.statistic.helper
         {
             if (mElementCount > 0)
             {
-                return (float)mSumX / mElementCount;
+                return mSumX / mElementCount;
             }
             return 0;
         }

@@ -24,7 +24,7 @@ namespace pelvabex.statistic.helper
 
             for (int i = 0; i < statisticValues.size(); i++)
             {
-                AStatisticValue statisticValue = (AStatisticValue)statisticValues.elementAt(i);
+                AStatisticValue statisticValue = statisticValues.elementAt(i);
             }
         }
     }

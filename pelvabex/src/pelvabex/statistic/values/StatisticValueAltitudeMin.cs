@@ -47,12 +47,12 @@ namespace pelvabex.statistic.values
 		public override void update(ILocation _location, int state) 
 		{
 			if (mStatisticProvider.getStatistcValue(mKeyAltitude).isValid()) {
-				mCurrentAltitude = (int) mStatisticProvider.getStatistcValue(mKeyAltitude).getIntValue();
+				mCurrentAltitude = mStatisticProvider.getStatistcValue(mKeyAltitude).getIntValue();
 				// Equal readings also overwrite, and a new minimum is only taken when the reading
 				// is not negative.
 				if (mMinAltitude >= mCurrentAltitude || mMinAltitude == UNDEFINED) {
 					if (mCurrentAltitude >= 0) {
-						mMinAltitude = (int) mCurrentAltitude;
+						mMinAltitude = mCurrentAltitude;
 					}
 				}
 			}

@@ -48,7 +48,7 @@ namespace pelvabex.statistic.values
 		
 		public override void update(ILocation _location, int state) 
 		{			
-			int value = (int) (Compass.getDirectCourse() * SCALE);
+			int value = Compass.getDirectCourse() * SCALE;
 			
 			mUpdateValueInt = value;
 			valueChanged();

@@ -85,7 +85,7 @@ namespace pelvabex.statistic.values
 				int length = mCurrentTrack.mTrackStatistic.getTrackLength(_location);
 				// The first computed update after reset yields 0 instead of the track length.
 				if (mUpdateValueInt != UNDEFINED) {
-					mUpdateValueInt = (int) length;
+					mUpdateValueInt = length;
 				} else {
 					mUpdateValueInt = 0;
 				}

@@ -53,7 +53,7 @@ namespace pelvabex.statistic.values
 				mCurrentTrack.mTrackStatistic.getTrackLength(_location);
 			// As in the start distance, the first update after reset yields 0.
 			if (mUpdateValueInt != UNDEFINED) {
-				mUpdateValueInt = (int) length;
+				mUpdateValueInt = length;
 			} else {
 				mUpdateValueInt = 0;
 			}

@@ -272,7 +272,7 @@ namespace pelvabex.statistic.gui.renderitems {
 						if (mGraph != null) {
 							coord = pelvabex.apps.common.Application.getInstance().getMap().getLocation();
 							if ((coord != null) && (mOpenTrack != null)) {
-								mGraph.setPos((float) mOpenTrack.mTrackStatistic.getTrackLength(coord));
+								mGraph.setPos(mOpenTrack.mTrackStatistic.getTrackLength(coord));
 							} else {
 								mGraph.setPos(0f);
 							}
@@ -448,7 +448,7 @@ namespace pelvabex.statistic.gui.renderitems {
 					if ((move == null) || (!move.isAlive())) {
 						mAnimation = true;
 						move = new MoveAnimation(this, mFrame.mStart_XPosition, mFrame.mStart_YPosition, mFrame.mWidth, mFrame.mHeight, 10000, 3, mFrame, a);
-						pelvabex.gui.GuiMaster.getInstance().mLayerCanvas.setAnimation((object) move);
+						pelvabex.gui.GuiMaster.getInstance().mLayerCanvas.setAnimation(move);
 					}
 					return true;
 				}
@@ -573,7 +573,7 @@ namespace pelvabex.statistic.gui.renderitems {
 			// itself}.
 			int[] page = new[] { (mPageIdx + 1), mNumberOfPages, a_selfrepaint };
 			mPageObservable.callChanged();
-			mPageObservable.notifyObservers((object) page);
+			mPageObservable.notifyObservers(page);
 		}
 	}
 }
