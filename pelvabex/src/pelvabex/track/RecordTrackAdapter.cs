@@ -52,7 +52,7 @@ namespace pelvabex.track
 					{
 						// The current point is set before the quality checks, so the live marker
 						// still moves even when the fix is not recorded.
-						track.mCurrentRecTrackPoint = new TrackPoint(coord, (string) null, (string) null);
+						track.mCurrentRecTrackPoint = new TrackPoint(coord, null, null);
 						// fill pixelpos for repaint
 						if (track.getMapDescriptor() != null)
 						{

@@ -58,15 +58,15 @@ namespace pelvabex.track
 
           // Modes are compared by reference; any mode other than Foot, Bike or Car sends no
           // vehicle parameter.
-          if ((System.Object) routingMode == (System.Object) shared.valderen.services.RoutingMode.Foot)
+          if (routingMode == shared.valderen.services.RoutingMode.Foot)
             {
                 urlBuf.append("&vehicle=foot");
             }
-          else if ((System.Object) routingMode == (System.Object) shared.valderen.services.RoutingMode.Bike)
+          else if (routingMode == shared.valderen.services.RoutingMode.Bike)
             {
                 urlBuf.append("&vehicle=bike");
             }
-          else if ((System.Object) routingMode == (System.Object) shared.valderen.services.RoutingMode.Car)
+          else if (routingMode == shared.valderen.services.RoutingMode.Car)
             {
                 urlBuf.append("&vehicle=car");
             }
@@ -257,7 +257,7 @@ namespace pelvabex.track
                             {
 	                            // Straight gets no marker, and neither does an instruction at the
 	                            // last point, which is where the arrival is.
-	                            if ((System.Object) turnType != (System.Object) TurnType.Straight && idxOfTrackpoint < trackPointCoordinates.size() - 1)
+	                            if (turnType != TurnType.Straight && idxOfTrackpoint < trackPointCoordinates.size() - 1)
 	                            {
 	                                Coordinate turnPoint = trackPointCoordinates.elementAt(idxOfTrackpoint);
 	
@@ -342,7 +342,7 @@ namespace pelvabex.track
 
 				// Altitude is set to 0 because this format holds only latitude and longitude.
 				Coordinate point = new Coordinate(((double) tmpLatitude1), ((double) tmpLongitude1), 0f);
-				track.addQualifiedPoint(new TrackPoint(point, (string) null, (string) null, 0L));
+				track.addQualifiedPoint(new TrackPoint(point, null, null, 0L));
 				
                 coordList.add(point);
 			}

@@ -241,7 +241,7 @@ public abstract class TrackBuilder : java.lang.ObjectJava, ITrackDrawingSettings
             try {
                 // Any failure here, including in the lock block below, is only logged, and the
                 // track is left as it was.
-                shared.valderen.track.Track route = ((Track) rs.getRoute(pointsToRoute, StringTable.mLanguage, mUsedRoutingMode));
+                shared.valderen.track.Track route = rs.getRoute(pointsToRoute, StringTable.mLanguage, mUsedRoutingMode);
                 // change TrackPoint, so that it does not have the navigation link
                 ((shared.valderen.track.TrackPoint) pointsToRoute[1]).mMetaInfo = null;
 

@@ -69,7 +69,7 @@ public class TrackClipping : java.lang.ObjectJava {
         // Clipping is redone only when the track, the map, the point count changes, or the view
         // moves more than CLIP_BORDER pixels. Smaller pans reuse the result, which was clipped
         // with that margin.
-        if ( (object) mLastTrack != (object) t_track || (object) mLastMapDescriptor != (object) t_mapd
+        if ( mLastTrack != t_track || mLastMapDescriptor != t_mapd
          || trackLength != mLastClipPointCount || System.MathJava.abs(xmin - mLastClipXmin) > CLIP_BORDER || System.MathJava.abs(ymin - mLastClipYmin) > CLIP_BORDER) {
             // region has changes so we need to redo the clipping
             clipTrackInternal(track, xmin - CLIP_BORDER, xmax + CLIP_BORDER, ymin - CLIP_BORDER, ymax + CLIP_BORDER, result, result_range);

@@ -60,7 +60,7 @@ namespace pelvabex.track
             shared.valderen.util.VectorNS<shared.valderen.track.TrackPoint> tp = track.getTrackPoints();
             // Takes the first point as the distance origin, so the route must hold at least one
             // point.
-            this.mStart = (((shared.valderen.track.TrackPoint)(tp.elementAt(0))));
+            this.mStart = tp.elementAt(0);
             this.mTitle = title;
             // Width -1 with a screen width makes the graph wider than the screen: three screens
             // for routes over 50000 m, two otherwise, with the minimum grid step count scaled to
@@ -121,7 +121,7 @@ namespace pelvabex.track
                 }
             }
             // If no spacing gives enough cells, the smallest spacing is taken, so mXDiv is never 0.
-            float ascale = ((float)(this.mW - this.mXOff)) / ((float)(this.mXStep * this.mXDiv));
+            float ascale = ((float)(this.mW - this.mXOff)) / (this.mXStep * this.mXDiv);
             this.mMul = ascale;
             this.mYDiv = 0;
             // Same search for altitude, from 400 down to 1, with 12 replaced by 20; two extra
@@ -141,7 +141,7 @@ namespace pelvabex.track
                     break;
                 }
             }
-            float yscale = ((float)(this.mH - this.mYOff)) / ((float)(this.mYDiv * this.mYStep));
+            float yscale = ((float)(this.mH - this.mYOff)) / (this.mYDiv * this.mYStep);
             // The bottom of the axis is the minimum altitude rounded down to a multiple of the
             // altitude grid step, and minalt is rounded the same way.
             this.mMin = (((int)(minalt / this.mYDiv)) * this.mYDiv);
@@ -175,7 +175,7 @@ namespace pelvabex.track
                 int j = 0;
                 for (int i = 0; i < si; i++)
                 {
-                    shared.valderen.track.TrackPoint newp = ((shared.valderen.track.TrackPoint)(tp.elementAt(i)));
+                    shared.valderen.track.TrackPoint newp = tp.elementAt(i);
                     d += (float)(newp.distance(oldp));
                     oldp = newp;
                     x = ((int)(d * ascale)) + this.mXOff;
@@ -316,7 +316,7 @@ namespace pelvabex.track
             shared.valderen.microedition.lcdui.IGraphicsEx grex = null;
             if (gr is shared.valderen.microedition.lcdui.IGraphicsEx)
             {
-                grex = ((shared.valderen.microedition.lcdui.IGraphicsEx)gr);
+                grex = gr;
             }
             // Clip and extended state are saved so the scrolled drawing can be undone before the
             // fixed altitude labels are drawn.
@@ -327,7 +327,7 @@ namespace pelvabex.track
             g.translate(-this.mOffset, 0);
 
             float count = 0;
-            int xStep = (int)((this.mW - this.mXOff)) / this.mXStep;
+            int xStep = (this.mW - this.mXOff) / this.mXStep;
             g.setColor(13684944);//0xd3d3d0);
             for (int i = cx; i < bx; i += xStep)
             {

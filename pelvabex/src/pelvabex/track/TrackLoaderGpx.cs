@@ -56,7 +56,7 @@ namespace pelvabex.track
             string applyName = qNameE;
             // Some parsers report only the local name, so an empty qualified name falls back to
             // it.
-            if (((applyName == null) || (((int)(System.StringEx.Length(applyName))) == 0)))
+            if (((applyName == null) || (System.StringEx.Length(applyName) == 0)))
             {
                 applyName = localName;
             }
@@ -80,7 +80,7 @@ namespace pelvabex.track
         public override void endElement(string uri, string localName, string qNameE)
         {
             string applyName = qNameE;
-            if (((applyName == null) || (((int)(System.StringEx.Length(applyName))) == 0)))
+            if (((applyName == null) || (System.StringEx.Length(applyName) == 0)))
             {
                 applyName = localName;
             }

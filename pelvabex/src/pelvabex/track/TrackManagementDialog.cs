@@ -643,7 +643,7 @@ namespace pelvabex.track
                 {
                     // The copy runs in init(), so an error shows up as mErr in show() and not as
                     // the info box.
-                    FileIo.copyDirectory(preDir, curDir, (string)null, (FileIo.IProgressListener)null);
+                    FileIo.copyDirectory(preDir, curDir, null, null);
                 }
                 public override void  show()
                 {

@@ -175,7 +175,7 @@ namespace pelvabex.track
 
     public virtual void hide()
     {
-      GuiMaster.getDefaultDisplay().setCurrent((Displayable)GuiMaster.getInstance().mLayerCanvas);
+      GuiMaster.getDefaultDisplay().setCurrent(GuiMaster.getInstance().mLayerCanvas);
     }
   }
 }

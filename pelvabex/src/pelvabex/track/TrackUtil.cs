@@ -567,8 +567,8 @@ namespace pelvabex.track
                 float maxE = 10;
                 if (size > 1)
                 {
-                    Tuple2f first = (Tuple2f)simpPoints.firstElement();
-                    Tuple2f last = (Tuple2f)simpPoints.lastElement();
+                    Tuple2f first = simpPoints.firstElement();
+                    Tuple2f last = simpPoints.lastElement();
                     // Douglas-Peucker-style thinning only for recorded tracks with more than 20
                     // points; the tolerance grows with the altitude range (5, 10 or 30; 500 to
                     // 1000 keeps 10).
@@ -593,13 +593,13 @@ namespace pelvabex.track
                     // Anchors the profile at distance 0 and at full length; these go into the
                     // stored list.
                     simpPoints.insertElementAt(new Tuple2f(0, first.y), 0);
-                    simpPoints.addElement(new Tuple2f((float)track.mTrackStatistic.mTrackLength, last.y));
+                    simpPoints.addElement(new Tuple2f(track.mTrackStatistic.mTrackLength, last.y));
                     track.mTrackStatistic.mAltitudeGain = 0;
                     track.mTrackStatistic.mAltitudeLoss = 0;
                     size = track.mTrackData.mSimplifyPoints.size();
                     Object[] items = track.mTrackData.mSimplifyPoints.getAllElements();
 
-                    Tuple2f temp = (Tuple2f)simpPoints.elementAt(0);
+                    Tuple2f temp = simpPoints.elementAt(0);
                     float tempAlt = temp.y;
                     // Loss and gain come from the stored list, so small ups and downs removed by
                     // thinning do not count.
@@ -614,7 +614,7 @@ namespace pelvabex.track
                         tempAlt = temp.y;
                     }
 
-                    Tuple2f t = (Tuple2f)simpPoints.elementAt(0);
+                    Tuple2f t = simpPoints.elementAt(0);
                     float lastAlt = t.y;
                     for (int i = 1; i < size; i++)
                     {

@@ -35,7 +35,7 @@ namespace pelvabex.track.graph
 
             float yFactor = height / (float)(getDivider() * mGrid.mYStep);
 
-            float width1 = (float)width / (float)(mGrid.mXStep * mGrid.mXDiv);
+            float width1 = (float)width / (mGrid.mXStep * mGrid.mXDiv);
 
             // s is the remainder of minAlt below the nearest lower multiple of the divider, scaled
             // to pixels. Subtracting it puts the curve on the grid. For example, with minAlt 437

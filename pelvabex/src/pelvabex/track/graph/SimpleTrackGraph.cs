@@ -217,7 +217,7 @@ namespace pelvabex.track.graph
         }
         public virtual void setPos(int Length, int altitude, int duration)
         {
-            setPos((float)Length);
+            setPos(Length);
             mLength = Length;
             mDuration = duration;
             mAltitude = altitude;
@@ -303,7 +303,7 @@ namespace pelvabex.track.graph
             {
                 IGraphicsEx gg = null;
                 javax.microedition.lcdui.Graphics gx = g;
-                if (gx is IGraphicsEx) gg = (IGraphicsEx)gx;
+                if (gx is IGraphicsEx) gg = gx;
                 if (gg != null) gg.saveState();
             }
 
@@ -347,12 +347,12 @@ namespace pelvabex.track.graph
             {
                 IGraphicsEx gg = null;
                 javax.microedition.lcdui.Graphics gx = g;
-                if (gx is IGraphicsEx) gg = (IGraphicsEx)gx;
+                if (gx is IGraphicsEx) gg = gx;
                 if (gg != null) gg.restoreState();
                 {
                     IGraphicsEx gg2 = null;
                     javax.microedition.lcdui.Graphics gx2 = g;
-                    if (gx2 is IGraphicsEx) gg2 = (IGraphicsEx)gx2;
+                    if (gx2 is IGraphicsEx) gg2 = gx2;
                     if (gg2 != null) gg2.saveState();
                 }
             }
@@ -429,7 +429,7 @@ namespace pelvabex.track.graph
                 {
                     IGraphicsEx gg = null;
                     javax.microedition.lcdui.Graphics gx = g;
-                    if (gx is IGraphicsEx) gg = (IGraphicsEx)gx;
+                    if (gx is IGraphicsEx) gg = gx;
                     if (gg != null) gg.restoreState();
                 }
 

@@ -224,7 +224,7 @@ namespace pelvabex.track.graph {
 
         // Near the right edge the text flips to the left of the marker; 1.5 times the width of the
         // total-length text serves as the width estimate.
-        if ((float) mStringW * 1.5f + x > gra.getWidth())
+        if (mStringW * 1.5f + x > gra.getWidth())
         {
           d = -d;
         }
@@ -283,14 +283,14 @@ namespace pelvabex.track.graph {
       if (lw > mDis && mDis > 0)
       {
         // Example: mXStep 5, mXDiv 2000, mWidth 300 gives lw 10000, so 2500 m maps to x 75.
-        return (int)(mDis * ((float) mWidth / lw));
+        return (int)(mDis * (mWidth / lw));
       }
       return 0;
     }
 
     public virtual void setPos (int Length, int altitude, int duration)
     {
-      setPos((float) Length);
+      setPos(Length);
       mLength = Length;
       mDuration = duration;
       mAltitude = altitude;
@@ -307,8 +307,8 @@ namespace pelvabex.track.graph {
       int duration = dur;
       // Seconds are truncated to whole minutes; e.g. 3725 gives "01h02", 300 gives "05" or "05min"
       // with postfix.
-      int h = (int)(duration / 3600);
-      int m = (int)((duration - h * 3600) / 60);
+      int h = duration / 3600;
+      int m = (duration - h * 3600) / 60;
       StringBuffer sb = new StringBuffer();
       if (h > 0)
       {

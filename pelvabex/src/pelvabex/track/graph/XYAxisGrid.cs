@@ -134,12 +134,12 @@ namespace pelvabex.track.graph {
       for (int curx = b; curx < xRight; curx += div_x_step)
       {
         // mXDiv is in metres, so labels are kilometres, e.g. 0, 2, 4 for mXDiv 2000.
-        g.drawString("" + (labcur_x / 1000f), (int) curx, yEnd + height + 3, 5);
+        g.drawString("" + (labcur_x / 1000f), curx, yEnd + height + 3, 5);
 
         // increment the labeling
         labcur_x += mXDiv;
       }
-      g.drawString(StringTable.mKilometerShort, (int) xRight, yEnd + height + 3, 6);
+      g.drawString(StringTable.mKilometerShort, xRight, yEnd + height + 3, 6);
 
       foreach (XYAxis x in mXYAxisList)
       {
@@ -179,7 +179,7 @@ namespace pelvabex.track.graph {
         gra.setColor(val.mLabelingColor);
         for (int cury = yStart; cury < yEnd; cury += div_y_base)
         {
-          gra.drawString("" + labcur_y, (int) xLeft, cury - toCenterVertical, 5);
+          gra.drawString("" + labcur_y, xLeft, cury - toCenterVertical, 5);
           labcur_y -= div_class_y;
         }
 
@@ -194,7 +194,7 @@ namespace pelvabex.track.graph {
       foreach (XYAxis val in mXYAxisList)
       {
         g.setColor(val.mLabelingColor);
-        g.drawString(val.mLabel, (int) xleft, 0, 5);
+        g.drawString(val.mLabel, xleft, 0, 5);
         xleft = xleft + val.mLabelingSize + 10;
       }
     }

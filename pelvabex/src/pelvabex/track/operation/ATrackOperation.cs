@@ -32,7 +32,7 @@ public abstract class ATrackOperation : AppCommand {
   
   public ATrackOperation (HelpInfo helpInfo, TrackOperationVisibility visibility) : this(helpInfo, new TrackOperationVisibility[]{visibility}){} 
 
-  public ATrackOperation (HelpInfo helpInfo) : this (helpInfo, (TrackOperationVisibility[]) null){ } 
+  public ATrackOperation (HelpInfo helpInfo) : this (helpInfo, null){ } 
   
   public abstract void executeOperation (IApplication app, TrackNameOrTrack track);
 

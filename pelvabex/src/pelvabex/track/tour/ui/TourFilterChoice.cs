@@ -27,13 +27,13 @@ namespace pelvabex.track.tour.ui {
         public TourFilterChoice(bool addSorting, IChangedListener<object> changedListener) : base(addSorting ? StringTable.mToursearch_FilterSort : StringTable.mToursearch_Filter, new javax.microedition.lcdui.Item[0]) {
             this.duringFill = true;
             this.changedListener = changedListener;
-            this.distanceChoice = this.createFor<SearchDistance>(StringTable.mAroundCircle, (IVectorNsRead<SearchDistance>)SearchDistance.all);
+            this.distanceChoice = this.createFor<SearchDistance>(StringTable.mAroundCircle, SearchDistance.all);
             // Distance must start at DEFAULT so getSettings never reads an empty selection.
             this.distanceChoice.setSelectedObject(SearchDistance.DEFAULT);
-            this.durationChoice = this.createFor<SearchDuration>(StringTable.mTrackStatistic_Duration, (IVectorNsRead<SearchDuration>)SearchDuration.all);
-            this.difficultyChoice = this.createFor<SearchDifficulty>(StringTable.mDifficulty, (IVectorNsRead<SearchDifficulty>)SearchDifficulty.all);
+            this.durationChoice = this.createFor<SearchDuration>(StringTable.mTrackStatistic_Duration, SearchDuration.all);
+            this.difficultyChoice = this.createFor<SearchDifficulty>(StringTable.mDifficulty, SearchDifficulty.all);
             if (addSorting) {
-                this.sortChoice = this.createFor<SearchSort>(StringTable.mSortAbout, (IVectorNsRead<SearchSort>)SearchSort.all);
+                this.sortChoice = this.createFor<SearchSort>(StringTable.mSortAbout, SearchSort.all);
             }
             this.duringFill = false;
         }
@@ -69,8 +69,8 @@ namespace pelvabex.track.tour.ui {
             foreach (T aT in values){
                 comboBoxItem.addItem(aT);
             }
-            comboBoxItem.setItemStateListener((ItemStateListener)this);
-            append((Item)comboBoxItem);
+            comboBoxItem.setItemStateListener(this);
+            append(comboBoxItem);
             return comboBoxItem;
         }
 

@@ -67,11 +67,11 @@ namespace pelvabex.track.tour.ui {
             // Suppresses change reports while the boxes are created.
             this.duringFill = true;
             this.searchOnlineCheckBox = new TourSourceChoice.CheckBoxItem__1(StringTable.mCmdSucheOnline, This_xx_TourSourceChoice_0);
-            this.append((Item)this.searchOnlineCheckBox);
+            this.append(this.searchOnlineCheckBox);
             this.searchOfflineCheckBox = new TourSourceChoice.CheckBoxItem__2(StringTable.mCmdSucheLokal, This_xx_TourSourceChoice_0);
-            this.append((Item)this.searchOfflineCheckBox);
+            this.append(this.searchOfflineCheckBox);
             this.searchPk2CheckBox = new TourSourceChoice.CheckBoxItem__3(StringTable.mCmdSuchePk2, This_xx_TourSourceChoice_0);
-            this.append((Item)this.searchPk2CheckBox);
+            this.append(this.searchPk2CheckBox);
             this.duringFill = false;
         }
 
