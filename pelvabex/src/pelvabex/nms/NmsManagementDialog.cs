@@ -160,7 +160,7 @@ namespace pelvabex.nms
                 return;
             // Open is checked before the OK/SCREEN branches, so a selected entry is edited rather
             // than shown.
-            if (mNmsList != null && no != - 1 && (object)c == (object)mSelCommand)
+            if (mNmsList != null && no != - 1 && c == mSelCommand)
             {
                 // open nms for editing
                 mNmsList[no].setViewed(true);
@@ -168,11 +168,11 @@ namespace pelvabex.nms
                 dlg.setNMS (mNmsList[no]);
                 dlg.showDisplayable ();
             }
-            else if ((object) c == (object)mNewCommand)
+            else if (c == mNewCommand)
             {
                 NmsSendDialog.create (new NewViewable ()).showDisplayable ();
             }
-            else if ((object) c == (object)mDelAllCommand)
+            else if (c == mDelAllCommand)
             {
                 // Only the stored entries are deleted; the reload in showDisplayable rebuilds the
                 // array and rows.
@@ -204,7 +204,7 @@ namespace pelvabex.nms
 				MapList list = new NmsMapList (no, this);
 				Executor.exec(new InitMapsTask(no, list, this));
             }
-            else if ((object) c == (object)mDelCommand && mNmsList != null &&
+            else if (c == mDelCommand && mNmsList != null &&
                      no != - 1 && mNmsList.Length > no)
             {
                 // The entry is deleted from storage, then the array is rebuilt one shorter without
@@ -364,7 +364,7 @@ namespace pelvabex.nms
 					{
 						// Reloads only if this screen is still current, so another screen is not
 						// replaced.
-						if (loaded && (object)GuiMaster.getDefaultDisplay().getCurrent() == (object)NmsManagementDialog.This)
+						if (loaded && GuiMaster.getDefaultDisplay().getCurrent() == NmsManagementDialog.This)
 						{
 							// reshow the list
 							NmsManagementDialog.This.show(36863, true);
@@ -438,7 +438,7 @@ namespace pelvabex.nms
 			/// </summary>
 			public override void showDisplayable()
 			{
-				NmsManagementDialog.This.show((int)NMS.TYPE_TEMPLATE, true);
+				NmsManagementDialog.This.show(NMS.TYPE_TEMPLATE, true);
 				NmsManagementDialog.This.commandAction(NmsManagementDialog.mShowCommand, NmsManagementDialog.This);
 			}
 		}

@@ -52,7 +52,7 @@ namespace pelvabex.nms {
 	}
 	
 	public static NmsSendDialog create(Viewable prev){
-		return create(prev, (Coordinate)null);
+		return create(prev, null);
 	}
 	
 	/// <summary>

@@ -282,7 +282,7 @@ namespace pelvabex.util
                             {
                                 try
                                 {
-                                    long delay = (long)this.mDelay;
+                                    long delay = this.mDelay;
                                     this.mDelay = 0;
 
                                     wait(delay);
@@ -358,7 +358,7 @@ namespace pelvabex.util
                 {
                     this.mTWorker = new Timer();
                 }
-                this.mTWorker.schedule((TimerTask)command, (long)delay);
+                this.mTWorker.schedule((TimerTask)command, delay);
                 return true;
             }
             if (command is UITask && !((UITask)command).shouldExecute(mId))

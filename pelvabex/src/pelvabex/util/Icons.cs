@@ -99,7 +99,7 @@ public class Icons : java.lang.ObjectJava
 			if (iconName == null)
 				return getPoiIconInternal(cachedPoiIcon, selected, disabled);
 
-			cachedPoiIcon = (CachedPoiIcon) cachedPois.get(iconName);
+			cachedPoiIcon = cachedPois.get(iconName);
 
 			if (cachedPoiIcon == null)
 			{
@@ -368,8 +368,8 @@ public class Icons : java.lang.ObjectJava
 
 					if (img != null)
 					{
-						drawPosX = (int)(((float) img.getWidth() - (float) smallImg.getWidth()) / 2);
-						drawPosY = (int)(((float) img.getHeight() - (float) smallImg.getHeight()) / 2);
+						drawPosX = (int)(((float) img.getWidth() - smallImg.getWidth()) / 2);
+						drawPosY = (int)(((float) img.getHeight() - smallImg.getHeight()) / 2);
 						
 						img.getGraphics().drawImage(smallImg, drawPosX, drawPosY, 5);
 						// The symbol is recycled only after being copied onto the background;

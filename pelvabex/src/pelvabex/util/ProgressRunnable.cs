@@ -73,7 +73,7 @@ namespace pelvabex.util
             object lock2 = this.lock2;
             lock (lock2)
             {
-                if (this.showProgressTimeStamp > ((long)0L))
+                if (this.showProgressTimeStamp > 0L)
                 {
                     return;
                 }
@@ -92,7 +92,7 @@ namespace pelvabex.util
             object lock2 = this.lock2;
             lock (lock2)
             {
-                if ((this.showProgressTimeStamp > ((long)0L)) || this.finished)
+                if ((this.showProgressTimeStamp > 0L) || this.finished)
                 {
                     return;
                 }

@@ -47,8 +47,8 @@ namespace pelvabex.nav.gui
               // ignore None
               continue;
           }
-          this.appendEx((ListItem)this.createItem(type));
-          this.mItemActions.addElement((Runnable)this.createItemAction(type));
+          this.appendEx(this.createItem(type));
+          this.mItemActions.addElement(this.createItemAction(type));
       }
     }
    

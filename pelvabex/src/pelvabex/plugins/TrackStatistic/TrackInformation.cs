@@ -183,7 +183,7 @@ namespace pelvabex.plugins.TrackStatistic {
 			} else {
 				simplify_points = track.mTrackData.mSimplifyPoints;
 
-				mLength = track.mTrackStatistic.getTrackLength((Coordinate)points.elementAt(end_idx));
+				mLength = track.mTrackStatistic.getTrackLength(points.elementAt(end_idx));
 				mAltitude = shared.valderen.track.TrackStatistic.calcAltitude(simplify_points, mLength);
 			}
 

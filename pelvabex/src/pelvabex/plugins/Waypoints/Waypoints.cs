@@ -49,11 +49,11 @@ namespace pelvabex.plugins.Waypoints
 
 				// Menu items are matched by reference identity of their help info. Items with any
 				// other help info keep their existing callback.
-				if ((object)menuItemDef.getHelpInfo () == (object)valderen.util.HelpInfo.HelpPois_Add)
+				if (menuItemDef.getHelpInfo () == valderen.util.HelpInfo.HelpPois_Add)
 				{
 					menuItemDef.setCallback (new pelvabex.plugins.Waypoints.Waypoints.AddWaypointMenuCallback ());
 				}
-				else if ((object)menuItemDef.getHelpInfo () == (object)valderen.util.HelpInfo.HelpPois_ShowList)
+				else if (menuItemDef.getHelpInfo () == valderen.util.HelpInfo.HelpPois_ShowList)
 				{
 					menuItemDef.setCallback (new pelvabex.plugins.Waypoints.Waypoints.ShowWaypointsMenuCallback ());
 				}

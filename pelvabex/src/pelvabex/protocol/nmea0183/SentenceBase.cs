@@ -198,7 +198,7 @@ namespace pelvabex.protocol.nmea0183
 
 	  public static int char2int(char ch)
 	  {
-		return ((char) ch) - '0';
+		return ch - '0';
 	  }
 
 	  /// <summary>

@@ -94,7 +94,7 @@ namespace pelvabex.protocol.trk
 		  TrackPoint nextTp = mTrack.getTrackPoint(mCurrentPos);
 		  // Fraction of the current step that has elapsed, e.g. 250 ms into the 1000 ms step gives
 		  // 0.25, so the position lies a quarter of the way to the next point.
-		  double ratio = (double)(System.SystemJava.currentTimeMillis() - mTimeForCurPoint) / (double)(mTimeForNextPoint - mTimeForCurPoint);
+		  double ratio = (double)(System.SystemJava.currentTimeMillis() - mTimeForCurPoint) / (mTimeForNextPoint - mTimeForCurPoint);
 		  double latitude = mCurTp.getLatitude() + (nextTp.getLatitude() - mCurTp.getLatitude()) * ratio;
 		  double longitude = mCurTp.getLongitude() + (nextTp.getLongitude() - mCurTp.getLongitude()) * ratio;
 		  float altitude = (float)(mCurTp.getAltitude() + (nextTp.getAltitude() - mCurTp.getAltitude()) * ratio);

@@ -58,7 +58,7 @@ namespace pelvabex.util.property {
                 // Overwrite in place only when the entry's id is a record of this store. An id set
                 // by another storage could hit an unrelated record here, so such entries get a new
                 // record and are claimed by this store.
-                if (property.mIndex >= 0 && (object)property.mStorage == (object)this) {
+                if (property.mIndex >= 0 && property.mStorage == this) {
                     rstore.setRecord(property.mIndex, bytes, 0, bytes.Length);
                 }
                 else {
