@@ -20,9 +20,9 @@ public class TourProviderUtil : ObjectJava {
   /// Orders by the mDistance cached on each item, so the distances must be refreshed before
   /// sorting, as applySort does.
   /// </summary>
-  public static IComparator sortByDistance = new IComparator__1();
+  public static IComparator sortByDistance = new DistanceComparator();
 
-public class IComparator__1 : IComparator {
+public class DistanceComparator : IComparator {
   public virtual int compare(object o1, object o2) { 
       TrackItem ti1 = (TrackItem)o1;
       TrackItem ti2 = (TrackItem)o2;
@@ -30,9 +30,9 @@ public class IComparator__1 : IComparator {
     }
 }
 
-  public static IComparator sortByName = new IComparator__2();
+  public static IComparator sortByName = new NameComparator();
 
-public class IComparator__2 : IComparator {
+public class NameComparator : IComparator {
   public virtual int compare(object o1, object o2) { 
       TrackItem ti1 = (TrackItem)o1;
       TrackItem ti2 = (TrackItem)o2;
@@ -40,9 +40,9 @@ public class IComparator__2 : IComparator {
     }
 }
 
-  public static IComparator sortByDifficulty = new IComparator__3();
+  public static IComparator sortByDifficulty = new DifficultyComparator();
 
-public class IComparator__3 : IComparator {
+public class DifficultyComparator : IComparator {
   public virtual int compare(object o1, object o2) { 
       TrackItem ti1 = (TrackItem)o1;
       TrackItem ti2 = (TrackItem)o2;
@@ -51,9 +51,9 @@ public class IComparator__3 : IComparator {
     }
 }
 
-  public static IComparator sortByHeightMeters = new IComparator__4();
+  public static IComparator sortByHeightMeters = new HeightMetersComparator();
 
-public class IComparator__4 : IComparator {
+public class HeightMetersComparator : IComparator {
   public virtual int compare(object o1, object o2) { 
       TrackItem ti1 = (TrackItem)o1;
       TrackItem ti2 = (TrackItem)o2;
@@ -62,9 +62,9 @@ public class IComparator__4 : IComparator {
     }
 }
 
-  public static IComparator sortByExperience = new IComparator__5();
+  public static IComparator sortByExperience = new ExperienceComparator();
 
-public class IComparator__5 : IComparator {
+public class ExperienceComparator : IComparator {
   public virtual int compare(object o1, object o2) { 
       TrackItem ti1 = (TrackItem)o1;
       TrackItem ti2 = (TrackItem)o2;
