@@ -66,27 +66,27 @@ namespace pelvabex.track.tour.ui {
             TourSourceChoice This_xx_TourSourceChoice_0 = this;
             // Suppresses change reports while the boxes are created.
             this.duringFill = true;
-            this.searchOnlineCheckBox = new TourSourceChoice.CheckBoxItem__1(StringTable.mCmdSucheOnline, This_xx_TourSourceChoice_0);
+            this.searchOnlineCheckBox = new TourSourceChoice.SearchOnlineCheckBox(StringTable.mCmdSucheOnline, This_xx_TourSourceChoice_0);
             this.append(this.searchOnlineCheckBox);
-            this.searchOfflineCheckBox = new TourSourceChoice.CheckBoxItem__2(StringTable.mCmdSucheLokal, This_xx_TourSourceChoice_0);
+            this.searchOfflineCheckBox = new TourSourceChoice.SearchOfflineCheckBox(StringTable.mCmdSucheLokal, This_xx_TourSourceChoice_0);
             this.append(this.searchOfflineCheckBox);
-            this.searchPk2CheckBox = new TourSourceChoice.CheckBoxItem__3(StringTable.mCmdSuchePk2, This_xx_TourSourceChoice_0);
+            this.searchPk2CheckBox = new TourSourceChoice.SearchPk2CheckBox(StringTable.mCmdSuchePk2, This_xx_TourSourceChoice_0);
             this.append(this.searchPk2CheckBox);
             this.duringFill = false;
         }
 
-        public class CheckBoxItem__1 : CheckBoxItem {
+        public class SearchOnlineCheckBox : CheckBoxItem {
             private TourSourceChoice This_xx_TourSourceChoice_0;
             
-            public CheckBoxItem__1(string p0, TourSourceChoice This_xx_TourSourceChoice_0) : base(p0) {
+            public SearchOnlineCheckBox(string p0, TourSourceChoice This_xx_TourSourceChoice_0) : base(p0) {
                 this.This_xx_TourSourceChoice_0 = This_xx_TourSourceChoice_0;
             }
             
-            public CheckBoxItem__1(string p0, Object p1, TourSourceChoice This_xx_TourSourceChoice_0) : base(p0, p1) {
+            public SearchOnlineCheckBox(string p0, Object p1, TourSourceChoice This_xx_TourSourceChoice_0) : base(p0, p1) {
                 this.This_xx_TourSourceChoice_0 = This_xx_TourSourceChoice_0;
             }
             
-            public CheckBoxItem__1(string p0, Object p1, bool p2, TourSourceChoice This_xx_TourSourceChoice_0) : base(p0, p1, p2) {
+            public SearchOnlineCheckBox(string p0, Object p1, bool p2, TourSourceChoice This_xx_TourSourceChoice_0) : base(p0, p1, p2) {
                 this.This_xx_TourSourceChoice_0 = This_xx_TourSourceChoice_0;
             }
             
@@ -101,18 +101,18 @@ namespace pelvabex.track.tour.ui {
             }
         }
 
-        public class CheckBoxItem__2 : CheckBoxItem {
+        public class SearchOfflineCheckBox : CheckBoxItem {
             private TourSourceChoice This_xx_TourSourceChoice_0;
             
-            public CheckBoxItem__2(string p0, TourSourceChoice This_xx_TourSourceChoice_0) : base(p0) {
+            public SearchOfflineCheckBox(string p0, TourSourceChoice This_xx_TourSourceChoice_0) : base(p0) {
                 this.This_xx_TourSourceChoice_0 = This_xx_TourSourceChoice_0;
             }
             
-            public CheckBoxItem__2(string p0, Object p1, TourSourceChoice This_xx_TourSourceChoice_0) : base(p0, p1) {
+            public SearchOfflineCheckBox(string p0, Object p1, TourSourceChoice This_xx_TourSourceChoice_0) : base(p0, p1) {
                 this.This_xx_TourSourceChoice_0 = This_xx_TourSourceChoice_0;
             }
             
-            public CheckBoxItem__2(string p0, Object p1, bool p2, TourSourceChoice This_xx_TourSourceChoice_0) : base(p0, p1, p2) {
+            public SearchOfflineCheckBox(string p0, Object p1, bool p2, TourSourceChoice This_xx_TourSourceChoice_0) : base(p0, p1, p2) {
                 this.This_xx_TourSourceChoice_0 = This_xx_TourSourceChoice_0;
             }
             
@@ -127,18 +127,18 @@ namespace pelvabex.track.tour.ui {
             }
         }
 
-        public class CheckBoxItem__3 : CheckBoxItem {
+        public class SearchPk2CheckBox : CheckBoxItem {
             private TourSourceChoice This_xx_TourSourceChoice_0;
             
-            public CheckBoxItem__3(string p0, TourSourceChoice This_xx_TourSourceChoice_0) : base(p0) {
+            public SearchPk2CheckBox(string p0, TourSourceChoice This_xx_TourSourceChoice_0) : base(p0) {
                 this.This_xx_TourSourceChoice_0 = This_xx_TourSourceChoice_0;
             }
             
-            public CheckBoxItem__3(string p0, Object p1, TourSourceChoice This_xx_TourSourceChoice_0) : base(p0, p1) {
+            public SearchPk2CheckBox(string p0, Object p1, TourSourceChoice This_xx_TourSourceChoice_0) : base(p0, p1) {
                 this.This_xx_TourSourceChoice_0 = This_xx_TourSourceChoice_0;
             }
             
-            public CheckBoxItem__3(string p0, Object p1, bool p2, TourSourceChoice This_xx_TourSourceChoice_0) : base(p0, p1, p2) {
+            public SearchPk2CheckBox(string p0, Object p1, bool p2, TourSourceChoice This_xx_TourSourceChoice_0) : base(p0, p1, p2) {
                 this.This_xx_TourSourceChoice_0 = This_xx_TourSourceChoice_0;
             }
             
