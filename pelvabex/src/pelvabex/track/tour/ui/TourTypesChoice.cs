@@ -67,7 +67,7 @@ namespace pelvabex.track.tour.ui {
             foreach(shared.valderen.track.tour.searchtypes.TourType type in shared.valderen.track.tour
                 .searchtypes.TourType.getTypes(ext)) {
                 shared.valderen.microedition.lcdui.CheckBoxItem checkBox = new
-                        TourTypesChoice.CheckBoxItem__1(type.ToString(), outer);
+                        TourTypesChoice.TourTypeCheckBox(type.ToString(), outer);
                 checkBox.mTag = type;
                 typeCheckBoxes.add(checkBox);
                 append(checkBox);
@@ -93,13 +93,13 @@ namespace pelvabex.track.tour.ui {
             return shared.valderen.lang.StringTable.mSportsTypeMore;
         }
 
-        public class CheckBoxItem__1 : shared.valderen.microedition.lcdui.CheckBoxItem {
+        public class TourTypeCheckBox : shared.valderen.microedition.lcdui.CheckBoxItem {
             private TourTypesChoice owner;
-            public CheckBoxItem__1(string p0, TourTypesChoice owner): base(p0) { this.owner = owner; }
+            public TourTypeCheckBox(string p0, TourTypesChoice owner): base(p0) { this.owner = owner; }
 
-            public CheckBoxItem__1(string p0, object p1, TourTypesChoice owner): base(p0, p1) { this.owner = owner; }
+            public TourTypeCheckBox(string p0, object p1, TourTypesChoice owner): base(p0, p1) { this.owner = owner; }
 
-            public CheckBoxItem__1(string p0, object p1, bool p2, TourTypesChoice owner): base(p0, p1, p2) { this.owner = owner; }
+            public TourTypeCheckBox(string p0, object p1, bool p2, TourTypesChoice owner): base(p0, p1, p2) { this.owner = owner; }
 
             /// <summary>
             /// Only user-driven changes reach here with duringFill false; programmatic fills stay
