@@ -166,16 +166,16 @@ namespace pelvabex.maplayer
             }
 
             //order by selection nr
-            fileAndNames.sort(new IComparator__1());
+            fileAndNames.sort(new SelectionNrComparator());
             return fileAndNames;
         }
 
         /// <summary>
         /// Compares two FileAndName objects by selection number in ascending order.
         /// </summary>
-        public class IComparator__1 : IComparator
+        public class SelectionNrComparator : IComparator
         {
-            public IComparator__1()
+            public SelectionNrComparator()
             {
             }
             public virtual int compare(object o1, object o2)

@@ -53,14 +53,14 @@ namespace pelvabex.track
 					start = 2;
 
 				TrackPointWithDistance[] aux = new TrackPointWithDistance[array.Length];
-				MathUtil.mergeSort(array,aux,start,new IComparator__1());
+				MathUtil.mergeSort(array,aux,start,new DistanceComparator());
 				// The merge sort writes its result into aux, so aux replaces the array.
 				array = aux;
 			}
 			return array;
 		}
 
-		public class IComparator__1 : IComparator
+		public class DistanceComparator : IComparator
 		{
 			public virtual int compare(object o1, object o2)
 			{

@@ -80,12 +80,12 @@ public class TrackOperationsUtil : ObjectJava {
       }
     }
     // Sorted by help id so the menu order stays stable regardless of registration order.
-    opsVector.sort(new IComparator__1());
+    opsVector.sort(new HelpIdComparator());
     
     return opsVector.toArray (new ATrackOperation[opsVector.size ()]);
   }
   
-  public class IComparator__1 : IComparator {
+  public class HelpIdComparator : IComparator {
     public virtual int compare (object o1, object o2){
       if (o1 is ATrackOperation && o2 is ATrackOperation){
         ATrackOperation troc1 = (ATrackOperation) o1;

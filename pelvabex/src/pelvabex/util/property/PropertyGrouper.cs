@@ -14,7 +14,7 @@ namespace pelvabex.util.property
     public class PropertyGrouper : ObjectJava
     {
 
-        public static IComparator GROUP_PRIORITY_COMPARATOR = new IComparator__1();
+        public static IComparator GROUP_PRIORITY_COMPARATOR = new GroupPriorityComparator();
         public IVectorNsRead<ElementGroup<PropertyEntry, PropertySubCategory>> groupedProperties;
 
         public PropertyGrouper(IVectorNsRead<PropertyEntry> properties)
@@ -40,9 +40,9 @@ namespace pelvabex.util.property
             }
         }
 
-        public class IComparator__1 : IComparator
+        public class GroupPriorityComparator : IComparator
         {
-            public IComparator__1()
+            public GroupPriorityComparator()
             {
             }
             public virtual int compare(object o1, object o2)
