@@ -46,7 +46,7 @@ namespace pelvabex.track
 				ExceptionEx.printStackTrace(ex);
 			}
 			
-			HorizontalGrouper bgroup = new HorizontalGrouper(new GrouperItem[]{new GrouperItem(new SimpleButton__1(StringTable.mUndo, this), 1), new GrouperItem(new SimpleButton__2(StringTable.mSave, this), 8), new GrouperItem(new SimpleButton__3(StringTable.mCancel, this), 8)});
+			HorizontalGrouper bgroup = new HorizontalGrouper(new GrouperItem[]{new GrouperItem(new UndoButton(StringTable.mUndo, this), 1), new GrouperItem(new SaveButton(StringTable.mSave, this), 8), new GrouperItem(new CancelButton(StringTable.mCancel, this), 8)});
             bgroup.appendToForm(this);
 			
 			mTrackName = new TrackNameTextField(StringTable.mTrackDlg_RecordTrackName, trackNameNoPath);
@@ -106,16 +106,16 @@ namespace pelvabex.track
 			return selectedRoutingMode;
 		}
 
-        public class SimpleButton__1 : SimpleButton
+        public class UndoButton : SimpleButton
         {
             private TrackDrawingSettings This_xx_TrackDrawingSettings_0;
 
-            public SimpleButton__1(string p0, TrackDrawingSettings This_xx_TrackDrawingSettings_0)
+            public UndoButton(string p0, TrackDrawingSettings This_xx_TrackDrawingSettings_0)
                 : base(p0)
             {
                 this.This_xx_TrackDrawingSettings_0 = This_xx_TrackDrawingSettings_0;
             }
-            public SimpleButton__1(System.String p0, System.String p1, TrackDrawingSettings This_xx_TrackDrawingSettings_0)
+            public UndoButton(System.String p0, System.String p1, TrackDrawingSettings This_xx_TrackDrawingSettings_0)
                 : base(p0, p1)
             {
                 this.This_xx_TrackDrawingSettings_0 = This_xx_TrackDrawingSettings_0;
@@ -129,16 +129,16 @@ namespace pelvabex.track
             }
         }
 
-        public class SimpleButton__2 : SimpleButton
+        public class SaveButton : SimpleButton
         {
             private TrackDrawingSettings This_xx_TrackDrawingSettings_0;
 
-            public SimpleButton__2(string p0, TrackDrawingSettings This_xx_TrackDrawingSettings_0)
+            public SaveButton(string p0, TrackDrawingSettings This_xx_TrackDrawingSettings_0)
                 : base(p0)
             {
                 this.This_xx_TrackDrawingSettings_0 = This_xx_TrackDrawingSettings_0;
             }
-            public SimpleButton__2(System.String p0, System.String p1, TrackDrawingSettings This_xx_TrackDrawingSettings_0)
+            public SaveButton(System.String p0, System.String p1, TrackDrawingSettings This_xx_TrackDrawingSettings_0)
                 : base(p0, p1)
             {
                 this.This_xx_TrackDrawingSettings_0 = This_xx_TrackDrawingSettings_0;
@@ -149,16 +149,16 @@ namespace pelvabex.track
             }
         }
 
-        public class SimpleButton__3 : SimpleButton
+        public class CancelButton : SimpleButton
         {
             private TrackDrawingSettings This_xx_TrackDrawingSettings_0;
 
-            public SimpleButton__3(string p0, TrackDrawingSettings This_xx_TrackDrawingSettings_0)
+            public CancelButton(string p0, TrackDrawingSettings This_xx_TrackDrawingSettings_0)
                 : base(p0)
             {
                 this.This_xx_TrackDrawingSettings_0 = This_xx_TrackDrawingSettings_0;
             }
-            public SimpleButton__3(System.String p0, System.String p1, TrackDrawingSettings This_xx_TrackDrawingSettings_0)
+            public CancelButton(System.String p0, System.String p1, TrackDrawingSettings This_xx_TrackDrawingSettings_0)
                 : base(p0, p1)
             {
                 this.This_xx_TrackDrawingSettings_0 = This_xx_TrackDrawingSettings_0;

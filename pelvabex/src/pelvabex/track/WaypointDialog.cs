@@ -35,9 +35,9 @@ namespace pelvabex.track
             // preselected.
             mDirections = ItemFactory.createChoiceGroupWithLineBreak("#Navigationsanweisung", 4, directions, null);
 
-            mBtnAudio = new SimpleButton__1("#Audio");
-            mBtnMedia = new SimpleButton__2("#Foto");
-            mBtnCoordinate = new SimpleButton__3("#Koordinaten");
+            mBtnAudio = new AudioButton("#Audio");
+            mBtnMedia = new MediaButton("#Foto");
+            mBtnCoordinate = new CoordinateButton("#Koordinaten");
 
             append(mDirections);
             append(mBtnAudio);
@@ -57,28 +57,28 @@ namespace pelvabex.track
         public virtual void itemStateChanged(Item item)
         {
         }
-        public class SimpleButton__1 : SimpleButton
+        public class AudioButton : SimpleButton
         {
-            public SimpleButton__1(string p0):base(p0){}
-            public SimpleButton__1(string p0, string p1):base(p0,p1){}
+            public AudioButton(string p0):base(p0){}
+            public AudioButton(string p0, string p1):base(p0,p1){}
 
             public override void onClick()
             {
             }
         }
-        public class SimpleButton__2 : SimpleButton
+        public class MediaButton : SimpleButton
         {
-            public SimpleButton__2(string p0):base(p0){}
-            public SimpleButton__2(string p0, string p1):base(p0,p1){}
+            public MediaButton(string p0):base(p0){}
+            public MediaButton(string p0, string p1):base(p0,p1){}
 
             public override void onClick()
             {
             }
         }
-        public class SimpleButton__3 : SimpleButton
+        public class CoordinateButton : SimpleButton
         {
-            public SimpleButton__3(string p0):base(p0){}
-            public SimpleButton__3(string p0, string p1):base(p0,p1){}
+            public CoordinateButton(string p0):base(p0){}
+            public CoordinateButton(string p0, string p1):base(p0,p1){}
 
             public override void onClick()
             {
