@@ -46,9 +46,9 @@ namespace pelvabex.nav.gui
 
           mNavCommandTypeChoice = new NavCommandTypeComboBox(StringTable.mNavTitle, 
               everything.toType<object>(), 
-              new ValueExtractor__1(),
-              new ValueExtractor__2(iconStyle), 
-              new ValueExtractor__3(), This);
+              new NameExtractor(),
+              new IconExtractor(iconStyle), 
+              new DescriptionExtractor(), This);
           append(mNavCommandTypeChoice.getItem());
 
 
@@ -104,9 +104,9 @@ namespace pelvabex.nav.gui
       /// These three extractors give the label, icon and description of each combo entry; each
       /// casts its input to NavCommandType.
       /// </summary>
-      public class ValueExtractor__1 : ValueExtractor<object, string>
+      public class NameExtractor : ValueExtractor<object, string>
       {
-          public ValueExtractor__1()
+          public NameExtractor()
           {
           }
 
@@ -117,11 +117,11 @@ namespace pelvabex.nav.gui
       }
 
 
-      public class ValueExtractor__2 : ValueExtractor<object, Image>
+      public class IconExtractor : ValueExtractor<object, Image>
       {
           private IconStyle style;
 
-          public ValueExtractor__2(IconStyle style)
+          public IconExtractor(IconStyle style)
           {
               this.style = style;
           }
@@ -134,9 +134,9 @@ namespace pelvabex.nav.gui
       }
 
 
-      public class ValueExtractor__3 : ValueExtractor<object, string>
+      public class DescriptionExtractor : ValueExtractor<object, string>
       {
-          public ValueExtractor__3()
+          public DescriptionExtractor()
           {
           }
 

@@ -1146,9 +1146,9 @@ public class NavCommandTypeItem : shared.valderen.microedition.lcdui.Collapsible
 
 		shared.valderen.util.IconStyle noboxStyleSet = Platform.Instance.getIconStyleSet().ListsStyleNoBox;
 
-		ValueExtractor<object, string> valueExtractorName = new ValueExtractor__1();
-		ValueExtractor<object, javax.microedition.lcdui.Image> valueExtractorIcon = new ValueExtractor__2(noboxStyleSet);
-		ValueExtractor<object, string> valueExtractorDesc = new ValueExtractor__3();
+		ValueExtractor<object, string> valueExtractorName = new NameExtractor();
+		ValueExtractor<object, javax.microedition.lcdui.Image> valueExtractorIcon = new IconExtractor(noboxStyleSet);
+		ValueExtractor<object, string> valueExtractorDesc = new DescriptionExtractor();
 
 		mNavCommandTypeChoice = new NavCommandTypeItem.ComboBoxWithImages__1(StringTable.mNavTitle, commandTypes.toType<object>(), valueExtractorName, valueExtractorIcon, valueExtractorDesc, outer);
 		append(mNavCommandTypeChoice.getItem());
@@ -1190,9 +1190,9 @@ public class NavCommandTypeItem : shared.valderen.microedition.lcdui.Collapsible
 		mNavCommandTypeChoice.setEnabled(f);
 	}
 
-	public class ValueExtractor__1 : valderen.microedition.lcdui.ValueExtractor<object, string>
+	public class NameExtractor : valderen.microedition.lcdui.ValueExtractor<object, string>
 	{
-		public ValueExtractor__1()
+		public NameExtractor()
 		{
 		}
 		public virtual string extractValue(object input)
@@ -1200,10 +1200,10 @@ public class NavCommandTypeItem : shared.valderen.microedition.lcdui.Collapsible
 			return ((NavCommandType)input).getName();
 		}
 	}
-	public class ValueExtractor__2 : valderen.microedition.lcdui.ValueExtractor<object, javax.microedition.lcdui.Image>
+	public class IconExtractor : valderen.microedition.lcdui.ValueExtractor<object, javax.microedition.lcdui.Image>
 	{
 		private shared.valderen.util.IconStyle style;
-		public ValueExtractor__2(shared.valderen.util.IconStyle style)
+		public IconExtractor(shared.valderen.util.IconStyle style)
 		{
 			this.style = style;
 		}
@@ -1212,9 +1212,9 @@ public class NavCommandTypeItem : shared.valderen.microedition.lcdui.Collapsible
 			return pelvabex.util.Icons.getIcon(style, IconState.Active, ((NavCommandType)input).getNavImageName());
 		}
 	}
-	public class ValueExtractor__3 : valderen.microedition.lcdui.ValueExtractor<object, string>
+	public class DescriptionExtractor : valderen.microedition.lcdui.ValueExtractor<object, string>
 	{
-		public ValueExtractor__3()
+		public DescriptionExtractor()
 		{
 		}
 		public virtual string extractValue(object input)
