@@ -1150,7 +1150,7 @@ public class NavCommandTypeItem : shared.valderen.microedition.lcdui.Collapsible
 		ValueExtractor<object, javax.microedition.lcdui.Image> valueExtractorIcon = new IconExtractor(noboxStyleSet);
 		ValueExtractor<object, string> valueExtractorDesc = new DescriptionExtractor();
 
-		mNavCommandTypeChoice = new NavCommandTypeItem.ComboBoxWithImages__1(StringTable.mNavTitle, commandTypes.toType<object>(), valueExtractorName, valueExtractorIcon, valueExtractorDesc, outer);
+		mNavCommandTypeChoice = new NavCommandTypeItem.NavCommandTypeComboBox(StringTable.mNavTitle, commandTypes.toType<object>(), valueExtractorName, valueExtractorIcon, valueExtractorDesc, outer);
 		append(mNavCommandTypeChoice.getItem());
 
 		if (mNavCommandType != null)
@@ -1222,20 +1222,20 @@ public class NavCommandTypeItem : shared.valderen.microedition.lcdui.Collapsible
 			return ((NavCommandType)input).getDescription();
 		}
 	}
-	public class ComboBoxWithImages__1 : shared.valderen.microedition.lcdui.ComboBoxWithImages
+	public class NavCommandTypeComboBox : shared.valderen.microedition.lcdui.ComboBoxWithImages
 	{
 		private NavCommandTypeItem This_xx_NavCommandTypeItem_0;
-		public ComboBoxWithImages__1(string p0, pelvabex.util.VectorNS p1, valderen.microedition.lcdui.ValueExtractor<object, string> p2, valderen.microedition.lcdui.ValueExtractor<object, javax.microedition.lcdui.Image> p3, NavCommandTypeItem This_xx_NavCommandTypeItem_0) : base(p0, p1, p2, p3)
+		public NavCommandTypeComboBox(string p0, pelvabex.util.VectorNS p1, valderen.microedition.lcdui.ValueExtractor<object, string> p2, valderen.microedition.lcdui.ValueExtractor<object, javax.microedition.lcdui.Image> p3, NavCommandTypeItem This_xx_NavCommandTypeItem_0) : base(p0, p1, p2, p3)
 		{
 			this.This_xx_NavCommandTypeItem_0 = This_xx_NavCommandTypeItem_0;
 		}
-		public ComboBoxWithImages__1(string p0, shared.valderen.util.VectorNS<object> p1, valderen.microedition.lcdui.ValueExtractor<object, string> p2, valderen.microedition.lcdui.ValueExtractor<object, javax.microedition.lcdui.Image> p3, valderen.microedition.lcdui.ValueExtractor<object, string> p4, NavCommandTypeItem This_xx_NavCommandTypeItem_0) : base(p0, p1, p2, p3, p4)
+		public NavCommandTypeComboBox(string p0, shared.valderen.util.VectorNS<object> p1, valderen.microedition.lcdui.ValueExtractor<object, string> p2, valderen.microedition.lcdui.ValueExtractor<object, javax.microedition.lcdui.Image> p3, valderen.microedition.lcdui.ValueExtractor<object, string> p4, NavCommandTypeItem This_xx_NavCommandTypeItem_0) : base(p0, p1, p2, p3, p4)
 		{
 			this.This_xx_NavCommandTypeItem_0 = This_xx_NavCommandTypeItem_0;
 		}
 		public override void onSelectedObjectChanged(object previousValue)
 		{
-			NavCommandTypeItem.ComboBoxWithImages__1 outer = this;
+			NavCommandTypeItem.NavCommandTypeComboBox outer = this;
 			This_xx_NavCommandTypeItem_0.onSelectedCommandTypeChanged((NavCommandType)previousValue, (NavCommandType)outer.getSelectedObject());
 		}
 	}
