@@ -378,13 +378,13 @@ namespace pelvabex.mainmenu
         /// </summary>
         public virtual void setupHiddenChecks()
         {
-            IHiddenChecker hideUnless = new IHiddenChecker__1();
+            IHiddenChecker hideUnless = new HiddenWithoutOpenedTrack();
 
-            CMD_DB_RESULT.setHiddenCheck(new IHiddenChecker__2());
+            CMD_DB_RESULT.setHiddenCheck(new HiddenWithoutSearchResult());
             CMD_TRACK_OPERATIONS.setHiddenCheck(hideUnless);
             CMD_TRACK_CLOSE.setHiddenCheck(hideUnless);
-            CMD_SET_DEST_PT.setHiddenCheck(new IHiddenChecker__3());
-            CMD_CLEAR_DEST_PT.setHiddenCheck(new IHiddenChecker__4());
+            CMD_SET_DEST_PT.setHiddenCheck(new HiddenWithOpenedTrack());
+            CMD_CLEAR_DEST_PT.setHiddenCheck(new HiddenUnlessSinglePointTrack());
         }
 
         /// <summary>
@@ -772,7 +772,7 @@ namespace pelvabex.mainmenu
             }
         }
 
-        public class IHiddenChecker__1 : IHiddenChecker
+        public class HiddenWithoutOpenedTrack : IHiddenChecker
         {
             public virtual bool isHidden()
             {
@@ -780,7 +780,7 @@ namespace pelvabex.mainmenu
             }
         }
 
-        public class IHiddenChecker__2 : IHiddenChecker
+        public class HiddenWithoutSearchResult : IHiddenChecker
         {
             public virtual bool isHidden()
             {
@@ -790,7 +790,7 @@ namespace pelvabex.mainmenu
             }
         }
 
-        public class IHiddenChecker__3 : IHiddenChecker
+        public class HiddenWithOpenedTrack : IHiddenChecker
         {
             public virtual bool isHidden()
             {
@@ -798,7 +798,7 @@ namespace pelvabex.mainmenu
             }
         }
 
-        public class IHiddenChecker__4 : IHiddenChecker
+        public class HiddenUnlessSinglePointTrack : IHiddenChecker
         {
             public virtual bool isHidden()
             {
