@@ -62,7 +62,7 @@ namespace pelvabex.map.overlay.importexport {
 					pelvabex.util.MyHashtable props = new pelvabex.util.MyHashtable();
 					
 					// Loads the key/value pairs of the property file into props.
-					new FileIo__1(propFile, props).process();
+					new PropertiesFileIo(propFile, props).process();
 					
 					// Both keys must be present; a missing key throws, and the message gets the
 					// property file name added.
@@ -241,27 +241,27 @@ namespace pelvabex.map.overlay.importexport {
 		/// <summary>
 		/// Factories used when no factory was set for the overlay type.
 		/// </summary>
-		public static IOverlayFactory mDefaultLineFactory = new IOverlayFactory__1();
+		public static IOverlayFactory mDefaultLineFactory = new LineOverlayFactory();
 		
-		public static IOverlayFactory mDefaultPolygonFactory = new IOverlayFactory__2();
+		public static IOverlayFactory mDefaultPolygonFactory = new PolygonOverlayFactory();
 		
-		public static IOverlayFactory mDefaultEllipseFactory = new IOverlayFactory__3();
-		public class FileIo__1 : pelvabex.io.FileIo {
+		public static IOverlayFactory mDefaultEllipseFactory = new EllipseOverlayFactory();
+		public class PropertiesFileIo : pelvabex.io.FileIo {
 
 			private pelvabex.util.MyHashtable props;
-			public FileIo__1(string p0, pelvabex.util.MyHashtable props) : base(p0) {
+			public PropertiesFileIo(string p0, pelvabex.util.MyHashtable props) : base(p0) {
 				this.props = props;
 				}
 
-			public FileIo__1(string p0, int p1, pelvabex.util.MyHashtable props) : base(p0, p1) {
+			public PropertiesFileIo(string p0, int p1, pelvabex.util.MyHashtable props) : base(p0, p1) {
 				this.props = props;
 				}
 
-			public FileIo__1(string p0, int p1, int p2, pelvabex.util.MyHashtable props) : base(p0, p1, p2) {
+			public PropertiesFileIo(string p0, int p1, int p2, pelvabex.util.MyHashtable props) : base(p0, p1, p2) {
 				this.props = props;
 				}
 
-			public FileIo__1(string p0, int p1, object p2, pelvabex.util.MyHashtable props) : base(p0, p1, p2) {
+			public PropertiesFileIo(string p0, int p1, object p2, pelvabex.util.MyHashtable props) : base(p0, p1, p2) {
 				this.props = props;
 				}
 
@@ -292,24 +292,24 @@ namespace pelvabex.map.overlay.importexport {
 					props.load(istream);
 				}
 		}
-		public class IOverlayFactory__1 : IOverlayFactory {
-			public IOverlayFactory__1() {
+		public class LineOverlayFactory : IOverlayFactory {
+			public LineOverlayFactory() {
 				}
 
 			public virtual AOverlay createOverlay(object originator) {
 							return new LineOverlay();
 						}
 		}
-		public class IOverlayFactory__2 : IOverlayFactory {
-			public IOverlayFactory__2() {
+		public class PolygonOverlayFactory : IOverlayFactory {
+			public PolygonOverlayFactory() {
 				}
 
 			public virtual AOverlay createOverlay(object originator) {
 							return new PolygonOverlay();
 						}
 		}
-		public class IOverlayFactory__3 : IOverlayFactory {
-			public IOverlayFactory__3() {
+		public class EllipseOverlayFactory : IOverlayFactory {
+			public EllipseOverlayFactory() {
 				}
 
 			public virtual AOverlay createOverlay(object originator) {
