@@ -31,7 +31,7 @@ namespace pelvabex.nav.gui
       this.fill();
 
       this.setSelectCommand(QuickAddNavpointList.CmdSelect);
-      setCommandListener(new CommandListener__1(This));
+      setCommandListener(new InternalCommandListener(This));
     }
 
     public virtual void fill()
@@ -55,7 +55,7 @@ namespace pelvabex.nav.gui
 
     public virtual Runnable createItemAction(NavCommandType type)
     {
-      return new Runnable__1(type);
+      return new QuickAddNavpointsIA(type);
     }
 
    
@@ -74,11 +74,11 @@ namespace pelvabex.nav.gui
 
 
     #region :::An.:::
-    public class CommandListener__1 : CommandListener
+    public class InternalCommandListener : CommandListener
     {
         private QuickAddNavpointList This_xx_QuickAddNavpointList_0;
 
-        public CommandListener__1(QuickAddNavpointList This_xx_QuickAddNavpointList_0)
+        public InternalCommandListener(QuickAddNavpointList This_xx_QuickAddNavpointList_0)
         {
             this.This_xx_QuickAddNavpointList_0 = This_xx_QuickAddNavpointList_0;
         }
@@ -100,11 +100,11 @@ namespace pelvabex.nav.gui
     }
 
 
-    public class Runnable__1 : Runnable
+    public class QuickAddNavpointsIA : Runnable
     {
         private NavCommandType type;
 
-        public Runnable__1(NavCommandType type)
+        public QuickAddNavpointsIA(NavCommandType type)
         {
             this.type = type;
         }
