@@ -124,9 +124,9 @@ namespace pelvabex.map
             PreloadInfoManager me = this;
             try
             {
-                // Mode 1 goes through FileIo__1.process, which reads entries. Exceptions are
+                // Mode 1 goes through PreloadInfoReader.process, which reads entries. Exceptions are
                 // logged, and any lines read before the failure stay in the list.
-                new FileIo__1(mFilename, 1, me).process();
+                new PreloadInfoReader(mFilename, 1, me).process();
             }
             catch (System.Exception ex)
             {
@@ -134,29 +134,29 @@ namespace pelvabex.map
             }
         }
 
-        public class FileIo__1 : pelvabex.io.FileIo
+        public class PreloadInfoReader : pelvabex.io.FileIo
         {
             private PreloadInfoManager This_xx_PreloadInfoManager_0;
 
-            public FileIo__1(String p0, PreloadInfoManager This_xx_PreloadInfoManager_0) : base(p0)
+            public PreloadInfoReader(String p0, PreloadInfoManager This_xx_PreloadInfoManager_0) : base(p0)
             {
                 this.This_xx_PreloadInfoManager_0 = This_xx_PreloadInfoManager_0;
 
             }
 
-            public FileIo__1(String p0, int p1, PreloadInfoManager This_xx_PreloadInfoManager_0) : base(p0, p1)
+            public PreloadInfoReader(String p0, int p1, PreloadInfoManager This_xx_PreloadInfoManager_0) : base(p0, p1)
             {
                 this.This_xx_PreloadInfoManager_0 = This_xx_PreloadInfoManager_0;
 
             }
 
-            public FileIo__1(String p0, int p1, int p2, PreloadInfoManager This_xx_PreloadInfoManager_0) : base(p0, p1, p2)
+            public PreloadInfoReader(String p0, int p1, int p2, PreloadInfoManager This_xx_PreloadInfoManager_0) : base(p0, p1, p2)
             {
                 this.This_xx_PreloadInfoManager_0 = This_xx_PreloadInfoManager_0;
 
             }
 
-            public FileIo__1(String p0, int p1, Object p2, PreloadInfoManager This_xx_PreloadInfoManager_0) : base(p0, p1, p2)
+            public PreloadInfoReader(String p0, int p1, Object p2, PreloadInfoManager This_xx_PreloadInfoManager_0) : base(p0, p1, p2)
             {
                 this.This_xx_PreloadInfoManager_0 = This_xx_PreloadInfoManager_0;
 
@@ -203,9 +203,9 @@ namespace pelvabex.map
             PreloadInfoManager me = this;
             try
             {
-                // Mode 3 goes through FileIo__3, which writes every entry and then closes the
+                // Mode 3 goes through PreloadInfoWriter, which writes every entry and then closes the
                 // stream.
-                new FileIo__3(mFilename, 3, me).process();
+                new PreloadInfoWriter(mFilename, 3, me).process();
             }
             catch (System.Exception ex)
             {
@@ -272,29 +272,29 @@ namespace pelvabex.map
 
         }
 
-        public class FileIo__3 : pelvabex.io.FileIo
+        public class PreloadInfoWriter : pelvabex.io.FileIo
         {
             private PreloadInfoManager This_xx_PreloadInfoManager_0;
 
-            public FileIo__3(String p0, PreloadInfoManager This_xx_PreloadInfoManager_0) : base(p0)
+            public PreloadInfoWriter(String p0, PreloadInfoManager This_xx_PreloadInfoManager_0) : base(p0)
             {
                 this.This_xx_PreloadInfoManager_0 = This_xx_PreloadInfoManager_0;
 
             }
 
-            public FileIo__3(String p0, int p1, PreloadInfoManager This_xx_PreloadInfoManager_0) : base(p0, p1)
+            public PreloadInfoWriter(String p0, int p1, PreloadInfoManager This_xx_PreloadInfoManager_0) : base(p0, p1)
             {
                 this.This_xx_PreloadInfoManager_0 = This_xx_PreloadInfoManager_0;
 
             }
 
-            public FileIo__3(String p0, int p1, int p2, PreloadInfoManager This_xx_PreloadInfoManager_0) : base(p0, p1, p2)
+            public PreloadInfoWriter(String p0, int p1, int p2, PreloadInfoManager This_xx_PreloadInfoManager_0) : base(p0, p1, p2)
             {
                 this.This_xx_PreloadInfoManager_0 = This_xx_PreloadInfoManager_0;
 
             }
 
-            public FileIo__3(String p0, int p1, Object p2, PreloadInfoManager This_xx_PreloadInfoManager_0) : base(p0, p1, p2)
+            public PreloadInfoWriter(String p0, int p1, Object p2, PreloadInfoManager This_xx_PreloadInfoManager_0) : base(p0, p1, p2)
             {
                 this.This_xx_PreloadInfoManager_0 = This_xx_PreloadInfoManager_0;
 
