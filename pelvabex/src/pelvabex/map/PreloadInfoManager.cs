@@ -124,9 +124,9 @@ namespace pelvabex.map
             PreloadInfoManager me = this;
             try
             {
-                // Mode 1 goes through PreloadInfoReader.process, which reads entries. Exceptions are
+                // PreloadInfoReader.process reads the entries. Exceptions are
                 // logged, and any lines read before the failure stay in the list.
-                new PreloadInfoReader(mFilename, 1, me).process();
+                new PreloadInfoReader(mFilename, pelvabex.io.FileIo.MODE_READ, me).process();
             }
             catch (System.Exception ex)
             {
@@ -203,9 +203,9 @@ namespace pelvabex.map
             PreloadInfoManager me = this;
             try
             {
-                // Mode 3 goes through PreloadInfoWriter, which writes every entry and then closes the
+                // PreloadInfoWriter writes every entry and then closes the
                 // stream.
-                new PreloadInfoWriter(mFilename, 3, me).process();
+                new PreloadInfoWriter(mFilename, pelvabex.io.FileIo.MODE_WRITE, me).process();
             }
             catch (System.Exception ex)
             {

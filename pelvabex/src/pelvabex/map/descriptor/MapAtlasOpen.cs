@@ -126,7 +126,7 @@ namespace pelvabex.map.descriptor{
 
 		public static OpenTiledLayerDefinition loadOpenTileMapDefinition(string openTiledMapDefintionFile) {
 			var openTiledLayerDefinition = new OpenTiledLayerDefinition();
-			new FileIo__1(openTiledMapDefintionFile, 1, openTiledMapDefintionFile, openTiledLayerDefinition).process();
+			new FileIo__1(openTiledMapDefintionFile, FileIo.MODE_READ, openTiledMapDefintionFile, openTiledLayerDefinition).process();
 			return openTiledLayerDefinition;
 		}
 		

@@ -258,7 +258,7 @@ public class FileSyncClient : java.lang.ObjectJava, java.lang.Runnable {
 		if (FileIo.existsDirect(fn)) {
 			moveToRecycleBin(fn);
 		}
-		new FileIo__3(fn,3, tl,entry).process();
+		new FileIo__3(fn,FileIo.MODE_WRITE, tl,entry).process();
 	}
 	/*
 	 * Sends the Given File to the Server.
@@ -391,7 +391,7 @@ public class FileSyncClient : java.lang.ObjectJava, java.lang.Runnable {
 	string localfn = This_xx_FileSyncClient_0.CreateFullPath(x);
 	FileIo.createDirectoryRecursive(FileIo.getDirectoryFromPath(localfn));
 	bytesRead[0]+=512; //header size!
-	FileIo t2 = new FileIo__1(localfn,3,fileSize, is2,
+	FileIo t2 = new FileIo__1(localfn,FileIo.MODE_WRITE,fileSize, is2,
 		bytesTotal, bytesRead, This_xx_FileSyncClient_0);
 	try {
 		t2.process();

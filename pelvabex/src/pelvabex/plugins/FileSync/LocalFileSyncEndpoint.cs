@@ -46,8 +46,7 @@ namespace pelvabex.plugins.FileSync
 			if (relativFilename.IndexOf('/') > 0)
 				FileIo.createDirectoryRecursive(CreateFullPath(FileIo.getDirectoryFromPath(relativFilename)));
 
-			// Mode 3 is passed unchanged to FileIo.
-			new TimestampedFileWriter(CreateFullPath(relativFilename), 3, lastModifiedTime, istream).process();
+			new TimestampedFileWriter(CreateFullPath(relativFilename), FileIo.MODE_WRITE, lastModifiedTime, istream).process();
 		}
 
 		public virtual void renameFile(String relativFilename, String newFilename)
