@@ -193,7 +193,7 @@ namespace pelvabex.map
             return 2;
          }
          else if (allowOnline) {
-            return 16;
+            return shared.valderen.io.FileDB.MODE_NETWORK;
          } else {
             return 0;
          }

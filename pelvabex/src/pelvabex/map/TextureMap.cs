@@ -75,7 +75,7 @@ namespace pelvabex.map
 				}
 				// Only index 0 is used; an empty atlas leaves mFileMode and the maps unset.
 				mMaps[0].getMapPath(MapDescriptor.IncludePkFileInPath);
-				mFileMode = mMaps[0].isPackageMode() ? 2 : 16;
+				mFileMode = mMaps[0].isPackageMode() ? 2 : shared.valderen.io.FileDB.MODE_NETWORK;
 			}
 
 			valderen.platform.Platform platform = valderen.platform.Platform.Instance;

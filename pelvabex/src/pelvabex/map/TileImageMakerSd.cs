@@ -334,11 +334,11 @@ namespace pelvabex.map
             {
                 mIn = getDataFromRelatedMaps(desc, context, col, row);
             }
-            // The network pass uses mode 16 and records HTTP errors in mErrorInfo, but it runs
+            // The network pass uses MODE_NETWORK and records HTTP errors in mErrorInfo, but it runs
             // only when nothing local was found and downloads are allowed.
             if (isEmpty(mIn) && !noDownload)
             {
-                int mode = desc.isPackageMode() ? 2 : 16;
+                int mode = desc.isPackageMode() ? 2 : FileDB.MODE_NETWORK;
                 mIn = FileDB.getFile(imageName, remoteUrlWithKey, decryptStream, mode, desc.getDetail().mMapVersion, mErrorInfo);
             }
             // Stored even when no data was found, so makeTile cuts out the right sub-tile.

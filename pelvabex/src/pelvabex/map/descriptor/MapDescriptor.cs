@@ -176,7 +176,7 @@ namespace pelvabex.map.descriptor
 				return 2;
 			}
 			if (allowOnline) {
-				return 16;
+				return FileDB.MODE_NETWORK;
 			}
 			return 0;
 		}

@@ -156,7 +156,7 @@ namespace pelvabex.plugins.TrackSearch {
 
         // check what to do: pk or trk?
         if (trackname.EndsWith("trk")) {
-          input = FileDB.getFile(trackname, null, 16);
+          input = FileDB.getFile(trackname, null, FileDB.MODE_NETWORK);
         } else if (trackname.EndsWith("pk")) {
           // A "pk" entry is a container; the track is read from the fixed "tour.trk" entry inside
           // it, e.g. "a.pk" becomes "a.pk/tour.trk".
