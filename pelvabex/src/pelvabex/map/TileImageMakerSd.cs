@@ -112,20 +112,20 @@ namespace pelvabex.map
                 javax.microedition.lcdui.Image image = null;
                 if (fis != null && !fis.isEmpty())
                 {
-                    bool flag = TiledMapPostprocessorManager.getInstance().isPostProcessorSet();
+                    bool postProcessorSet = TiledMapPostprocessorManager.getInstance().isPostProcessorSet();
                     // A mutable image is requested only when a postprocessor is set, since that
                     // processor draws on the image.
-                    image = javax.microedition.lcdui.Image.createImageSub(fis, flag, scaleLog2, subCol, subRow, subsampling);
+                    image = javax.microedition.lcdui.Image.createImageSub(fis, postProcessorSet, scaleLog2, subCol, subRow, subsampling);
                     if (image != null)
                     {
                         // Non-short-circuit AND; both operands are plain bools, so the result is
                         // the same as with &&.
-                        if ((processOverlays & flag) && (image.isMutable()))
+                        if ((processOverlays & postProcessorSet) && (image.isMutable()))
                         {
                             float scaleFactor = 1f;
                             image = TiledMapPostprocessorManager.getInstance().postProcess(desc, scaleFactor, col, row, image);
                         }
-                        if (flag != false && !(image.isMutable()))
+                        if (postProcessorSet != false && !(image.isMutable()))
                         {
                             if (subsampling > 1)
                             {
@@ -372,9 +372,9 @@ namespace pelvabex.map
             if (desc.mRelatedMaps != null && !desc.mRelatedMaps.isEmpty())
             {
                 FileInputStream decryptStream = desc.getDecryptStream(context);
-                int num = desc.mRelatedMaps.size();
+                int relatedMapCount = desc.mRelatedMaps.size();
                 int currentIndex = desc.mRelatedMaps.getCurrentIndex();
-                for (int i = 0; i < num; i++)
+                for (int i = 0; i < relatedMapCount; i++)
                 {
                     MapDescriptor element = desc.mRelatedMaps.getElement(currentIndex, i);
                     string imageName = element.getImageName(col, row);

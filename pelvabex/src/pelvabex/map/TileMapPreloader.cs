@@ -26,16 +26,16 @@ namespace pelvabex.map
         {
             mBounding = bounding;
             mMap = atlas.getMapReferences();
-            int num = (atlas.mType & 4) == 0 ? 0 : mMap.Length;
-            setlength(num + 1);
-            for (int i = 0; i < num; i++)
+            int zoomRowCount = (atlas.mType & 4) == 0 ? 0 : mMap.Length;
+            setlength(zoomRowCount + 1);
+            for (int i = 0; i < zoomRowCount; i++)
             {
                 // Rows are filled in reverse order of the map references.
-                addItemsForOneZoomStep(i, mMap[num - i - 1], null);
+                addItemsForOneZoomStep(i, mMap[zoomRowCount - i - 1], null);
             }
             if (Elevations.getDefaultModel() != null)
             {
-                addItemsForOneZoomStep(num, null, StringTable.mHeightData);
+                addItemsForOneZoomStep(zoomRowCount, null, StringTable.mHeightData);
             }
         }
 
@@ -69,10 +69,10 @@ namespace pelvabex.map
         /// </summary>
         public virtual string getEstimatedMapSizeString(MapDescriptor md, int[] retMaxProgress)
         {
-            int[] array = md.toXyPoint(mBounding[0]);
-            int[] array2 = md.toXyPoint(mBounding[1]);
-            float width = MathUtil.absInt(array[0] - array2[0]);
-            float height = MathUtil.absInt(array[1] - array2[1]);
+            int[] fromXy = md.toXyPoint(mBounding[0]);
+            int[] toXy = md.toXyPoint(mBounding[1]);
+            float width = MathUtil.absInt(fromXy[0] - toXy[0]);
+            float height = MathUtil.absInt(fromXy[1] - toXy[1]);
             int mTiledHeight = md.getDetail().mTiledHeight;
             int bytesPerTile = mTiledHeight * mTiledHeight / 2;
             double tileCount = MathJava.ceil(width * height / (mTiledHeight * mTiledHeight));
@@ -98,13 +98,13 @@ namespace pelvabex.map
                 int mapIndex = mMap.Length - i - 1;
                 MapDescriptor map = mMap[mapIndex].getMap();
                 string directory = StringHelper.ensureSlashAtTheEnd(FileIo.getDirectoryFromPath(map.getFilePath()));
-                int[] array = map.toXyPoint(mBounding[0]);
-                int[] array2 = map.toXyPoint(mBounding[1]);
+                int[] fromXy = map.toXyPoint(mBounding[0]);
+                int[] toXy = map.toXyPoint(mBounding[1]);
                 int mTiledHeight = map.getDetail().mTiledHeight;
-                int colStart = array[0] / mTiledHeight;
-                int rowStart = array[1] / mTiledHeight;
-                int colEnd = array2[0] / mTiledHeight;
-                int rowEnd = array2[1] / mTiledHeight;
+                int colStart = fromXy[0] / mTiledHeight;
+                int rowStart = fromXy[1] / mTiledHeight;
+                int colEnd = toXy[0] / mTiledHeight;
+                int rowEnd = toXy[1] / mTiledHeight;
                 var colRowNameMapper = new MapTileNameMapper(map, directory);
                 loadMap(i, colStart, rowStart, colEnd, rowEnd, colRowNameMapper);
             }
@@ -113,12 +113,12 @@ namespace pelvabex.map
             if (defaultModel != null)
             {
                 var colRowNameMapper = new ElevationTileNameMapper(defaultModel);
-                int[] array3 = defaultModel.getColRow(mBounding[0]);
-                int[] array4 = defaultModel.getColRow(mBounding[1]);
-                int colStart = array3[0];
-                int rowStart = array3[1];
-                int colEnd = array4[0];
-                int rowEnd = array4[1];
+                int[] fromColRow = defaultModel.getColRow(mBounding[0]);
+                int[] toColRow = defaultModel.getColRow(mBounding[1]);
+                int colStart = fromColRow[0];
+                int rowStart = fromColRow[1];
+                int colEnd = toColRow[0];
+                int rowEnd = toColRow[1];
                 // Height data always goes in the last row.
                 loadMap(mLength - 1, colStart, rowStart, colEnd, rowEnd, colRowNameMapper);
             }

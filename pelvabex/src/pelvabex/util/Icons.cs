@@ -491,12 +491,12 @@ public class Icons : java.lang.ObjectJava
 			byte[] buf = new byte[512];
 			while (true)
 			{
-				int num = istr.read(buf);
-				if (num < 0)
+				int bytesRead = istr.read(buf);
+				if (bytesRead < 0)
 				{
 					break;
 				}
-				baos.write(buf, 0, num);
+				baos.write(buf, 0, bytesRead);
 			}
 			istr.close();
 			return baos.toByteArray();
