@@ -60,15 +60,15 @@ public class MapManagementDialogItemFactory : java.lang.ObjectJava{
 	}
 	public virtual javax.microedition.lcdui.Command[] getCommandsForMap(pelvabex.map.descriptor.MapDescriptorBase map){
 		// The atlas check runs before the type bit test, so a MapAtlasOpen gets the Apemap net
-		// commands even when bit 4 of mType is set.
+		// commands even when the TYPE_NET bit of mType is set.
 		if(map is pelvabex.map.descriptor.MapAtlasOpen)
 		{
 			return commandComposer.getLanvoVoMapCommands();
 		}
 		
-		// Bit 4 of mType selects the net map command set; any other map falls through to the local
+		// The TYPE_NET bit of mType selects the net map command set; any other map falls through to the local
 		// map commands.
-		if((map.mType&4)!=0)
+		if((map.mType&MapDescriptorBase.TYPE_NET)!=0)
 		{
 			return commandComposer.getNetMapCommands();
 		}

@@ -20,13 +20,13 @@ namespace pelvabex.map
 
         /// <summary>
         /// load_delete true means save and false means delete the area. Zoom rows appear only when
-        /// atlas type bit 4 is set. The last row is kept for height data.
+        /// the atlas type has the TYPE_NET bit. The last row is kept for height data.
         /// </summary>
         public TileMapPreloader(Coordinate[] bounding, MapAtlas atlas, bool load_delete) : base(load_delete ? StringTable.mCmdKarteSpeichern : StringTable.mCmdKarteLoeschenArea, load_delete)
         {
             mBounding = bounding;
             mMap = atlas.getMapReferences();
-            int zoomRowCount = (atlas.mType & 4) == 0 ? 0 : mMap.Length;
+            int zoomRowCount = (atlas.mType & MapDescriptorBase.TYPE_NET) == 0 ? 0 : mMap.Length;
             setlength(zoomRowCount + 1);
             for (int i = 0; i < zoomRowCount; i++)
             {
