@@ -770,7 +770,7 @@ namespace pelvabex.map
                                    java.util.Vector<object> ds,
                                    java.util.Vector<object> ds_atlas_files) {
          FileConnection fc =
-             (FileConnection)javax.microedition.io.Connector.open(root, 1);
+             (FileConnection)javax.microedition.io.Connector.open(root, javax.microedition.io.Connector.READ);
          if (fc.exists()) {
             if (fc.isDirectory()) {
                string manifestFile = fc.getURL() + MAP_MANIFEST;

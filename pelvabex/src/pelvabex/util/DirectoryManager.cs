@@ -147,7 +147,7 @@ namespace pelvabex.util
 		{
 			try
 			{
-				FileConnection file = (FileConnection) Connector.open(base_dir, 1);
+				FileConnection file = (FileConnection) Connector.open(base_dir, Connector.READ);
 				java.util.Enumeration<string> contents = file.list("*", true);
 				string result = null;
 				while (contents.hasMoreElements())
@@ -454,7 +454,7 @@ namespace pelvabex.util
 				FileConnection fileCon = null;
 				try
 				{
-					fileCon = (FileConnection) Connector.open(file, 1);
+					fileCon = (FileConnection) Connector.open(file, Connector.READ);
 					if (fileCon.exists())
 					{
 						result = fileCon.checkWriteablePath();
@@ -475,7 +475,7 @@ namespace pelvabex.util
 			{
 				try
 				{
-					FileConnection fileCon = (FileConnection) Connector.open(file, 1);
+					FileConnection fileCon = (FileConnection) Connector.open(file, Connector.READ);
 					if (fileCon.exists())
 					{
 						result = true;

@@ -69,7 +69,7 @@ namespace pelvabex.util
         }
         public static javax.microedition.io.file.FileConnection getConnection(string file_name)
         {
-            javax.microedition.io.file.FileConnection fc = (javax.microedition.io.file.FileConnection)Connector.open(file_name, 3);
+            javax.microedition.io.file.FileConnection fc = (javax.microedition.io.file.FileConnection)Connector.open(file_name, Connector.READ_WRITE);
 
             if (!fc.exists())
             {
@@ -93,7 +93,7 @@ namespace pelvabex.util
                         // replace it.
                         fc.rename(getBackupFile(fc.getName()));
                         fc.close();
-                        fc = (javax.microedition.io.file.FileConnection)Connector.open(file_name, 3);
+                        fc = (javax.microedition.io.file.FileConnection)Connector.open(file_name, Connector.READ_WRITE);
                         if (!fc.exists()) { fc.create(); };
                     }
                     catch (Exception) { }

@@ -55,7 +55,7 @@ namespace pelvabex.plugins.TrackSearch {
                       mItem.mUrl;
         }
 
-        fc = (FileConnection)Connector.open(trackname, 3);
+        fc = (FileConnection)Connector.open(trackname, Connector.READ_WRITE);
 
         if (!fc.exists()) {
           string url = mItem.mFromUrl;
