@@ -35,10 +35,10 @@ namespace pelvabex.plugins.HeartRate
 
             mInst = new HeartRate();
 
-            mApp.getMenuManager().getSearchMenu().addItem(new shared.valderen.mainmenu.MenuItemDef(StringTable.mHeartRatePlugin_Title, "history.svg", new IMenuCallback__1()), true);
+            mApp.getMenuManager().getSearchMenu().addItem(new shared.valderen.mainmenu.MenuItemDef(StringTable.mHeartRatePlugin_Title, "history.svg", new StartHeartRateCallback()), true);
         }
 
-        public class IMenuCallback__1 : shared.valderen.mainmenu.IMenuCallback
+        public class StartHeartRateCallback : shared.valderen.mainmenu.IMenuCallback
         {
             public virtual void onMenuItemSelected(object context)
             {
@@ -151,21 +151,21 @@ namespace pelvabex.plugins.HeartRate
             StringItem currentValue = new StringItem(StringTable.mHeartRatePlugin_CurrentValue, "");
             form.append(currentValue);
 
-            form.append(new SimpleButton__1(StringTable.mStart, services, serviceChoice, currentValue, theHeartRate));
+            form.append(new StartButton(StringTable.mStart, services, serviceChoice, currentValue, theHeartRate));
 
-            form.append(new SimpleButton__2(StringTable.mStop, theHeartRate));
+            form.append(new StopButton(StringTable.mStop, theHeartRate));
 
             GuiMaster.getDefaultDisplay().setCurrent(form);
         }
 
-        public class SimpleButton__1 : shared.valderen.microedition.lcdui.SimpleButton
+        public class StartButton : shared.valderen.microedition.lcdui.SimpleButton
         {
             private shared.valderen.services.IHeartRateService[] services;
             private ChoiceGroup serviceChoice;
             private StringItem currentValue;
             private HeartRate This_xx_HeartRate_0;
 
-            public SimpleButton__1(string p0, IHeartRateService[] services, ChoiceGroup serviceChoice, StringItem currentValue, HeartRate This_xx_HeartRate_0) : base(p0)
+            public StartButton(string p0, IHeartRateService[] services, ChoiceGroup serviceChoice, StringItem currentValue, HeartRate This_xx_HeartRate_0) : base(p0)
             {
                 this.services = services;
                 this.serviceChoice = serviceChoice;
@@ -173,7 +173,7 @@ namespace pelvabex.plugins.HeartRate
                 this.This_xx_HeartRate_0 = This_xx_HeartRate_0;
             }
 
-            public SimpleButton__1(string p0, string p1, IHeartRateService[] services, ChoiceGroup serviceChoice, StringItem currentValue, HeartRate This_xx_HeartRate_0): base(p0, p1)
+            public StartButton(string p0, string p1, IHeartRateService[] services, ChoiceGroup serviceChoice, StringItem currentValue, HeartRate This_xx_HeartRate_0): base(p0, p1)
             {
                 this.services = services;
                 this.serviceChoice = serviceChoice;
@@ -307,16 +307,16 @@ namespace pelvabex.plugins.HeartRate
             }
         }
 
-        public class SimpleButton__2 : shared.valderen.microedition.lcdui.SimpleButton
+        public class StopButton : shared.valderen.microedition.lcdui.SimpleButton
         {
             private HeartRate This_xx_HeartRate_0;
 
-            public SimpleButton__2(string p0, HeartRate This_xx_HeartRate_0): base(p0)
+            public StopButton(string p0, HeartRate This_xx_HeartRate_0): base(p0)
             {
                 this.This_xx_HeartRate_0 = This_xx_HeartRate_0;
             }
 
-            public SimpleButton__2(string p0, string p1, HeartRate This_xx_HeartRate_0): base(p0, p1)
+            public StopButton(string p0, string p1, HeartRate This_xx_HeartRate_0): base(p0, p1)
             {
                 this.This_xx_HeartRate_0 = This_xx_HeartRate_0;
             }

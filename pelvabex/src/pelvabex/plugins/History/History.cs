@@ -24,15 +24,15 @@ namespace pelvabex.plugins.History
         public static void init(IApplication app)
         {
             mApp = app;
-            mApp.getMenuManager().getSearchMenu().addItem(new shared.valderen.mainmenu.MenuItemDef(HelpInfo.HelpSearch_History, new IMenuCallback__1(app)), true);
-            mApp.getMenuManager().getSearchMenu().addItem(new shared.valderen.mainmenu.MenuItemDef(shared.valderen.util.HelpInfo.HelpSearch_Bookmarks, new IMenuCallback__2(app)), true);
+            mApp.getMenuManager().getSearchMenu().addItem(new shared.valderen.mainmenu.MenuItemDef(HelpInfo.HelpSearch_History, new ShowHistoryCallback(app)), true);
+            mApp.getMenuManager().getSearchMenu().addItem(new shared.valderen.mainmenu.MenuItemDef(shared.valderen.util.HelpInfo.HelpSearch_Bookmarks, new ShowBookmarksCallback(app)), true);
         }
 
-        public class IMenuCallback__1 : shared.valderen.mainmenu.IMenuCallback
+        public class ShowHistoryCallback : shared.valderen.mainmenu.IMenuCallback
         {
             private IApplication app;
 
-            public IMenuCallback__1(IApplication app)
+            public ShowHistoryCallback(IApplication app)
             {
                 this.app = app;
             }
@@ -57,12 +57,12 @@ namespace pelvabex.plugins.History
             }
         }
 
-        public class IMenuCallback__2 : shared.valderen.mainmenu.IMenuCallback
+        public class ShowBookmarksCallback : shared.valderen.mainmenu.IMenuCallback
         {
             private IApplication app;
 
 
-            public IMenuCallback__2(IApplication app)
+            public ShowBookmarksCallback(IApplication app)
             {
                 this.app = app;
             }

@@ -58,8 +58,8 @@ using pelvabex.util;
 
             mInst = new Overlay();
 
-            mApp.getMenuManager().getTrackMenu().addItem(new shared.valderen.mainmenu.MenuItemDef(HelpInfo.HelpTrack_Overlays, new IMenuCallback__1()), true);
-            mApp.getAppCommandManager().registerAppCommand(new AppCommand__1(shared.valderen.util.HelpInfo.HelpDefault_ToggleRasterOverlays, shared.valderen.appcmd.AppCommandVisibility.BottomRight));
+            mApp.getMenuManager().getTrackMenu().addItem(new shared.valderen.mainmenu.MenuItemDef(HelpInfo.HelpTrack_Overlays, new ShowOverlaysCallback()), true);
+            mApp.getAppCommandManager().registerAppCommand(new ToggleRasterOverlaysCommand(shared.valderen.util.HelpInfo.HelpDefault_ToggleRasterOverlays, shared.valderen.appcmd.AppCommandVisibility.BottomRight));
 
             // The listener reads mInst on each change, so after uninit clears it, location updates
             // are ignored instead of touching a dropped instance.
@@ -101,7 +101,7 @@ using pelvabex.util;
             }
         }
 
-        public class IMenuCallback__1 : shared.valderen.mainmenu.IMenuCallback
+        public class ShowOverlaysCallback : shared.valderen.mainmenu.IMenuCallback
         {
             public virtual void onMenuItemSelected(object context)
             {
@@ -109,9 +109,9 @@ using pelvabex.util;
             }
         }
 
-        public class AppCommand__1 : pelvabex.apps.common.AppCommand
+        public class ToggleRasterOverlaysCommand : pelvabex.apps.common.AppCommand
         {
-            public AppCommand__1(HelpInfo p0, AppCommandVisibility p1): base(p0, p1)
+            public ToggleRasterOverlaysCommand(HelpInfo p0, AppCommandVisibility p1): base(p0, p1)
             {
             }
 
