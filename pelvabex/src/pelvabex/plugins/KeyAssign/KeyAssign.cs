@@ -29,10 +29,10 @@ namespace pelvabex.plugins.KeyAssign
 
             mInst = new KeyAssign();
 
-            mApp.getMenuManager().getPropertyMenu().addItem(new MenuItemDef(StringTable.mAppCmdsTitle, null, new IMenuCallback__1()), true);
+            mApp.getMenuManager().getPropertyMenu().addItem(new MenuItemDef(StringTable.mAppCmdsTitle, null, new ShowAppCommandViewCallback()), true);
         }
 
-        public class IMenuCallback__1 : IMenuCallback
+        public class ShowAppCommandViewCallback : IMenuCallback
         {
             public virtual void onMenuItemSelected(object context)
             {

@@ -60,7 +60,7 @@ namespace pelvabex.plugins.TrackSearch {
       IMenuManager manager = mApp.getMenuManager();
 
       manager.getSearchMenu().addItem(new MenuItemDef(
-                                        HelpInfo.HelpSearch_Touren, new IMenuCallback__1()),
+                                        HelpInfo.HelpSearch_Touren, new ShowTrackSearchCallback()),
                                       true);
 
       // Registers this instance for the results menu; onMenuItemSelected later receives the same
@@ -144,9 +144,9 @@ namespace pelvabex.plugins.TrackSearch {
       }
     }
 
-    public class IMenuCallback__1 : IMenuCallback {
+    public class ShowTrackSearchCallback : IMenuCallback {
 
-      public IMenuCallback__1() {
+      public ShowTrackSearchCallback() {
       }
 
       public virtual void onMenuItemSelected(object context) {
