@@ -189,11 +189,11 @@ namespace pelvabex.maplayer
         /// the error is logged and the form is left as it was. The progress animation is stopped in
         /// both cases.
         /// </summary>
-        public class UITask2__1 : UITask2<VectorNS<FileAndName>>
+        public class LoadOverlaysTask : UITask2<VectorNS<FileAndName>>
         {
             private bool enforceReloadMaps;
             private MapLayerView This_xx_MapLayerView_0;
-            public UITask2__1(bool enforceReloadMaps, MapLayerView This_xx_MapLayerView_0)
+            public LoadOverlaysTask(bool enforceReloadMaps, MapLayerView This_xx_MapLayerView_0)
             {
                 this.enforceReloadMaps = enforceReloadMaps;
                 this.This_xx_MapLayerView_0 = This_xx_MapLayerView_0;
@@ -225,7 +225,7 @@ namespace pelvabex.maplayer
             MapLayerView thiz = this;
             try
             {
-                Executor.exec(new UITask2__1(enforceReloadMaps, thiz));
+                Executor.exec(new LoadOverlaysTask(enforceReloadMaps, thiz));
 
             }
             catch (Exception e)
@@ -257,19 +257,19 @@ namespace pelvabex.maplayer
                 }
                 // The download button is appended after the layer rows. Its index is never stored,
                 // and toCheckboxItem returns null for it.
-                append(new SimpleButton__1(StringTable.mDownloadLayer, thiz));
+                append(new DownloadLayerButton(StringTable.mDownloadLayer, thiz));
 
             }
             finally
             {
-                GuiMaster.callSerially(new Runnable__1(thiz));
+                GuiMaster.callSerially(new StopIgnoringSelectionChanges(thiz));
             }
         }
 
-        public class Runnable__1 : java.lang.Runnable
+        public class StopIgnoringSelectionChanges : java.lang.Runnable
         {
             private MapLayerView This_xx_MapLayerView_0;
-            public Runnable__1(MapLayerView This_xx_MapLayerView_0)
+            public StopIgnoringSelectionChanges(MapLayerView This_xx_MapLayerView_0)
             {
                 this.This_xx_MapLayerView_0 = This_xx_MapLayerView_0;
             }
@@ -280,15 +280,15 @@ namespace pelvabex.maplayer
             }
         }
 
-        public class SimpleButton__1 : SimpleButton
+        public class DownloadLayerButton : SimpleButton
         {
             private MapLayerView This_xx_MapLayerView_0;
-            public SimpleButton__1(string p0, MapLayerView This_xx_MapLayerView_0)
+            public DownloadLayerButton(string p0, MapLayerView This_xx_MapLayerView_0)
                 : base(p0)
             {
                 this.This_xx_MapLayerView_0 = This_xx_MapLayerView_0;
             }
-            public SimpleButton__1(string p0, string p1, MapLayerView This_xx_MapLayerView_0)
+            public DownloadLayerButton(string p0, string p1, MapLayerView This_xx_MapLayerView_0)
                 : base(p0, p1)
             {
                 this.This_xx_MapLayerView_0 = This_xx_MapLayerView_0;
@@ -307,25 +307,25 @@ namespace pelvabex.maplayer
         }
 
    
-         public class CheckBoxItem__1 : CheckBoxItem
+         public class LayerCheckBox : CheckBoxItem
         {
             private MapLayerView This_xx_MapLayerView_0;
-            public CheckBoxItem__1(string p0, MapLayerView This_xx_MapLayerView_0)
+            public LayerCheckBox(string p0, MapLayerView This_xx_MapLayerView_0)
                 : base(p0)
             {
                 this.This_xx_MapLayerView_0 = This_xx_MapLayerView_0;
             }
-            public CheckBoxItem__1(string p0, bool p1, MapLayerView This_xx_MapLayerView_0)
+            public LayerCheckBox(string p0, bool p1, MapLayerView This_xx_MapLayerView_0)
                 : base(p0, p1)
             {
                 this.This_xx_MapLayerView_0 = This_xx_MapLayerView_0;
             }
-            public CheckBoxItem__1(string p0, object p1, MapLayerView This_xx_MapLayerView_0)
+            public LayerCheckBox(string p0, object p1, MapLayerView This_xx_MapLayerView_0)
                 : base(p0, p1)
             {
                 this.This_xx_MapLayerView_0 = This_xx_MapLayerView_0;
             }
-            public CheckBoxItem__1(string p0, object p1, bool p2, MapLayerView This_xx_MapLayerView_0)
+            public LayerCheckBox(string p0, object p1, bool p2, MapLayerView This_xx_MapLayerView_0)
                 : base(p0, p1, p2)
             {
                 this.This_xx_MapLayerView_0 = This_xx_MapLayerView_0;
@@ -336,19 +336,19 @@ namespace pelvabex.maplayer
             }
         }
 
-        public class SimpleButton__2 : SimpleButton
+        public class DeleteLayerButton : SimpleButton
         {
             private CheckBoxItem checkBoxItem;
             private FileAndName fileAndName;
             private MapLayerView This_xx_MapLayerView_0;
-            public SimpleButton__2(string p0, CheckBoxItem checkBoxItem, FileAndName fileAndName, MapLayerView This_xx_MapLayerView_0)
+            public DeleteLayerButton(string p0, CheckBoxItem checkBoxItem, FileAndName fileAndName, MapLayerView This_xx_MapLayerView_0)
                 : base(p0)
             {
                 this.checkBoxItem = checkBoxItem;
                 this.fileAndName = fileAndName;
                 this.This_xx_MapLayerView_0 = This_xx_MapLayerView_0;
             }
-            public SimpleButton__2(string p0, string p1, CheckBoxItem checkBoxItem, FileAndName fileAndName, MapLayerView This_xx_MapLayerView_0)
+            public DeleteLayerButton(string p0, string p1, CheckBoxItem checkBoxItem, FileAndName fileAndName, MapLayerView This_xx_MapLayerView_0)
                 : base(p0, p1)
             {
                 this.checkBoxItem = checkBoxItem;
@@ -357,15 +357,15 @@ namespace pelvabex.maplayer
             }
             public override void onClick()
             {
-                new MapDeleterUi__1(fileAndName.getFileOrMap(), DeleteMode.Delete, null, checkBoxItem, fileAndName, This_xx_MapLayerView_0).deleteMapYesNo();
+                new LayerDeleterUi(fileAndName.getFileOrMap(), DeleteMode.Delete, null, checkBoxItem, fileAndName, This_xx_MapLayerView_0).deleteMapYesNo();
             }
 
-            public class MapDeleterUi__1 : MapDeleterUi
+            public class LayerDeleterUi : MapDeleterUi
             {
                 private CheckBoxItem checkBoxItem;
                 private FileAndName fileAndName;
                 private MapLayerView This_xx_MapLayerView_0;
-                public MapDeleterUi__1(FileOrMap p0, DeleteMode p1, object p2, CheckBoxItem checkBoxItem, FileAndName fileAndName, MapLayerView This_xx_MapLayerView_0)
+                public LayerDeleterUi(FileOrMap p0, DeleteMode p1, object p2, CheckBoxItem checkBoxItem, FileAndName fileAndName, MapLayerView This_xx_MapLayerView_0)
                     : base(p0, p1, p2)
                 {
                     this.checkBoxItem = checkBoxItem;
@@ -395,7 +395,7 @@ namespace pelvabex.maplayer
             }
 
             /// <summary>
-            /// Same behaviour as MapDeleterUi__1; only MapDeleterUi__1 is created by onClick.
+            /// Same behaviour as LayerDeleterUi; only LayerDeleterUi is created by onClick.
             /// </summary>
             public class MapDeleterUi__2 : MapDeleterUi
             {
@@ -436,14 +436,14 @@ namespace pelvabex.maplayer
 
             // The label shows a 1-based position when the layer is selected. The FileAndName is
             // kept as the tag so handlers can get back to it.
-            CheckBoxItem checkBoxItem = new CheckBoxItem__1(applyNumber(fileAndName.getName(), fileAndName.getSelectionNr()), fileAndName, true, thiz);
+            CheckBoxItem checkBoxItem = new LayerCheckBox(applyNumber(fileAndName.getName(), fileAndName.getSelectionNr()), fileAndName, true, thiz);
             if (fileAndName.getSelectionNr() >= 0)
             {
                 checkBoxItem.setSelectedIndex(true);
             }
 
 
-            SimpleButton simpleButton = new SimpleButton__2("X", checkBoxItem, fileAndName, thiz);
+            SimpleButton simpleButton = new DeleteLayerButton("X", checkBoxItem, fileAndName, thiz);
             simpleButton.setItemBackgroundColor(ColorAppleRed); //apple-red
 
             // The weights 10, 99 and 10 give most of the row's width to the layer name.
