@@ -209,7 +209,7 @@ namespace pelvabex.map
                 // cancelled is not repeated on the next start unless forced.
                 if (hash_old != hash_maps)
                     PropertyManagerMe.getInstance().setProperty(PROPERTY_MAPS_HASH, "" + hash_maps);
-                // On this path finished runs later, from UITask__3.show, not before initMaps
+                // On this path finished runs later, from ReloadMapsTask.show, not before initMaps
                 // returns.
                 this.realoadAsync(false, finished);
             }
@@ -408,12 +408,12 @@ namespace pelvabex.map
         public virtual void openMapAsync(MapDescriptorBase map, Runnable finished)
         {
             MapManagementDialog This = this;
-            Executor.exec(new MapManagementDialog.UITask__1(map, finished, This));
+            Executor.exec(new MapManagementDialog.OpenMapTask(map, finished, This));
         }
 
         public virtual void showMapInfo(MapDescriptorBase map)
         {
-            Executor.exec(new MapManagementDialog.Runnable__3(map));
+            Executor.exec(new MapManagementDialog.ShowMapInfoRunnable(map));
         }
 
         /// <summary>
@@ -422,7 +422,7 @@ namespace pelvabex.map
         public virtual void closeMap(bool hide)
         {
             MapManagementDialog tmpThis = this;
-            Executor.exec(new MapManagementDialog.UITask__2(hide, tmpThis));
+            Executor.exec(new MapManagementDialog.CloseMapTask(hide, tmpThis));
         }
 
         public virtual void  showProgress()
@@ -535,7 +535,7 @@ namespace pelvabex.map
         {
             MapManagementDialog tmpThis = this;
             GuiMaster.startProgressAnimationTicker(true, StringTable.mCmdLoadMaps);
-            Executor.exec(new MapManagementDialog.UITask__3(finished, online, tmpThis));
+            Executor.exec(new MapManagementDialog.ReloadMapsTask(finished, online, tmpThis));
         }
         
         /// <summary>

@@ -21,18 +21,18 @@ namespace pelvabex.map
         /// Closes the current map through lastMap in the background and optionally hides the dialog
         /// afterwards.
         /// </summary>
-        public class UITask__2 : UITask
+        public class CloseMapTask : UITask
         {
             private bool hide;
             private MapManagementDialog This_xx_MapManagementDialog_0;
             
-            public UITask__2(bool hide, MapManagementDialog This_xx_MapManagementDialog_0)
+            public CloseMapTask(bool hide, MapManagementDialog This_xx_MapManagementDialog_0)
             {
                 this.hide = hide;
                 this.This_xx_MapManagementDialog_0 = This_xx_MapManagementDialog_0;
             }
 
-            public UITask__2(bool p0, bool hide, MapManagementDialog This_xx_MapManagementDialog_0)
+            public CloseMapTask(bool p0, bool hide, MapManagementDialog This_xx_MapManagementDialog_0)
                 : base(p0)
             {
                 this.hide = hide;

@@ -25,20 +25,20 @@ namespace pelvabex.map
         /// Reload task: rescans the maps, applies the default groups and loads descriptions in
         /// init, and refills or reports the error in show.
         /// </summary>
-        public class UITask__3 : UITask
+        public class ReloadMapsTask : UITask
         {
             private java.lang.Runnable finished;
             private bool online;
             private MapManagementDialog This_xx_MapManagementDialog_0;
             
-            public UITask__3(java.lang.Runnable finished, bool online, MapManagementDialog This_xx_MapManagementDialog_0)
+            public ReloadMapsTask(java.lang.Runnable finished, bool online, MapManagementDialog This_xx_MapManagementDialog_0)
             {
                 this.finished = finished;
                 this.online = online;
                 this.This_xx_MapManagementDialog_0 = This_xx_MapManagementDialog_0;
             }
 
-            public UITask__3(bool p0, java.lang.Runnable finished, bool online, MapManagementDialog This_xx_MapManagementDialog_0)
+            public ReloadMapsTask(bool p0, java.lang.Runnable finished, bool online, MapManagementDialog This_xx_MapManagementDialog_0)
                 : base(p0)
             {
                 this.finished = finished;

@@ -22,11 +22,11 @@ namespace pelvabex.map
         /// Shows the map information; the cast requires an atlas, and custom header info replaces
         /// the description text.
         /// </summary>
-        public class Runnable__3 : Runnable
+        public class ShowMapInfoRunnable : Runnable
         {
             private MapDescriptorBase map;
             
-            public Runnable__3(MapDescriptorBase map)
+            public ShowMapInfoRunnable(MapDescriptorBase map)
             {
                 this.map = map;
             }
