@@ -181,13 +181,13 @@ namespace pelvabex.map
         }
 
         /// <summary>
-        /// Runs initMaps on the executor; Runnable__1 swallows every exception, so on failure
+        /// Runs initMaps on the executor; InitMapsRunnable swallows every exception, so on failure
         /// finished may never run.
         /// </summary>
         public virtual void  initMapsAsync(int mode, Runnable finished)
         {
             MapManagementDialog tmpThis = this;
-            Executor.exec(new MapManagementDialog.Runnable__1(mode, finished, tmpThis));
+            Executor.exec(new MapManagementDialog.InitMapsRunnable(mode, finished, tmpThis));
         }
         
         /// <summary>
@@ -318,7 +318,7 @@ namespace pelvabex.map
                 MapDescriptorBase map = ((MapTreeNode) item.mTag).mMap;
                 if (c == this.itemFactory.mAddMapToGroupCommand)
                 {
-                    this.mMapGroupDialog = new MapManagementDialog.MapGroupDialog__1(this.mMapGroups.loadGroups(), map, This);
+                    this.mMapGroupDialog = new MapManagementDialog.AddToGroupDialog(this.mMapGroups.loadGroups(), map, This);
                     GuiMaster.getDefaultDisplay().setCurrent(this.mMapGroupDialog);
                     return ;
                 }
@@ -352,7 +352,7 @@ namespace pelvabex.map
                     // The pre scale is used as the choice index, so it must be 0, 1 or 2 for x1,
                     // x2 and x4.
                     scale.setSelectedIndex(map.getPreScale(), true);
-                    CommandListener cl = new MapManagementDialog.CommandListener__1(map, scale, This);
+                    CommandListener cl = new MapManagementDialog.PreScaleCommandListener(map, scale, This);
                     Item[] list = new Item[]{scale};
                     AlertBox.showChoice(StringTable.mCmdMapScale, list, null, cl, null, new Command[]{GuiMaster.BACK_CMD, AlertBox.CONTINUING});
                     return ;

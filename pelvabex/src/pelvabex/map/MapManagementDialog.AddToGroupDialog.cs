@@ -26,12 +26,12 @@ namespace pelvabex.map
         /// Group chooser that adds the map to the chosen group, stored under the map's plain print
         /// name.
         /// </summary>
-        public class MapGroupDialog__1 : MapGroupDialog
+        public class AddToGroupDialog : MapGroupDialog
         {
             private MapDescriptorBase map;
             private MapManagementDialog This_xx_MapManagementDialog_0;
             
-            public MapGroupDialog__1(shared.valderen.util.VectorNS<string> p0, MapDescriptorBase map, MapManagementDialog This_xx_MapManagementDialog_0)
+            public AddToGroupDialog(shared.valderen.util.VectorNS<string> p0, MapDescriptorBase map, MapManagementDialog This_xx_MapManagementDialog_0)
                 : base(p0)
             {
                 this.map = map;

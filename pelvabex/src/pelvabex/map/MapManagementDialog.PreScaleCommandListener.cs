@@ -26,14 +26,14 @@ namespace pelvabex.map
         /// Applies the chosen pre scale when the user continues, and returns to the layer canvas on
         /// any command.
         /// </summary>
-        public class CommandListener__1 : CommandListener
+        public class PreScaleCommandListener : CommandListener
         {
             private MapDescriptorBase map;
             private ChoiceGroup scale;
             private MapManagementDialog This_xx_MapManagementDialog_0;
             public Displayable prev;
             
-            public CommandListener__1(MapDescriptorBase map, ChoiceGroup scale, MapManagementDialog This_xx_MapManagementDialog_0)
+            public PreScaleCommandListener(MapDescriptorBase map, ChoiceGroup scale, MapManagementDialog This_xx_MapManagementDialog_0)
             {
                 this.map = map;
                 this.scale = scale;

@@ -16,13 +16,13 @@ namespace pelvabex.map
         /// <summary>
         /// Runs initMaps off the UI thread; every exception is discarded.
         /// </summary>
-        public class Runnable__1 : Runnable
+        public class InitMapsRunnable : Runnable
         {
             private int mode;
             private Runnable finished;
             private MapManagementDialog This_xx_MapManagementDialog_0;
             
-            public Runnable__1(int mode, Runnable finished, MapManagementDialog This_xx_MapManagementDialog_0)
+            public InitMapsRunnable(int mode, Runnable finished, MapManagementDialog This_xx_MapManagementDialog_0)
             {
                 this.mode = mode;
                 this.finished = finished;
