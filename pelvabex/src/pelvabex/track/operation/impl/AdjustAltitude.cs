@@ -27,15 +27,15 @@ namespace pelvabex.track.operation.impl {
       ObjectCheck.check (StringEx.endsWith (fn, ".trk"), "Only TRK files supported.");
       GuiMaster.startProgressAnimationTicker (true, StringTable.mTrackDlg_ProcessProg);
       //cursor cleared later, after everything's been redisplay()ed
-      Executor.exec (new UITask__1(fn));
+      Executor.exec (new AdjustAltitudeTask(fn));
     }
     
-    public class UITask__1 : UITask {
+    public class AdjustAltitudeTask : UITask {
       string fn;
-      public UITask__1(string fn){
+      public AdjustAltitudeTask(string fn){
         this.fn = fn;
       }
-      public UITask__1(bool p0, string fn) : base(p0){
+      public AdjustAltitudeTask(bool p0, string fn) : base(p0){
         this.fn = fn;
       }
       public override void init() { 

@@ -20,15 +20,15 @@ namespace pelvabex.track.operation.impl {
       ObjectCheck.requireNonNull(app, "Application must not be null!");
       ObjectCheck.requireNonNull(track, "Track must not be null!");
       //call own thread
-       Executor.exec (new UITask__1(track, app));
+       Executor.exec (new MirrorTrackTask(track, app));
     }
     
-    public class UITask__1 : UITask {
+    public class MirrorTrackTask : UITask {
       TrackNameOrTrack track; IApplication app;
-      public UITask__1(TrackNameOrTrack track, IApplication app){
+      public MirrorTrackTask(TrackNameOrTrack track, IApplication app){
         this.track = track; this.app = app;
       }
-      public UITask__1(bool p0, TrackNameOrTrack track, IApplication app) : base(p0){
+      public MirrorTrackTask(bool p0, TrackNameOrTrack track, IApplication app) : base(p0){
         this.track = track; this.app = app;
       }
       public override void init() { 

@@ -26,20 +26,20 @@ namespace pelvabex.track.operation.impl {
       ObjectCheck.check (StringEx.endsWith (fn, ".trk"), "Only TRK files supported.");
       GuiMaster.startProgressAnimationTicker (true, StringTable.mTrackDlg_ProcessProg);
       //cursor cleared later, after everything's been redisplay()ed
-      Executor.exec (new UITask__1(fn, app));
+      Executor.exec (new ReopenTrackTask(fn, app));
     }
     
     /// <summary>
     /// Reopens a TRK file for recording so that new points continue the same track.
     /// </summary>
-    public class UITask__1 : UITask {
+    public class ReopenTrackTask : UITask {
       string fn; IApplication app;  public Track track;
-      public UITask__1(string fn, IApplication app){
+      public ReopenTrackTask(string fn, IApplication app){
         this.fn = fn;
         this.app = app;
       initMembers();
       }
-      public UITask__1(bool p0, string fn, IApplication app) : base(p0){
+      public ReopenTrackTask(bool p0, string fn, IApplication app) : base(p0){
         this.fn = fn;
         this.app = app;
       initMembers();

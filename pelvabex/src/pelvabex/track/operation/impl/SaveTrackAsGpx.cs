@@ -29,16 +29,16 @@ namespace pelvabex.track.operation.impl {
       ObjectCheck.check (StringEx.endsWith (fn, ".trk"), "Only TRK files supported.");
       GuiMaster.startProgressAnimationTicker (true, StringTable.mTrackDlg_StoreAsGPXProg);
       //cursor cleared later, after everything's been redisplay()ed
-      Executor.exec (new UITask__1(fn, app));
+      Executor.exec (new SaveAsGpxTask(fn, app));
     }
     
-    public class UITask__1 : UITask {
+    public class SaveAsGpxTask : UITask {
       string fn; IApplication app;
-      public UITask__1(string fn, IApplication app){
+      public SaveAsGpxTask(string fn, IApplication app){
         this.fn = fn;
         this.app = app;
       }
-      public UITask__1(bool p0, string fn, IApplication app) : base(p0){
+      public SaveAsGpxTask(bool p0, string fn, IApplication app) : base(p0){
         this.fn = fn;
         this.app = app;
       }

@@ -29,23 +29,23 @@ namespace pelvabex.track.operation.impl
             // The nested task keeps this reference so it can write trackFile and call back into
             // the operation.
             var This = this;
-            // The progress ticker is turned off again in UITask__1.show, which runs on both the
+            // The progress ticker is turned off again in SendPoiTask.show, which runs on both the
             // success and the error path.
             showProgress(true);
 
-            Executor.exec(new UITask__1(app, poi, This));
+            Executor.exec(new SendPoiTask(app, poi, This));
         }
 
-        public class UITask__1 : UITask
+        public class SendPoiTask : UITask
         {
-            public UITask__1(IApplication app, Poi poi, SendPoiTo This_xx_SendPoiTo_0)
+            public SendPoiTask(IApplication app, Poi poi, SendPoiTo This_xx_SendPoiTo_0)
             {
                 this.app = app;
                 this.poi = poi;
                 this.This_xx_SendPoiTo_0 = This_xx_SendPoiTo_0;
             }
 
-            public UITask__1(bool p0, IApplication app, Poi poi, SendPoiTo This_xx_SendPoiTo_0) : base(p0)
+            public SendPoiTask(bool p0, IApplication app, Poi poi, SendPoiTo This_xx_SendPoiTo_0) : base(p0)
             {
                 this.app = app;
                 this.poi = poi;
