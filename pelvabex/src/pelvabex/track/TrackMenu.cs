@@ -126,7 +126,7 @@ namespace pelvabex.track
           {
             // Reversing and reopening run as a background task with a progress ticker instead of
             // blocking the menu.
-            Executor.exec(new UITask__1(this_xx_TrackMenu_0));
+            Executor.exec(new MirrorTrackTask(this_xx_TrackMenu_0));
           }
         }
       }
@@ -136,14 +136,14 @@ namespace pelvabex.track
       }
     }
 
-    public class UITask__1 : UITask
+    public class MirrorTrackTask : UITask
     {
-      public UITask__1(TrackMenu This_xx_TrackMenu_0)
+      public MirrorTrackTask(TrackMenu This_xx_TrackMenu_0)
       {
         this.This_xx_TrackMenu_0 = This_xx_TrackMenu_0;
       }
 
-      public UITask__1(bool p0, TrackMenu This_xx_TrackMenu_0) : base(p0)
+      public MirrorTrackTask(bool p0, TrackMenu This_xx_TrackMenu_0) : base(p0)
       {
         this.This_xx_TrackMenu_0 = This_xx_TrackMenu_0;
       }

@@ -16,13 +16,13 @@ public class ChangeSportActivityType : ATrackOperation {
   public override void executeOperation(IApplication app, TrackNameOrTrack nameOrTrack) {
     Track track = nameOrTrack.getTrack();
     // The selection dialog starts with the track's current activity type preselected.
-    new SportActivityTypeSelection__1(track.getActivityType(), track, app, this).showDisplayable(null);
+    new ActivityTypeSelection(track.getActivityType(), track, app, this).showDisplayable(null);
   }
-  public class SportActivityTypeSelection__1 : SportActivityTypeSelection {
+  public class ActivityTypeSelection : SportActivityTypeSelection {
     private Track track;
     private IApplication app;
     private ChangeSportActivityType This_xx_ChangeSportActivityType_0;
-    public SportActivityTypeSelection__1(SportActivityType p0, Track track, IApplication app, ChangeSportActivityType This_xx_ChangeSportActivityType_0) : base(p0) {
+    public ActivityTypeSelection(SportActivityType p0, Track track, IApplication app, ChangeSportActivityType This_xx_ChangeSportActivityType_0) : base(p0) {
       this.track = track;
       this.app = app;
       this.This_xx_ChangeSportActivityType_0 = This_xx_ChangeSportActivityType_0;
@@ -35,12 +35,12 @@ public class ChangeSportActivityType : ATrackOperation {
     }
   };
   public virtual void changeSportActivityTypeAsync(IApplication app, Track track, SportActivityType activityType) {
-    this.doWithTrackAsync(app, track, new IAction1Throw__1(track, activityType));
+    this.doWithTrackAsync(app, track, new SetActivityTypeAction(track, activityType));
   }
-  public class IAction1Throw__1 : IAction1Throw<Track> {
+  public class SetActivityTypeAction : IAction1Throw<Track> {
     private Track track;
     private SportActivityType activityType;
-    public IAction1Throw__1(Track track, SportActivityType activityType) {
+    public SetActivityTypeAction(Track track, SportActivityType activityType) {
       this.track = track;
       this.activityType = activityType;
     }
