@@ -80,7 +80,7 @@ namespace pelvabex.util
             }
             // Scheduled outside the lock; a delay of zero or less shows the indicator at once on
             // this thread.
-            this.executedDelayed(new TimerTask__1(this), this.progressDelayMs);
+            this.executedDelayed(new ShowProgressTask(this), this.progressDelayMs);
         }
 
         /// <summary>
@@ -171,11 +171,11 @@ namespace pelvabex.util
             }
         }
 
-        public class TimerTask__1 : TimerTask
+        public class ShowProgressTask : TimerTask
         {
             private ProgressRunnable This_xx_ProgressRunnable_0;
 
-            public TimerTask__1(ProgressRunnable This_xx_ProgressRunnable_0)
+            public ShowProgressTask(ProgressRunnable This_xx_ProgressRunnable_0)
             {
                 this.This_xx_ProgressRunnable_0 = This_xx_ProgressRunnable_0;
             }

@@ -29,7 +29,7 @@ namespace pelvabex.util
 			base.shouldExecute(executorId);
 			// The screen shown before the alert is captured so the listener can restore it after
 			// either answer.
-			CommandListener l = new CommandListener__1(GuiMaster.getDefaultDisplay().getCurrent(), __this);
+			CommandListener l = new YesNoListener(GuiMaster.getDefaultDisplay().getCurrent(), __this);
 			// With no question the task goes on at once without asking.
 			if (mAlertMessage == null) {
                 manualNext();
@@ -39,7 +39,7 @@ namespace pelvabex.util
 			return false;
 		}
 		
-		public class CommandListener__1:CommandListener
+		public class YesNoListener:CommandListener
 		{
 			public virtual void  commandAction(Command c, Displayable d)
 			{
@@ -52,7 +52,7 @@ namespace pelvabex.util
 			}
 			private Displayable prev;
 			private UITaskYesNo This_xx_UITaskYesNo_0;
-			public CommandListener__1(Displayable prev, UITaskYesNo This_xx_UITaskYesNo_0)
+			public YesNoListener(Displayable prev, UITaskYesNo This_xx_UITaskYesNo_0)
 			{
 				this.prev = prev;
 				this.This_xx_UITaskYesNo_0 = This_xx_UITaskYesNo_0;

@@ -24,7 +24,7 @@ namespace pelvabex.track.tour {
         /// </summary>
         public virtual void downloadTourAsync(TrackItem trackItem, bool showDocument) {
             TourUtil This_xx_TourUtil_0 = this;
-            Executor.exec(new TourUtil.Runnable__1(showDocument, trackItem, This_xx_TourUtil_0), ExecutorId.TASK_TOUR_CONTENT_FETCHER);
+            Executor.exec(new TourUtil.DownloadTourRunnable(showDocument, trackItem, This_xx_TourUtil_0), ExecutorId.TASK_TOUR_CONTENT_FETCHER);
         }
 
         /// <summary>
@@ -60,12 +60,12 @@ namespace pelvabex.track.tour {
         /// <summary>
         /// Carries the arguments of downloadTourAsync to the executor thread.
         /// </summary>
-        public class Runnable__1 : Runnable {
+        public class DownloadTourRunnable : Runnable {
             private bool showDocument;
             private TrackItem trackItem;
             private TourUtil This_xx_TourUtil_0;
 
-            public Runnable__1(bool showDocument, TrackItem trackItem, TourUtil This_xx_TourUtil_0) {
+            public DownloadTourRunnable(bool showDocument, TrackItem trackItem, TourUtil This_xx_TourUtil_0) {
                 this.showDocument = showDocument;
                 this.trackItem = trackItem;
                 this.This_xx_TourUtil_0 = This_xx_TourUtil_0;
