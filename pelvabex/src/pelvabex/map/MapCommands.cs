@@ -49,10 +49,10 @@ namespace pelvabex.map {
 			saveSettings();
 		}
 	
-		public class AppCommand__1: AppCommand {
+		public class OpenMapCommand: AppCommand {
 			HelpInfo helpInfo;
 			MapCommands This_xx_MapCommands_0;
-			public AppCommand__1(HelpInfo p0,AppCommandVisibility p1, HelpInfo helpInfo, MapCommands This_xx_MapCommands_0):base(p0,p1){
+			public OpenMapCommand(HelpInfo p0,AppCommandVisibility p1, HelpInfo helpInfo, MapCommands This_xx_MapCommands_0):base(p0,p1){
 				this.helpInfo=helpInfo;
 				this.This_xx_MapCommands_0=This_xx_MapCommands_0;
 			}
@@ -83,7 +83,7 @@ namespace pelvabex.map {
 		public virtual IAppCommand createOpenMapCommand(HelpInfo helpInfo){
 			MapCommands a=this;
 			// helpInfo is passed twice: once to the base class and once kept for execute.
-			return new AppCommand__1(helpInfo,shared.valderen.appcmd.AppCommandVisibility.Hidden,helpInfo,a);
+			return new OpenMapCommand(helpInfo,shared.valderen.appcmd.AppCommandVisibility.Hidden,helpInfo,a);
 		}
 		public virtual void loadSettings(){
 			string acmds=stateStorage.getItemState(MapCommands.PROPERTY_MAP_COMMANDS);

@@ -59,7 +59,7 @@ namespace pelvabex.map
         /// </summary>
         public virtual void fill(bool withRelatedMaps)
         {
-            Executor.exec(new UITask__1(this));
+            Executor.exec(new FillTask(this));
         }
 
         public override void showDisplayable(ShowDisplayableParameter params2)
@@ -84,7 +84,7 @@ namespace pelvabex.map
             Item nameItem = null;
             if (this.mHasRelatedMap)
             {
-                CheckBoxItem mapNameItem = new CheckBoxItem__1(map.mMapNickName, new MapItemTag(map, this.mHasRelatedMap), true, this);
+                CheckBoxItem mapNameItem = new MapNameCheckBox(map.mMapNickName, new MapItemTag(map, this.mHasRelatedMap), true, this);
                 this.mCheckBoxItems.add(mapNameItem);
                 nameItem = mapNameItem;
             }
@@ -157,17 +157,17 @@ namespace pelvabex.map
             }
         }
 
-        public class UITask__1 : UITask
+        public class FillTask : UITask
         {
             private MapDeleterView This_xx_MapDeleterView_0;
             public MapDescriptorBase[] maps;
 
-            public UITask__1(MapDeleterView This_xx_MapDeleterView_0)
+            public FillTask(MapDeleterView This_xx_MapDeleterView_0)
             {
                 this.This_xx_MapDeleterView_0 = This_xx_MapDeleterView_0;
             }
 
-            public UITask__1(bool p0, MapDeleterView This_xx_MapDeleterView_0) : base(p0)
+            public FillTask(bool p0, MapDeleterView This_xx_MapDeleterView_0) : base(p0)
             {
                 this.This_xx_MapDeleterView_0 = This_xx_MapDeleterView_0;
             }
@@ -220,23 +220,23 @@ namespace pelvabex.map
             }
         }
 
-        public class CheckBoxItem__1 : CheckBoxItem
+        public class MapNameCheckBox : CheckBoxItem
         {
             private MapDeleterView This_xx_MapDeleterView_0;
 
-            public CheckBoxItem__1(string p0, MapDeleterView This_xx_MapDeleterView_0) : base(p0)
+            public MapNameCheckBox(string p0, MapDeleterView This_xx_MapDeleterView_0) : base(p0)
             {
                 this.This_xx_MapDeleterView_0 = This_xx_MapDeleterView_0;
             }
-            public CheckBoxItem__1(string p0, bool p1, MapDeleterView This_xx_MapDeleterView_0) : base(p0, p1)
+            public MapNameCheckBox(string p0, bool p1, MapDeleterView This_xx_MapDeleterView_0) : base(p0, p1)
             {
                 this.This_xx_MapDeleterView_0 = This_xx_MapDeleterView_0;
             }
-            public CheckBoxItem__1(string p0, object p1, MapDeleterView This_xx_MapDeleterView_0) : base(p0, p1)
+            public MapNameCheckBox(string p0, object p1, MapDeleterView This_xx_MapDeleterView_0) : base(p0, p1)
             {
                 this.This_xx_MapDeleterView_0 = This_xx_MapDeleterView_0;
             }
-            public CheckBoxItem__1(string p0, object p1, bool p2, MapDeleterView This_xx_MapDeleterView_0) : base(p0, p1, p2)
+            public MapNameCheckBox(string p0, object p1, bool p2, MapDeleterView This_xx_MapDeleterView_0) : base(p0, p1, p2)
             {
                 this.This_xx_MapDeleterView_0 = This_xx_MapDeleterView_0;
             }

@@ -137,11 +137,11 @@ public abstract class MapPreloader : javax.microedition.lcdui.FormLegacy,javax.m
 			mIsLoading=false;
 			// callSerially moves the completion back onto the UI thread, since run executes on the
 			// network executor.
-			pelvabex.gui.GuiMaster.callSerially(new Runnable__1(this,er,This));
+			pelvabex.gui.GuiMaster.callSerially(new LoadFinishedRunnable(this,er,This));
 		}
 	}
-	public class Runnable__1 : java.lang.Runnable{
-		public Runnable__1(javax.microedition.lcdui.FormLegacy This,System.Exception er,MapPreloader This_xx_MapPreloader_0){
+	public class LoadFinishedRunnable : java.lang.Runnable{
+		public LoadFinishedRunnable(javax.microedition.lcdui.FormLegacy This,System.Exception er,MapPreloader This_xx_MapPreloader_0){
 			this.This=This;
 			this.er=er;
 			this.This_xx_MapPreloader_0=This_xx_MapPreloader_0;

@@ -54,7 +54,7 @@ namespace pelvabex.map
             mRotateDrawBoxXY = new pelvabex.util.AffineTransform();
             tmpPoint = new float[2];
 
-            poisUpdated = new IPoiProviderListener__1(this);
+            poisUpdated = new PoisUpdatedListener(this);
         }
 
         /// <summary>
@@ -256,11 +256,11 @@ namespace pelvabex.map
             pelvabex.poi.PoiProvider.getInstance().getPois(true, poisUpdated);
         }
 
-        public class IPoiProviderListener__1 : pelvabex.poi.IPoiProviderListener
+        public class PoisUpdatedListener : pelvabex.poi.IPoiProviderListener
         {
             private PoiDrawingPane This_xx_PoiDrawingPane_0;
 
-            public IPoiProviderListener__1(PoiDrawingPane This_xx_PoiDrawingPane_0)
+            public PoisUpdatedListener(PoiDrawingPane This_xx_PoiDrawingPane_0)
             {
                 this.This_xx_PoiDrawingPane_0 = This_xx_PoiDrawingPane_0;
             }

@@ -35,7 +35,7 @@ namespace pelvabex.map
             bool showTours = this.tourSettingsStorage.getToursEnabled();
             // The checkbox is created before tourSearchSettings is set; the null check in its
             // handler keeps the initial setSelectedIndex from writing back to the provider.
-            this.showTourPois = new CheckBoxItem__1(StringTable.mShowTourPois, null, true, this);
+            this.showTourPois = new ShowTourPoisCheckBox(StringTable.mShowTourPois, null, true, this);
             this.showTourPois.setSelectedIndex(showTours);
             this.append(this.showTourPois);
             this.tourSearchSettings = new TourSearchSettings(this.tourSettingsStorage, false, false);
@@ -52,23 +52,23 @@ namespace pelvabex.map
             this.tourSearchSettings.refreshState();
         }
 
-        public class CheckBoxItem__1 : CheckBoxItem
+        public class ShowTourPoisCheckBox : CheckBoxItem
         {
             private TourCategoriesView This_xx_TourCategoriesView_0;
 
-            public CheckBoxItem__1(string p0, TourCategoriesView This_xx_TourCategoriesView_0) : base(p0)
+            public ShowTourPoisCheckBox(string p0, TourCategoriesView This_xx_TourCategoriesView_0) : base(p0)
             {
                 this.This_xx_TourCategoriesView_0 = This_xx_TourCategoriesView_0;
             }
-            public CheckBoxItem__1(string p0, bool p1, TourCategoriesView This_xx_TourCategoriesView_0) : base(p0, p1)
+            public ShowTourPoisCheckBox(string p0, bool p1, TourCategoriesView This_xx_TourCategoriesView_0) : base(p0, p1)
             {
                 this.This_xx_TourCategoriesView_0 = This_xx_TourCategoriesView_0;
             }
-            public CheckBoxItem__1(string p0, object p1, TourCategoriesView This_xx_TourCategoriesView_0) : base(p0, p1)
+            public ShowTourPoisCheckBox(string p0, object p1, TourCategoriesView This_xx_TourCategoriesView_0) : base(p0, p1)
             {
                 this.This_xx_TourCategoriesView_0 = This_xx_TourCategoriesView_0;
             }
-            public CheckBoxItem__1(string p0, object p1, bool p2, TourCategoriesView This_xx_TourCategoriesView_0) : base(p0, p1, p2)
+            public ShowTourPoisCheckBox(string p0, object p1, bool p2, TourCategoriesView This_xx_TourCategoriesView_0) : base(p0, p1, p2)
             {
                 this.This_xx_TourCategoriesView_0 = This_xx_TourCategoriesView_0;
             }
