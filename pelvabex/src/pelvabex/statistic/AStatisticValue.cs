@@ -168,7 +168,7 @@ namespace pelvabex.statistic
         /// </summary>
         public virtual void updatePropertyAsync()
         {
-            Executor.exec(new Runnable__1(this));
+            Executor.exec(new UpdatePropertyRunnable(this));
         }
 
         public virtual int getPriority()
@@ -474,11 +474,11 @@ namespace pelvabex.statistic
             }
         }
 
-        public class Runnable__1 : Runnable
+        public class UpdatePropertyRunnable : Runnable
         {
             private AStatisticValue This_xx_AStatisticValue_0;
 
-            public Runnable__1(AStatisticValue This_xx_AStatisticValue_0)
+            public UpdatePropertyRunnable(AStatisticValue This_xx_AStatisticValue_0)
             {
                 this.This_xx_AStatisticValue_0 = This_xx_AStatisticValue_0;
             }
