@@ -32,7 +32,7 @@ namespace pelvabex.plugins.StartNavigation
 			mApp = app;
 			mInst = new StartNavigation();
 
-			mApp.getAppCommandManager().registerAppCommand(new AppCommand__1(HelpInfo.HelpStartNavigation, shared.valderen.appcmd.AppCommandVisibility.BottomRight));
+			mApp.getAppCommandManager().registerAppCommand(new SetDestinationCommand(HelpInfo.HelpStartNavigation, shared.valderen.appcmd.AppCommandVisibility.BottomRight));
 		}
 
 		public static void uninit(IApplication app)
@@ -41,9 +41,9 @@ namespace pelvabex.plugins.StartNavigation
 			mInst = null;
 		}
 
-		public class AppCommand__1 : AppCommand
+		public class SetDestinationCommand : AppCommand
 		{
-			public AppCommand__1(shared.valderen.util.HelpInfo p0, shared.valderen.appcmd.AppCommandVisibility p1)
+			public SetDestinationCommand(shared.valderen.util.HelpInfo p0, shared.valderen.appcmd.AppCommandVisibility p1)
 				: base(p0, p1)
 			{}
 
@@ -62,7 +62,7 @@ namespace pelvabex.plugins.StartNavigation
 		{
 			try
 			{
-				new CoordinateDialog__1("Zielpunkt", null).showDisplayable(null);
+				new DestinationDialog("Zielpunkt", null).showDisplayable(null);
 			}
 			catch (System.Exception ex)
 			{
@@ -70,14 +70,14 @@ namespace pelvabex.plugins.StartNavigation
 			}
 		}
 
-		public class CoordinateDialog__1 : CoordinateDialog
+		public class DestinationDialog : CoordinateDialog
 		{
-			public CoordinateDialog__1(string p0, Coordinate p1)
+			public DestinationDialog(string p0, Coordinate p1)
 				: base(p0, p1)
 			{
 			}
 
-			public CoordinateDialog__1(string p0, Coordinate p1, int p2)
+			public DestinationDialog(string p0, Coordinate p1, int p2)
 				: base(p0, p1, p2)
 			{
 			}
