@@ -25,8 +25,7 @@ mPoiCategories = poiCategories;
 mAppCommands = appCommands;
 // The tab pages are added in the order Maps, Overlays, POIs, View; their indices follow this
 // order.
-LayerSwitchTabs tabs = this;
-mMapLayerView = new OverlaysView(tabs);
+mMapLayerView = new OverlaysView(this);
 addTab(new TabPage(ifNotAndroid(StringTable.mLayerTabMaps), getIcon("map.svg", StringTable.mLayerTabMaps), map));
 addTab(new TabPage(ifNotAndroid(StringTable.mLayerTabOverlays), getIcon("map_layers.svg", StringTable.mLayerTabOverlays), mMapLayerView));
 addTab(new TabPage(ifNotAndroid(StringTable.mLayerTabPois), getIcon("wp.svg", StringTable.mLayerTabPois), poiCategories));
@@ -64,8 +63,7 @@ mTabs.hide(true);
 /// Hides the panel through GuiMaster.callSerially rather than directly from the calling thread.
 /// </summary>
 public virtual void hideAnimatedInUiThread() {
-LayerSwitchTabs tabs = this;
-GuiMaster.callSerially(new HideRunnable("LayerSwitchDialog", tabs));
+GuiMaster.callSerially(new HideRunnable("LayerSwitchDialog", this));
 }
 public class HideRunnable : ProtectedRunnable{
 private LayerSwitchTabs mTabs;
@@ -77,10 +75,9 @@ mTabs.hideAnimated();
 }
 }
 public virtual void refreshState(AppCommand[] appCommands, IMapLayerOptions options, VectorNS<java.lang.Integer> enabledCategories, bool poisEnabled) {
-LayerSwitchTabs tabs = this;
 // Maps load asynchronously; item checks and the overlay refresh wait for MapsInitializedRunnable,
 // while POIs and commands refresh at once.
-mMapManagementDialog.initMapsAsync(0, new MapsInitializedRunnable(tabs));
+mMapManagementDialog.initMapsAsync(0, new MapsInitializedRunnable(this));
 mPoiCategories.refreshState(enabledCategories, poisEnabled);
 mAppCommands.refreshState(appCommands, options);
 }

@@ -17,7 +17,6 @@ namespace pelvabex.map {
 
 		public ComboBoxItem mapCommandCombo;
 		public MapCommandSelectorView():base(StringTable.mCmdOpenMapShortcut,VisualisationMode.DisplayAsPopup){
-			MapCommandSelectorView a=this;
 			Command CmdCancel=new Command(StringTable.mCancel,Command.BACK,0);
 			Command CmdOk=new Command(StringTable.mOk,Command.OK,0);
 			this.addCommand(CmdOk);
@@ -29,7 +28,7 @@ namespace pelvabex.map {
 			append(mapCommandCombo);
 			// The listener keeps the OK command so it can compare by reference. Any other command
 			// only closes the popup.
-			this.setCommandListener(new CommandListener__1(CmdOk,a));
+			this.setCommandListener(new CommandListener__1(CmdOk,this));
 		}
 		public class CommandListener__1: CommandListener {
 			Command CmdOk;

@@ -81,9 +81,8 @@ namespace pelvabex.map {
 			}
 		}
 		public virtual IAppCommand createOpenMapCommand(HelpInfo helpInfo){
-			MapCommands a=this;
 			// helpInfo is passed twice: once to the base class and once kept for execute.
-			return new OpenMapCommand(helpInfo,shared.valderen.appcmd.AppCommandVisibility.Hidden,helpInfo,a);
+			return new OpenMapCommand(helpInfo,shared.valderen.appcmd.AppCommandVisibility.Hidden,helpInfo,this);
 		}
 		public virtual void loadSettings(){
 			string acmds=stateStorage.getItemState(MapCommands.PROPERTY_MAP_COMMANDS);

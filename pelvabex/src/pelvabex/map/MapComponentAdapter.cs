@@ -174,8 +174,7 @@ namespace pelvabex.map {
 			return false;
 		}
 		public virtual void anchorChanged() {
-			MapComponentAdapter a=this;
-			lock(a){
+			lock(this){
 				int size = mMapComponentAdapters==null?0:mMapComponentAdapters.size();
 				if(size==0) return;
 				// No sync during an exclusive running animation. moveAnimationFinished catches up
@@ -206,8 +205,7 @@ namespace pelvabex.map {
 		public virtual int[] getLocationPixel() {return null;}
 		public virtual int[] setLocation(Coordinate point) {return null;}
 		public virtual bool setLocation(int x, int y, bool useId) {
-			MapComponentAdapter a=this;
-			lock(a){
+			lock(this){
 				// Clamps the point to the map. mXEnd and mYEnd record that it hit the right or
 				// bottom edge.
 				if(x<0) x=0;
@@ -327,8 +325,7 @@ namespace pelvabex.map {
 			return mYOff;
 		}
 		public virtual void initAnchor() {
-			MapComponentAdapter a=this;
-			lock(a){
+			lock(this){
 				try{
 					// Re-applies the current anchor; failures are only logged so one layer cannot
 					// stop the others.
@@ -339,8 +336,7 @@ namespace pelvabex.map {
 			}
 		}
 		public virtual bool setAnchor(int x, int y) {
-			MapComponentAdapter a=this;
-			lock(a){
+			lock(this){
 				mXAnchor = x;
 				mYAnchor = y;
 				// Setting the anchor pushes it to all other map-anchored layers.

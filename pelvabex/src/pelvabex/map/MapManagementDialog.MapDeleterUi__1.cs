@@ -83,11 +83,10 @@ namespace pelvabex.map
 
             public override void afterDeleteMapUi(bool success)
             {
-                var This = this;
                 base.afterDeleteMapUi(success);
                 // The list is refilled and its icons refreshed only after a successful full
                 // delete.
-                if (success && This.getMode() == DeleteMode.Delete)
+                if (success && this.getMode() == DeleteMode.Delete)
                 {
                     This_xx_MapManagementDialog_0.fill(true, false);
                     This_xx_MapManagementDialog_0.checkValidItems();

@@ -186,8 +186,7 @@ namespace pelvabex.map
         /// </summary>
         public virtual void  initMapsAsync(int mode, Runnable finished)
         {
-            MapManagementDialog tmpThis = this;
-            Executor.exec(new MapManagementDialog.InitMapsRunnable(mode, finished, tmpThis));
+            Executor.exec(new MapManagementDialog.InitMapsRunnable(mode, finished, this));
         }
         
         /// <summary>
@@ -277,7 +276,6 @@ namespace pelvabex.map
         /// </summary>
         public virtual void  commandAction(Command c, Displayable d)
         {
-            MapManagementDialog This = this;
             int i = this.getSelectedIndex();
             // While the progress item is shown the list holds no maps, so every command is dropped
             // until fill clears the lock.
@@ -318,7 +316,7 @@ namespace pelvabex.map
                 MapDescriptorBase map = ((MapTreeNode) item.mTag).mMap;
                 if (c == this.itemFactory.mAddMapToGroupCommand)
                 {
-                    this.mMapGroupDialog = new MapManagementDialog.AddToGroupDialog(this.mMapGroups.loadGroups(), map, This);
+                    this.mMapGroupDialog = new MapManagementDialog.AddToGroupDialog(this.mMapGroups.loadGroups(), map, this);
                     GuiMaster.getDefaultDisplay().setCurrent(this.mMapGroupDialog);
                     return ;
                 }
@@ -352,7 +350,7 @@ namespace pelvabex.map
                     // The pre scale is used as the choice index, so it must be 0, 1 or 2 for x1,
                     // x2 and x4.
                     scale.setSelectedIndex(map.getPreScale(), true);
-                    CommandListener cl = new MapManagementDialog.PreScaleCommandListener(map, scale, This);
+                    CommandListener cl = new MapManagementDialog.PreScaleCommandListener(map, scale, this);
                     Item[] list = new Item[]{scale};
                     AlertBox.showChoice(StringTable.mCmdMapScale, list, null, cl, null, new Command[]{GuiMaster.BACK_CMD, AlertBox.CONTINUING});
                     return ;
@@ -375,7 +373,7 @@ namespace pelvabex.map
                 else if (c == this.itemFactory.mCmdMapVersion || c == this.itemFactory.mIconTabbedCommand)
                 {
                     // The cast assumes an atlas; any other map type throws here.
-                    new MapManagementDialog.MapVersionChooseView__1((MapAtlas) map, ExecutorId.Default, This).showDisplayable(null);
+                    new MapManagementDialog.MapVersionChooseView__1((MapAtlas) map, ExecutorId.Default, this).showDisplayable(null);
                     return ;
                 }
                 else
@@ -407,8 +405,7 @@ namespace pelvabex.map
 
         public virtual void openMapAsync(MapDescriptorBase map, Runnable finished)
         {
-            MapManagementDialog This = this;
-            Executor.exec(new MapManagementDialog.OpenMapTask(map, finished, This));
+            Executor.exec(new MapManagementDialog.OpenMapTask(map, finished, this));
         }
 
         public virtual void showMapInfo(MapDescriptorBase map)
@@ -421,8 +418,7 @@ namespace pelvabex.map
         /// </summary>
         public virtual void closeMap(bool hide)
         {
-            MapManagementDialog tmpThis = this;
-            Executor.exec(new MapManagementDialog.CloseMapTask(hide, tmpThis));
+            Executor.exec(new MapManagementDialog.CloseMapTask(hide, this));
         }
 
         public virtual void  showProgress()
@@ -502,9 +498,8 @@ namespace pelvabex.map
 
         public virtual MapDeleterUi createMapDeleter(MapDescriptorBase map, bool deleteMap)
         {
-            MapManagementDialog tmpThis = this;
             // true selects DELETE of the map, false CLEAR of its cache.
-            return new MapManagementDialog.MapDeleterUi__1(new FileOrMap(map), (deleteMap ? DeleteMode.Delete : DeleteMode.ClearCache), this.mThis, tmpThis);
+            return new MapManagementDialog.MapDeleterUi__1(new FileOrMap(map), (deleteMap ? DeleteMode.Delete : DeleteMode.ClearCache), this.mThis, this);
         }
         
         /// <summary>
@@ -513,8 +508,7 @@ namespace pelvabex.map
         /// </summary>
         public virtual void  fill(bool update, bool show)
         {
-            MapManagementDialog This = this;
-            lock (This)
+            lock (this)
             {
                 this.mLockUI = false;
                 if (update)
@@ -533,9 +527,8 @@ namespace pelvabex.map
 
         public virtual void realoadAsync(bool online, Runnable finished)
         {
-            MapManagementDialog tmpThis = this;
             GuiMaster.startProgressAnimationTicker(true, StringTable.mCmdLoadMaps);
-            Executor.exec(new MapManagementDialog.ReloadMapsTask(finished, online, tmpThis));
+            Executor.exec(new MapManagementDialog.ReloadMapsTask(finished, online, this));
         }
         
         /// <summary>

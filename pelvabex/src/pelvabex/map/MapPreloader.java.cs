@@ -126,7 +126,6 @@ public abstract class MapPreloader : javax.microedition.lcdui.FormLegacy,javax.m
 	public int mNumExist;
 	public long mAvailableMemorySizeMB;
 	public virtual void run(){
-		MapPreloader This=this;
 		System.Exception er=null;
 		try{
 			mIsLoading=true;
@@ -137,7 +136,7 @@ public abstract class MapPreloader : javax.microedition.lcdui.FormLegacy,javax.m
 			mIsLoading=false;
 			// callSerially moves the completion back onto the UI thread, since run executes on the
 			// network executor.
-			pelvabex.gui.GuiMaster.callSerially(new LoadFinishedRunnable(this,er,This));
+			pelvabex.gui.GuiMaster.callSerially(new LoadFinishedRunnable(this,er,this));
 		}
 	}
 	public class LoadFinishedRunnable : java.lang.Runnable{

@@ -143,7 +143,6 @@ namespace pelvabex.map
 		
 		public virtual void  updateZoomMenuList(MapDescriptorBase map)
 		{
-			MenuBarPane_Main enclosingInstance = this;
 			// Only 3D maps get a zoom list, and it is built once; later opened maps keep the first
 			// list.
 			if (!map.is3dMap() || mZoomMenuItem.getMenu() != null)

@@ -121,12 +121,11 @@ namespace pelvabex.map
 
         public virtual void getInfoFromTxtFile()
         {
-            PreloadInfoManager me = this;
             try
             {
                 // PreloadInfoReader.process reads the entries. Exceptions are
                 // logged, and any lines read before the failure stay in the list.
-                new PreloadInfoReader(mFilename, pelvabex.io.FileIo.MODE_READ, me).process();
+                new PreloadInfoReader(mFilename, pelvabex.io.FileIo.MODE_READ, this).process();
             }
             catch (System.Exception ex)
             {
@@ -200,12 +199,11 @@ namespace pelvabex.map
         }
         public virtual void saveInfoInTxtFile()
         {
-            PreloadInfoManager me = this;
             try
             {
                 // PreloadInfoWriter writes every entry and then closes the
                 // stream.
-                new PreloadInfoWriter(mFilename, pelvabex.io.FileIo.MODE_WRITE, me).process();
+                new PreloadInfoWriter(mFilename, pelvabex.io.FileIo.MODE_WRITE, this).process();
             }
             catch (System.Exception ex)
             {

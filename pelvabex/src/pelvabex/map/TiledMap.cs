@@ -60,7 +60,6 @@ using pelvabex.util;
       
       public virtual void  initSize(int viewWidth, int viewHeight, bool newMapLayout)
       {
-         TiledMap o = this;
          this.mViewWidth = viewWidth;
          this.mViewHeight = viewHeight;
          TileListener tl_Renamed = mImageCache != null?mImageCache.mTiledListener:null;
@@ -82,13 +81,13 @@ using pelvabex.util;
                mColView = new int[mSize + 1];
                // With border 3 the cache gets 16 slots, evicts cells 3 or more away, and the
                // loader gets 9 slots.
-               mImageCache = new Cache(((mSize + 1) * (mSize + 1)), mSize, mSize, o);
+               mImageCache = new Cache(((mSize + 1) * (mSize + 1)), mSize, mSize, this);
                // The listener survives the cache rebuild.
                mImageCache.mTiledListener = tl_Renamed;
                mSize *= mSize;
                if (mLoader == null || mLoader.size() != mSize)
                {
-                  mLoader = new Loader(mSize, o);
+                  mLoader = new Loader(mSize, this);
                }
             }
          }

@@ -147,9 +147,8 @@ namespace pelvabex.maplayer
         /// </summary>
         public virtual VectorNS<FileAndName> getSelectedOverlays()
         {
-            MapLayerView thiz = this;
             VectorNS<FileAndName> fileAndNames = new VectorNS<FileAndName>();
-            for (int i = 0, n = thiz.size(); i < n; i++)
+            for (int i = 0, n = this.size(); i < n; i++)
             {
                 CheckBoxItem checkBoxItem = getCheckboxItem(i);
                 if (checkBoxItem != null)
@@ -222,10 +221,9 @@ namespace pelvabex.maplayer
         /// </summary>
         public virtual void fill(bool enforceReloadMaps)
         {
-            MapLayerView thiz = this;
             try
             {
-                Executor.exec(new LoadOverlaysTask(enforceReloadMaps, thiz));
+                Executor.exec(new LoadOverlaysTask(enforceReloadMaps, this));
 
             }
             catch (Exception e)
@@ -238,7 +236,6 @@ namespace pelvabex.maplayer
 
         public virtual void fillOverlays(VectorNS<FileAndName> fileAndNames)
         {
-            MapLayerView thiz = this;
             try
             {
                 // Cleared in the finally block through callSerially rather than directly. That way
@@ -257,12 +254,12 @@ namespace pelvabex.maplayer
                 }
                 // The download button is appended after the layer rows. Its index is never stored,
                 // and toCheckboxItem returns null for it.
-                append(new DownloadLayerButton(StringTable.mDownloadLayer, thiz));
+                append(new DownloadLayerButton(StringTable.mDownloadLayer, this));
 
             }
             finally
             {
-                GuiMaster.callSerially(new StopIgnoringSelectionChanges(thiz));
+                GuiMaster.callSerially(new StopIgnoringSelectionChanges(this));
             }
         }
 
@@ -426,7 +423,6 @@ namespace pelvabex.maplayer
 
         public virtual Item createItem(FileAndName fileAndName)
         {
-            MapLayerView thiz = this;
 
             Image imageOfKindProvider = LibMain.getContext().getIcon(
                                   LibMain.getContext().getIconStyleSet().ListsStyleNoBox,
@@ -436,14 +432,14 @@ namespace pelvabex.maplayer
 
             // The label shows a 1-based position when the layer is selected. The FileAndName is
             // kept as the tag so handlers can get back to it.
-            CheckBoxItem checkBoxItem = new LayerCheckBox(applyNumber(fileAndName.getName(), fileAndName.getSelectionNr()), fileAndName, true, thiz);
+            CheckBoxItem checkBoxItem = new LayerCheckBox(applyNumber(fileAndName.getName(), fileAndName.getSelectionNr()), fileAndName, true, this);
             if (fileAndName.getSelectionNr() >= 0)
             {
                 checkBoxItem.setSelectedIndex(true);
             }
 
 
-            SimpleButton simpleButton = new DeleteLayerButton("X", checkBoxItem, fileAndName, thiz);
+            SimpleButton simpleButton = new DeleteLayerButton("X", checkBoxItem, fileAndName, this);
             simpleButton.setItemBackgroundColor(ColorAppleRed); //apple-red
 
             // The weights 10, 99 and 10 give most of the row's width to the layer name.

@@ -24,13 +24,12 @@ namespace pelvabex.map.action
 
         public override void executeAction(MapManagementDialogInterface mapManagementDialog, Runnable finished)
         {
-            MapManagementActionAskAdapter thisObj = this;
             if (shared.valderen.util.StringHelper.isNullOrEmpty(question))
             {
                 target.executeAction(mapManagementDialog, finished);
                 return;
             }
-            AlertBox.showYesNo(StringTable.mQuestion, question, new CommandListener__1(mapManagementDialog, finished, thisObj));
+            AlertBox.showYesNo(StringTable.mQuestion, question, new CommandListener__1(mapManagementDialog, finished, this));
         }
 
         public class CommandListener__1 : CommandListener

@@ -102,14 +102,13 @@ namespace pelvabex.map.action
         /// </summary>
         public virtual void executeNext(MapManagementDialogInterface mapManagementDialog)
         {
-            MapManagementActionContainer thisObj = this;
             if (currentActionIndex >= actions.size())
             {
                 return;
             }
             MapManagementActionBase action = actions.get(currentActionIndex);
             currentActionIndex++;
-            action.executeAction(mapManagementDialog, new Runnable__1(mapManagementDialog, thisObj));
+            action.executeAction(mapManagementDialog, new Runnable__1(mapManagementDialog, this));
         }
 
         public class Runnable__1 : Runnable

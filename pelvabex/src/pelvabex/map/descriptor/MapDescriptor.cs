@@ -1078,11 +1078,10 @@ namespace pelvabex.map.descriptor
 		/// unknown modes return null.
 		/// </summary>
 		public virtual FileInputStream getDecryptStream(SealDecryptStream.DecryptStreamContext context) {
-			MapDescriptor ret_mapd = this;
-			MapDescriptor.Details d = ret_mapd.getDetail();
+			MapDescriptor.Details d = this.getDetail();
 			switch (d.mEncryptionMode) {
 				case ENCRYPTION_MODE_PATCH_LEGACY: {
-					return new PatchInputStream(ret_mapd.getPatchMode());
+					return new PatchInputStream(this.getPatchMode());
 				} 
 				case ENCRYPTION_MODE_HANDY_SPEC: {
 					return new SealDecryptStream(ENCRYPTION_MODE_HANDY_SPEC, d.mContentId.mContentId, d.mContentKeyId, 0, context);
@@ -1094,7 +1093,7 @@ namespace pelvabex.map.descriptor
 					return new SealDecryptStream(ENCRYPTION_MODE_PROF, d.mContentId.mContentId, d.mContentKeyId, d.mRemotekeynr, context);
 				}
 				case ENCRYPTION_MODE_PATCH: {
-					return new PatchInputStream(ret_mapd.getPatchMode());
+					return new PatchInputStream(this.getPatchMode());
 				} 
 				case ENCRYPTION_MODE_NO_PATCH: {
 					return null;
