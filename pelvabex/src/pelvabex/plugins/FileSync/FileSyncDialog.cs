@@ -142,8 +142,7 @@ namespace pelvabex.plugins.FileSync
 
 		public virtual void startSyncWithLogin()
 		{
-			FileSyncDialog This = this;
-			new SyncLoginDataDialog(this, This).showDisplayable();
+			new SyncLoginDataDialog(this, this).showDisplayable();
 		}
 
 		public virtual void startSync()
@@ -161,7 +160,6 @@ namespace pelvabex.plugins.FileSync
 
 		public virtual void startSync(LoginData loginData)
 		{
-			FileSyncDialog This = this;
 			String FileSyncServer = ServerUrlManager.getInstance().getUrl(ServerUrlManager.FileSyncServer);
 			// Clears status lines from a previous run before the new client starts reporting.
 			deleteAll();
@@ -178,14 +176,12 @@ namespace pelvabex.plugins.FileSync
 
 			// mCurrentFileSync stays non-null until the level 3 update, which is how Back knows a
 			// sync is still running.
-			this.mCurrentFileSync = new DialogFileSyncClient(FileSyncServer, Application.getInstance().getDirectory("app"), User, Password, mSyncMode, This);
+			this.mCurrentFileSync = new DialogFileSyncClient(FileSyncServer, Application.getInstance().getDirectory("app"), User, Password, mSyncMode, this);
 			Executor.exec(mCurrentFileSync);
 		}
 
 		public virtual void commandAction(Command c, Displayable d)
 		{
-			FileSyncDialog This = this;
-			FileSyncDialog This_20000 = this;
 			try
 			{
 				if (c == CMD_BACK)
@@ -193,7 +189,7 @@ namespace pelvabex.plugins.FileSync
 					if (mCurrentFileSync != null)
 					{
 						//a Thread wird noch ausgeführt, evtl rückfragen ob abbrechen...
-						AlertBox.showYesNo(StringTable.mQuestion, StringTable.mDatenAbgleichAbbruch, new CancelSyncListener(This_20000, This));
+						AlertBox.showYesNo(StringTable.mQuestion, StringTable.mDatenAbgleichAbbruch, new CancelSyncListener(this, this));
 					}
 					else
 					{

@@ -170,7 +170,6 @@ namespace pelvabex.plugins.FileSyncFtp
 
 			public virtual void  startFtp()
 			{
-				FileSyncFtpDialog thiz = this;
 
 				setTicker(new Ticker(StringTable.mHelpFTPStartServer));
 
@@ -229,10 +228,9 @@ namespace pelvabex.plugins.FileSyncFtp
 
 				public override void  onServerSocketCreated()
 				{
-					FtpServer__1 thiz = this;
 					try
 					{
-						GuiMaster.callSerially(new Runnable__2(thiz.getLocalAddress(), This_xx_FileSyncFtpDialog_0));
+						GuiMaster.callSerially(new Runnable__2(this.getLocalAddress(), This_xx_FileSyncFtpDialog_0));
 					}
 					catch (System.Exception e)
 					{

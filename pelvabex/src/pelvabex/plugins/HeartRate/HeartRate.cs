@@ -61,7 +61,6 @@ namespace pelvabex.plugins.HeartRate
         /// </summary>
         public virtual ListLegacy getDeviceChoiceList()
         {
-            HeartRate theHeartRate = this;
             if (mDeviceChoiceList == null)
             {
                 mDeviceChoiceVector = new pelvabex.util.VectorNS();
@@ -70,7 +69,7 @@ namespace pelvabex.plugins.HeartRate
                 GuiMaster.getDefaultDisplay().setCurrent(this.mDeviceChoiceList);
                 mDeviceChoiceList.setTicker(new Ticker(StringTable.mHeartRateBtLe_SearchForDevices));
                 mDeviceChoiceList.addCommand(GuiMaster.BACK_CMD);
-                mDeviceChoiceList.setCommandListener(new CommandListener__1(back, theHeartRate));
+                mDeviceChoiceList.setCommandListener(new CommandListener__1(back, this));
             }
             return mDeviceChoiceList;
         }
@@ -132,7 +131,6 @@ namespace pelvabex.plugins.HeartRate
         /// </summary>
         public virtual void startHeartRate()
         {
-            HeartRate theHeartRate = this;
             Log.println("HeartRate - onMenuItemSelected");
             IHeartRateService[] services = platform.services.ServiceManager.me().getHeartRateServices();
             Log.println("HearRateServices found: " + services.Length);
@@ -151,9 +149,9 @@ namespace pelvabex.plugins.HeartRate
             StringItem currentValue = new StringItem(StringTable.mHeartRatePlugin_CurrentValue, "");
             form.append(currentValue);
 
-            form.append(new StartButton(StringTable.mStart, services, serviceChoice, currentValue, theHeartRate));
+            form.append(new StartButton(StringTable.mStart, services, serviceChoice, currentValue, this));
 
-            form.append(new StopButton(StringTable.mStop, theHeartRate));
+            form.append(new StopButton(StringTable.mStop, this));
 
             GuiMaster.getDefaultDisplay().setCurrent(form);
         }

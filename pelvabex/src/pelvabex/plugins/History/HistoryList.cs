@@ -99,7 +99,6 @@ using shared.valderen.util;
         }
 
         public virtual void commandAction(Command c, Displayable d) {
-            HistoryList This_xx = this;
             try {
                 if (c == GuiMaster.BACK_CMD) {
                     hideAnimated();
@@ -114,7 +113,7 @@ using shared.valderen.util;
                     fill();
                 } else if (c == HistoryList.CMD_DELETEALL) {
                     // Delete-all only runs once the user answers yes in the listener below.
-                    AlertBox.showYesNo(StringTable.mQuestion, StringTable.mCmdHistoryDelete, new HistoryList.CommandListener__1(This_xx));
+                    AlertBox.showYesNo(StringTable.mQuestion, StringTable.mCmdHistoryDelete, new HistoryList.CommandListener__1(this));
                 } else {
                     // Any other command hides the list, then replays the selected entry.
                     hideAnimated();

@@ -395,7 +395,6 @@ using pelvabex.util;
         /// </summary>
         public virtual void showOverlaysDialog()
         {
-            Overlay overlayAccess = this;
             try
             {
                 // Reset on each open so a forced reopen from an earlier sync does not carry over.
@@ -407,7 +406,7 @@ using pelvabex.util;
 
                 form.addCommand(GuiMaster.BACK_CMD);
                 form.addCommand(CmdSynchronizeOverlays);
-                form.setCommandListener(new CommandListener__1(form, overlayAccess));
+                form.setCommandListener(new CommandListener__1(form, this));
 
                 mPreviousDisplayable = GuiMaster.getDefaultDisplay().getCurrent();
                 GuiMaster.getDefaultDisplay().setCurrent(form);

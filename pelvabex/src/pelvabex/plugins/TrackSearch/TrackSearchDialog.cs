@@ -142,7 +142,6 @@ namespace pelvabex.plugins.TrackSearch
 
 		public virtual void initResultsList()
 		{
-			TrackSearchDialog _this = this;
 			string title = StringTable.mSearchResult;
 			if (TrackSearch.mThis.mResultsList != null)
 			{
@@ -151,7 +150,7 @@ namespace pelvabex.plugins.TrackSearch
 			}
 			else
 			{
-				TrackSearch.mThis.mResultsList = new RichList__1(title, 243, _this);
+				TrackSearch.mThis.mResultsList = new RichList__1(title, 243, this);
 			}
 			TrackSearch.mThis.mResultsList.setCommandListener(this);
 			TrackSearch.mThis.mResultsList.setFitPolicy(1);
@@ -347,7 +346,6 @@ namespace pelvabex.plugins.TrackSearch
 
 			public virtual void OnChanged(Coordinate newValue)
 			{
-				LocationChangedListener _this = this;
 				if (TrackSearch.mThis != null && TrackSearch.mThis.mResultsList != null)
 				{
 					IWidget widget = TrackSearch.mThis.mResultsList.getWidget();
@@ -355,7 +353,7 @@ namespace pelvabex.plugins.TrackSearch
 					{
 						// A new search is started only for SearchCoordinate updates, and only
 						// while the results widget is visible. It is queued onto the UI thread.
-						GuiMaster.callSerially(new Runnable__1(newValue, _this));
+						GuiMaster.callSerially(new Runnable__1(newValue, this));
 					}
 				}
 			}
@@ -524,10 +522,9 @@ namespace pelvabex.plugins.TrackSearch
 
 		public virtual void loadTour(TrackItem it, bool addToBookMark, bool showInfo)
 		{
-			TrackSearchDialog _this = this;
 			if (it != null)
 			{
-				Executor.exec(new UITask__2(it, addToBookMark, showInfo, _this));
+				Executor.exec(new UITask__2(it, addToBookMark, showInfo, this));
 				ApemapAnalytics.values().mOpenTourCount += 1;
 			}
 		}
@@ -699,8 +696,7 @@ namespace pelvabex.plugins.TrackSearch
 					// tour and flags.
 					if (mErr is java.io.IOException)
 					{
-						UITask ui = this;
-						AlertBox.showYesNo(StringTable.mChoiceConnectErr, StringTable.mChoiceConnectErrDetails, new CommandListener__1(ui, This_xx_TrackSearchDialog_0));
+						AlertBox.showYesNo(StringTable.mChoiceConnectErr, StringTable.mChoiceConnectErrDetails, new CommandListener__1(this, This_xx_TrackSearchDialog_0));
 						return;
 					}
 				}

@@ -45,10 +45,8 @@ namespace pelvabex.plugins.FileSync.progress {
 			addNewEntry = false;
 		}
 		public virtual void attachTarget(IFileSyncProgressHandler progressHandler, ExecutorId executorId) {
-			FileSyncProgressBuffer thisFinalRef1 = this;
-			FileSyncProgressBuffer thisFinalRef2 = this;
 			pelvabex.util.Executor.exec(
-				new AnonymousRunnable1(progressHandler, thisFinalRef2, thisFinalRef1)
+				new AnonymousRunnable1(progressHandler, this, this)
 			, executorId);
 		}
 		public class AnonymousRunnable1 : Runnable {

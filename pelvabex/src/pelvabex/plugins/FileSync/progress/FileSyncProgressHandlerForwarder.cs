@@ -12,9 +12,8 @@ namespace pelvabex.plugins.FileSync.progress {
 			this.executorId = executorId;
 		}
 		public virtual void progressCurrentItem(FileSyncProgressInfo progressInfo) {
-			FileSyncProgressHandlerForwarder thisFinalRef1 = this;
 			execute(
-				new AnonymousRunnable1(progressInfo, thisFinalRef1)
+				new AnonymousRunnable1(progressInfo, this)
 			);
 		}
 		public class AnonymousRunnable1 : java.lang.Runnable {
