@@ -256,7 +256,6 @@ namespace pelvabex.poi
 
 		public PoiProvider()
 		{
-			PoiProvider This = this;
 			this.initMembers();
 			try
 			{
@@ -264,7 +263,7 @@ namespace pelvabex.poi
 				mGlobalPoiStorage = new PoiStorage(Application.getInstance().getDirectory("pois"));
 				mOnlinePoiStorage = new PoiStorageNet();
 
-				Executor.exec(new Runnable__1(This), ExecutorId.POI_PROVIDER_TASK_ID);
+				Executor.exec(new Runnable__1(this), ExecutorId.POI_PROVIDER_TASK_ID);
 
 				mCamCategorie = new VectorNS<Integer>();
 				mCamCategorie.add(OsmCategories.getInstance().GENERAL_CAMERA.getCategory());
@@ -385,8 +384,7 @@ namespace pelvabex.poi
 
 		public virtual void deletePoiFile(string localFileUrl, Runnable guiCallback)
 		{
-			PoiProvider This = this;
-			Executor.exec(new UITask__1(guiCallback, localFileUrl, This),ExecutorId.POI_PROVIDER_STORE_TASK_ID);
+			Executor.exec(new UITask__1(guiCallback, localFileUrl, this),ExecutorId.POI_PROVIDER_STORE_TASK_ID);
 		}
 
 		public class UITask__1 : UITask
@@ -431,7 +429,6 @@ namespace pelvabex.poi
 
 		public virtual void getPois(BoundingBox bbox, VectorNS<Integer> categories, IPoiProviderListener poiCallback)
 		{
-			PoiProvider This = this;
 			PoiCollection dstWaypoints = new PoiCollection();
 			try
 			{
@@ -442,7 +439,7 @@ namespace pelvabex.poi
 				if (poiStorages != null && poiStorages.size() == 0)
 				{
 					Executor.getAndCreateById(ExecutorId.POI_PROVIDER_TASK_NET_ID);
-					Executor.exec(new Runnable__2(categories, poiCallback, dstWaypoints, bbox, This), ExecutorId.POI_PROVIDER_TASK_NET_ID);
+					Executor.exec(new Runnable__2(categories, poiCallback, dstWaypoints, bbox, this), ExecutorId.POI_PROVIDER_TASK_NET_ID);
 				}
 				else
 				{
@@ -529,7 +526,6 @@ namespace pelvabex.poi
 
 		public virtual void getPois(bool allowNetExt, IPoiProviderListener updatedCb)
 		{
-			PoiProvider This = this;
 			if (!getPoisEnabled())
 			{
 				notifyCallback(updatedCb, mEmptyPois);
@@ -583,7 +579,7 @@ namespace pelvabex.poi
 					// forced as local-only. A clean state (mDirty false) always permits the net,
 					// while a dirty state permits it only if the dirty flag was set without
 					// localOnly.
-					Executor.exec(new Runnable__4(allowNetExt && (mDirty == false || mDirtyLocalOnly == false), currentPixel2MeterFactor, updatedCb, This) , ExecutorId.POI_PROVIDER_TASK_ID);
+					Executor.exec(new Runnable__4(allowNetExt && (mDirty == false || mDirtyLocalOnly == false), currentPixel2MeterFactor, updatedCb, this) , ExecutorId.POI_PROVIDER_TASK_ID);
 				}
 				else
 				{
@@ -648,7 +644,6 @@ namespace pelvabex.poi
 
 		public virtual void loadToursAsync(Coordinate coordinate, IPoiProviderListener updatedCb)
 		{
-			PoiProvider This = this;
 			TrackSearchRequest request = TourProvider.getInstance().getSearchSettings();
 			request.setSearchLocation(coordinate);
 			request.mSearchDistance = SearchDistance.DISTANCE_20;
@@ -662,11 +657,10 @@ namespace pelvabex.poi
 				return;
 			}
 			// async load
-			PoiProvider parentThis = this;
 			// Earlier tour fetches still queued are discarded so only the newest location is
 			// searched.
 			Executor.getAndCreateById(ExecutorId.TASK_TOUR_FETCHER).removeAll();
-			Executor.exec(new Runnable__5(request, updatedCb,parentThis,this), ExecutorId.TASK_TOUR_FETCHER);
+			Executor.exec(new Runnable__5(request, updatedCb,this,this), ExecutorId.TASK_TOUR_FETCHER);
 		}
 		public class Runnable__5 : Runnable
 		{
@@ -895,7 +889,6 @@ namespace pelvabex.poi
 
 		public virtual PoiCollection getPoisInternal(double currentPixel2MeterFactor, IPoiProviderListener poiCallback, bool allowNet)
 		{
-			PoiProvider This = this;
 			Coordinate centerPos = null;
 			try
 			{
@@ -986,7 +979,7 @@ namespace pelvabex.poi
 						// Only the latest net request matters, so queued ones are discarded before
 						// scheduling.
 						Executor.getAndCreateById(ExecutorId.POI_PROVIDER_TASK_NET_ID).removeAll();
-						Executor.exec(new Runnable__7(map, copyOfDstWaypoints, copyOfWaypointStorage, poiCallback, netCategories, finalCenterPos, isDetailScale, This), ExecutorId.POI_PROVIDER_TASK_NET_ID);
+						Executor.exec(new Runnable__7(map, copyOfDstWaypoints, copyOfWaypointStorage, poiCallback, netCategories, finalCenterPos, isDetailScale, this), ExecutorId.POI_PROVIDER_TASK_NET_ID);
 					}
 				}
 				addPoisToInternalClusteringAndNotify(map, dstWaypoints, isDetailScale, dstWaypointsFromStorage, poiCallback);

@@ -666,7 +666,6 @@ namespace pelvabex.statistic.gui
 		
 		public virtual bool pointerDragged(int _x, int _y)
 		{
-			StatisticOverlay This = this;
 			int move = _x - mDraggedX;
 			
 			// The movement is squared, so a horizontal move of more than about 6 pixels in either
@@ -687,7 +686,7 @@ namespace pelvabex.statistic.gui
 					if (animation == null || (!animation.isAlive()))
 					{
 						mAnimation = true;
-						animation = new MoveAnimation(this, mInnerRect[0], mInnerRect[1], mInnerRect[2], mInnerRect[3], 10000, 3, This);
+						animation = new MoveAnimation(this, mInnerRect[0], mInnerRect[1], mInnerRect[2], mInnerRect[3], 10000, 3, this);
 						GuiMaster.getInstance().mLayerCanvas.getTopLayer().setAnimation(animation);
 					}
 					return true;
@@ -743,7 +742,6 @@ namespace pelvabex.statistic.gui
 		
 		public virtual void start()
 		{
-			StatisticOverlay This = this;
 			
 			if (mViewMode == 1)
 			{
@@ -767,7 +765,7 @@ namespace pelvabex.statistic.gui
 				Log.println("sss");
 				
 				mTimer = new Timer();
-				TimerTask task = new Timer_TimerTask(This);
+				TimerTask task = new Timer_TimerTask(this);
 				// The task runs immediately, then every INTERRUPT ms, on the timer's own thread,
 				// not the UI thread.
 				mTimer.schedule(task, 0, INTERRUPT);

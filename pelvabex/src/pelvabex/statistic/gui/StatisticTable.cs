@@ -185,7 +185,6 @@ namespace pelvabex.statistic.gui
     public override void openOptions()
     {
       // The listeners below get this item under this name.
-      StatisticTableItem ori = this;
 
       TextField prioValue = new TextField(
           StringTable.mPrioValueStatItemInfo, "",
@@ -215,8 +214,8 @@ namespace pelvabex.statistic.gui
       sizeChoiceGroup.setSelectedIndex(0, getEnlargement());
 
       //----------------------------
-      form.setCommandListener(new CommandListener__1(prioValue, ori));
-      form.setItemStateListener(new ItemStateListener__1(sizeChoiceGroup, prioValue, prioChoiceGroup, ori));
+      form.setCommandListener(new CommandListener__1(prioValue, this));
+      form.setItemStateListener(new ItemStateListener__1(sizeChoiceGroup, prioValue, prioChoiceGroup, this));
 
       //----------------------------
       int prio = getPriority();

@@ -18,10 +18,9 @@ namespace pelvabex.statistic.gui.renderitems {
 			}
 
 			public virtual void callChanged() {
-				StatisticValueImg.PageObservable a = this;
 				// Marks the observable as changed, so that the notifyObservers call that follows
 				// reaches the registered observers.
-				a.setChanged();
+				this.setChanged();
 			}
 		}
 
@@ -37,7 +36,6 @@ namespace pelvabex.statistic.gui.renderitems {
 			public StatisticValueImg This;
 
 			private void initMembers() {
-				StatisticValueImg.MoveAnimation a = this;
 				mScrollPosX = 0;
 				mLastTime = 0L;
 				mCurrTime = 0L;
@@ -48,7 +46,6 @@ namespace pelvabex.statistic.gui.renderitems {
 			}
 
 			public MoveAnimation(StatisticValueImg _image, int _x, int _y, int _width, int _height, int _duration, int _mode, Position mFrame, StatisticValueImg This_xx_StatisticValueImg_0) : base(_x, _y, _width, _height, pelvabex.apps.common.PhoneInfo.getPhone().IsFlagSet(16) ? 15 : 30, _duration, _mode, true) {
-				StatisticValueImg.MoveAnimation a = this;
 				initMembers();
 				this.mFrame = mFrame;
 				this.This_xx_StatisticValueImg_0 = This_xx_StatisticValueImg_0;
@@ -59,7 +56,6 @@ namespace pelvabex.statistic.gui.renderitems {
 			}
 
 			public override bool hasFrame() {
-				StatisticValueImg.MoveAnimation a = this;
 
 				// Mode 3 is the drag mode. The animation is held alive for as long as the finger
 				// moves, instead of ending once its duration has elapsed.
@@ -75,14 +71,12 @@ namespace pelvabex.statistic.gui.renderitems {
 			}
 
 			public override bool needBg() {
-				StatisticValueImg.MoveAnimation a = this;
 				return false;
 			}
 
 			public override void draw(Graphics _g) {
-				StatisticValueImg.MoveAnimation a = this;
 				if (mValueTranslator != null) {
-					double b = a.getProgressCos();
+					double b = this.getProgressCos();
 					mScrollPosX = mValueTranslator.getValue(b);
 				}
 				// A positive mScrollPosX (drag to the right) moves the visible region left, toward
@@ -91,7 +85,6 @@ namespace pelvabex.statistic.gui.renderitems {
 			}
 
 			public override java.lang.Runnable release() {
-				StatisticValueImg.MoveAnimation a = this;
 				java.lang.Runnable b = base.release();
 				// Dragging left means the next page. The page index only changes when a
 				// neighbouring page exists.
@@ -107,7 +100,6 @@ namespace pelvabex.statistic.gui.renderitems {
 			}
 
 			public virtual void animate(int _x) {
-				StatisticValueImg.MoveAnimation a = this;
 				mCurrTime = Animation.time();
 				mScrollPosX = _x - This.mPressedXAt;
 				int count = _x - mXDrawLast;
@@ -116,7 +108,7 @@ namespace pelvabex.statistic.gui.renderitems {
 				if ((mCurrTime - mLastTime > 30) || (count * count > 36)) {
 					mLastTime = mCurrTime;
 					mXDrawLast = _x;
-					a.run();
+					this.run();
 				}
 			}
 
@@ -126,7 +118,6 @@ namespace pelvabex.statistic.gui.renderitems {
 			/// equals the distance in pixels.
 			/// </summary>
 			public virtual void stopSmooth() {
-				StatisticValueImg.MoveAnimation a = this;
 				int b = mScrollPosX;
 				int c = 0;
 				int d = 0;
@@ -152,28 +143,25 @@ namespace pelvabex.statistic.gui.renderitems {
 				mValueTranslator = new AnimationValueTranslator(b, c);
 				int duration = MathJava.abs(c - b);
 				setDuration(duration, 2);
-				a.run();
+				this.run();
 			}
 
 			public override void pointerPressed(int x, int y) {
-				StatisticValueImg.MoveAnimation a = this;
 			}
 
 			public override void pointerDragged(int _x, int _y) {
-				StatisticValueImg.MoveAnimation a = this;
 				// Leaving the panel vertically ends the drag and snaps to a page.
 				if (((mFrame.mStart_YPosition > _y) || (_y > mFrame.mEnd_YPosition)) && (!mStopAnimation)) {
 					This.mHasPressedImage = false;
 					mStopAnimation = true;
-					a.stopSmooth();
+					this.stopSmooth();
 				} else if (!mStopAnimation) {
-					a.animate(_x);
+					this.animate(_x);
 				}
 			}
 
 			public override void pointerReleased(int x, int y) {
-				StatisticValueImg.MoveAnimation a = this;
-				a.stopSmooth();
+				this.stopSmooth();
 			}
 		}
 
@@ -205,7 +193,6 @@ namespace pelvabex.statistic.gui.renderitems {
 		public bool mChanged;
 
 		private void initMembers() {
-			StatisticValueImg a = this;
 			mCanvasLayer = null;
 			mImage = null;
 			mStatisticProvider = null;
@@ -232,7 +219,6 @@ namespace pelvabex.statistic.gui.renderitems {
 		}
 
 		public StatisticValueImg(CanvasLayer _layer) {
-			StatisticValueImg a = this;
 			initMembers();
 			mCanvasLayer = _layer;
 			mStatisticProvider = StatisticProvider.getInstance();
@@ -324,10 +310,9 @@ namespace pelvabex.statistic.gui.renderitems {
 			else {
 				mChanged = true;
 				fsRepaint = true;
-				StatisticValueImg a = this;
 				int resCount;
 				if (mPageIdx >= mPageMarker.Length - 1) resCount = 0; else resCount = mPageIdx = mPageIdx + 1;
-				a.mPageIdx = resCount;
+				this.mPageIdx = resCount;
 			}
 			if ((fsRepaint) && (mCanvasLayer != null)) {
 				notifyPageObserver(true);
@@ -435,7 +420,6 @@ namespace pelvabex.statistic.gui.renderitems {
 		}
 
 		public override bool pointerDragged(int x, int y) {
-			StatisticValueImg a = this;
 			int count = x - mPressedXAt;
 			// Moves smaller than about 7.7 px (the square root of 60) are treated as holding, not
 			// swiping.
@@ -447,7 +431,7 @@ namespace pelvabex.statistic.gui.renderitems {
 					// events reuse the current one.
 					if ((move == null) || (!move.isAlive())) {
 						mAnimation = true;
-						move = new MoveAnimation(this, mFrame.mStart_XPosition, mFrame.mStart_YPosition, mFrame.mWidth, mFrame.mHeight, 10000, 3, mFrame, a);
+						move = new MoveAnimation(this, mFrame.mStart_XPosition, mFrame.mStart_YPosition, mFrame.mWidth, mFrame.mHeight, 10000, 3, mFrame, this);
 						pelvabex.gui.GuiMaster.getInstance().mLayerCanvas.setAnimation(move);
 					}
 					return true;
