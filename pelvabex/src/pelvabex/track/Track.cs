@@ -776,7 +776,6 @@ namespace pelvabex.track {
 			save( point_style, false); 
 		}
 		public virtual void save( int point_style , bool handmade) {
-			Track thisTrack = this;
 			// A ".gpx" name is exported as GPX and returns before the text save and
 			// requalification.
 			bool saveGPX= this.mTrackName.ToLower().EndsWith(".gpx");
@@ -791,7 +790,7 @@ namespace pelvabex.track {
                     new pelvabex.track.importexport.TrackExporterGpx().saveGPX(this);
 					return;
 				}
-                new Track.SaveTrackFileIo(mTrackName, 3, handmade, thisTrack ).process();
+                new Track.SaveTrackFileIo(mTrackName, 3, handmade, this ).process();
                 if (!this.mAutoSave) {
 					// Requalify and rename after a manual save only; autosaving tracks keep their
 					// name while recording.
@@ -811,20 +810,17 @@ namespace pelvabex.track {
 
 
 		public virtual void saveAppendInternal( int dontSaveLastNPoints ) {
-			Track thisTrack = this;
             int pc = getPointCount() - dontSaveLastNPoints; 
 			// An append is scheduled only when more than 2 points remain after the held-back ones.
 			// It runs asynchronously on the track save executor.
 			if (pc > 2) {
-                Executor.exec(new Track.AppendTrackFileIo( mTrackName, 3, dontSaveLastNPoints, thisTrack ), ExecutorId.SAVE_TRACK);
+                Executor.exec(new Track.AppendTrackFileIo( mTrackName, 3, dontSaveLastNPoints, this ), ExecutorId.SAVE_TRACK);
             }
 		}
 
 		public virtual void saveFinish( Runnable call ){
-			Track thisTrack = this;
 			int pc = getPointCount();
 			if ( pc > 0 ) {				
-				Track _this= this;
 				// mSaveFinish guards against scheduling a second finish until
 				// FinishTrackFileIo.finish sets it back. That reset happens only when the track
 				// length is 0.
@@ -837,7 +833,7 @@ namespace pelvabex.track {
 						// duration covers up to the moment of finishing.
 						last.mTimeStamp = SystemJava.currentTimeMillis()/1000;
 					}
-                    Executor.exec(new Track.FinishTrackFileIo( mTrackName, 3, _this, call, thisTrack ), ExecutorId.SAVE_TRACK);
+                    Executor.exec(new Track.FinishTrackFileIo( mTrackName, 3, this, call, this ), ExecutorId.SAVE_TRACK);
                 }
 			}
 		}
@@ -938,7 +934,6 @@ namespace pelvabex.track {
 
 		public virtual void loadInternal( string file_name, bool preview, ITrackLoadFilter filter, bool encoding_save_mode, bool plainRead)
 		{
-			Track thisTrack = this;
 			bool gpxFile= file_name.ToLower().EndsWith(".gpx");
 			string mirrorName = TrackUtil.getMirrorTrackName(file_name,false);
 			string newMirrorName = FileIo.searchMatch(mirrorName);
@@ -950,7 +945,7 @@ namespace pelvabex.track {
 			}else{
 				this.mTrackName = file_name;
 			}
-            new Track.LoadTrackFileIo(file_name, filter, gpxFile, preview,plainRead, encoding_save_mode, thisTrack ).process();
+            new Track.LoadTrackFileIo(file_name, filter, gpxFile, preview,plainRead, encoding_save_mode, this ).process();
 
 		}
 

@@ -88,11 +88,9 @@ public abstract class TrackBuilder : java.lang.ObjectJava, ITrackDrawingSettings
     public virtual void notifyEdit(shared.valderen.location.Coordinate point) {
         // These two locals are the same instance; EditTask keeps one as the listener and one as
         // the builder that does the edit.
-        TrackBuilder thisBuilder = this;
-        TrackBuilder thisListener = this;
 
         // we make this MT safe here
-        pelvabex.util.Executor.exec(new EditTask(point, thisListener, thisBuilder), pelvabex.util.ExecutorId.ROUTER_TASK_ID);
+        pelvabex.util.Executor.exec(new EditTask(point, this, this), pelvabex.util.ExecutorId.ROUTER_TASK_ID);
     }
 
     public virtual bool hasExpandMode() {
@@ -410,8 +408,7 @@ public abstract class TrackBuilder : java.lang.ObjectJava, ITrackDrawingSettings
     }
 
     public virtual void saveTrackAsync(shared.valderen.track.Track editedTrack, java.lang.Runnable trackSaveFinished) {
-        TrackBuilder thisBuilder = this;
-        new SaveTrackThread("", editedTrack, trackSaveFinished, thisBuilder).start();
+        new SaveTrackThread("", editedTrack, trackSaveFinished, this).start();
     }
 
     /// Clear begin and end info on whole track
@@ -433,10 +430,8 @@ public abstract class TrackBuilder : java.lang.ObjectJava, ITrackDrawingSettings
     /// event should just remove this track editing
     /// or "completely" go back to the map
     public virtual void showTrackEditing(bool en) {
-        TrackBuilder thisBuilder = this;
-        ITrackDrawingSettingsHost host = this;
         // Widgets are changed on the UI thread through callSerially.
-        pelvabex.gui.GuiMaster.callSerially(new ShowTrackEditingRunnable(en, host, thisBuilder));
+        pelvabex.gui.GuiMaster.callSerially(new ShowTrackEditingRunnable(en, this, this));
     }
 
     public virtual bool isEditing() {

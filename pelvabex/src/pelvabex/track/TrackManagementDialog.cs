@@ -152,7 +152,6 @@ namespace pelvabex.track
 					{
 						// The reference is kept in a local so the else branch hides this list
 						// itself and not an outer object.
-						UITask__1.MapList__1 my_this = this;
 						try
 						{
 							// A null map means the user picked no map, so only the list is hidden
@@ -166,7 +165,7 @@ namespace pelvabex.track
 							}
 							else
 							{
-								my_this.hide();
+								this.hide();
 							}
 						}
 						catch (System.Exception e)
@@ -410,7 +409,6 @@ namespace pelvabex.track
 		}
 		public virtual void  commandAction(Command c, System.Object d)
 		{
-			TrackManagementDialog my_this = this;
 			
 			if (c == mSelCommand)
 			{
@@ -459,7 +457,7 @@ namespace pelvabex.track
 						Log.logError("#getTracksDir failed! " + e);
 						return ;
 					}
-					new TrackSelectDialog__1(track_dir, new Command[]{CMD_MORE_OPERATION},idx,my_this).showDisplayable();
+					new TrackSelectDialog__1(track_dir, new Command[]{CMD_MORE_OPERATION},idx,this).showDisplayable();
 				}
 				else if (idx == mCloseTrackIdx)
 				{
@@ -524,7 +522,6 @@ namespace pelvabex.track
 
 			public override void  commandAction(javax.microedition.lcdui.Command c, javax.microedition.lcdui.Displayable d)
 			{
-				WaypointView view = this;
 				if (c == WaypointView.CMD_BACK)
 				{
 					
@@ -539,7 +536,7 @@ namespace pelvabex.track
 				}
 				else if (c == WaypointView.CMD_OK)
 				{
-					Poi poi = view.getPoi();
+					Poi poi = this.getPoi();
 					// A null poi is only logged. The view stays open, and nothing is stored.
 					if (poi == null)
 					{
@@ -688,7 +685,6 @@ namespace pelvabex.track
 
 		    public override void commandAction(javax.microedition.lcdui.Command c, javax.microedition.lcdui.Displayable d)
 		    {
-		      MyGetValueDialog__1 my_this = this;
 		      // The previous display comes back before the result is checked, whichever command
 		      // was pressed.
 		      GuiMaster.getDefaultDisplay().setCurrent(prevDisplayable);
@@ -709,11 +705,11 @@ namespace pelvabex.track
 		            // answer returns to the previous display.
 		            if (DirectoryManager.doesFileExist(track_path))
 		            {
-		              AlertBox.showYesNo(StringTable.mTrackDlg_Overwrite, result, new CommandListener__1(prevDisplayable, my_this));
+		              AlertBox.showYesNo(StringTable.mTrackDlg_Overwrite, result, new CommandListener__1(prevDisplayable, this));
 		            }
 		            else
 		            {
-		              my_this.fetchResult();
+		              this.fetchResult();
 		            }
 		          }
 		        }
@@ -763,11 +759,10 @@ namespace pelvabex.track
 
 		public virtual void  startRecordTrack()
 		{
-			TrackManagementDialog my_this = this;
             Displayable prevDisplayable = GuiMaster.getDefaultDisplay().getCurrent();
 			// The name field is filled with the default track name and allows up to 128 characters
 			// of any kind.
-			new MyGetValueDialog__1(StringTable.mTrackDlg_StartTrack, StringTable.mTrackDlg_StartTrackName, pelvabex.track.TrackUtil.getDefaultTrackName(), StringTable.mCmdContinueTrack, 128, TextField.ANY, prevDisplayable, my_this).showDisplayable();
+			new MyGetValueDialog__1(StringTable.mTrackDlg_StartTrack, StringTable.mTrackDlg_StartTrackName, pelvabex.track.TrackUtil.getDefaultTrackName(), StringTable.mCmdContinueTrack, 128, TextField.ANY, prevDisplayable, this).showDisplayable();
 		}
 		
 		public abstract void  startTrack(System.String track_name, shared.valderen.track.Track track);

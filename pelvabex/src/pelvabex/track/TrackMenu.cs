@@ -80,7 +80,6 @@ namespace pelvabex.track
     public virtual void commandAction(Command c, Displayable d)
     {
       // Kept so the background task below can reach this menu.
-      TrackMenu this_xx_TrackMenu_0 = this;
       try
       {
         if (c == AlertBox.CANCEL || c == GuiMaster.BACK_CMD)
@@ -126,7 +125,7 @@ namespace pelvabex.track
           {
             // Reversing and reopening run as a background task with a progress ticker instead of
             // blocking the menu.
-            Executor.exec(new MirrorTrackTask(this_xx_TrackMenu_0));
+            Executor.exec(new MirrorTrackTask(this));
           }
         }
       }

@@ -37,13 +37,12 @@ namespace pelvabex.track
         public TrackNameTextField(String title, String defaultName)
             : base(title, defaultName, 100, TextField.ANY)
         {
-            TrackNameTextField This = this;
             this.initMembers();
 
             this.addCommand(this.AutoGenerateTrackNameCommand);
 
             this.setItemCommandListener(
-                new ItemCommandListener__1(This)
+                new ItemCommandListener__1(this)
                 );
         } 
 
@@ -53,11 +52,10 @@ namespace pelvabex.track
         /// <param name="coordinate"></param>
         public virtual void autoGenerateTrackName(Coordinate coordinate)
         {
-            TrackNameTextField This = this;
             // The geocoding lookup runs on the router task executor so the network call does not
             // block the UI. The result comes back through Runnable__2.
             Executor.exec(
-                new Runnable__1(coordinate, This)
+                new Runnable__1(coordinate, this)
                 , ExecutorId.ROUTER_TASK_ID
             );
         }

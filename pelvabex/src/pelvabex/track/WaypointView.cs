@@ -100,7 +100,6 @@ namespace pelvabex.track
 
         public virtual void createNewForm(bool readOnly)
         {
-            WaypointView This = this;
             
             try
             {
@@ -110,14 +109,14 @@ namespace pelvabex.track
                 }
 
                 this.setItemStateListener(
-                    new ItemStateListener__1(This)
+                    new ItemStateListener__1(this)
                     );
 
                 if (mPoi.getPoiOperations() != null)
                 {
                     foreach(PoiOperation poiOperation in mPoi.getPoiOperations())
                     {
-                        this.append(new SimpleButton__1(null, poiOperation.getName(), poiOperation, This));
+                        this.append(new SimpleButton__1(null, poiOperation.getName(), poiOperation, this));
                     }
                 }
                 
@@ -173,7 +172,7 @@ namespace pelvabex.track
                 mCoordinateItem.addToForm(this);
                 mCoordinateItem.setEnabled(!readOnly);
 
-                mNavCommandTypeItem = new NavCommandTypeItem__1(mPoi.getNavCommand(), This);
+                mNavCommandTypeItem = new NavCommandTypeItem__1(mPoi.getNavCommand(), this);
 
                 mNavCommandTypeItem.setItemStateStorage("navinfo", PropertyManagerMe.getInstance());
                 mNavCommandTypeItem.addToForm(this);
@@ -188,20 +187,17 @@ namespace pelvabex.track
 
         public virtual SimpleButton createCameraButton()
         {
-            WaypointView This = this;
-            return new SimpleButton__4(StringTable.mImage, StringTable.mCamera, This
+            return new SimpleButton__4(StringTable.mImage, StringTable.mCamera, this
                     );
         }
         public virtual SimpleButton createGalleryButton()
         {
-            WaypointView This = this;
-            return new SimpleButton__5(" ", StringTable.mGallery, This
+            return new SimpleButton__5(" ", StringTable.mGallery, this
                     );
         }
         public virtual SimpleButton createDeleteButton()
         {
-            WaypointView This = this;
-            return new SimpleButton__6(" ", "x", This
+            return new SimpleButton__6(" ", "x", this
                     );
         }
 
@@ -295,7 +291,6 @@ namespace pelvabex.track
         public virtual void getAndShowThumbnail(String filename,
             int formWidth)
         {
-            WaypointView This = this;
             if (filename == null || filename.Length == 0)
             {
                 // An empty name removes a thumbnail that is already shown. If none is shown,
@@ -314,7 +309,7 @@ namespace pelvabex.track
             // form. The ticker set above is cleared in showImage.
             Executor.exec(
                 (
-                    new UITask__1(filename, formWidth, This)
+                    new UITask__1(filename, formWidth, this)
                 ));
         }
 

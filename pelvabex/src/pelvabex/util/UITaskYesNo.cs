@@ -23,13 +23,12 @@ namespace pelvabex.util
 		/// </summary>
 		public override bool shouldExecute(ExecutorId executorId)
 		{
-			UITaskYesNo __this = this;
 			if (mRunState != 0)
 				return true;
 			base.shouldExecute(executorId);
 			// The screen shown before the alert is captured so the listener can restore it after
 			// either answer.
-			CommandListener l = new YesNoListener(GuiMaster.getDefaultDisplay().getCurrent(), __this);
+			CommandListener l = new YesNoListener(GuiMaster.getDefaultDisplay().getCurrent(), this);
 			// With no question the task goes on at once without asking.
 			if (mAlertMessage == null) {
                 manualNext();

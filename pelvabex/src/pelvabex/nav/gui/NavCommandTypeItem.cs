@@ -38,7 +38,6 @@ namespace pelvabex.nav.gui
        */
       public virtual void fill()
       {
-          NavCommandTypeItem This = this;
           // The order of getAll() sets the order of entries in the list.
           VectorNS<NavCommandType> everything = NavCommandType.getAll();
 
@@ -48,7 +47,7 @@ namespace pelvabex.nav.gui
               everything.toType<object>(), 
               new NameExtractor(),
               new IconExtractor(iconStyle), 
-              new DescriptionExtractor(), This);
+              new DescriptionExtractor(), this);
           append(mNavCommandTypeChoice.getItem());
 
 
@@ -168,8 +167,7 @@ namespace pelvabex.nav.gui
           /// </summary>
           public override void onSelectedObjectChanged(object previousValue)
           {
-              NavCommandTypeComboBox This = this;
-              This_xx_NavCommandTypeItem_0.onSelectedCommandTypeChanged((NavCommandType)previousValue, (NavCommandType)This.getSelectedObject());
+              This_xx_NavCommandTypeItem_0.onSelectedCommandTypeChanged((NavCommandType)previousValue, (NavCommandType)this.getSelectedObject());
           }
       }
   }

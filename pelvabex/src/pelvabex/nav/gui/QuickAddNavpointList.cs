@@ -25,13 +25,12 @@ namespace pelvabex.nav.gui
     public QuickAddNavpointList()
       : base(shared.valderen.lang.StringTable.mNavQuickInsertList_Title, 17)
     {
-        QuickAddNavpointList This = this;
       // mItemActions is built in the same order as the list items, so a selected index maps
       // straight to its action.
       this.fill();
 
       this.setSelectCommand(QuickAddNavpointList.CmdSelect);
-      setCommandListener(new InternalCommandListener(This));
+      setCommandListener(new InternalCommandListener(this));
     }
 
     public virtual void fill()

@@ -200,13 +200,12 @@ namespace pelvabex.track.graph {
     // create the separate views for labeling, graph and legend
     public virtual void createViews()
     {
-      TrackGraphDrawer graph = this;
 
-      mYAxisView = new CanvasAnonymousInnerClassHelper(graph);
+      mYAxisView = new CanvasAnonymousInnerClassHelper(this);
 
-      mXAxisView = new CanvasAnonymousInnerClassHelper2(graph);
+      mXAxisView = new CanvasAnonymousInnerClassHelper2(this);
 
-      mLegendView = new CanvasAnonymousInnerClassHelper3(graph);
+      mLegendView = new CanvasAnonymousInnerClassHelper3(this);
     }
 
     public virtual void drawPos (Graphics gra)

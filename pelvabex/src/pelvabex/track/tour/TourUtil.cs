@@ -23,8 +23,7 @@ namespace pelvabex.track.tour {
         /// download.
         /// </summary>
         public virtual void downloadTourAsync(TrackItem trackItem, bool showDocument) {
-            TourUtil This_xx_TourUtil_0 = this;
-            Executor.exec(new TourUtil.DownloadTourRunnable(showDocument, trackItem, This_xx_TourUtil_0), ExecutorId.TASK_TOUR_CONTENT_FETCHER);
+            Executor.exec(new TourUtil.DownloadTourRunnable(showDocument, trackItem, this), ExecutorId.TASK_TOUR_CONTENT_FETCHER);
         }
 
         /// <summary>

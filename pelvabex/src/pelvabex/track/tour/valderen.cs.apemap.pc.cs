@@ -121,10 +121,9 @@ public class TourUnpacker : java.lang.ObjectJava
 
 	public virtual string parseTourFile(string baseDir, InputStream is_tour_pk, string destDir, bool embed)
 	{
-		TourUnpacker outer = this;
 		StringRenderTarget sb = new StringRenderTarget();
 
-		pelvabex.track.tour.XmlLineParser descParser = new HtmlRewritingParser(baseDir, embed, sb, outer);
+		pelvabex.track.tour.XmlLineParser descParser = new HtmlRewritingParser(baseDir, embed, sb, this);
 
 		//
 		//   Write the header
@@ -1141,7 +1140,6 @@ public class NavCommandTypeItem : shared.valderen.microedition.lcdui.Collapsible
 
 	public virtual void fill()
 	{
-		NavCommandTypeItem outer = this;
 		shared.valderen.util.VectorNS<NavCommandType> commandTypes = NavCommandType.getAll();
 
 		shared.valderen.util.IconStyle noboxStyleSet = Platform.Instance.getIconStyleSet().ListsStyleNoBox;
@@ -1150,7 +1148,7 @@ public class NavCommandTypeItem : shared.valderen.microedition.lcdui.Collapsible
 		ValueExtractor<object, javax.microedition.lcdui.Image> valueExtractorIcon = new IconExtractor(noboxStyleSet);
 		ValueExtractor<object, string> valueExtractorDesc = new DescriptionExtractor();
 
-		mNavCommandTypeChoice = new NavCommandTypeItem.NavCommandTypeComboBox(StringTable.mNavTitle, commandTypes.toType<object>(), valueExtractorName, valueExtractorIcon, valueExtractorDesc, outer);
+		mNavCommandTypeChoice = new NavCommandTypeItem.NavCommandTypeComboBox(StringTable.mNavTitle, commandTypes.toType<object>(), valueExtractorName, valueExtractorIcon, valueExtractorDesc, this);
 		append(mNavCommandTypeChoice.getItem());
 
 		if (mNavCommandType != null)
@@ -1235,8 +1233,7 @@ public class NavCommandTypeItem : shared.valderen.microedition.lcdui.Collapsible
 		}
 		public override void onSelectedObjectChanged(object previousValue)
 		{
-			NavCommandTypeItem.NavCommandTypeComboBox outer = this;
-			This_xx_NavCommandTypeItem_0.onSelectedCommandTypeChanged((NavCommandType)previousValue, (NavCommandType)outer.getSelectedObject());
+			This_xx_NavCommandTypeItem_0.onSelectedCommandTypeChanged((NavCommandType)previousValue, (NavCommandType)this.getSelectedObject());
 		}
 	}
 }

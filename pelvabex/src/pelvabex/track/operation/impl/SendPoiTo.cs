@@ -28,12 +28,11 @@ namespace pelvabex.track.operation.impl
         {
             // The nested task keeps this reference so it can write trackFile and call back into
             // the operation.
-            var This = this;
             // The progress ticker is turned off again in SendPoiTask.show, which runs on both the
             // success and the error path.
             showProgress(true);
 
-            Executor.exec(new SendPoiTask(app, poi, This));
+            Executor.exec(new SendPoiTask(app, poi, this));
         }
 
         public class SendPoiTask : UITask

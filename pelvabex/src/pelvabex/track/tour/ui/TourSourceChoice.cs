@@ -63,14 +63,13 @@ namespace pelvabex.track.tour.ui {
         }
 
         public virtual void fill() {
-            TourSourceChoice This_xx_TourSourceChoice_0 = this;
             // Suppresses change reports while the boxes are created.
             this.duringFill = true;
-            this.searchOnlineCheckBox = new TourSourceChoice.SearchOnlineCheckBox(StringTable.mCmdSucheOnline, This_xx_TourSourceChoice_0);
+            this.searchOnlineCheckBox = new TourSourceChoice.SearchOnlineCheckBox(StringTable.mCmdSucheOnline, this);
             this.append(this.searchOnlineCheckBox);
-            this.searchOfflineCheckBox = new TourSourceChoice.SearchOfflineCheckBox(StringTable.mCmdSucheLokal, This_xx_TourSourceChoice_0);
+            this.searchOfflineCheckBox = new TourSourceChoice.SearchOfflineCheckBox(StringTable.mCmdSucheLokal, this);
             this.append(this.searchOfflineCheckBox);
-            this.searchPk2CheckBox = new TourSourceChoice.SearchPk2CheckBox(StringTable.mCmdSuchePk2, This_xx_TourSourceChoice_0);
+            this.searchPk2CheckBox = new TourSourceChoice.SearchPk2CheckBox(StringTable.mCmdSuchePk2, this);
             this.append(this.searchPk2CheckBox);
             this.duringFill = false;
         }

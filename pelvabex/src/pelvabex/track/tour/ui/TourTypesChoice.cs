@@ -62,12 +62,11 @@ namespace pelvabex.track.tour.ui {
         }
 
         public virtual void fill(bool ext) {
-            TourTypesChoice outer = this;
             duringFill = true;
             foreach(shared.valderen.track.tour.searchtypes.TourType type in shared.valderen.track.tour
                 .searchtypes.TourType.getTypes(ext)) {
                 shared.valderen.microedition.lcdui.CheckBoxItem checkBox = new
-                        TourTypesChoice.TourTypeCheckBox(type.ToString(), outer);
+                        TourTypesChoice.TourTypeCheckBox(type.ToString(), this);
                 checkBox.mTag = type;
                 typeCheckBoxes.add(checkBox);
                 append(checkBox);
