@@ -221,18 +221,18 @@ namespace pelvabex.mainmenu
         {
             // Every submenu goes through the post-processor, so each item added later gets the
             // hot-button and online-help commands and registers its app command.
-            return MainMenuUtil.createSubMenuAdapter(mainMenu.addItem(item), new ISubMenuItemPostProcessor__1(this));
+            return MainMenuUtil.createSubMenuAdapter(mainMenu.addItem(item), new AddItemCommandsPostProcessor(this));
         }
 
         /// <summary>
         /// Loads the NMS templates on the location-provider executor, then fills the NMS submenu in
-        /// UITask__1.show; a failure to start the task is only logged.
+        /// LoadNmsTemplatesTask.show; a failure to start the task is only logged.
         /// </summary>
         public virtual void initNmsMenu()
         {
             try
             {
-                pelvabex.util.Executor.exec(new UITask__1(this), ExecutorId.LOCATION_PROVIDER);
+                pelvabex.util.Executor.exec(new LoadNmsTemplatesTask(this), ExecutorId.LOCATION_PROVIDER);
             }
             catch (Exception e)
             {
@@ -267,7 +267,7 @@ namespace pelvabex.mainmenu
                                                                                   ? nmsList[i].getMessage()
                                                                                   : "");
                     mNmsMenuItem.addItem(
-                        new MenuItemDef(clone, new IMenuCallback__1(nms)), true);
+                        new MenuItemDef(clone, new SendNmsCallback(nms)), true);
                 }
             }
 
@@ -314,7 +314,7 @@ namespace pelvabex.mainmenu
                 IAppCommand cmd = itemDef.getAppCommand(helpInfo);
                 if (cmd != null)
                 {
-                    NavBrowser.executeWhenAppIsReadyStatic(new Runnable__1(cmd), MultiInputTrigger.UI_THREAD);
+                    NavBrowser.executeWhenAppIsReadyStatic(new RegisterAppCommandRunnable(cmd), MultiInputTrigger.UI_THREAD);
                 }
             }
             catch (Exception e)
@@ -392,7 +392,7 @@ namespace pelvabex.mainmenu
         /// </summary>
         public virtual void showPropertyDialog()
         {
-            pelvabex.util.Executor.exec(new UITask__2());
+            pelvabex.util.Executor.exec(new ShowPropertyDialogTask());
         }
 
         /// <summary>
@@ -663,9 +663,9 @@ namespace pelvabex.mainmenu
             return false;
         }
 
-        public class ISubMenuItemPostProcessor__1 : ISubMenuItemPostProcessor
+        public class AddItemCommandsPostProcessor : ISubMenuItemPostProcessor
         {
-            public ISubMenuItemPostProcessor__1(ApemapMainMenu enclosing)
+            public AddItemCommandsPostProcessor(ApemapMainMenu enclosing)
             {
                 InitBlock(enclosing);
             }
@@ -689,9 +689,9 @@ namespace pelvabex.mainmenu
             }
         }
 
-        public class UITask__1 : UITask
+        public class LoadNmsTemplatesTask : UITask
         {
-            public UITask__1(ApemapMainMenu enclosing)
+            public LoadNmsTemplatesTask(ApemapMainMenu enclosing)
             {
                 InitBlock(enclosing);
             }
@@ -703,7 +703,7 @@ namespace pelvabex.mainmenu
 
             private ApemapMainMenu This_xx_ApemapMainMenu_0;
 
-            public UITask__1(bool wait, ApemapMainMenu enclosing)
+            public LoadNmsTemplatesTask(bool wait, ApemapMainMenu enclosing)
                 : base(wait)
             {
                 this.This_xx_ApemapMainMenu_0 = enclosing;
@@ -725,9 +725,9 @@ namespace pelvabex.mainmenu
             }
         }
 
-        public class IMenuCallback__1 : IMenuCallback
+        public class SendNmsCallback : IMenuCallback
         {
-            public IMenuCallback__1(NMS curNms)
+            public SendNmsCallback(NMS curNms)
             {
                 InitBlock(curNms);
             }
@@ -745,9 +745,9 @@ namespace pelvabex.mainmenu
             }
         }
 
-        public class Runnable__1 : java.lang.Runnable
+        public class RegisterAppCommandRunnable : java.lang.Runnable
         {
-            public Runnable__1(IAppCommand cmd)
+            public RegisterAppCommandRunnable(IAppCommand cmd)
             {
                 InitBlock(cmd);
             }
@@ -808,9 +808,9 @@ namespace pelvabex.mainmenu
             }
         }
 
-        public class UITask__2 : UITask
+        public class ShowPropertyDialogTask : UITask
         {
-            public UITask__2()
+            public ShowPropertyDialogTask()
                 : base()
             {
                 InitBlock();
@@ -818,7 +818,7 @@ namespace pelvabex.mainmenu
 
             public PropertyViewerMe dlg;
 
-            public UITask__2(bool wait)
+            public ShowPropertyDialogTask(bool wait)
                 : base(wait)
             {
                 InitBlock();
