@@ -28,12 +28,12 @@ namespace pelvabex.map {
 			append(mapCommandCombo);
 			// The listener keeps the OK command so it can compare by reference. Any other command
 			// only closes the popup.
-			this.setCommandListener(new CommandListener__1(CmdOk,this));
+			this.setCommandListener(new SelectionListener(CmdOk,this));
 		}
-		public class CommandListener__1: CommandListener {
+		public class SelectionListener: CommandListener {
 			Command CmdOk;
 			MapCommandSelectorView This_xx_MapCommandSelectorView_0;
-			public CommandListener__1(Command CmdOk,MapCommandSelectorView This_xx_MapCommandSelectorView_0){
+			public SelectionListener(Command CmdOk,MapCommandSelectorView This_xx_MapCommandSelectorView_0){
 				this.CmdOk=CmdOk;
 				this.This_xx_MapCommandSelectorView_0=This_xx_MapCommandSelectorView_0;
 			}
@@ -48,13 +48,13 @@ namespace pelvabex.map {
 			}
 		}
 		public static void assignMapToShortcut(IApplication application,MapDescriptorBase map){
-			MapCommandSelectorView d=new MapCommandSelectorView__1(application,map);
+			MapCommandSelectorView d=new AssignMapToShortcutView(application,map);
 			d.showDisplayable(null);
 		}
-		public class MapCommandSelectorView__1: MapCommandSelectorView {
+		public class AssignMapToShortcutView: MapCommandSelectorView {
 			IApplication application;
 			MapDescriptorBase map;
-			public MapCommandSelectorView__1(IApplication application,MapDescriptorBase map){
+			public AssignMapToShortcutView(IApplication application,MapDescriptorBase map){
 				this.application=application;
 				this.map=map;
 			}

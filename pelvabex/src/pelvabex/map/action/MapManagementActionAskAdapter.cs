@@ -29,16 +29,16 @@ namespace pelvabex.map.action
                 target.executeAction(mapManagementDialog, finished);
                 return;
             }
-            AlertBox.showYesNo(StringTable.mQuestion, question, new CommandListener__1(mapManagementDialog, finished, this));
+            AlertBox.showYesNo(StringTable.mQuestion, question, new AnswerListener(mapManagementDialog, finished, this));
         }
 
-        public class CommandListener__1 : CommandListener
+        public class AnswerListener : CommandListener
         {
             private MapManagementDialogInterface mapManagementDialog;
             private Runnable finished;
             private MapManagementActionAskAdapter This_xx_MapManagementActionAskAdapter_0;
 
-            public CommandListener__1(MapManagementDialogInterface mapManagementDialog, Runnable finished, 
+            public AnswerListener(MapManagementDialogInterface mapManagementDialog, Runnable finished, 
                 MapManagementActionAskAdapter This_xx_MapManagementActionAskAdapter_0)
             {
                 this.mapManagementDialog = mapManagementDialog;

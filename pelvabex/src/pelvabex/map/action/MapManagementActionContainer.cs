@@ -108,15 +108,15 @@ namespace pelvabex.map.action
             }
             MapManagementActionBase action = actions.get(currentActionIndex);
             currentActionIndex++;
-            action.executeAction(mapManagementDialog, new Runnable__1(mapManagementDialog, this));
+            action.executeAction(mapManagementDialog, new ExecuteNextRunnable(mapManagementDialog, this));
         }
 
-        public class Runnable__1 : Runnable
+        public class ExecuteNextRunnable : Runnable
         {
             private MapManagementDialogInterface mapManagementDialog;
             private MapManagementActionContainer This_xx_MapManagementActionContainer_0;
 
-            public Runnable__1(MapManagementDialogInterface mapManagementDialog, 
+            public ExecuteNextRunnable(MapManagementDialogInterface mapManagementDialog, 
                 MapManagementActionContainer This_xx_MapManagementActionContainer_0)
             {
                 this.mapManagementDialog = mapManagementDialog;

@@ -34,17 +34,17 @@ namespace pelvabex.map.action
             }
             // The continuation runs only after the user dismisses the OK alert, which keeps later
             // management steps behind the message.
-            pelvabex.gui.AlertBox.showOK(StringTable.mInformation, message, new CommandListener__1(finished));
+            pelvabex.gui.AlertBox.showOK(StringTable.mInformation, message, new RunFinishedListener(finished));
         }
 
         /// <summary>
         /// Runs the continuation for any command on the alert, since the alert offers only OK.
         /// </summary>
-        public class CommandListener__1 : javax.microedition.lcdui.CommandListener
+        public class RunFinishedListener : javax.microedition.lcdui.CommandListener
         {
             private java.lang.Runnable finished;
 
-            public CommandListener__1(java.lang.Runnable finished)
+            public RunFinishedListener(java.lang.Runnable finished)
             {
                 this.finished = finished;
             }
