@@ -118,12 +118,12 @@ namespace pelvabex.util
 		{
 			if (mSendIsPossible && pelvabex.apps.common.Application.hasNet())
 			{
-					Executor.exec(new ApemapAnalytics.Runnable__1(this));
+					Executor.exec(new ApemapAnalytics.SendCountersRunnable(this));
 			}
 		}
-		public class Runnable__1 : java.lang.Runnable
+		public class SendCountersRunnable : java.lang.Runnable
 		{
-			public Runnable__1(ApemapAnalytics parent)
+			public SendCountersRunnable(ApemapAnalytics parent)
 			{
 				this.mParent = parent;
 			}

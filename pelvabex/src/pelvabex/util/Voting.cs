@@ -150,7 +150,7 @@ namespace pelvabex.util
 		{
 			append(StringTable.mVotingMessage);
 
-			append(new SimpleButton__1(StringTable.mVoteNow, this));
+			append(new VoteNowButton(StringTable.mVoteNow, this));
 		}
 
 
@@ -226,16 +226,16 @@ namespace pelvabex.util
 		/// <summary>
 		/// A button that opens the store page through the form that owns it.
 		/// </summary>
-		public class SimpleButton__1 : SimpleButton
+		public class VoteNowButton : SimpleButton
 		{
 			private Voting mVoting;
 
-			public SimpleButton__1(string label, Voting voting) : base(label)
+			public VoteNowButton(string label, Voting voting) : base(label)
 			{
 				mVoting = voting;
 			}
 
-			public SimpleButton__1(string label, string text, Voting voting) : base(label, text)
+			public VoteNowButton(string label, string text, Voting voting) : base(label, text)
 			{
 				mVoting = voting;
 			}

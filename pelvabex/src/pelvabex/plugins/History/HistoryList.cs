@@ -113,7 +113,7 @@ using shared.valderen.util;
                     fill();
                 } else if (c == HistoryList.CMD_DELETEALL) {
                     // Delete-all only runs once the user answers yes in the listener below.
-                    AlertBox.showYesNo(StringTable.mQuestion, StringTable.mCmdHistoryDelete, new HistoryList.CommandListener__1(this));
+                    AlertBox.showYesNo(StringTable.mQuestion, StringTable.mCmdHistoryDelete, new HistoryList.DeleteAllListener(this));
                 } else {
                     // Any other command hides the list, then replays the selected entry.
                     hideAnimated();
@@ -137,10 +137,10 @@ using shared.valderen.util;
         /// Handles the answer to the delete-all question. Any answer other than yes changes
         /// nothing.
         /// </summary>
-        public class CommandListener__1 : CommandListener {
+        public class DeleteAllListener : CommandListener {
             private HistoryList This_xx_HistoryList_0;
 
-            public CommandListener__1(HistoryList This_xx_HistoryList_0) {
+            public DeleteAllListener(HistoryList This_xx_HistoryList_0) {
                 this.This_xx_HistoryList_0 = This_xx_HistoryList_0;
             }
 

@@ -214,7 +214,7 @@ namespace pelvabex.plugins.TrackStatistic
 
             if (platform.services.ServiceManager.me().getNaviService() != null)
             {
-                addtem(new TrackInfoItemButton__1(), null, StringTable.mCmdNavigateToStart);
+                addtem(new NavigateToStartButton(), null, StringTable.mCmdNavigateToStart);
             }
 
             // Runs after all rows exist so that every label gets the widest label's width and
@@ -519,9 +519,9 @@ namespace pelvabex.plugins.TrackStatistic
             return base.keyReleased(keyCode);
         }
 
-        public class TrackInfoItemButton__1 : TrackInfoItemButton
+        public class NavigateToStartButton : TrackInfoItemButton
         {
-            public TrackInfoItemButton__1()
+            public NavigateToStartButton()
             {
             }
 
