@@ -263,7 +263,7 @@ namespace pelvabex.poi
 				mGlobalPoiStorage = new PoiStorage(Application.getInstance().getDirectory("pois"));
 				mOnlinePoiStorage = new PoiStorageNet();
 
-				Executor.exec(new Runnable__1(this), ExecutorId.POI_PROVIDER_TASK_ID);
+				Executor.exec(new UpdateSchemaRunnable(this), ExecutorId.POI_PROVIDER_TASK_ID);
 
 				mCamCategorie = new VectorNS<Integer>();
 				mCamCategorie.add(OsmCategories.getInstance().GENERAL_CAMERA.getCategory());
@@ -279,11 +279,11 @@ namespace pelvabex.poi
 			}
 			mPoiClusterer = new ClusterStrategyGreedy();
 		}
-		public class Runnable__1 : Runnable
+		public class UpdateSchemaRunnable : Runnable
 		{
 			PoiProvider This_xx_PoiProvider_0;
 
-			public Runnable__1(PoiProvider This_xx_PoiProvider_0) {
+			public UpdateSchemaRunnable(PoiProvider This_xx_PoiProvider_0) {
 				this.This_xx_PoiProvider_0 = This_xx_PoiProvider_0;
 			}
 
@@ -384,22 +384,22 @@ namespace pelvabex.poi
 
 		public virtual void deletePoiFile(string localFileUrl, Runnable guiCallback)
 		{
-			Executor.exec(new UITask__1(guiCallback, localFileUrl, this),ExecutorId.POI_PROVIDER_STORE_TASK_ID);
+			Executor.exec(new DeletePoiFileTask(guiCallback, localFileUrl, this),ExecutorId.POI_PROVIDER_STORE_TASK_ID);
 		}
 
-		public class UITask__1 : UITask
+		public class DeletePoiFileTask : UITask
 		{
 			private Runnable guiCallback;
 			private string localFileUrl;
 			PoiProvider This_xx_PoiProvider_0;
 
-			public UITask__1(Runnable guiCallback, string localFileUrl, PoiProvider This_xx_PoiProvider_0)
+			public DeletePoiFileTask(Runnable guiCallback, string localFileUrl, PoiProvider This_xx_PoiProvider_0)
 			{
 				this.guiCallback = guiCallback;
 				this.localFileUrl = localFileUrl;
 				this.This_xx_PoiProvider_0 = This_xx_PoiProvider_0;
 			}
-			public UITask__1(bool p0, Runnable guiCallback, string localFileUrl, PoiProvider This_xx_PoiProvider_0) : base(p0)
+			public DeletePoiFileTask(bool p0, Runnable guiCallback, string localFileUrl, PoiProvider This_xx_PoiProvider_0) : base(p0)
 			{
 				this.guiCallback = guiCallback;
 				this.localFileUrl = localFileUrl;
@@ -439,7 +439,7 @@ namespace pelvabex.poi
 				if (poiStorages != null && poiStorages.size() == 0)
 				{
 					Executor.getAndCreateById(ExecutorId.POI_PROVIDER_TASK_NET_ID);
-					Executor.exec(new Runnable__2(categories, poiCallback, dstWaypoints, bbox, this), ExecutorId.POI_PROVIDER_TASK_NET_ID);
+					Executor.exec(new LoadOnlinePoisRunnable(categories, poiCallback, dstWaypoints, bbox, this), ExecutorId.POI_PROVIDER_TASK_NET_ID);
 				}
 				else
 				{
@@ -456,7 +456,7 @@ namespace pelvabex.poi
 				Log.logErrorNoUi("getPois (BBOX): ", ex);
 			}
 		}
-		public class Runnable__2 : Runnable
+		public class LoadOnlinePoisRunnable : Runnable
 		{
 			private VectorNS<Integer> categories;
 
@@ -468,7 +468,7 @@ namespace pelvabex.poi
 
 			PoiProvider This_xx_PoiProvider_0;
 
-			public Runnable__2(VectorNS<Integer> categories, IPoiProviderListener poiCallback, PoiCollection dstWaypoints, BoundingBox bbox, PoiProvider This_xx_PoiProvider_0)
+			public LoadOnlinePoisRunnable(VectorNS<Integer> categories, IPoiProviderListener poiCallback, PoiCollection dstWaypoints, BoundingBox bbox, PoiProvider This_xx_PoiProvider_0)
 			{
 				this.categories = categories;
 				this.poiCallback = poiCallback;
@@ -489,19 +489,19 @@ namespace pelvabex.poi
 					}
 					if (poiCallback != null)
 					{
-						GuiMaster.callSerially(new Runnable__3(poiCallback, dstWaypoints));
+						GuiMaster.callSerially(new NotifyOnlinePoisRunnable(poiCallback, dstWaypoints));
 					}
 				}
 				catch (Exception)
 				{
 				}
 			}
-			public class Runnable__3 : Runnable
+			public class NotifyOnlinePoisRunnable : Runnable
 			{
 				private IPoiProviderListener poiCallback;
 				private PoiCollection dstWaypoints;
 
-				public Runnable__3(IPoiProviderListener poiCallback, PoiCollection dstWaypoints)
+				public NotifyOnlinePoisRunnable(IPoiProviderListener poiCallback, PoiCollection dstWaypoints)
 				{
 					this.poiCallback = poiCallback;
 					this.dstWaypoints = dstWaypoints;
@@ -579,7 +579,7 @@ namespace pelvabex.poi
 					// forced as local-only. A clean state (mDirty false) always permits the net,
 					// while a dirty state permits it only if the dirty flag was set without
 					// localOnly.
-					Executor.exec(new Runnable__4(allowNetExt && (mDirty == false || mDirtyLocalOnly == false), currentPixel2MeterFactor, updatedCb, this) , ExecutorId.POI_PROVIDER_TASK_ID);
+					Executor.exec(new GetPoisRunnable(allowNetExt && (mDirty == false || mDirtyLocalOnly == false), currentPixel2MeterFactor, updatedCb, this) , ExecutorId.POI_PROVIDER_TASK_ID);
 				}
 				else
 				{
@@ -587,7 +587,7 @@ namespace pelvabex.poi
 				}
 			}
 		}
-		public class Runnable__4 : Runnable
+		public class GetPoisRunnable : Runnable
 		{
 			private bool allowNet;
 
@@ -596,7 +596,7 @@ namespace pelvabex.poi
 			private IPoiProviderListener updatedCb;
 			PoiProvider This_xx_PoiProvider_0;
 
-			public Runnable__4(bool allowNet, double currentPixel2MeterFactor, IPoiProviderListener updatedCb, PoiProvider This_xx_PoiProvider_0)
+			public GetPoisRunnable(bool allowNet, double currentPixel2MeterFactor, IPoiProviderListener updatedCb, PoiProvider This_xx_PoiProvider_0)
 			{
 				this.allowNet = allowNet;
 				this.currentPixel2MeterFactor = currentPixel2MeterFactor;
@@ -660,9 +660,9 @@ namespace pelvabex.poi
 			// Earlier tour fetches still queued are discarded so only the newest location is
 			// searched.
 			Executor.getAndCreateById(ExecutorId.TASK_TOUR_FETCHER).removeAll();
-			Executor.exec(new Runnable__5(request, updatedCb,this,this), ExecutorId.TASK_TOUR_FETCHER);
+			Executor.exec(new LoadToursRunnable(request, updatedCb,this,this), ExecutorId.TASK_TOUR_FETCHER);
 		}
-		public class Runnable__5 : Runnable
+		public class LoadToursRunnable : Runnable
 		{
 			private TrackSearchRequest request;
 
@@ -670,7 +670,7 @@ namespace pelvabex.poi
 			private PoiProvider parentThis;
 			PoiProvider This_xx_PoiProvider_0;
 
-			public Runnable__5(TrackSearchRequest request, IPoiProviderListener updatedCb, PoiProvider parentThis, PoiProvider This_xx_PoiProvider_0)
+			public LoadToursRunnable(TrackSearchRequest request, IPoiProviderListener updatedCb, PoiProvider parentThis, PoiProvider This_xx_PoiProvider_0)
 			{
 				this.request = request;
 				this.updatedCb = updatedCb;
@@ -724,16 +724,16 @@ namespace pelvabex.poi
 		{
 			if (callback != null)
 			{
-				GuiMaster.callSerially(new Runnable__6(pois, callback));
+				GuiMaster.callSerially(new NotifyPoisRunnable(pois, callback));
 			}
 		}
-		public class Runnable__6 : Runnable
+		public class NotifyPoisRunnable : Runnable
 		{
 			private PoiCollection pois;
 
 			private IPoiProviderListener callback;
 
-			public Runnable__6(PoiCollection pois, IPoiProviderListener callback)
+			public NotifyPoisRunnable(PoiCollection pois, IPoiProviderListener callback)
 			{
 				this.pois = pois;
 				this.callback = callback;
@@ -979,7 +979,7 @@ namespace pelvabex.poi
 						// Only the latest net request matters, so queued ones are discarded before
 						// scheduling.
 						Executor.getAndCreateById(ExecutorId.POI_PROVIDER_TASK_NET_ID).removeAll();
-						Executor.exec(new Runnable__7(map, copyOfDstWaypoints, copyOfWaypointStorage, poiCallback, netCategories, finalCenterPos, isDetailScale, this), ExecutorId.POI_PROVIDER_TASK_NET_ID);
+						Executor.exec(new LoadNetPoisRunnable(map, copyOfDstWaypoints, copyOfWaypointStorage, poiCallback, netCategories, finalCenterPos, isDetailScale, this), ExecutorId.POI_PROVIDER_TASK_NET_ID);
 					}
 				}
 				addPoisToInternalClusteringAndNotify(map, dstWaypoints, isDetailScale, dstWaypointsFromStorage, poiCallback);
@@ -1124,7 +1124,7 @@ namespace pelvabex.poi
 			mPoiProviderListenerHash.put(context, listener);
 		}
 
-		public class Runnable__7 : Runnable
+		public class LoadNetPoisRunnable : Runnable
 		{
 			private IMap map;
 			private PoiCollection copyOfDstWaypoints;
@@ -1135,7 +1135,7 @@ namespace pelvabex.poi
 			private bool isDetailScale;
 			PoiProvider This_xx_PoiProvider_0;
 
-			public Runnable__7(IMap map, PoiCollection copyOfDstWaypoints, PoiCollection copyOfWaypointStorage, IPoiProviderListener poiCallback, VectorNS<Integer> net_cat, Coordinate finalCenterPos, bool isDetailScale, PoiProvider This_xx_PoiProvider_0)
+			public LoadNetPoisRunnable(IMap map, PoiCollection copyOfDstWaypoints, PoiCollection copyOfWaypointStorage, IPoiProviderListener poiCallback, VectorNS<Integer> net_cat, Coordinate finalCenterPos, bool isDetailScale, PoiProvider This_xx_PoiProvider_0)
 			{
 				this.map = map;
 				this.copyOfDstWaypoints = copyOfDstWaypoints;
@@ -1154,14 +1154,14 @@ namespace pelvabex.poi
 					This_xx_PoiProvider_0.mOnlinePoiStorage.getPois(isDetailScale, finalCenterPos, net_cat, copyOfWaypointStorage);
 					// Clustering is handed back to the POI task executor so it runs in order with
 					// the local reloads.
-					Executor.exec(new Runnable__8(copyOfDstWaypoints, isDetailScale, poiCallback, this.map, copyOfWaypointStorage, This_xx_PoiProvider_0), ExecutorId.POI_PROVIDER_TASK_ID);
+					Executor.exec(new AddPoisToClusteringRunnable(copyOfDstWaypoints, isDetailScale, poiCallback, this.map, copyOfWaypointStorage, This_xx_PoiProvider_0), ExecutorId.POI_PROVIDER_TASK_ID);
 				}
 				catch (Exception)
 				{
 				}
 			}
 
-			public class Runnable__8 : Runnable
+			public class AddPoisToClusteringRunnable : Runnable
 			{
 				private PoiCollection copyOfDstWaypoints;
 				private bool isDetailScale;
@@ -1170,7 +1170,7 @@ namespace pelvabex.poi
 				private PoiCollection copyOfWaypointStorage;
 				PoiProvider This_xx_PoiProvider_0;
 
-				public Runnable__8(PoiCollection copyOfDstWaypoints, bool isDetailScale, IPoiProviderListener poiCallback, IMap map, PoiCollection copyOfWaypointStorage, PoiProvider This_xx_PoiProvider_0)
+				public AddPoisToClusteringRunnable(PoiCollection copyOfDstWaypoints, bool isDetailScale, IPoiProviderListener poiCallback, IMap map, PoiCollection copyOfWaypointStorage, PoiProvider This_xx_PoiProvider_0)
 				{
 					this.copyOfDstWaypoints = copyOfDstWaypoints;
 					this.isDetailScale = isDetailScale;
