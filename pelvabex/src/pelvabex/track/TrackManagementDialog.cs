@@ -67,9 +67,9 @@ namespace pelvabex.track
 		public System.Boolean mHideToplevel;
 		public System.Int32 mManualOverrideIndex = -1;
 
-		public class TrackSelectDialog__1 : TrackSelectDialog
+		public class OpenTrackSelectDialog : TrackSelectDialog
 		{
-			public TrackSelectDialog__1(System.String p0, javax.microedition.lcdui.Command[] p1, int idx, TrackManagementDialog This_xx_TrackManagementDialog_0) : base(p0, p1){this.idx = idx;this.This_xx_TrackManagementDialog_0 = This_xx_TrackManagementDialog_0;}
+			public OpenTrackSelectDialog(System.String p0, javax.microedition.lcdui.Command[] p1, int idx, TrackManagementDialog This_xx_TrackManagementDialog_0) : base(p0, p1){this.idx = idx;this.This_xx_TrackManagementDialog_0 = This_xx_TrackManagementDialog_0;}
 			private int idx;
 			private TrackManagementDialog This_xx_TrackManagementDialog_0;
 			
@@ -82,13 +82,13 @@ namespace pelvabex.track
 				// The first constructor argument tells the loader whether the track is opened for
 				// appending; only the append index loads it in dynamic mode, every other index
 				// loads it in player mode.
-				Executor.exec(new UITask__1(idx == This_xx_TrackManagementDialog_0.mAppendTrackIdx, file_name, mirror, idx, This_xx_TrackManagementDialog_0));
+				Executor.exec(new LoadTrackTask(idx == This_xx_TrackManagementDialog_0.mAppendTrackIdx, file_name, mirror, idx, This_xx_TrackManagementDialog_0));
 			}
 
-			public class UITask__1 : UITask
+			public class LoadTrackTask : UITask
 			{
-				public UITask__1(bool p0, bool @dynamic, System.String file_name, bool mirror, int idx, TrackManagementDialog This_xx_TrackManagementDialog_0) : base(p0){this.@dynamic = @dynamic; this.file_name = file_name; this.mirror = mirror; this.idx = idx; this.This_xx_TrackManagementDialog_0 = This_xx_TrackManagementDialog_0;}
-				public UITask__1(bool @dynamic, System.String file_name, bool mirror, int idx, TrackManagementDialog This_xx_TrackManagementDialog_0){this.@dynamic = @dynamic; this.file_name = file_name; this.mirror = mirror; this.idx = idx; this.This_xx_TrackManagementDialog_0 = This_xx_TrackManagementDialog_0;}
+				public LoadTrackTask(bool p0, bool @dynamic, System.String file_name, bool mirror, int idx, TrackManagementDialog This_xx_TrackManagementDialog_0) : base(p0){this.@dynamic = @dynamic; this.file_name = file_name; this.mirror = mirror; this.idx = idx; this.This_xx_TrackManagementDialog_0 = This_xx_TrackManagementDialog_0;}
+				public LoadTrackTask(bool @dynamic, System.String file_name, bool mirror, int idx, TrackManagementDialog This_xx_TrackManagementDialog_0){this.@dynamic = @dynamic; this.file_name = file_name; this.mirror = mirror; this.idx = idx; this.This_xx_TrackManagementDialog_0 = This_xx_TrackManagementDialog_0;}
 				private bool @dynamic;
 				private System.String file_name;
 				private bool mirror;
@@ -128,7 +128,7 @@ namespace pelvabex.track
 							// The dialog is hidden before the map list is built, so the list does
 							// not appear on top of this menu.
 							This_xx_TrackManagementDialog_0.This.hideInternal();
-							Executor.exec(new UITask__3(new MapList__1(This_xx_TrackManagementDialog_0, this), This_xx_TrackManagementDialog_0, this));
+							Executor.exec(new FindMapsForTrackTask(new TrackMapList(This_xx_TrackManagementDialog_0, this), This_xx_TrackManagementDialog_0, this));
 						}
 						else if (idx == This_xx_TrackManagementDialog_0.mAppendTrackIdx)
 						{
@@ -142,11 +142,11 @@ namespace pelvabex.track
 					}
 				}
 
-				public class MapList__1 : pelvabex.map.MapList
+				public class TrackMapList : pelvabex.map.MapList
 				{
-					public MapList__1(TrackManagementDialog This_xx_TrackManagementDialog_0, TrackManagementDialog.TrackSelectDialog__1.UITask__1 This_xx_UITask__1_11){this.This_xx_TrackManagementDialog_0 = This_xx_TrackManagementDialog_0; this.This_xx_UITask__1_11 = This_xx_UITask__1_11;}
+					public TrackMapList(TrackManagementDialog This_xx_TrackManagementDialog_0, TrackManagementDialog.OpenTrackSelectDialog.LoadTrackTask loadTask){this.This_xx_TrackManagementDialog_0 = This_xx_TrackManagementDialog_0; this.loadTask = loadTask;}
 					private TrackManagementDialog This_xx_TrackManagementDialog_0;
-					private TrackManagementDialog.TrackSelectDialog__1.UITask__1 This_xx_UITask__1_11;
+					private TrackManagementDialog.OpenTrackSelectDialog.LoadTrackTask loadTask;
 					
 					public override void  selected(int idx, MapDescriptorBase map)
 					{
@@ -161,7 +161,7 @@ namespace pelvabex.track
 								This_xx_TrackManagementDialog_0.This.showProgress();
 
 								// we first start showing the map, then we continue with drawing the track
-								Executor.exec(new UITask__2(map, This_xx_TrackManagementDialog_0, This_xx_UITask__1_11));
+								Executor.exec(new OpenMapAtTrackTask(map, This_xx_TrackManagementDialog_0, loadTask));
 							}
 							else
 							{
@@ -179,13 +179,13 @@ namespace pelvabex.track
 						pelvabex.gui.GuiMaster.setLayerCanvasDisplay();
 					}
 
-					public class UITask__2 : UITask
+					public class OpenMapAtTrackTask : UITask
 					{
-						public UITask__2(pelvabex.map.descriptor.MapDescriptorBase map, TrackManagementDialog This_xx_TrackManagementDialog_0, TrackManagementDialog.TrackSelectDialog__1.UITask__1 This_xx_UITask__1_11){this.map = map; this.This_xx_TrackManagementDialog_0 = This_xx_TrackManagementDialog_0; this.This_xx_UITask__1_11 = This_xx_UITask__1_11;}
-						public UITask__2(bool bypaint, pelvabex.map.descriptor.MapDescriptorBase map, TrackManagementDialog This_xx_TrackManagementDialog_0, TrackManagementDialog.TrackSelectDialog__1.UITask__1 This_xx_UITask__1_11) : base(bypaint){this.map = map; this.This_xx_TrackManagementDialog_0 = This_xx_TrackManagementDialog_0; this.This_xx_UITask__1_11 = This_xx_UITask__1_11;}
+						public OpenMapAtTrackTask(pelvabex.map.descriptor.MapDescriptorBase map, TrackManagementDialog This_xx_TrackManagementDialog_0, TrackManagementDialog.OpenTrackSelectDialog.LoadTrackTask loadTask){this.map = map; this.This_xx_TrackManagementDialog_0 = This_xx_TrackManagementDialog_0; this.loadTask = loadTask;}
+						public OpenMapAtTrackTask(bool bypaint, pelvabex.map.descriptor.MapDescriptorBase map, TrackManagementDialog This_xx_TrackManagementDialog_0, TrackManagementDialog.OpenTrackSelectDialog.LoadTrackTask loadTask) : base(bypaint){this.map = map; this.This_xx_TrackManagementDialog_0 = This_xx_TrackManagementDialog_0; this.loadTask = loadTask;}
 						private pelvabex.map.descriptor.MapDescriptorBase map;
 						private TrackManagementDialog This_xx_TrackManagementDialog_0;
-						private TrackManagementDialog.TrackSelectDialog__1.UITask__1 This_xx_UITask__1_11;
+						private TrackManagementDialog.OpenTrackSelectDialog.LoadTrackTask loadTask;
 						
 						public override void  init()
 						{
@@ -194,12 +194,12 @@ namespace pelvabex.track
 							// The matched position of the chosen map is used when it has one;
 							// otherwise the first track point is used. A track with no track
 							// points may give no point here.
-							Coordinate trackLocation = this.map.mMatchedPosition == null?This_xx_UITask__1_11.track.getTrackPoint(0):this.map.mMatchedPosition;
+							Coordinate trackLocation = this.map.mMatchedPosition == null?loadTask.track.getTrackPoint(0):this.map.mMatchedPosition;
 							// Only a real TrackPoint becomes the current view point. A matched map
 							// position that is a plain Coordinate leaves mCurrentViewTrackPoint
 							// unchanged.
 							if (trackLocation is shared.valderen.track.TrackPoint)
-								This_xx_UITask__1_11.track.mCurrentViewTrackPoint = (shared.valderen.track.TrackPoint) trackLocation;
+								loadTask.track.mCurrentViewTrackPoint = (shared.valderen.track.TrackPoint) trackLocation;
 							// For an atlas, the sub-map that covers the location is chosen before
 							// the map is opened.
 							if (this.map is MapAtlas)
@@ -215,10 +215,10 @@ namespace pelvabex.track
 							
 							// The track is opened after the map, so it is drawn on the map that
 							// was just selected.
-							This_xx_TrackManagementDialog_0.This.openTrack(This_xx_UITask__1_11.track);
+							This_xx_TrackManagementDialog_0.This.openTrack(loadTask.track);
 
 							// try to name the track (autogenerated label)
-							pelvabex.track.TrackUtil.renameTrackWithDetail(This_xx_UITask__1_11.track, false);
+							pelvabex.track.TrackUtil.renameTrackWithDetail(loadTask.track, false);
 						}
 						public override void  show()
 						{
@@ -233,23 +233,23 @@ namespace pelvabex.track
 						}
 					}
 				}
-				public class UITask__3 : UITask
+				public class FindMapsForTrackTask : UITask
 				{
-					public UITask__3(pelvabex.map.MapList list, TrackManagementDialog This_xx_TrackManagementDialog_0, TrackManagementDialog.TrackSelectDialog__1.UITask__1 This_xx_UITask__1_11){this.list = list; this.This_xx_TrackManagementDialog_0 = This_xx_TrackManagementDialog_0; this.This_xx_UITask__1_11 = This_xx_UITask__1_11;}
-					public UITask__3(bool bypaint, pelvabex.map.MapList list, TrackManagementDialog This_xx_TrackManagementDialog_0, TrackManagementDialog.TrackSelectDialog__1.UITask__1 This_xx_UITask__1_11) : base(bypaint){this.list = list; this.This_xx_TrackManagementDialog_0 = This_xx_TrackManagementDialog_0; this.This_xx_UITask__1_11 = This_xx_UITask__1_11;}
+					public FindMapsForTrackTask(pelvabex.map.MapList list, TrackManagementDialog This_xx_TrackManagementDialog_0, TrackManagementDialog.OpenTrackSelectDialog.LoadTrackTask loadTask){this.list = list; this.This_xx_TrackManagementDialog_0 = This_xx_TrackManagementDialog_0; this.loadTask = loadTask;}
+					public FindMapsForTrackTask(bool bypaint, pelvabex.map.MapList list, TrackManagementDialog This_xx_TrackManagementDialog_0, TrackManagementDialog.OpenTrackSelectDialog.LoadTrackTask loadTask) : base(bypaint){this.list = list; this.This_xx_TrackManagementDialog_0 = This_xx_TrackManagementDialog_0; this.loadTask = loadTask;}
 					private pelvabex.map.MapList list;
 					private TrackManagementDialog This_xx_TrackManagementDialog_0;
-					private TrackManagementDialog.TrackSelectDialog__1.UITask__1 This_xx_UITask__1_11;
+					private TrackManagementDialog.OpenTrackSelectDialog.LoadTrackTask loadTask;
 					
 					public override void  init()
 					{
 						// The map list is matched against every track point of the loaded track.
-						shared.valderen.util.VectorNS<shared.valderen.track.TrackPoint> v = This_xx_UITask__1_11.track.getTrackPoints();
+						shared.valderen.util.VectorNS<shared.valderen.track.TrackPoint> v = loadTask.track.getTrackPoints();
                         // A track with no recorded points but with waypoints uses its first
                         // waypoint, so the list still has a position to match. If it has neither,
                         // the vector stays empty.
                         if (v.size() == 0) {
-                            shared.valderen.util.VectorNS<shared.valderen.track.TrackPoint> waypoints = This_xx_UITask__1_11.track.getWayPoints();
+                            shared.valderen.util.VectorNS<shared.valderen.track.TrackPoint> waypoints = loadTask.track.getWayPoints();
                             if ((waypoints != null) && (waypoints.size() > 0))
                                 v.add(waypoints.firstElement());
                         }
@@ -287,11 +287,11 @@ namespace pelvabex.track
 			}
 		}
 		
-		public class UITask__4 : UITask
+		public class ShowTrackPropertiesTask : UITask
 		{
 			public pelvabex.gui.PropertyViewerMe dlg;
-			public UITask__4() : base(){initMembers();}
-			public UITask__4(bool mbypaint0) : base(mbypaint0){initMembers();}
+			public ShowTrackPropertiesTask() : base(){initMembers();}
+			public ShowTrackPropertiesTask(bool mbypaint0) : base(mbypaint0){initMembers();}
 			void  initMembers()
 			{
 				dlg = new PropertyViewerMe();
@@ -457,7 +457,7 @@ namespace pelvabex.track
 						Log.logError("#getTracksDir failed! " + e);
 						return ;
 					}
-					new TrackSelectDialog__1(track_dir, new Command[]{CMD_MORE_OPERATION},idx,this).showDisplayable();
+					new OpenTrackSelectDialog(track_dir, new Command[]{CMD_MORE_OPERATION},idx,this).showDisplayable();
 				}
 				else if (idx == mCloseTrackIdx)
 				{
@@ -471,7 +471,7 @@ namespace pelvabex.track
 				}
 				else if (idx == mPropertiesIdx)
 				{
-					Executor.exec(new UITask__4());
+					Executor.exec(new ShowTrackPropertiesTask());
 				}
 				else if (idx == mEditTrackIdx)
 				{
@@ -597,7 +597,7 @@ namespace pelvabex.track
 				PropertyManagerMe.getInstance().setPropertyTypeInfo("record intervall meters", "20", new PropertyTypeInfo(2, 3, 2, StringTable.mPropTrackRecordIntervallMeters, StringTable.mPropTrackRecordIntervallMetersInfo, checkInterval));
 				PropertyManagerMe.getInstance().setPropertyTypeInfo("auto track length", "50", new PropertyTypeInfo(2, 3, 10, StringTable.mPropAutoTrackLength, StringTable.mPropAutoTrackLengthInfo, checkInterval));
 				PropertyManagerMe.getInstance().setPropertyTypeInfo("auto track mode", "1", new PropertyTypeInfo(2, 3, 42, StringTable.mPropAutoTrackMode, StringTable.mPropAutoTrackModeInfo, new PropertyValidatorChoice(StringTable.mPropAutoTrackMode_Modes)));
-				IPropertyListener track_dir_listener = new IPropertyListener__1();
+				IPropertyListener track_dir_listener = new TrackDirListener();
                 PropertyManagerMe.getInstance().setPropertyTypeInfo("use ape dir", "0", new PropertyTypeInfo(2, 3, 10, StringTable.mPropTrackDir, StringTable.mPropTrackDirInfo, new PropertyValidatorChoice(StringTable.mPropTrackDirMode), track_dir_listener));
 				mPropertiesInitialized = true;
 			}
@@ -606,9 +606,9 @@ namespace pelvabex.track
 			}
 		}
 
-		public class IPropertyListener__1 : IPropertyListener
+		public class TrackDirListener : IPropertyListener
 		{
-			public IPropertyListener__1(){}
+			public TrackDirListener(){}
 			public virtual void  propertyChanged(System.String name)
 			{
                 // The value 1 selects the app directory for tracks; any other value selects the
@@ -625,13 +625,13 @@ namespace pelvabex.track
 
                 }
                 // copy old tracks to new dir if available
-                Executor.exec(new UITask__5((idx == 0) ? Application.getInstance().getApeDirectory("tracks") : Application.getInstance().getDirectory("tracks"), curDir));
+                Executor.exec(new CopyTracksTask((idx == 0) ? Application.getInstance().getApeDirectory("tracks") : Application.getInstance().getDirectory("tracks"), curDir));
             }
 
-            public class UITask__5 : UITask
+            public class CopyTracksTask : UITask
             {
-                public UITask__5(string preDir, string curDir) : base() { this.preDir = preDir; this.curDir = curDir; }
-                public UITask__5(bool mbypaint0, string preDir, string curDir) : base(mbypaint0) { this.preDir = preDir; this.curDir = curDir; }
+                public CopyTracksTask(string preDir, string curDir) : base() { this.preDir = preDir; this.curDir = curDir; }
+                public CopyTracksTask(bool mbypaint0, string preDir, string curDir) : base(mbypaint0) { this.preDir = preDir; this.curDir = curDir; }
 
                 private System.String preDir;
                 private System.String curDir;
@@ -672,12 +672,12 @@ namespace pelvabex.track
 			return mPointCount;
 		}
 
-		public class MyGetValueDialog__1 : MyGetValueDialog
+		public class TrackNameDialog : MyGetValueDialog
 		{
-			public MyGetValueDialog__1(System.String p0, System.String p1, javax.microedition.lcdui.Displayable prevDisplayable, TrackManagementDialog This_xx_TrackManagementDialog_0) : base(p0, p1){this.prevDisplayable = prevDisplayable; this.This_xx_TrackManagementDialog_0 = This_xx_TrackManagementDialog_0;}
-			public MyGetValueDialog__1(System.String p0, System.String p1, System.String p2, javax.microedition.lcdui.Displayable prevDisplayable, TrackManagementDialog This_xx_TrackManagementDialog_0) : base(p0, p1, p2){this.prevDisplayable = prevDisplayable; this.This_xx_TrackManagementDialog_0 = This_xx_TrackManagementDialog_0;}
-			public MyGetValueDialog__1(System.String p0, System.String p1, System.String p2, int p3, int p4, javax.microedition.lcdui.Displayable prevDisplayable, TrackManagementDialog This_xx_TrackManagementDialog_0) : base(p0, p1, p2, p3, p4){this.prevDisplayable = prevDisplayable; this.This_xx_TrackManagementDialog_0 = This_xx_TrackManagementDialog_0;}
-			public MyGetValueDialog__1(System.String p0, System.String p1, System.String p2, System.String p3, int p4, int p5, javax.microedition.lcdui.Displayable prevDisplayable, TrackManagementDialog This_xx_TrackManagementDialog_0) : base(p0, p1, p2, p3, p4, p5){this.prevDisplayable = prevDisplayable; this.This_xx_TrackManagementDialog_0 = This_xx_TrackManagementDialog_0;}
+			public TrackNameDialog(System.String p0, System.String p1, javax.microedition.lcdui.Displayable prevDisplayable, TrackManagementDialog This_xx_TrackManagementDialog_0) : base(p0, p1){this.prevDisplayable = prevDisplayable; this.This_xx_TrackManagementDialog_0 = This_xx_TrackManagementDialog_0;}
+			public TrackNameDialog(System.String p0, System.String p1, System.String p2, javax.microedition.lcdui.Displayable prevDisplayable, TrackManagementDialog This_xx_TrackManagementDialog_0) : base(p0, p1, p2){this.prevDisplayable = prevDisplayable; this.This_xx_TrackManagementDialog_0 = This_xx_TrackManagementDialog_0;}
+			public TrackNameDialog(System.String p0, System.String p1, System.String p2, int p3, int p4, javax.microedition.lcdui.Displayable prevDisplayable, TrackManagementDialog This_xx_TrackManagementDialog_0) : base(p0, p1, p2, p3, p4){this.prevDisplayable = prevDisplayable; this.This_xx_TrackManagementDialog_0 = This_xx_TrackManagementDialog_0;}
+			public TrackNameDialog(System.String p0, System.String p1, System.String p2, System.String p3, int p4, int p5, javax.microedition.lcdui.Displayable prevDisplayable, TrackManagementDialog This_xx_TrackManagementDialog_0) : base(p0, p1, p2, p3, p4, p5){this.prevDisplayable = prevDisplayable; this.This_xx_TrackManagementDialog_0 = This_xx_TrackManagementDialog_0;}
 			private Displayable prevDisplayable;
 			public System.String track_path;
 			private TrackManagementDialog This_xx_TrackManagementDialog_0;
@@ -705,7 +705,7 @@ namespace pelvabex.track
 		            // answer returns to the previous display.
 		            if (DirectoryManager.doesFileExist(track_path))
 		            {
-		              AlertBox.showYesNo(StringTable.mTrackDlg_Overwrite, result, new CommandListener__1(prevDisplayable, this));
+		              AlertBox.showYesNo(StringTable.mTrackDlg_Overwrite, result, new OverwriteListener(prevDisplayable, this));
 		            }
 		            else
 		            {
@@ -720,11 +720,11 @@ namespace pelvabex.track
 		      }
 		    }
 
-		    public class CommandListener__1 : CommandListener
+		    public class OverwriteListener : CommandListener
 		    {
-				public CommandListener__1(javax.microedition.lcdui.Displayable prevDisplayable, TrackManagementDialog.MyGetValueDialog__1 This_xx_MyGetValueDialog__1_3){this.prevDisplayable = prevDisplayable; this.This_xx_MyGetValueDialog__1_3 = This_xx_MyGetValueDialog__1_3;}
+				public OverwriteListener(javax.microedition.lcdui.Displayable prevDisplayable, TrackManagementDialog.TrackNameDialog nameDialog){this.prevDisplayable = prevDisplayable; this.nameDialog = nameDialog;}
 				private javax.microedition.lcdui.Displayable prevDisplayable;
-				private MyGetValueDialog__1 This_xx_MyGetValueDialog__1_3;
+				private TrackNameDialog nameDialog;
 				
 		      public virtual void commandAction(javax.microedition.lcdui.Command c2, javax.microedition.lcdui.Displayable d)
 		      {
@@ -733,7 +733,7 @@ namespace pelvabex.track
 		          GuiMaster.getDefaultDisplay().setCurrent(prevDisplayable);
 		          return;
 		        }
-		        This_xx_MyGetValueDialog__1_3.fetchResult();
+		        nameDialog.fetchResult();
 		      }
 		    }
 
@@ -762,7 +762,7 @@ namespace pelvabex.track
             Displayable prevDisplayable = GuiMaster.getDefaultDisplay().getCurrent();
 			// The name field is filled with the default track name and allows up to 128 characters
 			// of any kind.
-			new MyGetValueDialog__1(StringTable.mTrackDlg_StartTrack, StringTable.mTrackDlg_StartTrackName, pelvabex.track.TrackUtil.getDefaultTrackName(), StringTable.mCmdContinueTrack, 128, TextField.ANY, prevDisplayable, this).showDisplayable();
+			new TrackNameDialog(StringTable.mTrackDlg_StartTrack, StringTable.mTrackDlg_StartTrackName, pelvabex.track.TrackUtil.getDefaultTrackName(), StringTable.mCmdContinueTrack, 128, TextField.ANY, prevDisplayable, this).showDisplayable();
 		}
 		
 		public abstract void  startTrack(System.String track_name, shared.valderen.track.Track track);
