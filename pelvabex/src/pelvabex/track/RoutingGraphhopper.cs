@@ -73,7 +73,7 @@ namespace pelvabex.track
 
 			// The download and parsing run before the return, so the track comes back already
 			// filled or the exception is passed up.
-			new FileIo__1(urlBuf.ToString(), loadedTrack, this).process();
+			new RouteResponseReader(urlBuf.ToString(), loadedTrack, this).process();
 			
 			return loadedTrack;
 		}
@@ -143,24 +143,24 @@ namespace pelvabex.track
 		}
 
 		
-		public class FileIo__1:pelvabex.io.FileIo
+		public class RouteResponseReader:pelvabex.io.FileIo
 		{
-			public  FileIo__1(System.String p0, Track loadedTrack, RoutingGraphhopper This_xx_RoutingGraphhopper_0):base(p0)
+			public  RouteResponseReader(System.String p0, Track loadedTrack, RoutingGraphhopper This_xx_RoutingGraphhopper_0):base(p0)
 			{
 				this.loadedTrack = loadedTrack;
 				this.This_xx_RoutingGraphhopper_0 = This_xx_RoutingGraphhopper_0;
 			}
-			public FileIo__1(System.String p0, int p1, Track loadedTrack, RoutingGraphhopper This_xx_RoutingGraphhopper_0):base(p0, p1)
+			public RouteResponseReader(System.String p0, int p1, Track loadedTrack, RoutingGraphhopper This_xx_RoutingGraphhopper_0):base(p0, p1)
 			{
 				this.loadedTrack = loadedTrack;
 				this.This_xx_RoutingGraphhopper_0 = This_xx_RoutingGraphhopper_0;
 			}
-			public FileIo__1(System.String p0, int p1, int p2, Track loadedTrack, RoutingGraphhopper This_xx_RoutingGraphhopper_0):base(p0, p1, p2)
+			public RouteResponseReader(System.String p0, int p1, int p2, Track loadedTrack, RoutingGraphhopper This_xx_RoutingGraphhopper_0):base(p0, p1, p2)
 			{
 				this.loadedTrack = loadedTrack;
 				this.This_xx_RoutingGraphhopper_0 = This_xx_RoutingGraphhopper_0;
 			}
-			public FileIo__1(System.String p0, int p1, System.Object p2, Track loadedTrack, RoutingGraphhopper This_xx_RoutingGraphhopper_0):base(p0, p1, p2)
+			public RouteResponseReader(System.String p0, int p1, System.Object p2, Track loadedTrack, RoutingGraphhopper This_xx_RoutingGraphhopper_0):base(p0, p1, p2)
 			{
 				this.loadedTrack = loadedTrack;
 				this.This_xx_RoutingGraphhopper_0 = This_xx_RoutingGraphhopper_0;

@@ -126,7 +126,7 @@ namespace pelvabex.map.descriptor{
 
 		public static OpenTiledLayerDefinition loadOpenTileMapDefinition(string openTiledMapDefintionFile) {
 			var openTiledLayerDefinition = new OpenTiledLayerDefinition();
-			new FileIo__1(openTiledMapDefintionFile, FileIo.MODE_READ, openTiledMapDefintionFile, openTiledLayerDefinition).process();
+			new LayerDefinitionReader(openTiledMapDefintionFile, FileIo.MODE_READ, openTiledMapDefintionFile, openTiledLayerDefinition).process();
 			return openTiledLayerDefinition;
 		}
 		
@@ -156,26 +156,26 @@ namespace pelvabex.map.descriptor{
 			return FileIo.getDirectoryFromPath(file);			
 		}
 
-		public class FileIo__1:FileIo {
+		public class LayerDefinitionReader:FileIo {
 			string openTiledMapDefintionFile;
 			OpenTiledLayerDefinition openTiledLayerDefinition;
 
-			public FileIo__1(string p0, string openTiledMapDefintionFile, OpenTiledLayerDefinition openTiledLayerDefinition):base(p0){
+			public LayerDefinitionReader(string p0, string openTiledMapDefintionFile, OpenTiledLayerDefinition openTiledLayerDefinition):base(p0){
 				this.openTiledMapDefintionFile = openTiledMapDefintionFile;
 				this.openTiledLayerDefinition = openTiledLayerDefinition;
 			}
 			
-			public FileIo__1(string p0, int p1, string openTiledMapDefintionFile, OpenTiledLayerDefinition openTiledLayerDefinition):base(p0, p1){
+			public LayerDefinitionReader(string p0, int p1, string openTiledMapDefintionFile, OpenTiledLayerDefinition openTiledLayerDefinition):base(p0, p1){
 				this.openTiledMapDefintionFile = openTiledMapDefintionFile;
 				this.openTiledLayerDefinition = openTiledLayerDefinition;
 			}
 
-			public FileIo__1(string p0, int p1, int p2, string openTiledMapDefintionFile, OpenTiledLayerDefinition openTiledLayerDefinition):base(p0, p1, p2){
+			public LayerDefinitionReader(string p0, int p1, int p2, string openTiledMapDefintionFile, OpenTiledLayerDefinition openTiledLayerDefinition):base(p0, p1, p2){
 				this.openTiledMapDefintionFile = openTiledMapDefintionFile;
 				this.openTiledLayerDefinition = openTiledLayerDefinition;
 			}
 
-			public FileIo__1(string p0, int p1, object p2, string openTiledMapDefintionFile, OpenTiledLayerDefinition openTiledLayerDefinition):base(p0, p1, p2){
+			public LayerDefinitionReader(string p0, int p1, object p2, string openTiledMapDefintionFile, OpenTiledLayerDefinition openTiledLayerDefinition):base(p0, p1, p2){
 				this.openTiledMapDefintionFile = openTiledMapDefintionFile;
 				this.openTiledLayerDefinition = openTiledLayerDefinition;
 			}
