@@ -116,7 +116,7 @@ namespace pelvabex.track
                 {
                     foreach(PoiOperation poiOperation in mPoi.getPoiOperations())
                     {
-                        this.append(new SimpleButton__1(null, poiOperation.getName(), poiOperation, this));
+                        this.append(new PoiOperationButton(null, poiOperation.getName(), poiOperation, this));
                     }
                 }
                 
@@ -129,14 +129,14 @@ namespace pelvabex.track
                 {
                     // URLs of 30 characters or more are labelled "WWW" so the button stays short.
                     // The full URL is still what gets opened.
-                    this.append(new SimpleButton__2(null, url.Length < 30 ? url : "WWW", url
+                    this.append(new UrlButton(null, url.Length < 30 ? url : "WWW", url
                         ));
                 }
 
                 String phone = mPoi.getPhone();
                 if (phone!=null && phone.Length > 0)
                 {
-                    this.append(new SimpleButton__3(null, phone, phone
+                    this.append(new PhoneButton(null, phone, phone
                         ));
                 }
 
@@ -187,17 +187,17 @@ namespace pelvabex.track
 
         public virtual SimpleButton createCameraButton()
         {
-            return new SimpleButton__4(StringTable.mImage, StringTable.mCamera, this
+            return new CameraButton(StringTable.mImage, StringTable.mCamera, this
                     );
         }
         public virtual SimpleButton createGalleryButton()
         {
-            return new SimpleButton__5(" ", StringTable.mGallery, this
+            return new GalleryButton(" ", StringTable.mGallery, this
                     );
         }
         public virtual SimpleButton createDeleteButton()
         {
-            return new SimpleButton__6(" ", "x", this
+            return new DeleteImageButton(" ", "x", this
                     );
         }
 
@@ -309,7 +309,7 @@ namespace pelvabex.track
             // form. The ticker set above is cleared in showImage.
             Executor.exec(
                 (
-                    new UITask__1(filename, formWidth, this)
+                    new LoadThumbnailTask(filename, formWidth, this)
                 ));
         }
 
@@ -321,7 +321,7 @@ namespace pelvabex.track
                 this.mImage = null;
             }
 
-            // mImage is the thumbnail that UITask__1 has just loaded. If loading gave null, this
+            // mImage is the thumbnail that LoadThumbnailTask has just loaded. If loading gave null, this
             // takes the removal branch, the same as an empty filename.
             if (this.mImage != null)
             {
@@ -401,17 +401,17 @@ namespace pelvabex.track
 
         }
 
-        public class  SimpleButton__1 : SimpleButton
+        public class  PoiOperationButton : SimpleButton
         {
             private PoiOperation poiOperation;
             private WaypointView This_xx_WaypointView_0;
 
-            public SimpleButton__1(String p0, PoiOperation poiOperation, WaypointView This_xx_WaypointView_0):base(p0)
+            public PoiOperationButton(String p0, PoiOperation poiOperation, WaypointView This_xx_WaypointView_0):base(p0)
             {
                 this.poiOperation = poiOperation;
                 this.This_xx_WaypointView_0 = This_xx_WaypointView_0;
             }
-            public SimpleButton__1(String p0, String p1, PoiOperation poiOperation, WaypointView This_xx_WaypointView_0):base(p0,p1)
+            public PoiOperationButton(String p0, String p1, PoiOperation poiOperation, WaypointView This_xx_WaypointView_0):base(p0,p1)
             {
                 this.poiOperation = poiOperation;
                 this.This_xx_WaypointView_0 = This_xx_WaypointView_0;
@@ -422,15 +422,15 @@ namespace pelvabex.track
                 poiOperation.execute(This_xx_WaypointView_0.mPoi);
             }
         }
-        public class  SimpleButton__2 : SimpleButton
+        public class  UrlButton : SimpleButton
         {
             private String url;
 
-            public SimpleButton__2(String p0, String url):base(p0)
+            public UrlButton(String p0, String url):base(p0)
             {
                 this.url = url;
             }
-            public SimpleButton__2(String p0, String p1, String url):base(p0,p1)
+            public UrlButton(String p0, String p1, String url):base(p0,p1)
             {
                 this.url = url;
             }
@@ -440,15 +440,15 @@ namespace pelvabex.track
                 Application.getInstance().getMidlet().platformRequest(url);
             }
         }
-        public class  SimpleButton__3 : SimpleButton
+        public class  PhoneButton : SimpleButton
         {
             private String phone;
 
-            public SimpleButton__3(String p0, String phone):base(p0)
+            public PhoneButton(String p0, String phone):base(p0)
             {
                 this.phone = phone;
             }
-            public SimpleButton__3(String p0, String p1, String phone):base(p0,p1)
+            public PhoneButton(String p0, String p1, String phone):base(p0,p1)
             {
                 this.phone = phone;
             }
@@ -492,15 +492,15 @@ namespace pelvabex.track
                 }
             }
         }
-        public class  SimpleButton__4 : SimpleButton
+        public class  CameraButton : SimpleButton
         {
             private WaypointView This_xx_WaypointView_0;
 
-            public SimpleButton__4(String p0, WaypointView This_xx_WaypointView_0):base(p0)
+            public CameraButton(String p0, WaypointView This_xx_WaypointView_0):base(p0)
             {
                 this.This_xx_WaypointView_0 = This_xx_WaypointView_0;
             }
-            public SimpleButton__4(String p0, String p1, WaypointView This_xx_WaypointView_0):base(p0,p1)
+            public CameraButton(String p0, String p1, WaypointView This_xx_WaypointView_0):base(p0,p1)
             {
                 this.This_xx_WaypointView_0 = This_xx_WaypointView_0;
             }
@@ -540,15 +540,15 @@ namespace pelvabex.track
 
             }
         }
-        public class  SimpleButton__5 : SimpleButton
+        public class  GalleryButton : SimpleButton
         {
             private WaypointView This_xx_WaypointView_0;
 
-            public SimpleButton__5(String p0, WaypointView This_xx_WaypointView_0):base(p0)
+            public GalleryButton(String p0, WaypointView This_xx_WaypointView_0):base(p0)
             {
                 this.This_xx_WaypointView_0 = This_xx_WaypointView_0;
             }
-            public SimpleButton__5(String p0, String p1, WaypointView This_xx_WaypointView_0):base(p0,p1)
+            public GalleryButton(String p0, String p1, WaypointView This_xx_WaypointView_0):base(p0,p1)
             {
                 this.This_xx_WaypointView_0 = This_xx_WaypointView_0;
             }
@@ -586,15 +586,15 @@ namespace pelvabex.track
 
             }
         }
-        public class  SimpleButton__6 : SimpleButton
+        public class  DeleteImageButton : SimpleButton
         {
             private WaypointView This_xx_WaypointView_0;
 
-            public SimpleButton__6(String p0, WaypointView This_xx_WaypointView_0):base(p0)
+            public DeleteImageButton(String p0, WaypointView This_xx_WaypointView_0):base(p0)
             {
                 this.This_xx_WaypointView_0 = This_xx_WaypointView_0;
             }
-            public SimpleButton__6(String p0, String p1, WaypointView This_xx_WaypointView_0):base(p0,p1)
+            public DeleteImageButton(String p0, String p1, WaypointView This_xx_WaypointView_0):base(p0,p1)
             {
                 this.This_xx_WaypointView_0 = This_xx_WaypointView_0;
             }
@@ -607,19 +607,19 @@ namespace pelvabex.track
                 This_xx_WaypointView_0.getAndShowThumbnail("", This_xx_WaypointView_0.mFormWidth);
             }
         }
-        public class  UITask__1 : UITask
+        public class  LoadThumbnailTask : UITask
         {
             private String filename;
             private int formWidth;
             private WaypointView This_xx_WaypointView_0;
 
-            public UITask__1(String filename, int formWidth, WaypointView This_xx_WaypointView_0)
+            public LoadThumbnailTask(String filename, int formWidth, WaypointView This_xx_WaypointView_0)
             {
                 this.filename = filename;
                 this.formWidth = formWidth;
                 this.This_xx_WaypointView_0 = This_xx_WaypointView_0;
             }
-            public UITask__1(bool p0, String filename, int formWidth, WaypointView This_xx_WaypointView_0):base(p0)
+            public LoadThumbnailTask(bool p0, String filename, int formWidth, WaypointView This_xx_WaypointView_0):base(p0)
             {
                 this.filename = filename;
                 this.formWidth = formWidth;
