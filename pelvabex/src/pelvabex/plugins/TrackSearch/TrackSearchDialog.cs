@@ -150,7 +150,7 @@ namespace pelvabex.plugins.TrackSearch
 			}
 			else
 			{
-				TrackSearch.mThis.mResultsList = new RichList__1(title, 243, this);
+				TrackSearch.mThis.mResultsList = new ToursWidgetList(title, 243, this);
 			}
 			TrackSearch.mThis.mResultsList.setCommandListener(this);
 			TrackSearch.mThis.mResultsList.setFitPolicy(1);
@@ -250,7 +250,7 @@ namespace pelvabex.plugins.TrackSearch
 			{
 				TrackSearch.mThis.mResultsList.setTicker(mTicker);
 			}
-			Executor.exec(new UITask__1(searchRequest, this));
+			Executor.exec(new SearchToursTask(searchRequest, this));
 		}
 
 		public virtual void showResult()
@@ -353,7 +353,7 @@ namespace pelvabex.plugins.TrackSearch
 					{
 						// A new search is started only for SearchCoordinate updates, and only
 						// while the results widget is visible. It is queued onto the UI thread.
-						GuiMaster.callSerially(new Runnable__1(newValue, this));
+						GuiMaster.callSerially(new SearchPositionRunnable(newValue, this));
 					}
 				}
 			}
@@ -382,12 +382,12 @@ namespace pelvabex.plugins.TrackSearch
 				return LocationListenerName;
 			}
 
-			public class Runnable__1 : Runnable
+			public class SearchPositionRunnable : Runnable
 			{
 				private Coordinate newValue;
 				private LocationChangedListener This_xx_LocationChangedListener_0;
 
-				public Runnable__1(Coordinate newValue, LocationChangedListener This_xx_LocationChangedListener_0)
+				public SearchPositionRunnable(Coordinate newValue, LocationChangedListener This_xx_LocationChangedListener_0)
 				{
 					this.newValue = newValue;
 					this.This_xx_LocationChangedListener_0 = This_xx_LocationChangedListener_0;
@@ -405,11 +405,11 @@ namespace pelvabex.plugins.TrackSearch
 
 		public const string LocationListenerName = "SearchLoc";
 
-		public class RichList__1 : RichList
+		public class ToursWidgetList : RichList
 		{
 			private TrackSearchDialog This_xx_TrackSearchDialog_0;
 
-			public RichList__1(string p0, int p1, TrackSearchDialog This_xx_TrackSearchDialog_0)
+			public ToursWidgetList(string p0, int p1, TrackSearchDialog This_xx_TrackSearchDialog_0)
 				: base(p0, p1)
 			{
 				this.This_xx_TrackSearchDialog_0 = This_xx_TrackSearchDialog_0;
@@ -446,18 +446,18 @@ namespace pelvabex.plugins.TrackSearch
 			}
 		}
 
-		public class UITask__1 : UITask
+		public class SearchToursTask : UITask
 		{
 			private TrackSearchRequest searchRequest;
 			private TrackSearchDialog This_xx_TrackSearchDialog_0;
 
-			public UITask__1(TrackSearchRequest searchRequest, TrackSearchDialog This_xx_TrackSearchDialog_0)
+			public SearchToursTask(TrackSearchRequest searchRequest, TrackSearchDialog This_xx_TrackSearchDialog_0)
 			{
 				this.searchRequest = searchRequest;
 				this.This_xx_TrackSearchDialog_0 = This_xx_TrackSearchDialog_0;
 			}
 
-			public UITask__1(bool p0, TrackSearchRequest searchRequest, TrackSearchDialog This_xx_TrackSearchDialog_0)
+			public SearchToursTask(bool p0, TrackSearchRequest searchRequest, TrackSearchDialog This_xx_TrackSearchDialog_0)
 				: base(p0)
 			{
 				this.searchRequest = searchRequest;
