@@ -405,7 +405,7 @@ namespace pelvabex.map
 
         public virtual void openMapAsync(MapDescriptorBase map, Runnable finished)
         {
-            Executor.exec(new MapManagementDialog.OpenMapTask(map, finished, this));
+            Executor.exec(new MapManagementDialog.UITask__1(map, finished, this));
         }
 
         public virtual void showMapInfo(MapDescriptorBase map)

@@ -26,7 +26,7 @@ namespace pelvabex.map
         /// Background task that checks whether a map may be opened, opens it in init and reports
         /// the result in show.
         /// </summary>
-        public class OpenMapTask : UITask
+        public class UITask__1 : UITask
         {
             private MapDescriptorBase map;
             private Runnable finished;
@@ -38,7 +38,7 @@ namespace pelvabex.map
             /// </summary>
             public int licence_number = - 1;
             
-            public OpenMapTask(MapDescriptorBase map, Runnable finished, MapManagementDialog This_xx_MapManagementDialog_0)
+            public UITask__1(MapDescriptorBase map, Runnable finished, MapManagementDialog This_xx_MapManagementDialog_0)
             {
                 this.map = map;
                 this.finished = finished;
@@ -46,7 +46,7 @@ namespace pelvabex.map
                 this.initMembers();
             }
 
-            public OpenMapTask(bool p0, MapDescriptorBase map, Runnable finished, MapManagementDialog This_xx_MapManagementDialog_0)
+            public UITask__1(bool p0, MapDescriptorBase map, Runnable finished, MapManagementDialog This_xx_MapManagementDialog_0)
                 : base(p0)
             {
                 this.map = map;
@@ -137,7 +137,7 @@ namespace pelvabex.map
                 {
                     // The handler is queued on the map loader executor, so it runs after this task
                     // and not on the UI path.
-                    Executor.exec(new MapManagementDialog.OpenMapTask.Runnable__2(this.map, This_xx_MapManagementDialog_0), ExecutorId.MAP_LOADER_TASK_ID);
+                    Executor.exec(new MapManagementDialog.UITask__1.Runnable__2(this.map, This_xx_MapManagementDialog_0), ExecutorId.MAP_LOADER_TASK_ID);
                 }
                 if (this.finished != null)
                 {
@@ -165,7 +165,7 @@ namespace pelvabex.map
                     if (c == AlertBox.YES)
                     {
                         AlertBox.showInfo(StringTable.mLicenceMgr_Title, StringTable.mLicenceMgr_Sent);
-                        new MapManagementDialog.OpenMapTask.CommandListener__2.ThreadLight__1(StringTable.mError_0135, m, This_xx_MapManagementDialog_0).start();
+                        new MapManagementDialog.UITask__1.CommandListener__2.ThreadLight__1(StringTable.mError_0135, m, This_xx_MapManagementDialog_0).start();
                     }
                     else
                     {
