@@ -111,7 +111,7 @@ namespace valderen
                                 }
                                 // Any other outcome hides the old pane before a new one may be
                                 // shown.
-                                GuiMaster.callSerially(new HidePaneRunnable(pane));
+                                GuiMaster.callSerially(new HidePreviousPaneRunnable(pane));
                                 this.mCurrentlyDisplayedInfoPane = null;
                             }
                             if (closestNavCommand != null)
@@ -150,10 +150,10 @@ namespace valderen
                         }
                     }
 
-                    public class HidePaneRunnable : java.lang.Runnable
+                    public class HidePreviousPaneRunnable : java.lang.Runnable
                     {
                         private NavCommandInfoPane infoPane;
-                        public HidePaneRunnable(NavCommandInfoPane infoPane)
+                        public HidePreviousPaneRunnable(NavCommandInfoPane infoPane)
                         {
                             this.infoPane = infoPane;
                         }
