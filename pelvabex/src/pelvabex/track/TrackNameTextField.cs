@@ -42,7 +42,7 @@ namespace pelvabex.track
             this.addCommand(this.AutoGenerateTrackNameCommand);
 
             this.setItemCommandListener(
-                new ItemCommandListener__1(this)
+                new AutoNameCommandListener(this)
                 );
         } 
 
@@ -53,18 +53,18 @@ namespace pelvabex.track
         public virtual void autoGenerateTrackName(Coordinate coordinate)
         {
             // The geocoding lookup runs on the router task executor so the network call does not
-            // block the UI. The result comes back through Runnable__2.
+            // block the UI. The result comes back through ShowNameVariationsRunnable.
             Executor.exec(
-                new Runnable__1(coordinate, this)
+                new GeocodeTrackNameRunnable(coordinate, this)
                 , ExecutorId.ROUTER_TASK_ID
             );
         }
 
-        public class ItemCommandListener__1 : ItemCommandListener
+        public class AutoNameCommandListener : ItemCommandListener
         {
             private TrackNameTextField This_xx_TrackNameTextField_0;
 
-            public ItemCommandListener__1(TrackNameTextField This_xx_TrackNameTextField_0)
+            public AutoNameCommandListener(TrackNameTextField This_xx_TrackNameTextField_0)
             {
                 this.This_xx_TrackNameTextField_0 = This_xx_TrackNameTextField_0;
             }
@@ -92,12 +92,12 @@ namespace pelvabex.track
             }
         }
 
-        public class Runnable__1 : Runnable
+        public class GeocodeTrackNameRunnable : Runnable
         {
             private Coordinate coordinate;
             private TrackNameTextField This_xx_TrackNameTextField_0;
 
-            public Runnable__1(Coordinate coordinate, TrackNameTextField This_xx_TrackNameTextField_0)
+            public GeocodeTrackNameRunnable(Coordinate coordinate, TrackNameTextField This_xx_TrackNameTextField_0)
             {
                 this.coordinate = coordinate;
                 this.This_xx_TrackNameTextField_0 = This_xx_TrackNameTextField_0;
@@ -123,7 +123,7 @@ namespace pelvabex.track
                             // The list is built and shown through callSerially, so the GUI is only
                             // touched on the UI thread, not on the router task thread.
                             GuiMaster.callSerially(
-                                new Runnable__2(locations, This_xx_TrackNameTextField_0)
+                                new ShowNameVariationsRunnable(locations, This_xx_TrackNameTextField_0)
                             );
                         }
                     }
@@ -140,12 +140,12 @@ namespace pelvabex.track
                 }
             }
 
-            public class Runnable__2 : Runnable
+            public class ShowNameVariationsRunnable : Runnable
             {
                 private INamedLocation[] locations;
                 private TrackNameTextField This_xx_TrackNameTextField_0;
 
-                public Runnable__2(INamedLocation[] locations, TrackNameTextField This_xx_TrackNameTextField_0)
+                public ShowNameVariationsRunnable(INamedLocation[] locations, TrackNameTextField This_xx_TrackNameTextField_0)
                 {
                     this.locations = locations;
                     this.This_xx_TrackNameTextField_0 = This_xx_TrackNameTextField_0;
@@ -153,14 +153,14 @@ namespace pelvabex.track
 
                 public virtual void run()
                 {
-                    new TrackNameVariationsList__1(locations, This_xx_TrackNameTextField_0).showDisplayable();
+                    new ChooseTrackNameList(locations, This_xx_TrackNameTextField_0).showDisplayable();
                 }
 
-                public class TrackNameVariationsList__1 : TrackNameVariationsList
+                public class ChooseTrackNameList : TrackNameVariationsList
                 {
                     private TrackNameTextField This_xx_TrackNameTextField_0;
 
-                    public TrackNameVariationsList__1(INamedLocation[] p0, TrackNameTextField This_xx_TrackNameTextField_0) : base(p0)
+                    public ChooseTrackNameList(INamedLocation[] p0, TrackNameTextField This_xx_TrackNameTextField_0) : base(p0)
                     {
                         this.This_xx_TrackNameTextField_0 = This_xx_TrackNameTextField_0;
                     }

@@ -37,15 +37,15 @@ public class TrainingDiaryView : Form, ITrainingDiaryRenderer {
   internal TrainingDiaryView(TrainingDiary diary) : base(StringTable.mCmdTrackDiary, VisualisationMode.DisplayAsPopup) {
     this.diary = diary;
     this.loadSettings();
-    setItemStateListener(new ItemStateListener__1(this));
-    this.sportActivityTypeItem = new SportActivityTypeItem__1(true, this);
+    setItemStateListener(new SettingsChangeListener(this));
+    this.sportActivityTypeItem = new ActivityTypeSettingItem(true, this);
     // The title of this group is replaced with the diary info string in fill and renderStarted.
     this.settings = new CollapsibleItemGroup("Einstellungen", new Item[0]);
     sportActivityTypeItem.setConnectedPropertyName(PROP_LAST_ACTIVITY_TYPE);
     groupSelector = new TrainingDiaryViewGroupSelector(diary);
     this.applyActivityTypeToDiary();
     this.addCommand(GuiMaster.BACK_CMD);
-    setCommandListener(new CommandListener__1(this));
+    setCommandListener(new HideListener(this));
     fill();
   }
   public virtual void onSettingsChange() {
@@ -140,27 +140,27 @@ public class TrainingDiaryView : Form, ITrainingDiaryRenderer {
       Log.logErrorNoUi("saveSettings " + exception.getMessage(), exception);
     }
   }
-  public class ItemStateListener__1 : ItemStateListener {
+  public class SettingsChangeListener : ItemStateListener {
     private TrainingDiaryView This_xx_TrainingDiaryView_0;
-    public ItemStateListener__1(TrainingDiaryView This_xx_TrainingDiaryView_0) {
+    public SettingsChangeListener(TrainingDiaryView This_xx_TrainingDiaryView_0) {
       this.This_xx_TrainingDiaryView_0 = This_xx_TrainingDiaryView_0;
     }
     public virtual void itemStateChanged(Item item) {
       this.This_xx_TrainingDiaryView_0.onSettingsChange();
     }
   };
-  public class SportActivityTypeItem__1 : SportActivityTypeItem {
+  public class ActivityTypeSettingItem : SportActivityTypeItem {
     private TrainingDiaryView This_xx_TrainingDiaryView_0;
-    public SportActivityTypeItem__1(bool p0, TrainingDiaryView This_xx_TrainingDiaryView_0) : base(p0) {
+    public ActivityTypeSettingItem(bool p0, TrainingDiaryView This_xx_TrainingDiaryView_0) : base(p0) {
       this.This_xx_TrainingDiaryView_0 = This_xx_TrainingDiaryView_0;
     }
     public override void onSelectedObjectChanged(object previousValue) {
       this.This_xx_TrainingDiaryView_0.onSettingsChange();
     }
   };
-  public class CommandListener__1 : CommandListener {
+  public class HideListener : CommandListener {
     private TrainingDiaryView This_xx_TrainingDiaryView_0;
-    public CommandListener__1(TrainingDiaryView This_xx_TrainingDiaryView_0) {
+    public HideListener(TrainingDiaryView This_xx_TrainingDiaryView_0) {
       this.This_xx_TrainingDiaryView_0 = This_xx_TrainingDiaryView_0;
     }
     public virtual void commandAction(Command c, Displayable d) {
