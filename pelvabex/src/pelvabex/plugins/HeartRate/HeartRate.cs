@@ -69,17 +69,17 @@ namespace pelvabex.plugins.HeartRate
                 GuiMaster.getDefaultDisplay().setCurrent(this.mDeviceChoiceList);
                 mDeviceChoiceList.setTicker(new Ticker(StringTable.mHeartRateBtLe_SearchForDevices));
                 mDeviceChoiceList.addCommand(GuiMaster.BACK_CMD);
-                mDeviceChoiceList.setCommandListener(new CommandListener__1(back, this));
+                mDeviceChoiceList.setCommandListener(new DeviceChoiceListener(back, this));
             }
             return mDeviceChoiceList;
         }
 
-        public class CommandListener__1 : javax.microedition.lcdui.CommandListener
+        public class DeviceChoiceListener : javax.microedition.lcdui.CommandListener
         {
             private javax.microedition.lcdui.Displayable previousDisplayable;
             private HeartRate This_xx_HeartRate_0;
 
-            public CommandListener__1(javax.microedition.lcdui.Displayable previousDisplayable, HeartRate This_xx_HeartRate_0)
+            public DeviceChoiceListener(javax.microedition.lcdui.Displayable previousDisplayable, HeartRate This_xx_HeartRate_0)
             {
                 this.previousDisplayable = previousDisplayable;
                 this.This_xx_HeartRate_0 = This_xx_HeartRate_0;
@@ -179,12 +179,12 @@ namespace pelvabex.plugins.HeartRate
                 this.This_xx_HeartRate_0 = This_xx_HeartRate_0;
             }
 
-            public class IHeartRateReceiver__1 : shared.valderen.services.IHeartRateReceiver
+            public class ShowHeartRateReceiver : shared.valderen.services.IHeartRateReceiver
             {
                 private StringItem currentValue;
                 private HeartRate This_xx_HeartRate_0;
                 
-                public IHeartRateReceiver__1 (StringItem currentValue, HeartRate This_xx_HeartRate_0)
+                public ShowHeartRateReceiver (StringItem currentValue, HeartRate This_xx_HeartRate_0)
                 {
                     this.currentValue = currentValue;
                     this.This_xx_HeartRate_0 = This_xx_HeartRate_0;
@@ -196,16 +196,16 @@ namespace pelvabex.plugins.HeartRate
                 /// </summary>
                 public virtual void onHeartRateStateChanged(int state, string errorInfo)
                 {
-                    GuiMaster.callSerially(new Runnable__1(currentValue, state, errorInfo));
+                    GuiMaster.callSerially(new ShowStateRunnable(currentValue, state, errorInfo));
                 }
 
-                public class Runnable__1 : java.lang.Runnable
+                public class ShowStateRunnable : java.lang.Runnable
                 {
                     private StringItem currentValue;
                     private int state;
                     private String errorInfo;
 
-                    public Runnable__1(StringItem currentValue, int state, String errorInfo)
+                    public ShowStateRunnable(StringItem currentValue, int state, String errorInfo)
                     {
                         this.currentValue = currentValue;
                         this.state = state;
@@ -222,16 +222,16 @@ namespace pelvabex.plugins.HeartRate
                 
                 public virtual void onHeartRateSampleReceived(long estTimestamp, int heartRate)
                 {
-                    GuiMaster.callSerially(new Runnable__2(heartRate, currentValue, estTimestamp));
+                    GuiMaster.callSerially(new ShowSampleRunnable(heartRate, currentValue, estTimestamp));
                 }
 
-                public class Runnable__2 : java.lang.Runnable
+                public class ShowSampleRunnable : java.lang.Runnable
                 {
                     private int heartRate;
                     private StringItem currentValue;
                     private long estTimestamp;
 
-                    public Runnable__2(int heartRate, StringItem currentValue, long estTimestamp)
+                    public ShowSampleRunnable(int heartRate, StringItem currentValue, long estTimestamp)
                     {
                         this.heartRate = heartRate;
                         this.currentValue = currentValue;
@@ -246,16 +246,16 @@ namespace pelvabex.plugins.HeartRate
                 
                 public virtual void onHeartRateAddingChoice(IHeartRateChoice choice, bool isLast)
                 {
-                    GuiMaster.callSerially(new Runnable__3(choice, isLast, This_xx_HeartRate_0));
+                    GuiMaster.callSerially(new AddDeviceChoiceRunnable(choice, isLast, This_xx_HeartRate_0));
                 }
                 
-                public class Runnable__3 : java.lang.Runnable
+                public class AddDeviceChoiceRunnable : java.lang.Runnable
                 {
                     private IHeartRateChoice choice;
                     private bool isLast;
                     private HeartRate This_xx_HeartRate_0;
 
-                    public Runnable__3(IHeartRateChoice choice, bool isLast, HeartRate This_xx_HeartRate_0)
+                    public AddDeviceChoiceRunnable(IHeartRateChoice choice, bool isLast, HeartRate This_xx_HeartRate_0)
                     {
                         this.choice = choice;
                         this.isLast = isLast;
@@ -296,7 +296,7 @@ namespace pelvabex.plugins.HeartRate
                     IHeartRateChoice choice = null;
                     // Receiving starts with no device choice, so device selection is left to the
                     // service, which reports candidates through the receiver.
-                    This_xx_HeartRate_0.mCurrentService.startReceive(new IHeartRateReceiver__1(currentValue, This_xx_HeartRate_0), choice, 0);
+                    This_xx_HeartRate_0.mCurrentService.startReceive(new ShowHeartRateReceiver(currentValue, This_xx_HeartRate_0), choice, 0);
                 }
                 catch (Exception ex)
                 {
