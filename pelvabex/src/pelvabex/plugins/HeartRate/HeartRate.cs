@@ -214,9 +214,9 @@ namespace pelvabex.plugins.HeartRate
 
                     public virtual void run()
                     {
-                        // State 3 is shown as "Running"; any other state as "Not Running",
+                        // STATE_CONNECTED is shown as "Running"; any other state as "Not Running",
                         // followed by the error text.
-                        currentValue.setText((state == 3 ? "Running" : "Not Running") + " " + errorInfo);
+                        currentValue.setText((state == IHeartRateReceiverImpl.STATE_CONNECTED ? "Running" : "Not Running") + " " + errorInfo);
                     }
                 }
                 
