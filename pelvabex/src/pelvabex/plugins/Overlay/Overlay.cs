@@ -63,7 +63,7 @@ using pelvabex.util;
 
             // The listener reads mInst on each change, so after uninit clears it, location updates
             // are ignored instead of touching a dropped instance.
-            app.getLocationChangeNotifications().addListener(new IChangedListener__1(app));
+            app.getLocationChangeNotifications().addListener(new UpdateFlightZonesListener(app));
         }
 
 
@@ -149,11 +149,11 @@ using pelvabex.util;
             }
         }
 
-        public class IChangedListener__1 : shared.valderen.util.notification.IChangedListener<Coordinate>
+        public class UpdateFlightZonesListener : shared.valderen.util.notification.IChangedListener<Coordinate>
         {
             private IApplication app;
 
-            public IChangedListener__1(IApplication app)
+            public UpdateFlightZonesListener(IApplication app)
             {
                 this.app = app;
             }
@@ -287,12 +287,12 @@ using pelvabex.util;
         /// Handles the overlay dialog: Sync opens the file sync dialog, any other command closes
         /// the form and reopens overlays if needed.
         /// </summary>
-        public class CommandListener__1 : javax.microedition.lcdui.CommandListener
+        public class OverlaysFormListener : javax.microedition.lcdui.CommandListener
         {
             private FormLegacy form;
             private Overlay This_xx_Overlay_0;
 
-            public CommandListener__1(FormLegacy form, Overlay This_xx_Overlay_0)
+            public OverlaysFormListener(FormLegacy form, Overlay This_xx_Overlay_0)
             {
                 this.form = form;
                 this.This_xx_Overlay_0 = This_xx_Overlay_0;
@@ -302,7 +302,7 @@ using pelvabex.util;
             {
                 if (c == CmdSynchronizeOverlays)
                 {
-                    new FileSyncDialog__1(8, form, This_xx_Overlay_0).showDisplayable();
+                    new SyncOverlaysDialog(8, form, This_xx_Overlay_0).showDisplayable();
                     return;
                 }
 
@@ -319,22 +319,22 @@ using pelvabex.util;
                 if (proceed)
                 {
                     GuiMaster.startProgressAnimationTicker(true, StringTable.mOverlayPlugin_UpdateOverlays);
-                    Executor.exec(new UITask__1(selectedOverlays));
+                    Executor.exec(new OpenOverlaysTask(selectedOverlays));
                 }
             }
 
-            public class FileSyncDialog__1 : FileSyncDialog
+            public class SyncOverlaysDialog : FileSyncDialog
             {
                 private FormLegacy form;
                 private Overlay This_xx_Overlay_0;
 
-                public FileSyncDialog__1(FormLegacy form, Overlay This_xx_Overlay_0)
+                public SyncOverlaysDialog(FormLegacy form, Overlay This_xx_Overlay_0)
                 {
                     this.form = form;
                     this.This_xx_Overlay_0 = This_xx_Overlay_0;
                 }
 
-                public FileSyncDialog__1(int p0, FormLegacy form, Overlay This_xx_Overlay_0): base(p0)
+                public SyncOverlaysDialog(int p0, FormLegacy form, Overlay This_xx_Overlay_0): base(p0)
                 {
                     this.form = form;
                     this.This_xx_Overlay_0 = This_xx_Overlay_0;
@@ -351,16 +351,16 @@ using pelvabex.util;
                 }
             }
 
-            public class UITask__1 : shared.valderen.util.UITask
+            public class OpenOverlaysTask : shared.valderen.util.UITask
             {
-                public UITask__1(bool p0, string[] selectedOverlayFiles): base(p0)
+                public OpenOverlaysTask(bool p0, string[] selectedOverlayFiles): base(p0)
                 {
                     this.selectedOverlayFiles = selectedOverlayFiles;
                 }
 
                 private string[] selectedOverlayFiles;
 
-                public UITask__1(string[] selectedOverlayFiles)
+                public OpenOverlaysTask(string[] selectedOverlayFiles)
                 {
                     this.selectedOverlayFiles = selectedOverlayFiles;
                 }
@@ -406,7 +406,7 @@ using pelvabex.util;
 
                 form.addCommand(GuiMaster.BACK_CMD);
                 form.addCommand(CmdSynchronizeOverlays);
-                form.setCommandListener(new CommandListener__1(form, this));
+                form.setCommandListener(new OverlaysFormListener(form, this));
 
                 mPreviousDisplayable = GuiMaster.getDefaultDisplay().getCurrent();
                 GuiMaster.getDefaultDisplay().setCurrent(form);
