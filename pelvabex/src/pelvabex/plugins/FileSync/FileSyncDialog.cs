@@ -74,7 +74,7 @@ namespace pelvabex.plugins.FileSync
 		/// <summary>
 		/// Default sync mode is 11, passed unchanged to the client as its syncMode.
 		/// </summary>
-		public FileSyncDialog() : this(11)
+		public FileSyncDialog() : this(FileSyncClient.SYNC_DEFAULT)
 		{
 		}
 

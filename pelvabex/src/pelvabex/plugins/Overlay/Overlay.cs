@@ -302,7 +302,7 @@ using pelvabex.util;
             {
                 if (c == CmdSynchronizeOverlays)
                 {
-                    new SyncOverlaysDialog(8, form, This_xx_Overlay_0).showDisplayable();
+                    new SyncOverlaysDialog(FileSyncClient.SYNC_OVERLAYS_TOCLT, form, This_xx_Overlay_0).showDisplayable();
                     return;
                 }
 
