@@ -225,7 +225,7 @@ public class FileSyncClient : java.lang.ObjectJava, java.lang.Runnable {
 		long[] bytesTotal = {0};
 		String[] lastSucessFullyReadFile = new String[1];
 		try {
-		tl.postData(null, 0, new TarStreamParser__1(bytesRead, bytesTotal, lastSucessFullyReadFile, relativFoldername, tl, this));
+		tl.postData(null, 0, new DownloadTarParser(bytesRead, bytesTotal, lastSucessFullyReadFile, relativFoldername, tl, this));
 		} catch (TarStreamParser.TarEofReachedException e) {
 			System.SystemJava.out2.println("e: "+e);
 		}
@@ -258,7 +258,7 @@ public class FileSyncClient : java.lang.ObjectJava, java.lang.Runnable {
 		if (FileIo.existsDirect(fn)) {
 			moveToRecycleBin(fn);
 		}
-		new FileIo__3(fn,FileIo.MODE_WRITE, tl,entry).process();
+		new DownloadWriter(fn,FileIo.MODE_WRITE, tl,entry).process();
 	}
 	/*
 	 * Sends the Given File to the Server.
@@ -273,7 +273,7 @@ public class FileSyncClient : java.lang.ObjectJava, java.lang.Runnable {
 		String lastModi = (lastModified > 0) ? ("&lastmodified="+lastModified) : "";
 		HttpConnectionHelper tl = new HttpConnectionHelper(getDestinationServerUrl()+"/synchronize?op=putfile&file="+encodeUrl(otherRelativeFilename)+lastModi, mProperties);
 		String[] result = {null};
-		new FileIo__5(CreateFullPath(relativFilename),result, tl).process();
+		new UploadReader(CreateFullPath(relativFilename),result, tl).process();
 		parseResult(result[0]);
 	}
 	/// <summary>
@@ -366,14 +366,14 @@ public class FileSyncClient : java.lang.ObjectJava, java.lang.Runnable {
 		progressCurrentItemInternal(FileSyncClient.LEVEL_PERCENT, prc+"%",null);
 	}
 
-	public class TarStreamParser__1 : TarStreamParser {
+	public class DownloadTarParser : TarStreamParser {
 	private long[] bytesRead;
 	private long[] bytesTotal;
 	private string[] lastSucessFullyReadFile;
 	private string relativFoldername;
 	private HttpConnectionHelper tl;
 	private FileSyncClient This_xx_FileSyncClient_0;
-	public TarStreamParser__1(long[] bytesRead, long[] bytesTotal, string[] lastSucessFullyReadFile, string relativFoldername, HttpConnectionHelper tl, FileSyncClient This_xx_FileSyncClient_0) {
+	public DownloadTarParser(long[] bytesRead, long[] bytesTotal, string[] lastSucessFullyReadFile, string relativFoldername, HttpConnectionHelper tl, FileSyncClient This_xx_FileSyncClient_0) {
 		this.bytesRead = bytesRead;
 		this.bytesTotal = bytesTotal;
 		this.lastSucessFullyReadFile = lastSucessFullyReadFile;
@@ -391,7 +391,7 @@ public class FileSyncClient : java.lang.ObjectJava, java.lang.Runnable {
 	string localfn = This_xx_FileSyncClient_0.CreateFullPath(x);
 	FileIo.createDirectoryRecursive(FileIo.getDirectoryFromPath(localfn));
 	bytesRead[0]+=512; //header size!
-	FileIo t2 = new FileIo__1(localfn,FileIo.MODE_WRITE,fileSize, is2,
+	FileIo t2 = new TarEntryWriter(localfn,FileIo.MODE_WRITE,fileSize, is2,
 		bytesTotal, bytesRead, This_xx_FileSyncClient_0);
 	try {
 		t2.process();
@@ -413,34 +413,34 @@ public class FileSyncClient : java.lang.ObjectJava, java.lang.Runnable {
 	This_xx_FileSyncClient_0.progressReadData(bytesRead[0],bytesTotal[0]);
 	
 	}
-	public class FileIo__1 : FileIo {
+	public class TarEntryWriter : FileIo {
 		private long fileSize;
 		private DataInputStream is2;
 		private long[] bytesTotal;
 		private long[] bytesRead;
 		private FileSyncClient This_xx_FileSyncClient_0;
-		public FileIo__1(string p0, long fileSize, DataInputStream is2, long[] bytesTotal, long[] bytesRead, FileSyncClient This_xx_FileSyncClient_0):base(p0) {
+		public TarEntryWriter(string p0, long fileSize, DataInputStream is2, long[] bytesTotal, long[] bytesRead, FileSyncClient This_xx_FileSyncClient_0):base(p0) {
 			this.fileSize = fileSize;
 			this.is2 = is2;
 			this.bytesTotal = bytesTotal;
 			this.bytesRead = bytesRead;
 			this.This_xx_FileSyncClient_0 = This_xx_FileSyncClient_0;
 		}
-		public FileIo__1(string p0, int p1, long fileSize, DataInputStream is2, long[] bytesTotal, long[] bytesRead, FileSyncClient This_xx_FileSyncClient_0):base(p0, p1) {
+		public TarEntryWriter(string p0, int p1, long fileSize, DataInputStream is2, long[] bytesTotal, long[] bytesRead, FileSyncClient This_xx_FileSyncClient_0):base(p0, p1) {
 			this.fileSize = fileSize;
 			this.is2 = is2;
 			this.bytesTotal = bytesTotal;
 			this.bytesRead = bytesRead;
 			this.This_xx_FileSyncClient_0 = This_xx_FileSyncClient_0;
 		}
-		public FileIo__1(string p0, int p1, int p2, long fileSize, DataInputStream is2, long[] bytesTotal, long[] bytesRead, FileSyncClient This_xx_FileSyncClient_0):base(p0, p1, p2) {
+		public TarEntryWriter(string p0, int p1, int p2, long fileSize, DataInputStream is2, long[] bytesTotal, long[] bytesRead, FileSyncClient This_xx_FileSyncClient_0):base(p0, p1, p2) {
 			this.fileSize = fileSize;
 			this.is2 = is2;
 			this.bytesTotal = bytesTotal;
 			this.bytesRead = bytesRead;
 			this.This_xx_FileSyncClient_0 = This_xx_FileSyncClient_0;
 		}
-		public FileIo__1(string p0, int p1, object p2, long fileSize, DataInputStream is2, long[] bytesTotal, long[] bytesRead, FileSyncClient This_xx_FileSyncClient_0):base(p0, p1, p2) {
+		public TarEntryWriter(string p0, int p1, object p2, long fileSize, DataInputStream is2, long[] bytesTotal, long[] bytesRead, FileSyncClient This_xx_FileSyncClient_0):base(p0, p1, p2) {
 			this.fileSize = fileSize;
 			this.is2 = is2;
 			this.bytesTotal = bytesTotal;
@@ -555,22 +555,22 @@ public override void process(InputStream istream, OutputStream ostream, Object c
 	}
 }
 
-	public class FileIo__3 : FileIo {
+	public class DownloadWriter : FileIo {
 		private HttpConnectionHelper tl;
 		private FileList.FileListEntry entry;
-		public FileIo__3(string p0, HttpConnectionHelper tl,FileList.FileListEntry entry):base(p0) {
+		public DownloadWriter(string p0, HttpConnectionHelper tl,FileList.FileListEntry entry):base(p0) {
 			this.tl = tl;
 			this.entry = entry;
 		}
-		public FileIo__3(string p0, int p1, HttpConnectionHelper tl,FileList.FileListEntry entry):base(p0, p1) {
+		public DownloadWriter(string p0, int p1, HttpConnectionHelper tl,FileList.FileListEntry entry):base(p0, p1) {
 			this.tl = tl;
 			this.entry = entry;
 		}
-		public FileIo__3(string p0, int p1, int p2, HttpConnectionHelper tl,FileList.FileListEntry entry):base(p0, p1, p2) {
+		public DownloadWriter(string p0, int p1, int p2, HttpConnectionHelper tl,FileList.FileListEntry entry):base(p0, p1, p2) {
 			this.tl = tl;
 			this.entry = entry;
 		}
-		public FileIo__3(string p0, int p1, object p2, HttpConnectionHelper tl,FileList.FileListEntry entry):base(p0, p1, p2) {
+		public DownloadWriter(string p0, int p1, object p2, HttpConnectionHelper tl,FileList.FileListEntry entry):base(p0, p1, p2) {
 			this.tl = tl;
 			this.entry = entry;
 		}
@@ -613,22 +613,22 @@ public override void process(InputStream istream, OutputStream ostream, Object c
 		}
 	}
 
-	public class FileIo__5 : FileIo {
+	public class UploadReader : FileIo {
 		private string[] result;
 		private HttpConnectionHelper tl;
-		public FileIo__5(string p0, string[] result, HttpConnectionHelper tl):base(p0) {
+		public UploadReader(string p0, string[] result, HttpConnectionHelper tl):base(p0) {
 			this.result = result;
 			this.tl = tl;
 		}
-		public FileIo__5(string p0, int p1, string[] result, HttpConnectionHelper tl):base(p0, p1) {
+		public UploadReader(string p0, int p1, string[] result, HttpConnectionHelper tl):base(p0, p1) {
 			this.result = result;
 			this.tl = tl;
 		}
-		public FileIo__5(string p0, int p1, int p2, string[] result, HttpConnectionHelper tl):base(p0, p1, p2) {
+		public UploadReader(string p0, int p1, int p2, string[] result, HttpConnectionHelper tl):base(p0, p1, p2) {
 			this.result = result;
 			this.tl = tl;
 		}
-		public FileIo__5(string p0, int p1, object p2, string[] result, HttpConnectionHelper tl):base(p0, p1, p2) {
+		public UploadReader(string p0, int p1, object p2, string[] result, HttpConnectionHelper tl):base(p0, p1, p2) {
 			this.result = result;
 			this.tl = tl;
 		}
