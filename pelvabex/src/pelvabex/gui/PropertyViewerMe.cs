@@ -479,7 +479,7 @@ namespace pelvabex.gui {
 					PropertyTypeInfo type_info = property_manager.getPropertyTypeInfo(mod_name);
 					string value = property_manager.getProperty(mod_name);
 
-					// Flag 1 hides a property. A property without its own type info gets the
+					// FLAG_HIDDEN hides a property. A property without its own type info gets the
 					// manager's default info and is hidden too.
 					bool is_hidden = (type_info.mFlags & PropertyTypeInfo.FLAG_HIDDEN) != 0;
 
@@ -609,7 +609,7 @@ namespace pelvabex.gui {
 						break;
 
 					case 2:
-						// A boolean with flag 4 set is shown as read-only text holding the
+						// A boolean with FLAG_NO_EDIT set is shown as read-only text holding the
 						// localized yes/no string. Otherwise it is an editable choice.
 						if ((type_info.mFlags & PropertyTypeInfo.FLAG_NO_EDIT) == 0) {
 							targetForm.append(new myBooleanValue(changeTarget, type_info, property_name, name, value));

@@ -191,7 +191,7 @@ namespace pelvabex.apps.navBrowser
         // ---- ---- ---- ----
         public virtual void writeNavbrInfo(string destinationFolder, bool writeProperty)
         {
-            // 3 is the access mode handed to the FileIo base; process below receives the output
+            // The FileIo base opens the file for writing; process below receives the output
             // stream to write into.
             new SaveNavBrowserInfoIo(FileIo.combinePath(destinationFolder, "navbr.info"), FileIo.MODE_WRITE, writeProperty, this).process();
         }
