@@ -22,7 +22,7 @@ namespace pelvabex.plugins
 			}
 
 			public PluginInitializer(String name, bool enabled, bool deactivatable)
-				: this(name, enabled, deactivatable, null)
+				: this(name, enabled, deactivatable, (ContentIdAndStatus) null)
 			{
 			}
 
