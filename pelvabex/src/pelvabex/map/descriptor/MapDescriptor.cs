@@ -1109,7 +1109,8 @@ namespace pelvabex.map.descriptor
 		}
 
 		public virtual bool shouldBlockOverviewMapLevels() {
-			return (mAtlas != null) && mAtlas.shouldBlockOverviewMapLevels();
+			bool ret = (mAtlas != null) && mAtlas.shouldBlockOverviewMapLevels();
+			return ret;
 		}
 
 		/// <summary>
