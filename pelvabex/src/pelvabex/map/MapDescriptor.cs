@@ -1114,7 +1114,8 @@ namespace pelvabex.map
       /// null.
       /// </summary>
       public virtual SealDecryptStream.DecryptStreamContext newDecryptStreamContext() {
-         MapDescriptor.Details mapDetails = this.getDetail();
+         MapDescriptor mapDesc = this;
+         MapDescriptor.Details mapDetails = mapDesc.getDetail();
          switch (mapDetails.mEncryptionMode) {
             case ENCRYPTION_MODE_NO: return null;
             case ENCRYPTION_MODE_HANDY_SPEC: return new SealDecryptStream.DecryptStreamContext(
@@ -1142,9 +1143,10 @@ namespace pelvabex.map
       /// version.
       /// </summary>
       public virtual FileInputStream getDecryptStream(SealDecryptStream.DecryptStreamContext context) {
-         MapDescriptor.Details mapDetails = this.getDetail();
+         MapDescriptor mapDesc = this;
+         MapDescriptor.Details mapDetails = mapDesc.getDetail();
          switch (mapDetails.mEncryptionMode) {
-            case ENCRYPTION_MODE_NO: return new PatchInputStream(this.getPatchMode());
+            case ENCRYPTION_MODE_NO: return new PatchInputStream(mapDesc.getPatchMode());
             case ENCRYPTION_MODE_HANDY_SPEC: return new SealDecryptStream(
                1,
                mapDetails.mContentId.mContentId,
@@ -1163,7 +1165,7 @@ namespace pelvabex.map
                 mapDetails.mContentKeyId,
                 mapDetails.mRemotekeynr,
                context);
-            case ENCRYPTION_MODE_NO_NO_PATCH: return new PatchInputStream(this.getPatchMode());
+            case ENCRYPTION_MODE_NO_NO_PATCH: return new PatchInputStream(mapDesc.getPatchMode());
          }
          return null;
       }

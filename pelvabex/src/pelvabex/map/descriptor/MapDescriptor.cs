@@ -1078,10 +1078,11 @@ namespace pelvabex.map.descriptor
 		/// unknown modes return null.
 		/// </summary>
 		public virtual FileInputStream getDecryptStream(SealDecryptStream.DecryptStreamContext context) {
-			MapDescriptor.Details d = this.getDetail();
+			MapDescriptor ret_mapd = this;
+			MapDescriptor.Details d = ret_mapd.getDetail();
 			switch (d.mEncryptionMode) {
 				case ENCRYPTION_MODE_PATCH_LEGACY: {
-					return new PatchInputStream(this.getPatchMode());
+					return new PatchInputStream(ret_mapd.getPatchMode());
 				} 
 				case ENCRYPTION_MODE_HANDY_SPEC: {
 					return new SealDecryptStream(ENCRYPTION_MODE_HANDY_SPEC, d.mContentId.mContentId, d.mContentKeyId, 0, context);
@@ -1093,7 +1094,7 @@ namespace pelvabex.map.descriptor
 					return new SealDecryptStream(ENCRYPTION_MODE_PROF, d.mContentId.mContentId, d.mContentKeyId, d.mRemotekeynr, context);
 				}
 				case ENCRYPTION_MODE_PATCH: {
-					return new PatchInputStream(this.getPatchMode());
+					return new PatchInputStream(ret_mapd.getPatchMode());
 				} 
 				case ENCRYPTION_MODE_NO_PATCH: {
 					return null;
