@@ -405,7 +405,8 @@ namespace pelvabex.map
 
         public virtual void openMapAsync(MapDescriptorBase map, Runnable finished)
         {
-            Executor.exec(new MapManagementDialog.UITask__1(map, finished, this));
+            MapManagementDialog This = this;
+            Executor.exec(new MapManagementDialog.UITask__1(map, finished, This));
         }
 
         public virtual void showMapInfo(MapDescriptorBase map)

@@ -522,9 +522,10 @@ namespace pelvabex.plugins.TrackSearch
 
 		public virtual void loadTour(TrackItem it, bool addToBookMark, bool showInfo)
 		{
+			TrackSearchDialog _this = this;
 			if (it != null)
 			{
-				Executor.exec(new UITask__2(it, addToBookMark, showInfo, this));
+				Executor.exec(new UITask__2(it, addToBookMark, showInfo, _this));
 				ApemapAnalytics.values().mOpenTourCount += 1;
 			}
 		}
