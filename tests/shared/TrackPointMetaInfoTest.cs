@@ -4,7 +4,7 @@ using shared.valderen.track;
 namespace tests.sharedlib
 {
 	/// <summary>
-	/// A meta info field with ';' and newline survives encodeString and decodeString.
+	/// A meta info field with ';', newline or backslash survives encodeString and decodeString.
 	/// </summary>
 	public class TrackPointMetaInfoTest
 	{
@@ -12,6 +12,12 @@ namespace tests.sharedlib
 		public void escapeAtTheEndIsDecodedOnce()
 		{
 			Assert.AreEqual("a\nb;", TrackPointMetaInfo.decodeString(TrackPointMetaInfo.encodeString("a\nb;")));
+		}
+
+		[Test]
+		public void backslashBeforeNOrXSurvives()
+		{
+			Assert.AreEqual("C:\\new\\x.txt", TrackPointMetaInfo.decodeString(TrackPointMetaInfo.encodeString("C:\\new\\x.txt")));
 		}
 	}
 }

@@ -30,7 +30,7 @@ public class TrackPointMetaInfo : java.lang.ObjectJava {
 	}
 
 	/// <summary>
-	/// Escapes ';' and newline so ToString can join the fields with ';' and they still split back
+	/// Escapes ';', newline and '\' so ToString can join the fields with ';' and they still split back
 	/// apart. For example "a;b" becomes "a\xb".
 	/// </summary>
 	public static string encodeString(string str) {
@@ -45,6 +45,10 @@ public class TrackPointMetaInfo : java.lang.ObjectJava {
 
 				case '\n':
 					sb.append("\\n");
+					break;
+
+				case '\\':
+					sb.append("\\\\");
 					break;
 
 				default:
@@ -75,6 +79,9 @@ public class TrackPointMetaInfo : java.lang.ObjectJava {
 						break;
 					case 'x':
 						sb.append(";");
+						break;
+					case '\\':
+						sb.append('\\');
 						break;
 					default:
 						sb.append('\\');

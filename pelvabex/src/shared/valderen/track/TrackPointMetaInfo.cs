@@ -42,8 +42,8 @@ namespace shared.valderen.track
         }
 
         /// <summary>
-        /// Escapes newline as "\n" and ';' as "\x", so an item can neither split the ';' join nor
-        /// span lines.
+        /// Escapes newline as "\n", ';' as "\x" and '\' as "\\", so an item can neither split the ';'
+        /// join nor span lines.
         /// </summary>
         public static string encodeString(string str)
         {
@@ -59,6 +59,9 @@ namespace shared.valderen.track
                         break;
                     case ';':
                         sb.append("\\x");
+                        break;
+                    case '\\':
+                        sb.append("\\\\");
                         break;
                     default:
                         sb.append(c);
@@ -91,6 +94,9 @@ namespace shared.valderen.track
                             break;
                         case 'x':
                             sb.append(";");
+                            break;
+                        case '\\':
+                            sb.append("\\");
                             break;
                         default:
                             sb.append("\\");
