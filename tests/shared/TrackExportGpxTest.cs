@@ -62,5 +62,17 @@ namespace tests.sharedlib
 			Assert.That(copy.getWayPoints().size(), Is.EqualTo(1));
 			Assert.That(copy.getWayPoint(0).getMetaInfoText(), Is.EqualTo("Alm & Hütte"));
 		}
+
+		[Test]
+		public void heartRateExportIsWellFormedXml()
+		{
+			Track track = load(Encoding.UTF8.GetBytes(Gpx));
+			track.getTrackPoint(0).mHeartRate = 95;
+			java.io.ByteArrayOutputStream written = new java.io.ByteArrayOutputStream();
+			new TrackExporterGpx().saveToGPXStream(track, written);
+			System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+			doc.LoadXml(Encoding.UTF8.GetString(written.toByteArray()));
+			Assert.That(doc.GetElementsByTagName("hr", "http://www.garmin.com/xmlschemas/TrackPointExtension/v1")[0].InnerText, Is.EqualTo("95"));
+		}
 	}
 }
