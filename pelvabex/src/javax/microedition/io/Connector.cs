@@ -86,7 +86,8 @@ namespace javax.microedition.io
 				int colon = name.indexOf(":");
 				if (colon >= 0)
 				{
-					port = int.Parse(name.substring(colon+1));
+					// Parameters after the port (";bearer=IPWLAN;...") are not used here.
+					port = int.Parse(name.substring(colon+1).Split(';')[0]);
 					name = name.substring(0, colon);
 				}
 				name = name.trim();
