@@ -69,6 +69,21 @@ namespace ralrivel.tests.pelvabex
 		}
 
 		[Test]
+		public void SectionNotAtTheImageOriginKeepsItsOffset()
+		{
+			// The same section moved 100 px right and 50 px down in the image.
+			int[] px = { 100, 2100, 2100 };
+			int[] py = { 50, 50, 1550 };
+			Coordinate[] world = {
+				new Coordinate(47.30, 11.00, 0),
+				new Coordinate(47.30, 11.40, 0),
+				new Coordinate(47.10, 11.40, 0) };
+			int[] br = new ReferenceSection(px, py, world).toXyPoint(world[2]);
+			Assert.AreEqual(2100, br[0], 1);
+			Assert.AreEqual(1550, br[1], 1);
+		}
+
+		[Test]
 		public void PolynomialMapGivesFloatPixelsOfAPosition()
 		{
 			// Coefficients pixel->lat, pixel->lon, then lat/lon->x = 100 and lat/lon->y = 200.

@@ -160,9 +160,9 @@ namespace pelvabex.location {
 			double dist_from_two = mRefPoints[1].mWorldCoordinate.distance(point);
 			double cosin_value = (dist_from_one * dist_from_one + base_length * base_length - dist_from_two * dist_from_two) / (2 * dist_from_one * base_length);
 			p[0] = (int) (System.Math.Abs(cosin_value * dist_from_one) * mPFactor * mCFactorX) + mRefPoints[0].mImageX;
-			// Unlike p[0], no image offset of point 0 is added to y, and Abs loses the side of the
-			// edge the point lies on.
-			p[1] = (int) (System.Math.Abs(System.MathJava.sin(shared.valderen.util.MathUtil.acos(cosin_value)) * dist_from_one) * mPFactor * mCFactorY);
+			// As for p[0], the image offset of point 0 is added; Abs loses the side of the edge the
+			// point lies on.
+			p[1] = (int) (System.Math.Abs(System.MathJava.sin(shared.valderen.util.MathUtil.acos(cosin_value)) * dist_from_one) * mPFactor * mCFactorY) + mRefPoints[0].mImageY;
 			return p;
 		}
 		
