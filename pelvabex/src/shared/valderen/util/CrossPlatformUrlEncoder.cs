@@ -5,7 +5,7 @@ using shared.valderen.util;
 namespace shared.valderen.util {
 
     /// <summary>
-    /// Percent-encodes text one char at a time; letters, digits and the characters " -_.*" pass
+    /// Percent-encodes text one char at a time; letters, digits and the characters "-_.*" pass
     /// through unchanged.
     /// </summary>
     public class CrossPlatformUrlEncoder:java.lang.ObjectJava {
@@ -38,8 +38,7 @@ namespace shared.valderen.util {
             if (ch >= '0' && ch <= '9')
                 return true;
             switch (ch) {
-                // A space is passed through as is, not turned into "+" or "%20".
-                case ' ':
+                // A space is not among these; it is written as "%20".
                 case '-':
                 case '_':
                 case '.':
