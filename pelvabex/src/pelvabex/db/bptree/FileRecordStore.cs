@@ -226,18 +226,17 @@ using pelvabex.io;
                 idx++;
                 this.currentRecordSet = head;
                 last = head;
-                while ((tmp = this.readRecord(din)) != null) {
+                while (idx < this.numRecords && (tmp = this.readRecord(din)) != null) {
                     idx++;
                     last.nextRecord = tmp;
                     tmp.previousRecord = last;
                     last = tmp;
-                    // The next-file pointer follows the last record, so it can only be read once
-                    // numRecords records have been read. If reading stops early, the previous
-                    // value is kept.
-                    if (idx >= this.numRecords) {
-                        this.nextFilePointer = din.readInt();
-                        break;
-                    }
+                }
+                // The next-file pointer follows the last record, so it can only be read once
+                // numRecords records have been read. If reading stops early, the previous
+                // value is kept.
+                if (idx >= this.numRecords) {
+                    this.nextFilePointer = din.readInt();
                 }
             } catch (Exception e) {
                 Log.logErrorNoUi("FREI.readAllRecords() rec[" + idx + "]", e);
