@@ -191,7 +191,7 @@ namespace pelvabex.map
                     System.SystemJava.out2.println(mapName);
 
                     PreloadInfo preloadInfo = new PreloadInfo(mapName,
-                        new BoundingBox(10d, 10d, 40d, 40d), isQuitRead);
+                        new BoundingBox(10d, 10d, 40d, 40d), "true".Equals(isErrorInString));
                     This_xx_PreloadInfoManager_0.mPreloadInfos.addElement(preloadInfo);
                 }
             }
@@ -263,7 +263,7 @@ namespace pelvabex.map
                     System.SystemJava.out2.println(mapName);
 
                     PreloadInfo preloadInfo = new PreloadInfo(mapName,
-                        new BoundingBox(10d, 10d, 40d, 40d), isQuitRead);
+                        new BoundingBox(10d, 10d, 40d, 40d), "true".Equals(isErrorInString));
                     This_xx_PreloadInfoManager_0.mPreloadInfos.addElement(preloadInfo);
                 }
             }
@@ -301,7 +301,7 @@ namespace pelvabex.map
             public override void process(InputStream istream, OutputStream os, Object context)
             {
                 // Writes one serialized line per entry in list order. Reading it back gives the
-                // same names but not the boxes or flags.
+                // same names and flags but not the boxes.
                 java.io.PrintStream outStream = new java.io.PrintStream(os);
                 int size = This_xx_PreloadInfoManager_0.mPreloadInfos.size();
                 for (int i = 0; i < size; i++)
