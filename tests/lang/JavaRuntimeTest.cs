@@ -72,5 +72,19 @@ namespace tests.lang
 			Assert.Less(one.compareTo(new Short((short)2)), 0);
 			Assert.Greater(one.compareTo(new Integer(0)), 0);
 		}
+
+		[Test]
+		public void stackIsAVectorWithItsTopAtTheEnd()
+		{
+			java.util.Stack stack = new java.util.Stack();
+			stack.push("a");
+			stack.push("b");
+			Assert.IsFalse(stack.isEmpty());
+			Assert.AreEqual("a", stack.elementAt(0));
+			Assert.IsTrue(stack.contains("b"));
+			Assert.AreEqual("b", stack.pop());
+			Assert.AreEqual(1, stack.size());
+			Assert.AreEqual("a", stack.peek());
+		}
 	}
 }

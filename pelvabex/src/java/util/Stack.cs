@@ -4,37 +4,31 @@ using System.Collections.Generic;
 namespace java.util
 {
     /// <summary>
-    /// The items live in a private .NET Stack, not in the inherited Vector storage, so Vector
-    /// members do not see pushed items.
+    /// The items live in the inherited Vector storage, the top at the end (as in Java), so Vector
+    /// members such as isEmpty, elementAt and contains see pushed items.
     /// </summary>
     public class Stack<T> : Vector
     {
-	    private System.Collections.Generic.Stack<T> stack = new System.Collections.Generic.Stack<T>();
         public virtual T pop()
         {
-            // Throws InvalidOperationException on an empty stack.
-            return stack.Pop();
+            // Throws ArgumentOutOfRangeException on an empty stack.
+            return (T)remove(size() - 1);
         }
 
         public virtual T push(T item)
         {
-            stack.Push(item);
+            addElement(item);
             return item;
         }
 
         public virtual bool empty()
         {
-            return stack.Count == 0;
+            return isEmpty();
         }
 
         public virtual T peek()
         {
-            return stack.Peek();
-        }
-
-        public override int size()
-        {
-            return stack.Count;
+            return (T)lastElement();
         }
     }
     
