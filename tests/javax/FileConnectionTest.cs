@@ -92,5 +92,14 @@ namespace tests.javax
 			Assert.IsTrue(open(root.getUrl()).isDirectory());
 			Assert.AreEqual(mRoot.Replace('\\', '/'), FileSystemRegistry.RemoveFileUrlPraefix("file:///" + mRoot.Replace('\\', '/')));
 		}
+
+		[Test]
+		public void directoryCopyReadsUpperCaseNames()
+		{
+			Directory.CreateDirectory(Path.Combine(mRoot, "old", "Sub"));
+			File.WriteAllText(Path.Combine(mRoot, "old", "Sub", "Tour.GPX"), "track");
+			global::pelvabex.io.FileIo.copyDirectory(mRootUrl + "old/", mRootUrl + "new/", null, null);
+			Assert.AreEqual("track", File.ReadAllText(Path.Combine(mRoot, "new", "sub", "tour.gpx")));
+		}
 	}
 }

@@ -646,9 +646,10 @@ namespace pelvabex.io {
 		}
 
 		/// <summary>
-		/// Copies one file or a directory tree. Child names are lower-cased before both connections
-		/// are opened, and names starting with excluded are skipped. Source and destination
-		/// connections of files are closed here; directory connections are not.
+		/// Copies one file or a directory tree. Child names are lower-cased for the destination (the
+		/// source is opened under its own name), and names starting with excluded are skipped.
+		/// Source and destination connections of files are closed here; directory connections are
+		/// not.
 		/// </summary>
 		public static void copyDirectory(FileConnection src, FileConnection dest, System.String excluded, IProgressListener progressListener) {
 			if (progressListener != null && progressListener.isCanceled()) {
@@ -665,10 +666,11 @@ namespace pelvabex.io {
 				}
 				java.util.Enumeration<object> enu = src.list("*", true);
 				while (enu.hasMoreElements()) {
-					System.String filename = StringEx.toLowerCase(enu.nextElement().ToString());
+					System.String name = enu.nextElement().ToString();
+					System.String filename = StringEx.toLowerCase(name);
 					if (excluded == null || !StringEx.startsWith(filename, excluded)) {
 						FileConnection fc_dest = (FileConnection) javax.microedition.io.Connector.open(dest.getURL() + filename, MODE_WRITE);
-						FileConnection fc_src = (FileConnection) javax.microedition.io.Connector.open(src.getURL() + filename, MODE_READ);
+						FileConnection fc_src = (FileConnection) javax.microedition.io.Connector.open(src.getURL() + name, MODE_READ);
 						copyDirectory(fc_src, fc_dest, excluded, progressListener);
 					}
 				}
