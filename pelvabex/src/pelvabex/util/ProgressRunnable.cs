@@ -96,10 +96,10 @@ namespace pelvabex.util
                 {
                     return;
                 }
+                // Set under the same lock as the finished check, so onAfterExecution either stops
+                // this call or sees the timestamp and hides the indicator.
+                this.showProgressTimeStamp = this.getCurrentTime();
             }
-            // The timestamp is set after the lock is released, so the finished check and this
-            // write are not one atomic step.
-            this.showProgressTimeStamp = this.getCurrentTime();
             this.showProgress(this.title);
         }
 
