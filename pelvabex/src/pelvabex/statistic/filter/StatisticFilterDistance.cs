@@ -186,16 +186,15 @@ namespace pelvabex.statistic.filter
 
             mStandardDeviation = mWindow.calcDeviation();
 
+            int criterion = mDeviationCriterion;
             if (mDeltaTime > 1000)
             {
-                // This multiplies the stored criterion and is never reset for an unknown movement
-                // type, so with such a type the criterion grows with each long gap. With a known
-                // type, the criterion is set fresh on every call. For example, walking with a 3.5
-                // s gap gives 4 * 3 = 12.
-                mDeviationCriterion *= (int)(mDeltaTime / 1000);
+                // Scales a copy, so the stored criterion stays the base for the next call. For
+                // example, walking with a 3.5 s gap gives 4 * 3 = 12.
+                criterion *= (int)(mDeltaTime / 1000);
             }
 
-            if (mStandardDeviation <= mDeviationCriterion)
+            if (mStandardDeviation <= criterion)
             {
                 if (mFilterCounter > 0)
                 {
