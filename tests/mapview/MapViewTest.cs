@@ -126,6 +126,29 @@ public class MapViewTest
 	}
 
 	/// <summary>
+	/// The core's swipeable statistics panel, laid out for the first time, has a page marker for
+	/// each of its pages, so swiping to a later page has a region to draw.
+	/// </summary>
+	[Test]
+	public void statisticsPanelHasAMarkerForEachPage()
+	{
+		global::valderen.util.LibMain.init(new MyLibInitContext());
+		J2meApplicationContext.init();
+		using (Ralrivel main = new Ralrivel())
+		{
+			// The statistics icons are not shipped; a blank one stands in.
+			foreach (object value in pelvabex.statistic.StatisticProvider.getInstance().getStatistcValues(1).toArray())
+				((pelvabex.statistic.AStatisticValue)value).mIcon = javax.microedition.lcdui.Image.createImage(16, 16);
+			pelvabex.util.Icons.putImageInCache(pelvabex.util.Icons.mIconStyleSet.StatisticStyle, shared.valderen.util.IconState.Default,
+				pelvabex.statistic.gui.StatisticGeneralSettings.getInstance().mCalorieOutputDefinition.getImageName(), javax.microedition.lcdui.Image.createImage(16, 16));
+			var panel = new pelvabex.statistic.gui.renderitems.StatisticValueImg(null);
+			panel.setFrame(0, 0, 400, 100);
+			Assert.Greater(panel.getNumberOfPages(), 1);
+			Assert.AreEqual(panel.getNumberOfPages(), panel.mPageMarker.Length);
+		}
+	}
+
+	/// <summary>
 	/// Waits until the core's POI loaders are idle: under Mono an online POI request still running
 	/// when the test domain unloads never ends, and the runner hangs.
 	/// </summary>

@@ -371,9 +371,9 @@ namespace pelvabex.statistic.gui.renderitems {
 				mNumberOfPages++;
 				mTableWidth += mFrame.mWidth;
 			}
+			mSlots = StatisticValueSlotFactory.getInstance().createSlots(mSlots, vals, frame);
 			setPageMarker();
 			notifyPageObserver(false);
-			mSlots = StatisticValueSlotFactory.getInstance().createSlots(mSlots, vals, frame);
 			int step_X;
 			int step_Y;
 			int i;
