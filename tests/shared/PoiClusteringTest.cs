@@ -25,5 +25,12 @@ namespace tests.sharedlib
 			Assert.AreEqual(MapObject.MetaType.POICLUSTER, shown.elementAt(0).getType());
 			Assert.AreEqual(0, shown.elementAt(0).getCategory());
 		}
+
+		[Test]
+		public void mapObjectCountsItselfAsItsOneChild()
+		{
+			MapObject poi = new MapObject(java.util.UUID.randomUUID(), null, null, MapObject.MetaType.POI, 4, "Treffpunkt");
+			Assert.AreEqual(1, poi.getOverallChildCount());
+		}
 	}
 }

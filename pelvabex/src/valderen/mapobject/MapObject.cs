@@ -91,8 +91,8 @@ namespace valderen.mapobject
             }
             mType = MetaType.NONE;
             mCategory = -1;
-            // Child count 1 here, but the full constructors default it to 0 through the shorter
-            // overloads.
+            // Child count 1 here: the object counts itself, as the shorter overloads of the full
+            // constructor also pass.
             mOverallChildCount = 1;
 
             mIsParentIdDirty = false;
@@ -151,7 +151,7 @@ namespace valderen.mapobject
         }
 
         public MapObject(UUID uuid, UUID parentId, long[] clusterIndices, MetaType type, int category, String name, String propertiesAsJsonString) :
-            this(uuid, parentId,  clusterIndices, type, category, name, propertiesAsJsonString, 0, null, DataSource.UNKNOWN, null)
+            this(uuid, parentId,  clusterIndices, type, category, name, propertiesAsJsonString, 1, null, DataSource.UNKNOWN, null)
         {
         }
 

@@ -68,7 +68,7 @@ namespace shared.valderen.mapobject {
             mType = MetaType.NONE;
             mCategory = -1;
             // A standalone object counts itself, so the overall child count starts at 1, while the
-            // full constructor takes the count as given and the shorter overloads pass 0.
+            // full constructor takes the count as given and the shorter overloads pass 1.
             mOverallChildCount = 1;
             mIsParentIdDirty = false;
             mIsNameDirty = false;
@@ -121,7 +121,7 @@ namespace shared.valderen.mapobject {
         }
 
         public MapObject(UUID uuid, UUID parentId, long[] clusterIndices, MetaType type, int category, string name,
-                         string propertiesAsJsonString) : this(uuid, parentId, clusterIndices, type, category, name, propertiesAsJsonString, 0,
+                         string propertiesAsJsonString) : this(uuid, parentId, clusterIndices, type, category, name, propertiesAsJsonString, 1,
             null, DataSource.UNKNOWN, null) {
         }
 
