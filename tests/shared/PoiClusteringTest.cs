@@ -1,6 +1,7 @@
 using NUnit.Framework;
 using shared.valderen.location;
 using shared.valderen.mapobject;
+using shared.valderen.mapobject.importer;
 using shared.valderen.util;
 using valderen.mapobject;
 using valderen.mapobject.clustering;
@@ -24,6 +25,16 @@ namespace tests.sharedlib
 			Assert.AreEqual(1, shown.size());
 			Assert.AreEqual(MapObject.MetaType.POICLUSTER, shown.elementAt(0).getType());
 			Assert.AreEqual(0, shown.elementAt(0).getCategory());
+		}
+
+		[Test]
+		public void peakKeptSeparateIsShown()
+		{
+			ClusterStrategyGreedy clusterer = new ClusterStrategyGreedy();
+			clusterer.startClusteringWith(0.01);
+			int peak = OsmCategories.getInstance().NATURAL_PEAK.getCategory();
+			clusterer.addPoiWithClusterCheck(new Poi("Hohe Munde", peak, new Coordinate(47.3477, 11.0765, 2662)), false);
+			Assert.AreEqual(1, clusterer.getAllClusteredPois().size());
 		}
 
 		[Test]

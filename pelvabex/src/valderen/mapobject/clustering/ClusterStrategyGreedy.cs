@@ -538,6 +538,11 @@ public virtual bool isTrackingChanges() {
                 addPoiWithClusterCheck(lazyPoi, mClusterSameCategoryOnly, mUpdateParentIds, false);
               }
             }
+            // The kept points join the result only now, so none of the category's other points
+            // is clustered into them.
+            foreach (var keptPoi in lazyPoisForDelete) {
+              mPoiGrid.addPoi(keptPoi);
+            }
           }
         }
               
