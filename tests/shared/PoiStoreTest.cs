@@ -4,6 +4,8 @@ using shared.valderen.location;
 using shared.valderen.mapobject;
 using shared.valderen.mapobject.importer;
 using shared.valderen.mapobject.store;
+using shared.valderen.mapobject.store.mapper;
+using shared.valderen.sql;
 using shared.valderen.util;
 using valderen.sql;
 
@@ -97,6 +99,28 @@ namespace tests.sharedlib
 			VectorNS<MapObject> shown = store.getMapObjects(1, new BoundingBox(new Coordinate(47.4, 11.3, 0), 1.0), false);
 			Assert.AreEqual(2, shown.size());
 			store.close();
+		}
+
+		[Test]
+		public void schemeUpdateFailingPartwayIsReportedAndKeepsTheOldPoints()
+		{
+			Database db = Database.openOrCreate(mFile, true);
+			db.executeSql("CREATE TABLE tDbSchemeMetaInfo (DbSchemeVersion REAL)");
+			db.executeSql("INSERT INTO tDbSchemeMetaInfo VALUES (1)");
+			db.executeSql(SqlHelper.createTableStatement("tPointIndex", MapObjectSqlDatabaseMapperV1.DbScheme.tPointIndex.columnNames, MapObjectSqlDatabaseMapperV1.DbScheme.tPointIndex.columnTypes, false));
+			db.executeSql("INSERT INTO tPointIndex (ID, Latitude, Longitude, Type, Category, Name) VALUES ('" + java.util.UUID.randomUUID() + "', 47.3477, 11.0765, 1, 7, 'Hohe Munde')");
+			SqlMapObjectStore store = new SqlMapObjectStore(db);
+			Assert.Throws<IOException>(() => store.updateScheme(new FailingFilter()));
+			Assert.AreEqual(1, new MapObjectSqlDatabaseMapperV1(db).getAllMapObjects(null).size());
+			store.close();
+		}
+
+		private class FailingFilter : IMapObjectProcessor
+		{
+			public MapObject processMapObject(MapObject mapObject)
+			{
+				throw new IOException("disk full");
+			}
 		}
 	}
 }

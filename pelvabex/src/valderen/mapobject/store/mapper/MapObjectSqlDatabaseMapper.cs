@@ -129,7 +129,7 @@ namespace valderen.mapobject.store.mapper
                     }
 
                     // An exception skips this call; the catch below then ends the transaction
-                    // without committing, and the error is only printed.
+                    // without committing and passes the error on to the caller.
                     this.endTransaction();
                 }
                 catch (Exception e)
@@ -145,6 +145,7 @@ namespace valderen.mapobject.store.mapper
                         {
                         }
                     }
+                    throw;
                 }
             }
         }

@@ -67,7 +67,8 @@ namespace shared.valderen.mapobject.store.mapper {
 				System.SystemJava.@out2.println(mDatabase.getDbFilename() + " upgrading scheme...");
 				try {
 					// The read, the table rebuild and every write share one transaction. If an
-					// exception occurs, the transaction is ended without being committed.
+					// exception occurs, the transaction is ended without being committed and the
+					// exception is passed on to the caller.
 					this.beginTransaction();
 					System.SystemJava.@out2.println(mDatabase.getDbFilename() + " reading pois...");
 					// All rows are read into memory before initDataStructure runs, because the
@@ -107,6 +108,7 @@ namespace shared.valderen.mapobject.store.mapper {
 						mDatabase.endTransaction(false);
 					} catch (System.Exception) {
 					}
+					throw;
 				}
 			}
 		}
