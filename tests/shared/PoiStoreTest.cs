@@ -1,5 +1,6 @@
 using System.IO;
 using NUnit.Framework;
+using pelvabex.poi;
 using shared.valderen.location;
 using shared.valderen.mapobject;
 using shared.valderen.mapobject.importer;
@@ -7,6 +8,7 @@ using shared.valderen.mapobject.store;
 using shared.valderen.mapobject.store.mapper;
 using shared.valderen.sql;
 using shared.valderen.util;
+using shared.valderen.web.dto;
 using valderen.sql;
 
 namespace tests.sharedlib
@@ -121,6 +123,19 @@ namespace tests.sharedlib
 			{
 				throw new IOException("disk full");
 			}
+		}
+
+		[Test]
+		public void onlineStorageNeedsTheNetworkOnlyWithoutACachedResult()
+		{
+			PoiStorageNet online = new PoiStorageNet();
+			BoundingBox box = new BoundingBox(new Coordinate(47.3, 11.0, 0), 0.1);
+			VectorNS<java.lang.Integer> categories = new VectorNS<java.lang.Integer>();
+			categories.addElement(new java.lang.Integer(7));
+			Assert.IsTrue(online.willRequireNetAccess(box, categories, 1));
+			online.mLastPoiSearchDto = new PoiSearchDto(1, box, categories);
+			online.mLastPois = new VectorNS<PoiDto>();
+			Assert.IsFalse(online.willRequireNetAccess(box, categories, 1));
 		}
 	}
 }

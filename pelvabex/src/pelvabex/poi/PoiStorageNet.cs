@@ -77,8 +77,8 @@ using valderen.mapobject;
 
 		public virtual bool willRequireNetAccess(BoundingBox boundingBox, VectorNS<java.lang.Integer> categories, int clusterLevel)
 		{
-			// Returns true when a cached result exists, that is when no network access is needed.
-			return getLastResult(new PoiSearchDto(clusterLevel, boundingBox, categories)) != null;
+			// Returns true when no cached result exists, that is when network access is needed.
+			return getLastResult(new PoiSearchDto(clusterLevel, boundingBox, categories)) == null;
 		}
 		
 		////////////////////////////////////////////////////////////////////////////
