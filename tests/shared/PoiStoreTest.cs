@@ -1,4 +1,5 @@
 using System.IO;
+using j2me;
 using NUnit.Framework;
 using pelvabex.poi;
 using shared.valderen.location;
@@ -136,6 +137,25 @@ namespace tests.sharedlib
 			online.mLastPoiSearchDto = new PoiSearchDto(1, box, categories);
 			online.mLastPois = new VectorNS<PoiDto>();
 			Assert.IsFalse(online.willRequireNetAccess(box, categories, 1));
+		}
+
+		[Test]
+		public void legacyPoiFilesStayUnimportedWhenALaterFileFails()
+		{
+			J2meApplicationContext.init();
+			string dir = Path.Combine(J2meApplicationContext.getRoot(), "pois");
+			Directory.CreateDirectory(dir);
+			try
+			{
+				File.WriteAllText(Path.Combine(dir, "a.trk"), "");
+				File.WriteAllText(Path.Combine(dir, "b.trk"), "[Track]\n");
+				LegacyPoiImporter.requestImportOldPoisInternal();
+				Assert.IsTrue(File.Exists(Path.Combine(dir, "a.trk")), "a.trk is still to be imported");
+			}
+			finally
+			{
+				Directory.Delete(dir, true);
+			}
 		}
 	}
 }

@@ -59,6 +59,7 @@ namespace pelvabex.poi
 		  string dir = Application.getInstance().getDirectory("pois");
 		  FileList fl = new FileList(3, new string[]{dir});
 		  PoiCollection coll = new PoiCollection();
+		  shared.valderen.util.VectorNS<FileList.FileListEntry> found = new shared.valderen.util.VectorNS<FileList.FileListEntry>();
 		  for (int i = 0; i < fl.getFileCount(); i++)
 		  {
 			FileList.FileListEntry e = fl.getFile(i);
@@ -70,9 +71,7 @@ namespace pelvabex.poi
 				string s = e.mFullFileName;
 				Log.println("#Legacy PoiFile Found: \"" + s + "\"");
 				Trk.loadTrack(TrackParameterFactory.getInstance().getParameters(), s).getPois(coll, false, null);
-				// Renaming marks the file as imported, so a failed run can be repeated without
-				// importing it twice.
-				FileIo.rename(s, "_" + e.getFileName());
+				found.addElement(e);
 			  }
 			}
 		  }
@@ -82,6 +81,12 @@ namespace pelvabex.poi
 			Log.println("poi: " + p.getPosition().getCoordinate() + ": " + p.getName());
 			PoiProvider.getInstance().storePoiSynch(p);
 			cnt++;
+		  }
+		  // Renaming marks a file as imported, only once all points are stored, so a failed run
+		  // leaves every file to be imported again.
+		  foreach (FileList.FileListEntry f in found)
+		  {
+			FileIo.rename(f.mFullFileName, "_" + f.getFileName());
 		  }
 
 		  Log.println("#Legacy Pois imported " + cnt);
