@@ -7,8 +7,11 @@ using j2me;
 using NUnit.Framework;
 using javax.microedition.lcdui;
 using pelvabex.authentication;
+using pelvabex.authentication.dto;
 using pelvabex.authentication.gui;
+using pelvabex.authentication.impl;
 using shared.valderen.microedition.lcdui;
+using shared.valderen.web;
 
 namespace amgui.sync
 {
@@ -85,6 +88,45 @@ namespace amgui.sync
 			File.WriteAllText(track, "<gpx></gpx>");
 			Assert.IsFalse(waitFor(() => File.Exists(Path.Combine(mServed, User, "tracks", "--replaced.gpx")), 5000), "the server copy is not marked deleted");
 			Assert.IsTrue(waitFor(() => File.Exists(remote) && File.ReadAllText(remote) == "<gpx></gpx>", 20000), "the new content is on the server");
+		}
+
+		[Test]
+		public void aVerifiedAccountIsSavedWithoutSigningInAgain()
+		{
+			Accounts accounts = new Accounts();
+			AccountSettings settings = new AccountSettings();
+			settings.setCredentials(new UserCredentials(User, "geheim"));
+			accounts.store(settings, false);
+			// As the account screen saves on Back: skipLoginIfVerified is true.
+			accounts.store(settings, true);
+			Assert.AreEqual(1, accounts.Logins, "only the sign-in logs in");
+			Assert.IsTrue(accounts.load().isVerified());
+		}
+
+		/// <summary>
+		/// An account manager that keeps the settings in memory, with a server that only counts the
+		/// sign-ins.
+		/// </summary>
+		private class Accounts : AccountManagerImpl, ItemStateStorage
+		{
+			public int Logins;
+			private string mState;
+
+			public Accounts() : base(null)
+			{
+				storage = this;
+			}
+
+			public string getItemState(string stateId) { return mState; }
+			public void setItemState(string stateId, string state) { mState = state; }
+			public override IAuthentication getAuthentication(AccountType type) { return new Server(this); }
+		}
+
+		private class Server : AuthenticationClient
+		{
+			private readonly Accounts mAccounts;
+			public Server(Accounts accounts) { mAccounts = accounts; }
+			public override void login(UserCredentials credentials) { mAccounts.Logins++; }
 		}
 
 		private static void click<T>(Form form) where T : SimpleButton

@@ -97,7 +97,7 @@ namespace pelvabex.authentication.gui {
 
         /// <summary>
         /// Every command, Back included, saves before hiding; skipLoginIfVerified is true, so a
-        /// verified account logs in again.
+        /// verified account does not log in again.
         /// </summary>
         public virtual void commandAction(Command c, Displayable d) {
             verifyLoginDataAndSave(applySyncSettings(), true, true);
@@ -176,7 +176,7 @@ namespace pelvabex.authentication.gui {
             }
 
             /// <summary>
-            /// A fresh sign-in logs in again only when the settings are not yet verified.
+            /// A fresh sign-in always logs in, verified or not.
             /// </summary>
             public override void signIn(AccountSettings settings) {
                 owner.verifyLoginDataAndSave(settings, true, false);

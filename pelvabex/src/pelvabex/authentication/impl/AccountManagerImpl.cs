@@ -21,14 +21,14 @@ namespace pelvabex.authentication.impl {
 
         /// <summary>
         /// Logs in only when the settings can log in and are not yet verified, or when
-        /// skipLoginIfVerified is true; a login that throws leaves verified unchanged and skips the
+        /// skipLoginIfVerified is false; a login that throws leaves verified unchanged and skips the
         /// store.
         /// </summary>
         public virtual void store(AccountSettings accountSettings, bool skipLoginIfVerified) {
             if (accountSettings.canLogin()) {
-                // With skipLoginIfVerified set to true, an already verified account is logged in
-                // again before storing.
-                if (!accountSettings.isVerified() || skipLoginIfVerified) {
+                // With skipLoginIfVerified set to true, an already verified account is stored
+                // without logging in again.
+                if (!accountSettings.isVerified() || !skipLoginIfVerified) {
                     getAuthentication(accountSettings.getType()).login(accountSettings.getCredentials());
                     accountSettings.setVerified(true);
                 }
