@@ -11,6 +11,7 @@ using pelvabex.authentication.dto;
 using pelvabex.authentication.gui;
 using pelvabex.authentication.impl;
 using shared.valderen.microedition.lcdui;
+using shared.valderen.util;
 using shared.valderen.web;
 
 namespace amgui.sync
@@ -103,6 +104,18 @@ namespace amgui.sync
 			Assert.IsTrue(accounts.load().isVerified());
 		}
 
+		[Test]
+		public void theSuccessActionOfAPasswordChangeSavesTheNewPassword()
+		{
+			Accounts accounts = new Accounts();
+			AccountSettings settings = new AccountSettings();
+			settings.setCredentials(new UserCredentials(User, "geheim"));
+			settings.setVerified(true);
+			AccountManagerImpl.ChangePasswordTask task = new AccountManagerImpl.ChangePasswordTask(settings, new Save(accounts, settings), "neu", accounts);
+			Assert.Throws<OperationCanceledException>(task.show);
+			Assert.AreEqual("neu", accounts.load().getPassword());
+		}
+
 		/// <summary>
 		/// An account manager that keeps the settings in memory, with a server that only counts the
 		/// sign-ins.
@@ -127,6 +140,15 @@ namespace amgui.sync
 			private readonly Accounts mAccounts;
 			public Server(Accounts accounts) { mAccounts = accounts; }
 			public override void login(UserCredentials credentials) { mAccounts.Logins++; }
+		}
+
+		private class Save : IAction0
+		{
+			private readonly Accounts mAccounts;
+			private readonly AccountSettings mSettings;
+			public Save(Accounts accounts, AccountSettings settings) { mAccounts = accounts; mSettings = settings; }
+			// Stops show() before its message box, which would wait for a click.
+			public void apply() { mAccounts.store(mSettings, true); throw new OperationCanceledException(); }
 		}
 
 		private static void click<T>(Form form) where T : SimpleButton

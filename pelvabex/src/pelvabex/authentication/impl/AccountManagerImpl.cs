@@ -169,12 +169,12 @@ namespace pelvabex.authentication.impl {
 
             public override void show() {
                 if (mErr == null) {
-                    if (success != null) {
-                        success.apply();
-                    }
                     // Credentials are replaced only after the server accepted the change; this
                     // updates the settings object only, nothing is written to storage here.
                     accountSettings.setCredentials(new UserCredentials(accountSettings.getCredentials().getUser(), newPassword));
+                    if (success != null) {
+                        success.apply();
+                    }
                     AlertBox.showInfo(StringTable.mInformation, StringTable.mUserChangePasswordFeedback);
                 } else {
                     Log.logError(IOExceptionWithRespose.extractMessage(mErr));
