@@ -118,6 +118,22 @@ namespace tests.sharedlib
 			store.close();
 		}
 
+		[Test]
+		public void schemeUpdateThatCannotReadTheOldPointsKeepsThem()
+		{
+			Database db = Database.openOrCreate(mFile, true);
+			db.executeSql("CREATE TABLE tDbSchemeMetaInfo (DbSchemeVersion REAL)");
+			db.executeSql("INSERT INTO tDbSchemeMetaInfo VALUES (1)");
+			db.executeSql("CREATE TABLE tPointIndex (ID TEXT, Latitude REAL, Longitude REAL)");
+			db.executeSql("INSERT INTO tPointIndex VALUES ('" + java.util.UUID.randomUUID() + "', 47.3477, 11.0765)");
+			SqlMapObjectStore store = new SqlMapObjectStore(db);
+			Assert.That(() => store.updateScheme(null), Throws.Exception);
+			IResultSet rows = db.executeQuery("SELECT ID FROM tPointIndex");
+			Assert.IsTrue(rows.moveNext(), "the old point is still there");
+			rows.close();
+			store.close();
+		}
+
 		private class FailingFilter : IMapObjectProcessor
 		{
 			public MapObject processMapObject(MapObject mapObject)

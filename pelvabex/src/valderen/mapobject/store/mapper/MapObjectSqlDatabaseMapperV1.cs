@@ -147,8 +147,8 @@ namespace valderen.mapobject.store.mapper
         }
 
         /// <summary>
-        /// Loads every row of tPointIndex. A failing query is only logged, so the caller gets an
-        /// empty or partly filled list rather than an exception.
+        /// Loads every row of tPointIndex. A failing query is logged and passed on, so the caller
+        /// does not take an empty or partly filled list for all rows.
         /// </summary>
         public override pelvabex.util.VectorNS<Poi> getAllMapObjects(valderen.mapobject.store.IMapObjectStore mapObjectStore)
         {
@@ -164,6 +164,7 @@ namespace valderen.mapobject.store.mapper
             catch (System.Exception e)
             {
                 System.ExceptionEx.printStackTrace(e);
+                throw;
             }
             finally
             {

@@ -37,6 +37,7 @@ namespace shared.valderen.mapobject.store.mapper {
 				addPoiObjects(resultSet, mapObjects, mapObjectStore);
 			} catch (System.Exception e) {
 				System.ExceptionEx.printStackTrace(e);
+				throw;
 			} finally {
 				if (resultSet != null) {
 					try {
