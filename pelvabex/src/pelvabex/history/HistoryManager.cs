@@ -78,9 +78,16 @@ namespace pelvabex.history {
                 children.removeElement(entry);
                 children.insertElementAt(entry, 0);
                 // Only one entry is dropped per add, from the end, so the oldest goes. A
-                // maxEntries of 0 or less means no limit. Folders count toward the root's limit.
+                // maxEntries of 0 or less means no limit. Folders count toward the root's limit but
+                // are never dropped with their children; the oldest other entry goes instead.
                 if (maxEntries > 0 && children.size() > maxEntries) {
-                    children.removeElementAt(children.size() - 1);
+                    int last = children.size() - 1;
+                    while (last > 1 && ((IHistoryEntry)children.elementAt(last)).isFolder()) {
+                        last--;
+                    }
+                    if (!((IHistoryEntry)children.elementAt(last)).isFolder()) {
+                        children.removeElementAt(last);
+                    }
                 }
                 if (saveToFile) {
                     save();
