@@ -1,6 +1,9 @@
 using System.IO;
 using javax.microedition.io.file;
+using javax.microedition.lcdui;
 using NUnit.Framework;
+using shared.valderen.uidatasource;
+using shared.valderen.util;
 using shared.valderen.web;
 
 namespace tests.sharedlib
@@ -31,6 +34,42 @@ namespace tests.sharedlib
 			{
 				Directory.Delete(root, true);
 			}
+		}
+
+		private class ShownList : IFillable<IncompleteDownload>
+		{
+			public Ticker ticker;
+			public VectorNS<IncompleteDownload> filled;
+			public void setTicker(Ticker t) { ticker = t; }
+			public void fill(VectorNS<IncompleteDownload> elements) { filled = elements; }
+		}
+
+		private class UnreachableSource : UiDataSource<IncompleteDownload>
+		{
+			public override VectorNS<IncompleteDownload> getData() { throw new IOException("network unreachable"); }
+		}
+
+		[Test]
+		public void aListThatFailsToLoadEndsItsLoadingTicker()
+		{
+			ShownList shown = new ShownList();
+			if (global::pelvabex.util.Executor.exs == null) global::pelvabex.util.Executor.initStatic();
+			Log.setInteractive(false);
+			try
+			{
+				new UnreachableSource().refresh(shown);
+				for (int i = 0; i < 500 && shown.filled == null; i++)
+				{
+					System.Windows.Forms.Application.DoEvents();
+					System.Threading.Thread.Sleep(10);
+				}
+			}
+			finally
+			{
+				Log.setInteractive(true);
+			}
+			Assert.AreEqual(0, shown.filled.size());
+			Assert.IsNull(shown.ticker);
 		}
 	}
 }

@@ -24,14 +24,13 @@ namespace shared.valderen.uidatasource
 			try
 			{
 				VectorNS<T> data = dataSource.getData();
-				// Fill is queued only after getData succeeds, so on failure the loading ticker set
-				// by refresh is never cleared.
 				Display.getDisplay(null).callSerially(new FillRunnable<T>(fillable, data));
 			}catch(System.Exception exception)
 			{
-				// Errors are logged without UI and are not rethrown, so the executor thread keeps
-				// running.
-				Log.logErrorNoUi("RefreshFailed \"" + ExceptionEx.getMessage(exception) + "\"!", exception);
+				// The error is shown, not rethrown, so the executor thread keeps running; an empty
+				// fill first clears the loading ticker set by refresh.
+				Display.getDisplay(null).callSerially(new FillRunnable<T>(fillable, new VectorNS<T>()));
+				Log.logError("RefreshFailed \"" + ExceptionEx.getMessage(exception) + "\"!", exception, false);
 			}
 		}
 	}
