@@ -105,6 +105,10 @@ namespace tests.lcdui
 			Assert.AreSame(form, rec.source);
 			Assert.AreEqual("Bob", name.getString());
 
+			StringItem status = new StringItem("Status", "idle");
+			status.setLabel("State");
+			Assert.AreEqual("State: idle", status.Control.Text);
+
 			Display.getDisplay(null).setCurrent(null);
 			pump();
 			Assert.IsFalse(form.isShown());

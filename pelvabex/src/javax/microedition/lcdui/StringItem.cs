@@ -75,9 +75,9 @@ namespace javax.microedition.lcdui
         public override void setLabel(String label)
         {
             mLabel = label;
-            // Sets the text of whichever control was built, so on a button the label replaces the
-            // caption given as text at construction.
-            this.Control.Text = label;
+            // On a button the label replaces the caption given as text at construction; a text box
+            // shows the label before its text, as built.
+            this.Control.Text = mButtonControl != null ? label : label + (string.IsNullOrEmpty(label) ? "" : ": ") + mText;
         }
 
         private void createStringControl(string label, string text, int style)
