@@ -18,6 +18,14 @@ namespace tests.lang
 		}
 
 		[Test]
+		public void aDateEqualsOnlyAnotherDateOfTheSameMoment()
+		{
+			java.util.Date date = new java.util.Date(1000L);
+			Assert.IsTrue(date.equals(new java.util.Date(1000L)));
+			Assert.IsFalse(date.equals(new java.lang.ObjectJava()));
+		}
+
+		[Test]
 		public void javaFormatBecomesNumberedPlaceholders()
 		{
 			Assert.AreEqual("{0} km in {1} h%", shared.valderen.util.StringFormatConverter.toCsharpFormat("%d km in %.1f h%%"));

@@ -59,8 +59,7 @@ namespace java.util
 		 */
 		public virtual int compareTo(ObjectJava other)
 		{
-			// Throws InvalidCastException when other is not a Date, so equals throws too instead of
-			// returning false.
+			// Throws InvalidCastException when other is not a Date.
 			return date.CompareTo(((Date) other).date);
 		}
 		
@@ -77,7 +76,7 @@ namespace java.util
 		 */
 		public override bool equals(ObjectJava other)
 		{
-			return compareTo(other) == 0;
+			return other is Date && compareTo(other) == 0;
 		}
 		
 		/**
