@@ -11,7 +11,7 @@ namespace pelvabex.gui
 	
 	public class SelectionListMe:javax.microedition.lcdui.ListLegacy
 	{
-		public static new myCommandMe CMD_SELECT = new myCommandMe(StringTable.mCancel, Command.ITEM, 1, 4);
+		public static new myCommandMe CMD_SELECT = new myCommandMe(StringTable.mSelect, Command.ITEM, 1, 4);
 		public static new myCommandMe CMD_CANCEL = new myCommandMe(StringTable.mCancel, Command.CANCEL, 2, - 1);
 		
 		public System.String[] mItems;
