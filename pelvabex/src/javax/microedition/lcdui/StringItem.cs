@@ -76,8 +76,15 @@ namespace javax.microedition.lcdui
         {
             mLabel = label;
             // On a button the label replaces the caption given as text at construction; a text box
-            // shows the label before its text, as built.
-            this.Control.Text = mButtonControl != null ? label : label + (string.IsNullOrEmpty(label) ? "" : ": ") + mText;
+            // shows the label before its text, as setText does.
+            if (mButtonControl != null)
+            {
+                this.Control.Text = label;
+            }
+            else
+            {
+                setText(mText);
+            }
         }
 
         private void createStringControl(string label, string text, int style)
